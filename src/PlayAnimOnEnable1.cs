@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class PlayAnimOnEnable1 : MonoBehaviour
+{
+	public string animName;
+	public Animation Obj;
+
+	public void OnEnable ()
+	{
+		// Cross-fades over 0.2 s every time this object becomes active.
+		Obj.CrossFade(animName, 0.2f);
+	}
+}
