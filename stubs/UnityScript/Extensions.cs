@@ -1,0 +1,1 @@
+namespace UnityScript.Lang { public static class Extensions {} }
