@@ -1,1 +1,19 @@
-namespace UnityScript.Lang { public static class Extensions {} }
+// Stands in for UnityScript.Lang.Extensions of the UnityScript runtime: the `length` of arrays and
+// strings as compiled UnityScript reads it.
+using System;
+
+namespace UnityScript.Lang
+{
+	public static class Extensions
+	{
+		public static int get_length(this Array a)
+		{
+			return a.Length;
+		}
+
+		public static int get_length(this string s)
+		{
+			return s.Length;
+		}
+	}
+}
