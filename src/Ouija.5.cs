@@ -3,72 +3,32 @@ using UnityEngine;
 
 public partial class Ouija : MonoBehaviour
 {
-    public bool canAsk = false;
-    public bool standUpCanAsk = true;
     public bool canRepeat;
-    public UnityEngine.UI.Text Ouijatxt;
     public GameObject[] AllAnswers;
     public GameObject[] ghosts;
     public GameObject[] SelectedLetters = new GameObject[50];
-    public AudioSource LowPiano;
     public AudioClip[] GhostsandNothing;
     public GameObject[] Wlist;
     public GameObject[] Alist;
     public GameObject[] Clist;
     public GameObject[] Mlist;
-    public char[] ReadDateDeath = new char[50];
     public Animator animator;
-    public string TellName;
-    public AudioSource Boom;
     public AudioSource Wind;
     public AudioClip boo;
     public AudioClip laughter;
     public bool clock;
     public string DeathDate;
     public bool easedtoMove;
-    public bool Byee = false;
     public MonoBehaviour outer;
-    public string TellLocation;
-    public string[] WhatToSay = new string[50];
-    public string[] GhostNames = new string[5];
     public int[] GhostGenders = new int[5];
-    public string[] GhostLocations = new string[5];
     public MonoBehaviour PreviousOuija;
-    public string DateDeath;
-    public int randomWait;
-    public int letternr = 0;
-    public int wordnr = 0;
     public int selected;
-    public int array1;
     public int musicTime = 30;
-    public int currentGender;
-    public int currentGhost = -1;
     public int counter = 0;
-    public float MoveSpeed;
     public Transform lelele;
-    public GameObject Pendle;
     public GameObject Swirl;
     private bool[] StartArray;
-    private int[] GhostPoints = new int[] { 0, 0, 0, 0, 0 };
-    private string questionStr;
-    private bool askedAre;
-    private bool askedAm;
     public static bool mysta;
-    public string TAG = "";
-    public Animator anim;
-
-    /// <summary>
-    /// The static flag carries over between instances, and when it is set ghost 1 is fixed before
-    /// the first question, so the first-question branch that picks a ghost at random is skipped.
-    /// </summary>
-    void Start()
-    {
-        if (mysta == true)
-        {
-            currentGhost = 1;
-            print("mysterious ghost");
-        }
-    }
 
     /// <summary>
     /// Adds a random amount to the current ghost's points. Ghosts 0 to 2 draw from min..max-1 and

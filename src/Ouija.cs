@@ -13,7 +13,7 @@ public partial class Ouija : MonoBehaviour {
 	public float timerr;
 	public Transform SpawnPoint;
 	private GameObject clone;
-	public string[] WhatToSay;
+	public string[] WhatToSay = new string[50];
 	public int wordnr;
 	public bool pendleMove;
 	public Transform Pendle;
@@ -28,7 +28,7 @@ public partial class Ouija : MonoBehaviour {
 	public bool isInside;
 	public FirePlace fireplace;
 	private int currentGender;
-	public bool standUpCanAsk;
+	public bool standUpCanAsk = true;
 	public PlayerSitDown sit;
 	public bool fireBlowed;
 	public int control1;
@@ -44,14 +44,14 @@ public partial class Ouija : MonoBehaviour {
 	public int askedNumber;
 	public string questionStr;
 	public AudioSource Boom;
-	public int[] GhostPoints;
+	public int[] GhostPoints = new int[] { 0, 0, 0, 0, 0 };
 	public int[] GhostPointsMax;
-	public string[] GhostNames;
-	public string[] GhostLocations;
+	public string[] GhostNames = new string[5];
+	public string[] GhostLocations = new string[5];
 	public string[] allLocations;
 	public string[] allNames;
 	private float MoveSpeed;
-	public int currentGhost;
+	public int currentGhost = -1;
 	public Animation noAnswer;
 	public bool AnswerStill;
 	public GameObject controll;
@@ -236,7 +236,7 @@ public partial class Ouija : MonoBehaviour {
 	private bool answered127k;
 	public string DateDeath;
 
-	public char[] ReadDateDeath;
+	public char[] ReadDateDeath = new char[50];
 	public bool sayZozo;
 	public int timesSayIt;
 	public int timesSaid;
