@@ -967,9 +967,99 @@ public partial class Ouija : MonoBehaviour
 
             internal Ouija owner;
 
+            /// <summary>
+            /// The symbols on the board and, row for row, the local x and y of moveth on each.
+            /// </summary>
+            internal static readonly string[] symbols = new string[]
+            {
+                "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M",
+                "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z",
+                "1", "2", "3", "4", "5", "6", "7", "8", "9", "0", "YES", "NO", "GOODBYE"
+            };
+
+            internal static readonly float[,] spots = new float[,]
+            {
+                { 0.1299f, -0.0333f }, { 0.1035f, -0.0181f }, { 0.0783f, -0.0068f }, { 0.0514f, 0.0033f },
+                { 0.026f, 0.0071f }, { 0.0023f, 0.0129f }, { -0.0246f, 0.0134f }, { -0.0538f, 0.0122f },
+                { -0.0766f, 0.0113f }, { -0.0976f, 0.0061f }, { -0.1245f, -0.0004f }, { -0.1518f, -0.0109f },
+                { -0.1811f, -0.0246f },
+                { 0.127f, -0.0875f }, { 0.1046f, -0.0713f }, { 0.0799f, -0.0572f }, { 0.0556f, -0.0457f },
+                { 0.029f, -0.0373f }, { 0.003f, -0.0312f }, { -0.0225f, -0.0279f }, { -0.0477f, -0.0292f },
+                { -0.0766f, -0.0323f }, { -0.1061f, -0.0402f }, { -0.1336f, -0.0537f }, { -0.1581f, -0.0656f },
+                { -0.1812f, -0.0847f },
+                { 0.0838f, -0.1104f }, { 0.0635f, -0.1104f }, { 0.0412f, -0.1104f }, { 0.0146f, -0.1104f },
+                { -0.0091f, -0.1104f }, { -0.0385f, -0.1104f }, { -0.0624f, -0.1104f }, { -0.0863f, -0.1104f },
+                { -0.1107f, -0.1104f }, { -0.1369f, -0.1104f },
+                { 0.0426f, 0.0639f }, { -0.0921f, 0.0637f }, { -0.0382f, -0.1501f }
+            };
+
             public MovePendleEnumerator(Ouija self_)
             {
                 owner = self_;
+            }
+
+            /// <summary>
+            /// One step of the planchette. It waits waitTime and only then reads WhatToSay[wordnr],
+            /// since some answers fill WhatToSay right after starting MovePendle. It puts moveth on
+            /// that symbol's spot, plays Scrape, raises wordnr and sets pendleMove; Update moves
+            /// Pendle there, writes WhatToSay[wordnr - 1] and starts the next step. A " " has no
+            /// spot: it sets addspace, so Update writes the space before the next symbol, and the
+            /// step goes on to the next entry, as it does past anything else that has no spot.
+            /// After the last entry (wordnr reaches array1) or at an empty padding entry the answer
+            /// stays 2.5 s, fades out in 1 s, and the board is cleared and ready for the next
+            /// question.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    default:
+                        waitTime = 0.75f;
+                        return Yield(2, new WaitForSeconds(waitTime));
+                    case 2:
+                        break;
+                    case 3:
+                        owner.Ouijatxt.CrossFadeAlpha(0f, 1f, true);
+                        return Yield(4, new WaitForSeconds(1f));
+                    case 4:
+                        owner.ouijaqa.text = string.Empty;
+                        owner.Ouijatxt.text = string.Empty;
+                        owner.addspace = false;
+                        owner.anim.Play("TextNormal");
+                        owner.canAsk = true;
+                        YieldDefault(1);
+                        return false;
+                    case 1:
+                        return false;
+                }
+                string symbol = string.Empty;
+                if (owner.wordnr < owner.array1 && owner.wordnr < owner.WhatToSay.Length)
+                {
+                    symbol = owner.WhatToSay[owner.wordnr];
+                }
+                if (string.IsNullOrEmpty(symbol))
+                {
+                    owner.Scrape.Stop();
+                    return Yield(3, new WaitForSeconds(2.5f));
+                }
+                int spot = System.Array.IndexOf(symbols, symbol);
+                if (spot < 0)
+                {
+                    if (symbol == " ")
+                    {
+                        owner.addspace = true;
+                    }
+                    owner.wordnr++;
+                    return Yield(2, new WaitForSeconds(waitTime));
+                }
+                owner.movesX = spots[spot, 0];
+                owner.movesY = spots[spot, 1];
+                owner.moveth.localPosition = new Vector3(owner.movesX, owner.movesY, owner.moveth.localPosition.z);
+                owner.Scrape.Play();
+                owner.wordnr++;
+                owner.pendleMove = true;
+                YieldDefault(1);
+                return false;
             }
         }
     }
