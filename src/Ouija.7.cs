@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 
 [System.Serializable]
-public partial class Ouija : MonoBehaviour {
+public class Ouija2 : MonoBehaviour {
 
 	public GameObject moveth;
 	public Text Ouijatxt;
@@ -126,10 +126,9 @@ public partial class Ouija : MonoBehaviour {
 		// tempWait counts down in scaled time. The large values written elsewhere act as "never
 		// expire" markers: 1e9 seconds is decades, so the reset below only runs once per answer.
 		tempWait -= Time.deltaTime;
-        // canAsk is cleared on every frame, so a true value set at line 127 or in underInterfering
-        // lasts only until the next Update. Begin must be reached within that window to accept a
-        // question.
-        canAsk = false;
+        // No question is taken while an answer is being spelled. canAsk comes back with the
+        // timeout below or at the end of underInterfering, and stays until Begin takes a question.
+        if (Gogogo == true) canAsk = false;
 
         
         // This is the timeout path. It runs once tempWait drops below zero, resets the text
@@ -234,6 +233,40 @@ public partial class Ouija : MonoBehaviour {
     }
 
     
+    /// <summary>
+    /// A YES, NO or GOODBYE answer has a spot of its own on the board and is not spelled letter by
+    /// letter: the letter steps that Gogogo started are stopped, the planchette is set on the
+    /// word's spot (the same x,y as in underInterfering) and glides from there, and the word is
+    /// shown at once. With Gogogo cleared the timer is no longer refilled, so the timeout in Update
+    /// clears the board tempWaitResetter seconds later and lets the next question in.
+    /// </summary>
+    void underdetermines()
+    {
+        StopAllCoroutines();
+        Gogogo = false;
+        string word = WhatToSay.Trim();
+        if (word == "YES")
+        {
+            movesX = 0.0426f;
+            movesY = 0.0639f;
+        }
+        else if (word == "NO")
+        {
+            movesX = -0.0921f;
+            movesY = 0.0637f;
+        }
+        else
+        {
+            movesX = -0.0382f;
+            movesY = -0.1501f;
+        }
+        moveth.transform.localPosition = new Vector3(movesX, movesY, moveth.transform.localPosition.z);
+        Scrape.Play();
+        pendleMove = true;
+        Ouijatxt.CrossFadeAlpha(1f, 0f, true);
+        Ouijatxt.text = word;
+        tempWait = tempWaitResetter;
+    }
 
     int changes =0;
     bool wallc = false;
