@@ -1,1 +1,378 @@
-namespace UnityEngine { public class Object {} }
+// Stand-in for the Unity engine's object model: Object, GameObject, Component, Behaviour and
+// MonoBehaviour. It keeps the scene's objects and calls the scripts' messages by name; it draws nothing.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public enum HideFlags { None }
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public class Object
+	{
+		internal bool destroyed;
+		string _name;
+		public virtual string name { get { return _name; } set { _name = value; } }
+		public HideFlags hideFlags;
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = (object)a == null || a.destroyed, bn = (object)b == null || b.destroyed;
+			if (an || bn) return an && bn;
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public static implicit operator bool(Object o) { return o != null; }
+		public override bool Equals(object o) { return o is Object other ? this == other : o == null && destroyed; }
+		public override int GetHashCode() { return base.GetHashCode(); }
+		public override string ToString() { return name + " (" + GetType().Name + ")"; }
+		public int GetInstanceID() { return base.GetHashCode(); }
+
+		internal Object Clone() { return (Object)MemberwiseClone(); }
+
+		public static void Destroy(Object obj) { Destroy(obj, 0f); }
+		public static void Destroy(Object obj, float t)
+		{
+			if (obj == null) return;
+			Scene.Current.ScheduleDestroy(obj, Time.time + t);
+		}
+		public static void DestroyImmediate(Object obj) { if (obj != null) Scene.Current.DestroyNow(obj); }
+		public static void DontDestroyOnLoad(Object obj) { }
+
+		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
+		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object copy = Instantiate(original);
+			Transform t = copy is GameObject g ? g.transform : ((Component)copy).transform;
+			t.position = position;
+			t.rotation = rotation;
+			return copy;
+		}
+		public static Object Instantiate(Object original, Transform parent)
+		{
+			Object copy = Instantiate(original);
+			Transform t = copy is GameObject g ? g.transform : ((Component)copy).transform;
+			t.SetParent(parent, false);
+			return copy;
+		}
+		public static Object Instantiate(Object original)
+		{
+			if (original is GameObject go) return GameObject.Copy(go);
+			if (original is Component c)
+			{
+				GameObject g = GameObject.Copy(c.gameObject);
+				return g.components[c.gameObject.components.IndexOf(c)];
+			}
+			return original.Clone();
+		}
+
+		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
+		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			return Scene.Current.AllObjects().Where(g => g.activeInHierarchy)
+				.SelectMany(g => type == typeof(GameObject) ? new Object[] { g } : g.components.Where(type.IsInstanceOfType).ToArray()).ToArray();
+		}
+	}
+
+	public class GameObject : Object
+	{
+		internal List<Component> components = new List<Component>();
+		bool _active = true;
+		public string tag = "Untagged";
+		public int layer;
+		public bool isStatic;
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name)
+		{
+			this.name = name;
+			Scene.Current.Add(this);
+			AddComponent<Transform>();
+		}
+		public GameObject(string name, params Type[] types) : this(name) { foreach (Type t in types) AddComponent(t); }
+
+		public Transform transform { get { return (Transform)components[0]; } }
+		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return _active; } }
+		public bool activeInHierarchy { get { return _active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public void SetActive(bool value)
+		{
+			if (_active == value) return;
+			bool was = activeInHierarchy;
+			_active = value;
+			if (was != activeInHierarchy) Scene.Current.ActivationChanged(this, !was);
+		}
+		public void SetActiveRecursively(bool value) { SetActive(value); }
+		public bool CompareTag(string t) { return tag == t; }
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type);
+			c.gameObject = this;
+			c.name = name;
+			components.Add(c);
+			Scene.Current.Added(c);
+			return c;
+		}
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
+		public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && TypeMatches(c.GetType(), type)); }
+		static bool TypeMatches(Type t, string name)
+		{
+			for (; t != null; t = t.BaseType) if (t.Name == name) return true;
+			return false;
+		}
+		public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
+		public Component[] GetComponents(Type type) { return components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray(); }
+		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
+		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+		public Component GetComponentInChildren(Type type, bool includeInactive)
+		{
+			if (!includeInactive && !activeInHierarchy) return null;
+			Component c = GetComponent(type);
+			if (c != null) return c;
+			foreach (Transform child in transform.children)
+			{
+				c = child.gameObject.GetComponentInChildren(type, includeInactive);
+				if (c != null) return c;
+			}
+			return null;
+		}
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			return Hierarchy().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
+		}
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = transform; t != null; t = t.parent) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
+			return default(T);
+		}
+		internal IEnumerable<GameObject> Hierarchy()
+		{
+			yield return this;
+			foreach (Transform child in transform.children.ToArray())
+				foreach (GameObject g in child.gameObject.Hierarchy()) yield return g;
+		}
+
+		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
+		public void SendMessage(string method, object value, SendMessageOptions options)
+		{
+			foreach (Component c in components.ToArray())
+				if (c is MonoBehaviour) Messages.Send(c, method, value == null ? new object[0] : new[] { value });
+		}
+		public void BroadcastMessage(string method, object value = null)
+		{
+			foreach (GameObject g in Hierarchy().ToArray()) if (g.activeInHierarchy) g.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+		}
+
+		public static GameObject Find(string name)
+		{
+			if (name.Contains("/"))
+			{
+				string[] parts = name.Trim('/').Split('/');
+				GameObject root = Scene.Current.AllObjects().FirstOrDefault(g => g.activeInHierarchy && g.transform.parent == null && g.name == parts[0]);
+				if (root == null) return null;
+				Transform t = root.transform.Find(string.Join("/", parts.Skip(1)));
+				return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+			}
+			return Scene.Current.AllObjects().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
+		}
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			return Scene.Current.AllObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
+		}
+
+		public static GameObject CreatePrimitive(PrimitiveType type)
+		{
+			GameObject g = new GameObject(type.ToString());
+			g.AddComponent<MeshRenderer>();
+			g.AddComponent<BoxCollider>();
+			return g;
+		}
+
+		// Instantiate: a copy of the hierarchy with its components' field values, references inside it
+		// pointed at the copies, as Unity's Instantiate does.
+		internal static GameObject Copy(GameObject original)
+		{
+			var map = new Dictionary<Object, Object>();
+			GameObject copy = CopyTree(original, null, map);
+			foreach (Object o in map.Values.ToArray())
+				if (o is Component c) Remap(c, map);
+			if (copy.activeInHierarchy) foreach (GameObject g in copy.Hierarchy()) Scene.Current.Awaken(g);
+			return copy;
+		}
+		static GameObject CopyTree(GameObject original, Transform parent, Dictionary<Object, Object> map)
+		{
+			GameObject g = (GameObject)original.Clone();
+			g.name = parent == null ? original.name + "(Clone)" : original.name;
+			g.components = new List<Component>();
+			map[original] = g;
+			foreach (Component c in original.components)
+			{
+				Component cc = (Component)c.Clone();
+				cc.gameObject = g;
+				cc.Reset();
+				g.components.Add(cc);
+				map[c] = cc;
+			}
+			Transform t = g.transform;
+			t.children = new List<Transform>();
+			t._parent = null;
+			Scene.Current.Add(g);
+			if (parent != null) t.SetParent(parent, false);
+			else { t.position = original.transform.position; t.rotation = original.transform.rotation; }
+			foreach (Transform child in original.transform.children) CopyTree(child.gameObject, t, map);
+			foreach (Component cc in g.components) Scene.Current.Added(cc, false);
+			return g;
+		}
+		static void Remap(Component c, Dictionary<Object, Object> map)
+		{
+			for (Type type = c.GetType(); type != typeof(Component); type = type.BaseType)
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.Name == "gameObject" || f.Name == "children" || f.Name == "parent" && c is Transform) continue;
+					if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object to)) f.SetValue(c, to);
+				}
+		}
+	}
+
+	public class Component : Object
+	{
+		public GameObject gameObject;
+		public Transform transform { get { return gameObject.transform; } }
+		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public override string name { get { return gameObject != null ? gameObject.name : base.name; } set { if (gameObject != null) gameObject.name = value; else base.name = value; } }
+		internal virtual void Reset() { }
+		// What the engine does with the component each frame (animation, audio, navigation).
+		internal virtual void Tick() { }
+
+		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
+		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
+		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
+		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
+		public Component GetComponentInChildren(Type type) { return gameObject.GetComponentInChildren(type); }
+		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
+		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
+		public bool CompareTag(string t) { return gameObject.tag == t; }
+		public void SendMessage(string method) { gameObject.SendMessage(method); }
+		public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
+		public void SendMessage(string method, object value, SendMessageOptions options) { gameObject.SendMessage(method, value, options); }
+		public void BroadcastMessage(string method, object value = null) { gameObject.BroadcastMessage(method, value); }
+	}
+
+	public class Behaviour : Component
+	{
+		bool _enabled = true;
+		public bool enabled
+		{
+			get { return _enabled; }
+			set
+			{
+				if (_enabled == value) return;
+				_enabled = value;
+				if (this is MonoBehaviour && gameObject.activeInHierarchy && awoken) Messages.Send(this, value ? "OnEnable" : "OnDisable");
+			}
+		}
+		public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
+		internal bool awoken, started;
+		internal override void Reset() { awoken = started = false; }
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal List<Coroutine> coroutines = new List<Coroutine>();
+		internal override void Reset() { base.Reset(); coroutines = new List<Coroutine>(); }
+
+		public bool useGUILayout;
+		public static void print(object message) { Debug.Log(message); }
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			var co = new Coroutine(this, routine);
+			coroutines.Add(co);
+			co.Step();
+			return co;
+		}
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			object r = Messages.Call(this, methodName, value == null ? new object[0] : new[] { value });
+			return r is IEnumerator e ? StartCoroutine(e) : null;
+		}
+		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
+		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in coroutines.Where(c => c.root == routine)) c.done = true; }
+		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
+		public void StopCoroutine(string methodName) { foreach (Coroutine c in coroutines.Where(c => c.method == methodName || c.root.GetType().Name.Contains("<" + methodName + ">"))) c.done = true; }
+		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
+
+		public void Invoke(string methodName, float time) { StartCoroutine(Invoking(methodName, time, -1f)); }
+		public void InvokeRepeating(string methodName, float time, float repeatRate) { StartCoroutine(Invoking(methodName, time, repeatRate)); }
+		public void CancelInvoke() { foreach (Coroutine c in coroutines.Where(c => c.method != null)) c.done = true; }
+		public void CancelInvoke(string methodName) { foreach (Coroutine c in coroutines.Where(c => c.method == methodName)) c.done = true; }
+		public bool IsInvoking(string methodName) { return coroutines.Any(c => c.method == methodName && !c.done); }
+		IEnumerator Invoking(string methodName, float time, float repeat)
+		{
+			coroutines.Last().method = methodName;
+			yield return new WaitForSeconds(time);
+			do
+			{
+				Messages.Call(this, methodName);
+				if (repeat >= 0f) yield return new WaitForSeconds(repeat);
+			} while (repeat >= 0f);
+		}
+	}
+
+	// Calls a script's message by name at any access level, as Unity does.
+	internal static class Messages
+	{
+		static readonly Dictionary<(Type, string, int), MethodInfo> cache = new Dictionary<(Type, string, int), MethodInfo>();
+		internal static MethodInfo Find(Type type, string name, int args)
+		{
+			if (cache.TryGetValue((type, name, args), out MethodInfo m)) return m;
+			for (Type t = type; t != null && m == null; t = t.BaseType)
+				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args)
+					?? (args == 0 ? null : t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 0));
+			return cache[(type, name, args)] = m;
+		}
+		// A message from the engine: one that returns IEnumerator runs as a coroutine.
+		internal static void Send(Component c, string name, params object[] args)
+		{
+			if (Call(c, name, args) is IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e);
+		}
+		internal static bool Has(Component c, string name) { return Find(c.GetType(), name, 0) != null || Find(c.GetType(), name, 1) != null; }
+		internal static object Call(Component c, string name, params object[] args)
+		{
+			MethodInfo m = Find(c.GetType(), name, args.Length);
+			if (m == null) return null;
+			try
+			{
+				return m.Invoke(c, m.GetParameters().Length == 0 ? null : args);
+			}
+			catch (TargetInvocationException ex)
+			{
+				Debug.LogException(ex.InnerException);
+				return null;
+			}
+		}
+	}
+}
