@@ -6,7 +6,7 @@ using UnityEngine;
 /// closes it. The glow on Note rises while ison is set each frame.
 /// </summary>
 [Serializable]
-public class NoteViewer : MonoBehaviour
+public class gc : MonoBehaviour
 {
     public GameObject Note;
     public AudioSource Sound1;

@@ -20,7 +20,7 @@ public class Jumpscare : MonoBehaviour
   public SpawnPointDetect ys;
   public GameObject JumpscareObj2;
   public CanvasGroup inv;
-  public AddEntry entry;
+  public Inventory entry;
 
   public virtual void Start() => this.ReloadScare();
 
