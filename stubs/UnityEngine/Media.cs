@@ -301,6 +301,7 @@ namespace UnityEngine
 			public MinMaxGradient startColor { get { return ps.startColor; } set { ps.startColor = value.color; } }
 			public int maxParticles { get { return ps.maxParticles; } set { ps.maxParticles = value; } }
 			public bool loop { get { return ps.loop; } set { ps.loop = value; } }
+			public float simulationSpeed { get { return ps.playbackSpeed; } set { ps.playbackSpeed = value; } }
 			public float duration { get { return ps.duration; } }
 		}
 		public struct EmissionModule

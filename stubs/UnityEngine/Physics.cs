@@ -183,6 +183,7 @@ namespace UnityEngine
 		public void MovePosition(Vector3 p) { transform.position = p; }
 		public void MoveRotation(Quaternion r) { transform.rotation = r; }
 		public void Sleep() { velocity = Vector3.zero; }
+		public bool IsSleeping() { return isKinematic || velocity.sqrMagnitude < 1e-4f; }
 		public void WakeUp() { }
 	}
 
