@@ -129,7 +129,7 @@ public class Experience : MonoBehaviour
 	}
 	/// <summary>
 	/// Saves every item's equipped flag as 1 or 0. Writing the 0 as well keeps a previous loadout's
-	/// 1 from carrying over into this mission.
+	/// 1 from carrying over into this mission. Then the game scene loads.
 	/// </summary>
 	public virtual void StartGame()
 	{
@@ -239,6 +239,8 @@ public class Experience : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("Crowbar1Equipped", 0);
 		}
+		Loading.SetActive(true);
+		Application.LoadLevel("Main");
 	}
 	public virtual void Start()
 	{

@@ -3,9 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The controller's buttons for the player's scripts: Click is A, Click2 is B, Click3 is X, LT and
-/// RT are the triggers from 0 to 1. Click and Click2 are true for one frame of this script from the
-/// press, so every reader sees a press once whatever order the scripts run in; a reader that clears
-/// it keeps the press to itself. Click3 stays true while X is held.
+/// RT are the triggers from 0 to 1. A press sets Click or Click2 and the script that acts on it clears it; Click3 is
+/// true while X is held, as the rotating previews read it like a held key.
 /// </summary>
 [Serializable]
 public class ifPressed : MonoBehaviour
@@ -22,8 +21,10 @@ public class ifPressed : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Click = Input.GetButtonDown("Fire1");
-		Click2 = Input.GetButtonDown("Fire2");
+		if (Input.GetButtonDown("Fire1"))
+			Click = true;
+		if (Input.GetButtonDown("Fire2"))
+			Click2 = true;
 		Click3 = Input.GetButton("Fire3");
 		LT = Input.GetAxis("LT");
 		RT = Input.GetAxis("RT");

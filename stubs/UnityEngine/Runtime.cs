@@ -217,6 +217,8 @@ namespace UnityEngine
 			builders[scene] = builder;
 		}
 		public static string ActiveScene { get { return Scene.Current.name; } }
+		// Every object of the scene, active or not.
+		public static GameObject[] Objects() { return Scene.Current.AllObjects().ToArray(); }
 
 		// Loads now: destroys the scene's objects, builds the named scene, then wakes its objects.
 		public static void Load(string scene)
@@ -252,6 +254,10 @@ namespace UnityEngine
 			Exceptions.Clear();
 			AudioListener.volume = 1f;
 			AudioListener.pause = false;
+			QualitySettings.SetQualityLevel(3);
+			QualitySettings.vSyncCount = 1;
+			Cursor.visible = true;
+			Cursor.lockState = CursorLockMode.None;
 		}
 
 		// One frame of dt seconds of real time.
