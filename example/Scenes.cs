@@ -26,6 +26,12 @@ public static partial class Scenes
 		return g.GetComponent<T>() ?? g.AddComponent<T>();
 	}
 
+	/// <summary>The object's component of the type, added if it has none.</summary>
+	public static T On<T>(GameObject g) where T : Component
+	{
+		return g.GetComponent<T>() ?? g.AddComponent<T>();
+	}
+
 	public static GameObject Obj(string name, Transform parent = null, bool active = true)
 	{
 		var g = new GameObject(name);
