@@ -284,10 +284,11 @@ namespace UnityEngine
 					if (!trigger) continue;
 					Send(key.Item1, key.Item2, touching.Contains(key) ? "OnTriggerStay" : "OnTriggerEnter", Vector3.zero);
 				}
+			// A collider disabled, deactivated or destroyed while touching gets no exit, as in Unity.
 			foreach (var key in touching.Where(k => !now.Contains(k)).ToArray())
 			{
 				bool trigger = key.Item1.isTrigger || key.Item2.isTrigger;
-				if (!key.Item1.destroyed && !key.Item2.destroyed) Send(key.Item1, key.Item2, trigger ? "OnTriggerExit" : "OnCollisionExit", Vector3.zero);
+				if (cols.Contains(key.Item1) && cols.Contains(key.Item2)) Send(key.Item1, key.Item2, trigger ? "OnTriggerExit" : "OnCollisionExit", Vector3.zero);
 			}
 			touching.Clear();
 			foreach (var k in now) touching.Add(k);
