@@ -23,8 +23,11 @@ public partial class Ouija : MonoBehaviour
 
     public virtual void JumpScare()
     {
+        // Only a player outside gets the scare: a copy of Scare at SpawnPoint, with its sound.
         if (!isInside)
         {
+            clone = Instantiate(Scare, SpawnPoint.position, SpawnPoint.rotation);
+            scareSound.Play();
         }
     }
 
@@ -187,11 +190,11 @@ public partial class Ouija : MonoBehaviour
         }
         if (!sayZozo)
         {
-            StartCoroutine(Answer());
+            StartCoroutine(AnswerQuestion());
         }
         else if (TAG.Contains("Farewell") || questionStr == "IGOTTAGO" || questionStr == "IHAVETOGO")
         {
-            StartCoroutine(Answer());
+            StartCoroutine(AnswerQuestion());
         }
         else if (currentGhost == 4)
         {
@@ -222,12 +225,12 @@ public partial class Ouija : MonoBehaviour
             }
             else
             {
-                StartCoroutine(Answer());
+                StartCoroutine(AnswerQuestion());
             }
         }
         else
         {
-            StartCoroutine(Answer());
+            StartCoroutine(AnswerQuestion());
         }
     }
 
@@ -364,7 +367,7 @@ public partial class Ouija : MonoBehaviour
                             questionP.SetActive(false);
                         }
                     }
-                    else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(questionP, "isActive"), true))
+                    else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(questionP, "activeSelf"), true))
                     {
                         questionP.SetActive(false);
                     }
@@ -793,9 +796,8 @@ public partial class Ouija : MonoBehaviour
                     {
                         StartCoroutine(AskQuestion());
                     }
-                    // Unlike the Slash handler, this branch raises letternr even when nothing is
-                    // appended, so letternr can exceed the text length. Backspace then fails on
-                    // empty text.
+                    // With nothing typed yet this key adds nothing, and letternr stays in step
+                    // with the text so that Backspace keeps working.
                     if (Input.GetKey(KeyCode.LeftShift) && Input.GetKeyUp(KeyCode.Question))
                     {
                         if (RuntimeServices.EqualityOperator(letternr, 0))
@@ -804,8 +806,8 @@ public partial class Ouija : MonoBehaviour
                         else
                         {
                             ouijaqa.text = RuntimeServices.op_Addition(ouijaqa.text, "?");
+                            letternr++;
                         }
-                        letternr++;
                     }
                 }
             }

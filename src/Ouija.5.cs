@@ -118,11 +118,11 @@ public partial class Ouija : MonoBehaviour
 
     /// <summary>
     /// Copies words 0 to 10 of nameArr into WhatToSay, so at most the first eleven words of a name
-    /// or location are used.
+    /// or location are used; a shorter name copies the words it has.
     /// </summary>
     void CopyWords()
     {
-        for (int i = 0; i <= 10; i++)
+        for (int i = 0; i <= 10 && i < nameArr.Length; i++)
             WhatToSay[i] = nameArr[i];
     }
 
