@@ -307,7 +307,20 @@ public partial class Ouija : MonoBehaviour {
 		File.AppendAllText(Application.dataPath + "/stuff.txt", "\n" + content);
 	}
 
-	public virtual void BlowFire(){}
+	/// <summary>
+	/// Called each time a ghost's anger points change. The first time a ghost's points pass its
+	/// GhostPointsMax, a gust of wind takes the fire down; fireBlowed keeps it to once a game.
+	/// </summary>
+	public virtual void BlowFire(){
+		if(fireBlowed)return;
+		for(int i = 0; i < GhostPoints.Length; i++){
+			if(GhostPoints[i] > GhostPointsMax[i]){
+				fireBlowed = true;
+				fireplace.WindFire();
+				return;
+			}
+		}
+	}
 
 	/// <summary>
 	/// A duration of 0 restores full alpha at once, undoing any fade left on the question text.
@@ -566,7 +579,7 @@ public partial class Ouija : MonoBehaviour {
 			if(spawn == spawnTrue){
 				continue;
 			}
-			if(wasGhost[currentGhost] == spawnTrue) RandomizeGhost();
+			if(wasGhost[currentGhost] == spawnTrue){ RandomizeGhost(); return; }
 		}
 		if(currentGhost < 0)return;
 		wasGhost[currentGhost] = true;
