@@ -88,9 +88,13 @@ public static class Program
 				Driver.Hold(KeyCode.LeftShift);
 			Driver.Press(key);
 			Driver.Step();
-			if (ch == '?')
-				Driver.Release(KeyCode.LeftShift);
+			// The board takes a key as it comes up, so Shift stays down until then.
 			Driver.Step();
+			if (ch == '?')
+			{
+				Driver.Release(KeyCode.LeftShift);
+				Driver.Step();
+			}
 		}
 	}
 }

@@ -1,0 +1,532 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The spirit board in the "Main" scene as the example builds it: sitting down and standing up,
+/// typing and asking, the ghost's answers spelled by the planchette, points, music and high score.
+/// </summary>
+public class BoardTests : GameTest
+{
+	static readonly string[] BoardScripts = { "Ouija", "Ouija2", "PlayerSitDown", "isInfront", "SwitchQuestions", "XboxControls", "SaveHighscore", "PickQuestion" };
+
+	/// <summary>What the board's own scripts threw (the other parts' scripts are not set up here).</summary>
+	static string[] Thrown()
+	{
+		return Driver.Exceptions.Where(e => BoardScripts.Any(s => (e.StackTrace ?? "").Contains(" " + s + "."))).Select(e => e.ToString()).ToArray();
+	}
+
+	static Ouija Board { get { return One<Ouija>(); } }
+	static PlayerSitDown Seat { get { return One<PlayerSitDown>(); } }
+
+	static void Walk(float seconds)
+	{
+		Driver.Hold(KeyCode.W);
+		Driver.Run(seconds);
+		Driver.Release(KeyCode.W);
+		Driver.Step();
+	}
+
+	static void HoldE(float seconds)
+	{
+		Driver.Hold(KeyCode.E);
+		Driver.Run(seconds);
+		Driver.Release(KeyCode.E);
+		Driver.Run(0.3f);
+	}
+
+	static void Press(KeyCode key)
+	{
+		Driver.Press(key);
+		Driver.Run(0.1f);
+	}
+
+	/// <summary>Loads the game, walks up to the board and sits down.</summary>
+	static Ouija Sit()
+	{
+		Load("Main");
+		Walk(0.5f);
+		HoldE(0.7f);
+		Assert.True(Seat.isSitting);
+		return Board;
+	}
+
+	static void Ask(string question)
+	{
+		Program.Type(question);
+		Driver.Press(KeyCode.Return);
+		Driver.Step();
+	}
+
+	/// <summary>
+	/// Runs until the board is free for the next question; returns each text the answer showed,
+	/// "(none)" for the no-answer cue.
+	/// </summary>
+	static List<string> Answer(float limit = 60f)
+	{
+		var shown = new List<string>();
+		for (float t = 0f; t < limit; t += 0.1f)
+		{
+			Driver.Step(0.1f);
+			string text = Board.noAnswer.IsPlaying("noanswer") ? "(none)" : Board.Ouijatxt.text;
+			if (text != "" && (shown.Count == 0 || shown[shown.Count - 1] != text))
+				shown.Add(text);
+			if (Board.canAsk && t > 1f)
+				break;
+		}
+		Assert.True(Board.canAsk);
+		return shown;
+	}
+
+	static List<string> Spelled(string word)
+	{
+		return Enumerable.Range(1, word.Length).Select(n => word.Substring(0, n)).Where(s => !s.EndsWith(" ")).ToList();
+	}
+
+	// Job 1
+	[Fact]
+	public void HoldingENearTheBoardSitsDownAndHoldingItAgainStandsUpAndTheGhostLeavesAngry()
+	{
+		Load("Main");
+		Ouija ouija = Board;
+		Walk(0.5f);
+		Assert.True(Seat.isOn);
+		Assert.True(Seat.isInfront);
+		HoldE(0.3f);
+		Assert.False(Seat.isSitting);
+		HoldE(0.7f);
+		Assert.True(Seat.isSitting);
+		Assert.True(ouija.canAsk);
+		Assert.Equal("", ouija.ouijaqa.text);
+		Driver.Run(1.5f);
+		Assert.InRange(Scenes.Player.transform.position.z, 1.95f, 2f);
+		ouija.currentGhost = 2;
+		Program.Type("HI");
+		HoldE(0.7f);
+		Assert.False(Seat.isSitting);
+		Assert.Equal("", ouija.ouijaqa.text);
+		Driver.Run(3.5f, 0.1f);
+		Assert.Equal(2, ouija.currentGhost);
+		Driver.Run(4f, 0.1f);
+		Assert.Equal(-1, ouija.currentGhost);
+		Assert.InRange(ouija.GhostPoints[2], 50, 149);
+		Assert.True(Scenes.Player.GetComponent<CharacterController>().enabled);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void AGhostStaysWhenThePlayerSitsBackDownInTime()
+	{
+		Ouija ouija = Sit();
+		ouija.currentGhost = 3;
+		HoldE(0.7f);
+		Driver.Run(1.5f, 0.1f);
+		HoldE(0.7f);
+		Assert.True(Seat.isSitting);
+		Driver.Run(8f, 0.1f);
+		Assert.Equal(3, ouija.currentGhost);
+		Assert.Equal(0, ouija.GhostPoints[3]);
+	}
+
+	// Job 2
+	[Fact]
+	public void KeysTypeTheQuestionBackspaceDeletesAndTheLengthIsCapped()
+	{
+		Ouija ouija = Sit();
+		Assert.Equal("", ouija.ouijaqa.text);
+		Program.Type(" it's me, ok?");
+		Assert.Equal("IT'S ME, OK?", ouija.ouijaqa.text);
+		Assert.True(ouija.questionP.activeSelf);
+		Press(KeyCode.Backspace);
+		Assert.Equal("IT'S ME, OK", ouija.ouijaqa.text);
+		Program.Type(new string('a', 80));
+		Assert.Equal(75, ouija.ouijaqa.text.Length);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void TypingRulesKeepLetternrInStepWithTheText()
+	{
+		Ouija ouija = Sit();
+		// A question mark key with nothing typed adds nothing; Backspace then has nothing to delete.
+		Driver.Hold(KeyCode.LeftShift);
+		Press(KeyCode.Question);
+		Driver.Release(KeyCode.LeftShift);
+		Press(KeyCode.Backspace);
+		Assert.Equal("", ouija.ouijaqa.text);
+		Assert.Equal(0, ouija.letternr);
+		// Repeated spaces and punctuation are typed once; the question cannot start with a space.
+		Program.Type("  so  ..,, yes");
+		Assert.Equal("SO ., YES", ouija.ouijaqa.text);
+		Assert.Equal(ouija.ouijaqa.text.Length, ouija.letternr);
+		// Return with nothing typed asks nothing.
+		for (int i = 0; i < 12; i++)
+			Press(KeyCode.Backspace);
+		Press(KeyCode.Return);
+		Assert.True(ouija.canAsk);
+		Assert.Equal(0, ouija.askedNumber);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void TabRecallsTheLastQuestion()
+	{
+		Ouija ouija = Sit();
+		UnityEngine.Random.InitState(3);
+		Ask("HELLO");
+		Answer();
+		Assert.Equal("", ouija.ouijaqa.text);
+		Press(KeyCode.Tab);
+		Assert.Equal("HELLO", ouija.ouijaqa.text);
+		Press(KeyCode.Backspace);
+		Assert.Equal("HELL", ouija.ouijaqa.text);
+	}
+
+	[Fact]
+	public void TheControllerSitsAndTypesWithTheOnScreenKeyboard()
+	{
+		PlayerPrefs.SetInt("Control", 1);
+		Load("Main");
+		Ouija ouija = Board;
+		Walk(0.5f);
+		Driver.PressButton("Fire1");
+		Driver.Run(0.5f);
+		Assert.True(Seat.isSitting);
+		Assert.True(ouija.XboxButtons.activeSelf);
+		XboxControls keys = ouija.XboxButtons.GetComponent<XboxControls>();
+		Driver.SetAxis("Horizontal", -1f);
+		Driver.Run(0.2f);
+		Driver.SetAxis("Horizontal", 0f);
+		Driver.Step();
+		Assert.InRange(keys.Nt, 24f, 27f);
+		string letter = ouija.allLetters[(int)keys.Nt];
+		ouija.AddLetter();
+		ouija.AddSpace();
+		ouija.AddLetter();
+		Assert.Equal(letter + " " + letter, ouija.ouijaqa.text);
+		ouija.DeleteLetter();
+		ouija.DeleteLetter();
+		ouija.DeleteLetter();
+		ouija.DeleteLetter();
+		Assert.Equal("", ouija.ouijaqa.text);
+		Assert.Empty(Thrown());
+	}
+
+	// Job 3
+	[Fact]
+	public void ReturnAsksAndTheBoundGhostSpellsItsReplyLetterByLetter()
+	{
+		Ouija ouija = Sit();
+		UnityEngine.Random.InitState(3);
+		Ask("HELLO");
+		Assert.Contains("Greeting", ouija.TAG);
+		Assert.InRange(ouija.currentGhost, 0, 4);
+		Assert.Equal(1, ouija.wasGhost.Count(b => b));
+		var arrivals = new List<Vector3>();
+		string last = "";
+		for (int i = 0; i < 400 && !(ouija.canAsk && last != ""); i++)
+		{
+			Driver.Step(0.1f);
+			if (ouija.Ouijatxt.text != last && ouija.Ouijatxt.text != "")
+			{
+				last = ouija.Ouijatxt.text;
+				arrivals.Add(ouija.Pendle.localPosition);
+			}
+		}
+		Assert.Equal("HELLO", last);
+		Assert.Equal(5, arrivals.Count);
+		Assert.Equal(new Vector3(-0.0538f, 0.0122f, 0f), arrivals[0]);
+		Assert.Equal(new Vector3(0.1046f, -0.0713f, 0f), arrivals[4]);
+		Assert.Equal("", ouija.Ouijatxt.text);
+		string name = ouija.GhostNames[ouija.currentGhost].Replace(" ", "");
+		Ask("WHAT IS YOUR NAME?");
+		Assert.Equal(Spelled(name), Answer());
+		Ask("HELLO");
+		Assert.Equal(new[] { "(none)" }, Answer());
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void APreparedQuestionFromANoteIsChosenInTheListAndAsked()
+	{
+		PlayerPrefs.SetInt("note10", 1);
+		PlayerPrefs.SetInt("note3", 1);
+		Ouija ouija = Sit();
+		SwitchQuestions list = ouija.switchQues;
+		Press(KeyCode.LeftControl);
+		Assert.True(ouija.Canver.activeSelf);
+		Assert.Equal("HELLO", list.ques);
+		Press(KeyCode.RightArrow);
+		Assert.Equal("WHAT'S YOUR NAME?", list.ques);
+		Press(KeyCode.RightArrow);
+		Press(KeyCode.LeftArrow);
+		Press(KeyCode.LeftArrow);
+		Assert.Equal("HELLO", list.ques);
+		Press(KeyCode.Return);
+		Assert.False(ouija.Canver.activeSelf);
+		Assert.Equal("HELLO", ouija.ouijaqa.text);
+		Assert.Contains("Greeting", ouija.TAG);
+		Assert.Equal(1, ouija.askedNumber);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void ThePickerOpensOnlyWhileSeatedAndAnEmptyListAsksNothing()
+	{
+		Load("Main");
+		Ouija ouija = Board;
+		Press(KeyCode.LeftControl);
+		Assert.False(ouija.Canver.activeSelf);
+		Walk(0.5f);
+		HoldE(0.7f);
+		Press(KeyCode.LeftControl);
+		Assert.True(ouija.Canver.activeSelf);
+		Press(KeyCode.Return);
+		Assert.True(ouija.Canver.activeSelf);
+		Assert.Equal(0, ouija.askedNumber);
+		Press(KeyCode.LeftControl);
+		Assert.False(ouija.Canver.activeSelf);
+	}
+
+	[Fact]
+	public void TheFirstQuestionBindsAGhostEvenWhenItGetsNoAnswerAndASwearAngersIt()
+	{
+		Ouija ouija = Sit();
+		Ask("IS IT RAINING");
+		Assert.InRange(ouija.currentGhost, 0, 4);
+		Assert.Equal(new[] { "(none)" }, Answer());
+		int ghost = ouija.currentGhost;
+		int before = ouija.GhostPoints[ghost];
+		Ask("SHIT");
+		Assert.Equal(new[] { "(none)" }, Answer());
+		Assert.True(ouija.GhostPoints[ghost] - before >= 110);
+		Assert.Equal(ghost, ouija.currentGhost);
+	}
+
+	[Fact]
+	public void NamesAreSpelledFromTheirSpacedLettersAndTheSameFormGivesTheGender()
+	{
+		Ouija ouija = Sit();
+		ouija.currentGhost = 0;
+		ouija.GhostNames[0] = "S A R A";
+		Ask("WHO ARE YOU?");
+		Assert.Equal(Spelled("SARA"), Answer());
+		Ask("ARE YOU A GIRL?");
+		Assert.Equal(new[] { "YES" }, Answer());
+		ouija.currentGhost = 1;
+		ouija.GhostLocations[1] = "S W E D E N";
+		Ask("WHERE ARE YOU FROM?");
+		Assert.Equal(Spelled("SWEDEN"), Answer());
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void EachCallOfRandomizeGhostTakesOneNewGhostUntilAllFiveWereUsed()
+	{
+		Load("Main");
+		Ouija ouija = Board;
+		Assert.Equal(5, ouija.GhostNames.Distinct().Count());
+		Assert.Equal(5, ouija.GhostLocations.Distinct().Count());
+		var seen = new List<int>();
+		for (int i = 1; i <= 5; i++)
+		{
+			ouija.RandomizeGhost();
+			Assert.Equal(i, ouija.wasGhost.Count(b => b));
+			seen.Add(ouija.currentGhost);
+		}
+		Assert.Equal(5, seen.Distinct().Count());
+		ouija.RandomizeGhost();
+		Assert.InRange(ouija.currentGhost, 0, 4);
+	}
+
+	// Job 4
+	[Fact]
+	public void ArrivedLettersPayPointsForTripodAndGoProAndTheScoreRaisesTheMusic()
+	{
+		PlayerPrefs.SetInt("CameraTripodUpgrade", 2);
+		PlayerPrefs.SetInt("GoProUpgrade", 1);
+		PlayerPrefs.SetInt("GoPro1Equipped", 1);
+		Ouija ouija = Sit();
+		ouija.hasTripod = true;
+		UnityEngine.Random.InitState(3);
+		Ask("HELLO");
+		Answer();
+		Assert.Equal(5 * 70, ouija.SCORE);
+		Assert.Equal("+70", ouija.pointsAdd.GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal("350", ouija.pointsTxt.text);
+		Assert.False(ouija.darkDangerTone.isPlaying);
+		ouija.SCORE = 2501;
+		Driver.Step();
+		Assert.True(ouija.darkDangerTone.isPlaying);
+		Assert.False(ouija.hardcore.isPlaying);
+		ouija.SCORE = 5001;
+		Driver.Step();
+		Assert.True(ouija.hardcore.isPlaying);
+		Driver.Run(1.5f);
+		Assert.InRange(ouija.investigatingFear.volume, 0.4f, 0.6f);
+	}
+
+	[Fact]
+	public void EachItemPaysByItsUpgradeAndNeitherPaysNothing()
+	{
+		PlayerPrefs.SetInt("GoProUpgrade", 1);
+		Load("Main");
+		Ouija ouija = Board;
+		int Arrive(bool tripod, bool gopro)
+		{
+			int before = ouija.SCORE;
+			ouija.hasTripod = tripod;
+			ouija.Inv.gopro1 = gopro;
+			ouija.WhatToSay[0] = "A";
+			ouija.wordnr = 1;
+			ouija.Pendle.position = ouija.moveth.position;
+			ouija.pendleMove = true;
+			Driver.Step();
+			return ouija.SCORE - before;
+		}
+		Assert.Equal(20, Arrive(true, false));
+		Assert.Equal(30, Arrive(false, true));
+		Assert.Equal(50, Arrive(true, true));
+		Assert.Equal(0, Arrive(false, false));
+		Assert.Empty(Thrown());
+	}
+
+	// Job 5
+	[Fact]
+	public void AFarewellIsAnsweredWithGoodbyeAndTheGhostLeaves()
+	{
+		Ouija ouija = Sit();
+		ouija.currentGhost = 1;
+		Ask("I HAVE TO GO");
+		Assert.True(ouija.LowPiano.isPlaying);
+		Assert.Equal(new[] { "GOODBYE" }, Answer());
+		Assert.Equal(-1, ouija.currentGhost);
+		Assert.Equal(new Vector3(-0.0382f, -0.1501f, 0f), ouija.Pendle.localPosition);
+	}
+
+	[Fact]
+	public void Ghost4SaysZozoUpToTimesSayItTimesButAFarewellStillGetsGoodbye()
+	{
+		Ouija ouija = Sit();
+		ouija.currentGhost = 4;
+		ouija.sayZozo = true;
+		ouija.timesSayIt = 2;
+		Ask("ARE YOU THERE?");
+		Assert.True(ouija.Boom.isPlaying);
+		Assert.Equal(Spelled("ZOZO"), Answer());
+		Ask("WHO ARE YOU?");
+		Assert.Equal(Spelled("ZOZO"), Answer());
+		Ask("DO YOU WANT TO HURT ME?");
+		Assert.DoesNotContain("ZOZO", Answer());
+		Ask("GOODBYE");
+		Assert.Equal(new[] { "GOODBYE" }, Answer());
+		Assert.Equal(2, ouija.timesSaid);
+	}
+
+	// Job 6
+	[Fact]
+	public void DeadStoresTheScoreOnlyWhenItBeatsTheHighScoreAndTheNextGameReadsIt()
+	{
+		Load("Main");
+		Ouija ouija = Board;
+		ouija.SCORE = 1200;
+		ouija.Dead1();
+		Assert.Equal(1200, PlayerPrefs.GetInt("Highscore"));
+		ouija.SCORE = 900;
+		ouija.Dead1();
+		Assert.Equal(1200, PlayerPrefs.GetInt("Highscore"));
+		Load("Main");
+		Assert.Equal(1200, One<SaveHighscore>().Score);
+	}
+
+	// Job 7
+	[Fact]
+	public void TheSecondBoardAnswersAQuestionItKnowsWithItsPlanchette()
+	{
+		Load("Main");
+		Ouija2 board = One<Ouija2>();
+		Driver.Step();
+		Assert.True(board.canAsk);
+		board.Begin("Will my partner cheat behind my back?");
+		Assert.False(board.canAsk);
+		Driver.Step();
+		Assert.Equal("NO", board.Ouijatxt.text);
+		Assert.Equal("Will my partner cheat behind my back?", board.ouijaqa.text);
+		Assert.Equal(-0.0921f, board.moveth.transform.localPosition.x, 0.02f);
+		board.Begin("Will I have a crazy night?");
+		Assert.Equal("NO", board.Ouijatxt.text);
+		Driver.Run(2.5f);
+		Assert.Equal(0f, board.moveth.transform.localPosition.x, 0.011f);
+		Assert.True(board.canAsk);
+		Assert.Equal("", board.Ouijatxt.text);
+		board.Begin("Will I have a crazy night?");
+		Driver.Step();
+		Assert.Equal("YES", board.Ouijatxt.text);
+		Assert.Empty(Thrown());
+	}
+
+	// Gaps: the fire and the jump scare
+	[Fact]
+	public void AGhostPastItsMaximumBlowsTheFireDownOnce()
+	{
+		Ouija ouija = Sit();
+		FirePlace fire = Scenes.Add<FirePlace>("Fireplace");
+		fire.WindWhoosh = new[] { Scenes.Add<AudioSource>("Whoosh1"), Scenes.Add<AudioSource>("Whoosh2"), Scenes.Add<AudioSource>("Whoosh3") };
+		fire.CreepyPitch = Scenes.Add<AudioSource>("CreepyPitch");
+		fire.Lighty = Scenes.Add<Light>("FireLight");
+		ouija.fireplace = fire;
+		ouija.currentGhost = 2;
+		ouija.GhostPoints[2] = ouija.GhostPointsMax[2] - 40;
+		ouija.BlowFire();
+		Assert.False(fire.takeDownTheFire);
+		HoldE(0.7f);
+		Driver.Run(8f, 0.1f);
+		Assert.Equal(-1, ouija.currentGhost);
+		Assert.True(fire.takeDownTheFire);
+		Assert.True(ouija.fireBlowed);
+		fire.takeDownTheFire = false;
+		ouija.GhostPoints[0] = ouija.GhostPointsMax[0] + 1;
+		ouija.BlowFire();
+		Assert.False(fire.takeDownTheFire);
+	}
+
+	[Fact]
+	public void TheTimedScareComesOutAtItsSpawnPointOnlyWhenThePlayerIsOutside()
+	{
+		Load("Main");
+		Ouija ouija = Board;
+		ouija.isInside = true;
+		ouija.timerr = ouija.RandomTime;
+		Driver.Step();
+		Assert.Empty(Driver.Objects().Where(g => g.name == "Scare(Clone)"));
+		Assert.Equal(0f, ouija.timerr, 0.1f);
+		Assert.InRange(ouija.RandomTime, 20f, 219f);
+		ouija.isInside = false;
+		ouija.timerr = ouija.RandomTime;
+		Driver.Step();
+		GameObject scare = Assert.Single(Driver.Objects().Where(g => g.name == "Scare(Clone)"));
+		Assert.Equal(ouija.SpawnPoint.position, scare.transform.position);
+		Assert.True(ouija.scareSound.isPlaying);
+	}
+
+	// Job 8
+	[Fact]
+	public void TheExampleTakesTypedLinesToTheBoardAndShowsTheAnswerAndScore()
+	{
+		var shown = new List<string>();
+		Action<UnityEngine.UI.Text> print = t => { if (t.gameObject.activeInHierarchy && t.text.Length > 0) shown.Add("[" + t.name + "] " + t.text); };
+		Driver.TextShown += print;
+		try
+		{
+			Load("Main");
+			foreach (string line in new[] { "hold W", "wait 0.4", "release W", "hold E", "wait 0.6", "release E", "type hello", "press Return", "wait 30" })
+				Program.Run(line);
+		}
+		finally { Driver.TextShown -= print; }
+		Assert.Contains("[Question] HELLO", shown);
+		Assert.Contains("[Score] 0", shown);
+		Assert.Contains(shown, s => s.StartsWith("[Answer] "));
+	}
+}
