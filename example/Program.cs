@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The start: loads "MainMenu" as Unity's player would and runs the game's frames, taking one
@@ -20,11 +22,11 @@ public static class Program
 	public static void Main()
 	{
 		Scenes.Register();
-		Driver.TextShown += t => { if (t.gameObject.activeInHierarchy && t.text.Length > 0) Console.WriteLine("[" + t.name + "] " + t.text); };
+		Driver.TextShown += t => { if (t.gameObject.activeInHierarchy && t.text.Length > 0) { shown.Add(t); Console.WriteLine("[" + t.name + "] " + t.text); } };
 		Driver.SceneLoaded += s => Console.WriteLine("== scene " + s);
 		Console.WriteLine(Help);
 		Driver.Load("MainMenu");
-		Driver.Run(1f);
+		Wait(1f);
 		string line;
 		while (!Driver.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
 			Run(line.Trim());
@@ -42,7 +44,7 @@ public static class Program
 				foreach (string k in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries))
 				{
 					Driver.Press(Key(k));
-					Driver.Step();
+					Step();
 				}
 				break;
 			case "hold":
@@ -63,13 +65,43 @@ public static class Program
 					target.GetType().GetMethod(rest).Invoke(target, null);
 				break;
 			case "wait":
-				Driver.Run(float.Parse(rest, CultureInfo.InvariantCulture));
+				Wait(float.Parse(rest, CultureInfo.InvariantCulture));
 				break;
 			default:
 				Console.WriteLine(Help);
 				break;
 		}
-		Driver.Run(0.2f);
+		Wait(0.2f);
+	}
+
+	/// <summary>Frames of a thirtieth of a second until the time has passed.</summary>
+	public static void Wait(float seconds)
+	{
+		for (float t = 0f; t < seconds - 1e-4f && !Driver.QuitRequested; t += 1f / 30f)
+			Step();
+	}
+
+	static readonly HashSet<Animation> playing = new HashSet<Animation>();
+	static readonly HashSet<Text> shown = new HashSet<Text>();
+
+	/// <summary>
+	/// One frame; then a text that an animation brings up (a cue such as the board's "no answer")
+	/// is shown as it starts, as a changed text is.
+	/// </summary>
+	public static void Step()
+	{
+		Driver.Step();
+		foreach (Text t in Driver.Objects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Text>()).Where(t => t != null && t.text.Length > 0))
+		{
+			Animation a = t.GetComponent<Animation>();
+			if (a == null)
+				continue;
+			if (a.isPlaying && playing.Add(a) && !shown.Contains(t))
+				Console.WriteLine("[" + t.name + "] " + t.text);
+			else if (!a.isPlaying)
+				playing.Remove(a);
+		}
+		shown.Clear();
 	}
 
 	public static KeyCode Key(string name)
@@ -87,13 +119,13 @@ public static class Program
 			if (ch == '?')
 				Driver.Hold(KeyCode.LeftShift);
 			Driver.Press(key);
-			Driver.Step();
+			Step();
 			// The board takes a key as it comes up, so Shift stays down until then.
-			Driver.Step();
+			Step();
 			if (ch == '?')
 			{
 				Driver.Release(KeyCode.LeftShift);
-				Driver.Step();
+				Step();
 			}
 		}
 	}

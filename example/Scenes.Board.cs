@@ -51,7 +51,6 @@ public static partial class Scenes
 		ouija.GhostPointsMax = new int[5];
 		ouija.controll = player;
 		ouija.anim = Add<Animation>("BoardText");
-		ouija.noAnswer = Add<Animation>("NoAnswer");
 
 		// What the screen shows: the question typed, the answer spelled, the score and its popup.
 		Transform hud = Obj("Hud").transform;
@@ -61,6 +60,10 @@ public static partial class Scenes
 		ouija.WhatTxt = Add<Text>("ScoreFor", hud);
 		ouija.pointsAdd = Add<Text>("Points", hud).gameObject;
 		ouija.pointsAdd.AddComponent<Animation>();
+		Text noAnswer = Add<Text>("NoAnswer", hud, false);
+		noAnswer.text = "(no answer)";
+		noAnswer.gameObject.SetActive(true);
+		ouija.noAnswer = noAnswer.gameObject.AddComponent<Animation>();
 		ouija.questionP = Obj("PressEnterToAsk", hud, false);
 		ouija.standUpp = Obj("HoldEToStand", hud, false);
 
