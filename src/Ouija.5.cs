@@ -1670,7 +1670,7 @@ public partial class Ouija : MonoBehaviour
         {
             yield return new WaitForSeconds(randomWait);
             CloseQuestion();
-            // Questions of 6 characters or fewer get no response from this branch.
+            // Questions of 6 characters or fewer get silence.
             if (questionStr.Length > 6)
             {
                 if (currentGhost == 0)
@@ -1729,6 +1729,7 @@ public partial class Ouija : MonoBehaviour
                     else StartCoroutine(NoAnswer());
                 }
             }
+            else StartCoroutine(NoAnswer());
         }
         else if (questionStr.Length > 4)
         {
