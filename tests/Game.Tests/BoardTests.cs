@@ -291,7 +291,7 @@ public class BoardTests : GameTest
 	}
 
 	[Fact]
-	public void TheFirstQuestionBindsAGhostEvenWhenItGetsNoAnswerAndASwearAngersIt()
+	public void TheFirstQuestionBindsAGhostEvenWhenItGetsNoAnswerASwearAngersItAndShortQuestionsGetSilence()
 	{
 		Ouija ouija = Sit();
 		Ask("IS IT RAINING");
@@ -303,6 +303,9 @@ public class BoardTests : GameTest
 		Assert.Equal(new[] { "(none)" }, Answer());
 		Assert.True(ouija.GhostPoints[ghost] - before >= 110);
 		Assert.Equal(ghost, ouija.currentGhost);
+		// A short "do you" question gets silence too, and the board is free again after it.
+		Ask("DO YOU?");
+		Assert.Equal(new[] { "(none)" }, Answer());
 	}
 
 	[Fact]
