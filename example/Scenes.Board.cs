@@ -4,7 +4,10 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
-	/// <summary>The ghosts' names as the board spells them, a word a letter.</summary>
+	/// <summary>
+	/// The ghosts' names as the board spells them, a word a letter: CheckGender compares them in this
+	/// form and the name answer splits them into WhatToSay.
+	/// </summary>
 	public static readonly string[] GhostNameList =
 	{
 		"S A R A", "E M I L Y", "A M E L I A", "M A X", "J O H N", "P E T E R", "T O M", "M I C H A E L",
@@ -29,6 +32,9 @@ public static partial class Scenes
 	/// </summary>
 	static partial void Board()
 	{
+		// The player's scripts that the seat and the board use (other parts add them too, so On),
+		// with their links to the player; the achievements sit on the player as its scripts look
+		// them up there.
 		GameObject player = Player;
 		On<FirstPersonController>(player);
 		On<ifPressed>(player);
