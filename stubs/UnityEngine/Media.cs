@@ -15,6 +15,32 @@ namespace UnityEngine
 	{
 		public float length = 1f;
 		public WrapMode wrapMode;
+		internal readonly List<(string path, Type type, string property, AnimationCurve curve)> curves = new List<(string, Type, string, AnimationCurve)>();
+		// A curve drives a member of a component under the animated object: "m_Enabled" switches a
+		// Behaviour on and off, any other name a float field or property.
+		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { curves.Add((relativePath, type, propertyName, curve)); }
+	}
+
+	public struct Keyframe
+	{
+		public float time, value;
+		public Keyframe(float time, float value) { this.time = time; this.value = value; }
+	}
+	// Straight lines between its keys, flat before the first and after the last.
+	public class AnimationCurve
+	{
+		public Keyframe[] keys;
+		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+		public static AnimationCurve Constant(float timeStart, float timeEnd, float value) { return new AnimationCurve(new Keyframe(timeStart, value), new Keyframe(timeEnd, value)); }
+		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd) { return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd)); }
+		public float Evaluate(float t)
+		{
+			if (keys.Length == 0) return 0f;
+			if (t <= keys[0].time) return keys[0].value;
+			for (int i = 1; i < keys.Length; i++)
+				if (t <= keys[i].time) return Mathf.Lerp(keys[i - 1].value, keys[i].value, (t - keys[i - 1].time) / Mathf.Max(keys[i].time - keys[i - 1].time, 1e-6f));
+			return keys[keys.Length - 1].value;
+		}
 	}
 
 	public class AnimationState
@@ -88,6 +114,22 @@ namespace UnityEngine
 					s.enabled = s.wrapMode == WrapMode.ClampForever;
 					s.time = Mathf.Clamp(s.time, 0f, s.length);
 				}
+				Sample(s);
+			}
+		}
+		// Writes the clip's curves at the state's time, as the clip plays.
+		void Sample(AnimationState s)
+		{
+			foreach (var c in s.clip.curves)
+			{
+				Transform t = c.path == "" ? transform : transform.Find(c.path);
+				Component target = t != null ? t.GetComponent(c.type) : null;
+				if (target == null) continue;
+				float v = c.curve.Evaluate(s.time);
+				if (c.property == "m_Enabled" && target is Behaviour b) { b.enabled = v > 0.5f; continue; }
+				var f = c.type.GetField(c.property);
+				if (f != null) f.SetValue(target, v);
+				else c.type.GetProperty(c.property)?.SetValue(target, v);
 			}
 		}
 	}
