@@ -152,7 +152,7 @@ public class RayCast : MonoBehaviour
                             // gives a second input path besides the mouse.
                             if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                             {
-                                RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                                RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                                 _h.collider.gameObject.GetComponent<Door>().Unlock();
                                 // MakeNoise raises makesNoise only after half a second, so opening
                                 // is heard with a delay, not on the click frame itself.
@@ -185,7 +185,7 @@ public class RayCast : MonoBehaviour
                         IconCandle.enabled = false;
                         if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                         {
-                            RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                            RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                             _h.collider.gameObject.GetComponent<Drawer>().Unlock();
                             StartCoroutine(MakeNoise());
                         }
@@ -203,7 +203,7 @@ public class RayCast : MonoBehaviour
                     IconChange.enabled = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         _h.collider.gameObject.GetComponent<Fan>().PlayFan();
                     }
                 }
@@ -227,7 +227,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<gc>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         // A note whose hasIt is already set can still be looked at, but clicking
                         // it does nothing.
                         if (!_h.collider.gameObject.GetComponent<gc>().hasIt)
@@ -253,7 +253,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<PickQuestion>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         // ReadNote on PickQuestion runs as a coroutine owned by this script, so it
                         // stops if this object is disabled.
                         StartCoroutine(_h.collider.gameObject.GetComponent<PickQuestion>().ReadNote());
@@ -278,7 +278,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<Battery>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         _h.collider.gameObject.GetComponent<Battery>().Take();
                         // The battery component is told first, then the item switcher records the
                         // pickup.
@@ -311,7 +311,7 @@ public class RayCast : MonoBehaviour
                             _h.collider.gameObject.GetComponent<Rockk>().ison = true;
                             if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                             {
-                                RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                                RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                                 if (SwitchItem.rockAmount < 5)
                                 {
                                     _h.collider.gameObject.GetComponent<Rockk>().Take();
@@ -348,7 +348,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<Metal>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         _h.collider.gameObject.GetComponent<Metal>().Take();
                         // Metal, wood and artifact pickups each add exactly one to their inventory
                         // counter per click.
@@ -373,7 +373,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<BackPack>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         StartCoroutine(_h.collider.gameObject.GetComponent<BackPack>().Take());
                     }
                 }
@@ -395,7 +395,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<WoodPick>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         _h.collider.gameObject.GetComponent<WoodPick>().Take();
                         inv.woodyP += 1;
                     }
@@ -418,7 +418,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<Artifact>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         _h.collider.gameObject.GetComponent<Artifact>().Take();
                         inv.artifactA += 1;
                     }
@@ -447,7 +447,7 @@ public class RayCast : MonoBehaviour
                     if ((Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true)) &&
                         !_h.collider.gameObject.GetComponent<WriteText>().Does)
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         _h.collider.gameObject.GetComponent<WriteText>().DewIt();
                     }
                 }
@@ -468,7 +468,7 @@ public class RayCast : MonoBehaviour
                     IconCandle.enabled = false;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
-                        RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                        RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         // Secret1 objects are removed outright on a click. Nothing is added to the
                         // inventory here.
                         UnityEngine.Object.Destroy(_h.collider.gameObject);
@@ -495,7 +495,7 @@ public class RayCast : MonoBehaviour
                         IconCandle.enabled = true;
                         if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                         {
-                            RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                            RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                             UnityRuntimeServices.Invoke(_h.collider.gameObject.GetComponent("CandleLight"), "Work", new object[0], typeof(MonoBehaviour));
                             // Each light costs between 7.5 and 12 gas. Example: 10 gas minus 11
                             // leaves -1, and the check above then blocks further lighting.
@@ -536,7 +536,7 @@ public class RayCast : MonoBehaviour
                         IconCandle.enabled = true;
                         if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                         {
-                            RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                            RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                             UnityRuntimeServices.Invoke(_h.collider.gameObject.GetComponent("CandleLight"), "Work", new object[0], typeof(MonoBehaviour));
                             inv.LighterGas -= UnityEngine.Random.Range(7.5f, 12f);
                             int _i3 = UnityEngine.Random.Range(0, 2);
@@ -579,7 +579,7 @@ public class RayCast : MonoBehaviour
 
                         if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                         {
-                            RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                            RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                             // The first click runs BreakIn and marks openedOnce. Every later click
                             // runs BreakInB instead. openedOnce belongs to this script, so it is
                             // shared by every hatch.
@@ -620,7 +620,7 @@ public class RayCast : MonoBehaviour
                         IconOpen.enabled = true;
                         if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                         {
-                            RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), false);
+                            RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                             StartCoroutine(breakIn.GetOut());
                         }
                     }

@@ -1141,7 +1141,7 @@ public class SwitchItems : MonoBehaviour
 
             // Holding aim while the aim clip plays locks switching, the same as in the general
             // check below.
-            if (Input.GetMouseButton(1) && ((dynamic)CameraAnim1["CameraTarget1"]).isPlaying)
+            if (Input.GetMouseButton(1) && CameraAnim1.IsPlaying("CameraTarget1"))
                 CanSwitch = false;
         }
 
@@ -1196,9 +1196,9 @@ public class SwitchItems : MonoBehaviour
             ReplaceBat.SetActive(false);
         if (Input.GetMouseButton(1))
         {
-            if (currentItem == 0 && ((dynamic)CameraAnim["CameraTarget"]).isPlaying)
+            if (currentItem == 0 && CameraAnim.IsPlaying("CameraTarget"))
                 CanSwitch = false;
-            if (currentItem == 1 && ((dynamic)CameraAnim1["CameraTarget1"]).isPlaying)
+            if (currentItem == 1 && CameraAnim1.IsPlaying("CameraTarget1"))
                 CanSwitch = false;
         }
 
