@@ -1,0 +1,468 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The game scene's things to look at, take and use: the look ray on the view, the doors, drawers,
+/// notes and pickups, the backpack and its slots, the held items and camera views, the workbench,
+/// the board's spot and the tripod, trap and light.
+/// </summary>
+public static partial class Scenes
+{
+	static partial void Items()
+	{
+		ItemKit.Build();
+	}
+
+	/// <summary>The items' builder and its helpers, kept apart from the other parts' names.</summary>
+	static class ItemKit
+	{
+		public static void Build()
+		{
+			Transform ui = Obj("ItemsUI").transform;
+			Transform far = Obj("Prefabs").transform;
+			far.position = new Vector3(0f, -1000f, 0f);
+
+			// The player's scripts the items read.
+			On<FirstPersonController>(Player);
+			On<ifPressed>(Player);
+			On<GetSteamAchiev1>(Player);
+			GameObject cam = View.gameObject;
+			On<BlurOptimized>(cam);
+			On<CameraFilterPack_Color_BrightContrastSaturation>(cam);
+			On<NoiseAndGrain>(cam);
+			On<CameraZoom>(cam).enabled = false;
+			On<ScreenOverlay>(cam);
+			On<CameraFilterPack_Color_Noise>(cam).enabled = false;
+			Others();
+
+			// Sounds the pickups find by tag.
+			foreach (string tag in new[] { "New tag", "Metal Sound", "Wood Sound", "BackpackSound" })
+				Add<AudioSource>(tag + " source").tag = tag;
+
+			// The backpack: Inventory with its tabs, pages, slots and arrows. It starts before SwitchItems.
+			GameObject pack = Obj("Backpack", ui);
+			pack.tag = "Invent";
+			pack.AddComponent<CanvasGroup>();
+			pack.AddComponent<Animation>();
+			Inventory inv = pack.AddComponent<Inventory>();
+			foreach (FieldInfo f in typeof(Inventory).GetFields())
+				if (f.FieldType == typeof(RawImage))
+					f.SetValue(inv, Image(f.Name, pack.transform));
+				else if (f.FieldType == typeof(Text[]))
+					f.SetValue(inv, new[] { Add<Text>(f.Name + "0", pack.transform), Add<Text>(f.Name + "1", pack.transform) });
+			inv.MAIN = Obj("MAIN", pack.transform);
+			inv.BOOKS = Obj("BOOKS", pack.transform, false);
+			inv.OTHER = Obj("OTHER", pack.transform, false);
+			inv.MainItems = Pages("MainPage", 3, inv.MAIN.transform);
+			inv.BookItems = Pages("BookPage", 2, inv.BOOKS.transform);
+			inv.OtherItems = Pages("OtherPage", 2, inv.OTHER.transform);
+			inv.arrowLeft = Arrow<ArrowUse>("ArrowLeft", pack.transform).gameObject;
+			inv.arrowRight = Arrow<ArrowUse>("ArrowRight", pack.transform).gameObject;
+			inv.allSounds = new[] { Add<AudioSource>("NoVoice", pack.transform), Add<AudioSource>("Voice1", pack.transform), Add<AudioSource>("Voice2", pack.transform) };
+			inv.pointsAdd = Add<Text>("PointsAdd", ui).gameObject;
+			inv.pointsAdd.AddComponent<Animation>();
+			inv.WhatTxt = Add<Text>("WhatTxt", ui);
+			// The audio recorder, read like a note: its close-up turns with the mouse.
+			inv.AudioR = Obj("RecorderCloseUp", ui, false);
+			inv.rotateObjC = inv.AudioR;
+			inv.AudioR.AddComponent<RotateObj>();
+			inv.readn = Reader("Recorder", new Vector3(-10f, -500f, 0f), inv.AudioR);
+			inv.readn.isAudio = true;
+			gc map = Reader("Map", new Vector3(-12f, -500f, 0f), Obj("MapCloseUp", ui, false));
+
+			// The held items and the camera views.
+			GameObject hands = Obj("Hands", View.transform);
+			hands.AddComponent<Animation>();
+			SwitchItems sw = hands.AddComponent<SwitchItems>();
+			sw.currentItem = 2;
+			sw.Candle = Obj("Candle", hands.transform);
+			sw.Camera1 = Obj("Camera1", hands.transform, false);
+			sw.VideoCamera = Obj("VideoCamera", hands.transform, false);
+			sw.Crucifix = Obj("Staff", hands.transform, false);
+			sw.Phone = Obj("Phone", hands.transform, false);
+			sw.Phone.AddComponent<Animation>();
+			sw.Phone.AddComponent<PhoneBatteryChange>().animframe = sw.Phone.GetComponent<Animation>();
+			sw.CameraAnim = sw.Camera1.AddComponent<Animation>();
+			sw.CameraAnim1 = sw.VideoCamera.AddComponent<Animation>();
+			sw.CameraAnim["CameraTarget"].wrapMode = WrapMode.ClampForever;
+			sw.CameraAnim1["CameraTarget1"].wrapMode = WrapMode.ClampForever;
+			sw.playa = Player;
+			sw.ifpressed = Player;
+			sw.Cam1 = cam;
+			sw.CameraCamera = View;
+			sw.mainCam = View.transform;
+			sw.CamItems = new[] { Obj("CamFrame", ui, false) };
+			sw.camFlash = Add<Light>("CamFlash", View.transform);
+			sw.camFlash.enabled = false;
+			sw.allBooks = new GameObject[4];
+			for (int i = 0; i < 4; i++)
+				sw.allBooks[i] = Add<PBook>(i == 0 ? "Journal" : "Book" + i, ui, false).gameObject;
+			sw.allBookScripts = sw.allBooks;
+			sw.pwBook = sw.allBooks[0];
+			sw.BackpackUI = pack.GetComponent<Animation>();
+
+			// The camera screens: the flame animation's clips switch them on while aiming and off after.
+			GameObject screen = Obj("CamScreen", View.transform);
+			sw.FlameAnim = screen.AddComponent<Animation>();
+			Texture2D[] gauge = new Texture2D[5];
+			for (int i = 0; i < 5; i++)
+				gauge[i] = new Texture2D { name = "battery" + i };
+			EnableCam on1 = screen.AddComponent<EnableCam>();
+			EnableCam1 on2 = screen.AddComponent<EnableCam1>();
+			on1.batteries = on2.batteries = gauge;
+			on1.noise = on2.noise = on1.Obj1 = on2.Obj1 = cam;
+			on1.AllCamObj = on2.AllCamObj = sw.CamItems;
+			DisableCam off1 = screen.AddComponent<DisableCam>();
+			DisableCam1 off2 = screen.AddComponent<DisableCam1>();
+			off1.enabled = off2.enabled = false;
+			off1.noise = off2.noise = cam;
+			off1.Cam = off2.Cam = View;
+			off1.AllCamObj = off2.AllCamObj = sw.CamItems;
+			off1.flameAnim = off2.flameAnim = sw.FlameAnim;
+			Switches(sw.FlameAnim, "CameraEnabled", typeof(EnableCam), typeof(DisableCam));
+			Switches(sw.FlameAnim, "CameraDisabled", typeof(DisableCam), typeof(EnableCam));
+			Switches(sw.FlameAnim, "CameraEnabled1", typeof(EnableCam1), typeof(DisableCam1));
+			Switches(sw.FlameAnim, "CameraDisabled1", typeof(DisableCam1), typeof(EnableCam1));
+			// A battery swap shows the new charge on the gauge, then the screen is off again.
+			AnimationClip swap = sw.FlameAnim["batteryChange"].clip;
+			swap.SetCurve("", typeof(EnableCam), "m_Enabled", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.99f, 1f), new Keyframe(1f, 0f)));
+			swap.SetCurve("", typeof(EnableCam1), "m_Enabled", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.99f, 1f), new Keyframe(1f, 0f)));
+			CamBatteryChange swap1 = sw.Camera1.AddComponent<CamBatteryChange>();
+			swap1.animframe = sw.CameraAnim;
+			swap1.flame = sw.FlameAnim;
+			CamBatteryChange1 swap2 = sw.VideoCamera.AddComponent<CamBatteryChange1>();
+			swap2.animframe = sw.CameraAnim1;
+			swap2.flame = sw.FlameAnim;
+
+			// Slots of the backpack.
+			Slot("CameraSlot", pack);
+			Slot("VideoCameraSlot", pack);
+			Slot("CandleSlot", pack);
+			Slot("StaffSlot", pack);
+			Slot("JournalSlot", pack);
+			Slot("Book1Slot", pack);
+			Slot("TripodSlot", pack);
+			Slot("TrapSlot", pack);
+			Slot("LightSlot", pack);
+			Slot("MapSlot", pack).readd = map;
+			Slot("RecorderSlot", pack).readd = inv.readn;
+
+			// The look ray from the view.
+			RayCast ray = On<RayCast>(cam);
+			ray.myLayerMask = -1;
+			ray.Clickk = Player;
+			ray.cameraa = View.transform;
+			ray.characterControll = Player.GetComponent<CharacterController>();
+			ray.candleLit = new[] { Add<AudioSource>("CandleLit1", ui), Add<AudioSource>("CandleLit2", ui) };
+
+			// Things to look at in the house, a row in front of the player's start.
+			Door door = Thing<Door>("Door", "Door", 3f);
+			door.anim = door.GetComponent<Animation>() ?? door.gameObject.AddComponent<Animation>();
+			Door locked = Thing<Door>("LockedDoor", "Door", 6f);
+			locked.anim = locked.gameObject.AddComponent<Animation>();
+			locked.isLocked = true;
+			locked.lockpickInfo = true;
+			Drawer drawer = Thing<Drawer>("Drawer", "Drawer", 9f);
+			drawer.anim = drawer.gameObject.AddComponent<Animation>();
+			gc note = Thing<gc>("Note", "Note", 12f);
+			Reads(note, Obj("NoteCloseUp", ui, false));
+			note.noteBody = "They came back every night. Do not answer them.";
+			PickQuestion qnote = Thing<PickQuestion>("QuestionNote", "QNote", 15f);
+			qnote.Note = qnote.gameObject;
+			qnote.FpsC = Player.transform;
+			qnote.nrAdd = 3;
+			Pickup<Battery>("Battery", "Battery", 18f);
+			Pickup<Rockk>("Rock", "Rockk", 21f);
+			Pickup<Metal>("Metal", "Metal1", 24f);
+			Pickup<WoodPick>("Wood", "Wood2", 27f);
+			Pickup<Artifact>("Artifact", "Artifact", 30f);
+			BackPack found = Thing<BackPack>("LostBackpack", "Backpack", 33f, false);
+			found.Note = found.gameObject;
+			found.Coll = found.gameObject.AddComponent<SphereCollider>();
+			GameObject sheet = Obj("QuestionSheet");
+			sheet.tag = "Question";
+			sheet.transform.position = new Vector3(36f, 0.8f, 2f);
+			sheet.AddComponent<BoxCollider>();
+			sheet.AddComponent<MeshRenderer>();
+			gc sheetView = sheet.AddComponent<gc>();
+			Reads(sheetView, Obj("SheetCloseUp", ui, false));
+			WriteText write = sheet.AddComponent<WriteText>();
+			write.player = Player;
+			write.rd = sheetView;
+			write.wts = "ASK ME";
+
+			// The workbench and its crafting view.
+			GameObject bench = Obj("Workbench");
+			bench.transform.position = new Vector3(-10f, 0f, 10f);
+			bench.AddComponent<BoxCollider>().isTrigger = true;
+			bench.GetComponent<BoxCollider>().size = new Vector3(3f, 3f, 3f);
+			Craft craft = bench.AddComponent<Craft>();
+			craft.fpsC = Player;
+			craft.Cam1 = cam;
+			craft.load1 = Ring("CraftRing", ui);
+			craft.oj = Obj("CraftingView", ui, false);
+			Crafting crafting = craft.oj.AddComponent<Crafting>();
+			crafting.Upgrade = Obj("Upgrade", craft.oj.transform);
+			crafting.Craft = Obj("Craft", craft.oj.transform, false);
+			crafting.MainItems = Pages("UpgradePage", 7, crafting.Upgrade.transform);
+			crafting.BookItems = Pages("CraftPage", 4, crafting.Craft.transform);
+			crafting.arrowLeft = Arrow<ArrowUse1>("CraftArrowLeft", craft.oj.transform).gameObject;
+			crafting.arrowRight = Arrow<ArrowUse1>("CraftArrowRight", craft.oj.transform).gameObject;
+
+			// Placing: the board's spot, the previews carried in front of the view, and what they make.
+			GameObject spot = Obj("BoardSpot");
+			spot.transform.position = new Vector3(-20f, 0f, 10f);
+			spot.AddComponent<BoxCollider>().isTrigger = true;
+			spot.GetComponent<BoxCollider>().size = new Vector3(3f, 3f, 3f);
+			Placeitemsmyass place = spot.AddComponent<Placeitemsmyass>();
+			place.load1 = Ring("BoardRing", ui);
+			place.fpsC = Player.transform;
+			place.object1 = place.Clickk = Player;
+			place.tripod = Obj("BoardTripod", spot.transform, false);
+			place.itemsOn = new[] { Obj("PlacedBoard", spot.transform, false) };
+			place.itemsOff = new[] { Obj("BoardMarker", spot.transform) };
+
+			GameObject tripod = Obj("Tripod", null, false);
+			tripod.AddComponent<BoxCollider>().isTrigger = true;
+			tripod.GetComponent<BoxCollider>().size = new Vector3(3f, 3f, 3f);
+			TakeTripod take = tripod.AddComponent<TakeTripod>();
+			take.load1 = Ring("TripodRing", ui);
+			TripodLook look = tripod.AddComponent<TripodLook>();
+			look.Rayc = Obj("TripodLens", tripod.transform).transform;
+			look.Rayc.localPosition = new Vector3(0f, 1.5f, 0.5f);
+			look.actualRange = 70f;
+			look.myLayerMask = -1;
+			look.monsterTag = "WomanGhost";
+
+			sw.tripod1 = Preview<TripodRotate>("TripodPreview").gameObject;
+			TripodRotate trip = sw.tripod1.GetComponent<TripodRotate>();
+			trip.tripN = tripod;
+			trip.tripG = sw.tripod1;
+			sw.trap1 = Preview<TrapRotate>("TrapPreview").gameObject;
+			TrapRotate trapp = sw.trap1.GetComponent<TrapRotate>();
+			trapp.tripN = trapp.tripG = sw.trap1;
+			trapp.pref = Obj("Trap", far);
+			trapp.pref.AddComponent<BoxCollider>().isTrigger = true;
+			TrapWork work = trapp.pref.AddComponent<TrapWork>();
+			work.anim = trapp.pref.AddComponent<Animation>();
+			work.spawnPoint = trapp.pref.transform;
+			work.Artifact = Pickup<Artifact>("ArtifactPrefab", "Artifact", 0f).gameObject;
+			work.Artifact.transform.SetParent(far, false);
+			sw.light1 = Preview<LightRotate>("LightPreview").gameObject;
+			LightRotate lightt = sw.light1.GetComponent<LightRotate>();
+			lightt.tripN = lightt.tripG = sw.light1;
+			lightt.pref = Add<Light>("PlacedLight", far).gameObject;
+
+			// A place where nothing may stand.
+			GameObject anti = Obj("AntiTripod");
+			anti.tag = "AntiTripod";
+			anti.transform.position = new Vector3(20f, 0f, 20f);
+			anti.AddComponent<BoxCollider>().isTrigger = true;
+			anti.GetComponent<BoxCollider>().size = new Vector3(4f, 4f, 4f);
+
+			// A haunted doll that pays for photos and footage.
+			GameObject doll = Obj("HauntedDoll");
+			doll.transform.position = new Vector3(-5f, 0.8f, 6f);
+			doll.AddComponent<BoxCollider>();
+			doll.AddComponent<MeshRenderer>();
+			foreach (MonoBehaviour s in new MonoBehaviour[] { doll.AddComponent<AddPointsItems>(), doll.AddComponent<AddPointsRecordItems>() })
+			{
+				Transform lens = Obj("DollLens", View.transform).transform;
+				s.GetType().GetField("object").SetValue(s, doll.transform);
+				s.GetType().GetField("Rayc").SetValue(s, lens);
+				s.GetType().GetField("render").SetValue(s, doll.transform);
+				s.GetType().GetField("player").SetValue(s, Player.transform);
+				s.GetType().GetField("cam").SetValue(s, View);
+				s.GetType().GetField("actualRange").SetValue(s, 70f);
+				s.GetType().GetField("myLayerMask").SetValue(s, (LayerMask)(-1));
+				s.GetType().GetField("monsterTag").SetValue(s, "HauntedDoll");
+				s.GetType().GetField("pointsAdd").SetValue(s, inv.pointsAdd);
+				s.GetType().GetField("WhatTxt").SetValue(s, inv.WhatTxt);
+			}
+			doll.GetComponent<AddPointsRecordItems>().flash = sw.camFlash;
+			sw.GOB1 = new[] { doll };
+			if (!Built("Monsters"))
+				sw.GOB = new[] { Ghost(inv, look).gameObject };
+		}
+
+		/// <summary>Whether a part's builder is in this build: a partial method with no body is left out.</summary>
+		static bool Built(string part)
+		{
+			return typeof(Scenes).GetMethod(part, BindingFlags.NonPublic | BindingFlags.Static) != null;
+		}
+
+		/// <summary>
+		/// What the items touch of the parts that another builder makes, when that builder is not in this
+		/// build: the part's own scripts, switched off, holding only what the items read and call.
+		/// </summary>
+		static void Others()
+		{
+			if (!Built("Board"))
+			{
+				Add<Ouija>("Ouija").enabled = false;
+				Add<PlayerSitDown>("SitDown").enabled = false;
+				Add<SwitchQuestions>("Questions").collectedItems = new int[12];
+			}
+			if (!Built("Monsters"))
+				On<Health>(Player).enabled = false;
+			if (Built("World"))
+				return;
+			On<Crouching>(Player).enabled = false;
+			On<LockCursor>(Player).enabled = false;
+			Add<PauseMenu>("PauseMenu").enabled = false;
+			FirePlace fire = Add<FirePlace>("FirePlace");
+			fire.enabled = false;
+			fire.Lighty = Add<Light>("FireLight", fire.transform);
+			fire.Lighty.range = 0f;
+			fire.load1 = Ring("FireRing", null);
+			Add<RandomEvents>("RandomEvents").enabled = false;
+			BreakInBasement hatch = Add<BreakInBasement>("Basement");
+			hatch.enabled = false;
+			hatch.fpsC = Player;
+			hatch.volFog = Add<VolumetricFog>("Fog").gameObject;
+			hatch.basement = Obj("BasementRoom", null, false);
+			hatch.posTel = Obj("InBasement").transform;
+			hatch.posTel.localPosition = new Vector3(0f, -20f, 0f);
+			hatch.posTel1 = Obj("OutOfBasement").transform;
+			hatch.posTel1.position = new Vector3(0f, 0f, -5f);
+			Thing<Fan>("Fan", "Fan", -3f).enabled = false;
+			Thing<CandleLight>("Candle", "CandleL", -6f).enabled = false;
+			CandleLight hearth = Thing<CandleLight>("Fireplace", "FireplaceL", -9f);
+			hearth.enabled = false;
+			hearth.isFire = true;
+			hearth.Fireplace = fire;
+			Thing<Transform>("Hatch", "Hatch", -12f);
+			Thing<Transform>("DoorOut", "DoorOut", -15f);
+		}
+
+		/// <summary>A stand-in ghost the cameras and the tripod see when no monster is built.</summary>
+		static AddPointsPicture Ghost(Inventory inv, TripodLook look)
+		{
+			GameObject ghost = Obj("Ghost");
+			ghost.tag = "WomanGhost";
+			ghost.transform.position = new Vector3(5f, 0.8f, 6f);
+			ghost.AddComponent<BoxCollider>();
+			ghost.AddComponent<MeshRenderer>();
+			Rigidbody body = ghost.AddComponent<Rigidbody>();
+			body.isKinematic = true;
+			AddPointsPicture pic = ghost.AddComponent<AddPointsPicture>();
+			pic.@object = pic.render = ghost.transform;
+			pic.Rayc = Obj("GhostLens", View.transform).transform;
+			pic.player = Player.transform;
+			pic.cam = View;
+			pic.actualRange = 70f;
+			pic.myLayerMask = -1;
+			pic.monsterTag = "WomanGhost";
+			pic.pointsAdd = inv.pointsAdd;
+			pic.WhatTxt = inv.WhatTxt;
+			look.player = ghost.transform;
+			return pic;
+		}
+
+		/// <summary>A thing in the row in front of the start: tagged, boxed, drawn, with its script.</summary>
+		static T Thing<T>(string name, string tag, float x, bool box = true) where T : Component
+		{
+			T c = Add<T>(name);
+			c.tag = tag;
+			c.transform.position = new Vector3(x, 0.8f, 2f);
+			if (box)
+				c.gameObject.AddComponent<BoxCollider>();
+			c.gameObject.AddComponent<MeshRenderer>();
+			return c;
+		}
+
+		/// <summary>A pickup that shows and takes away its own object.</summary>
+		static T Pickup<T>(string name, string tag, float x) where T : Component
+		{
+			T c = Thing<T>(name, tag, x);
+			typeof(T).GetField("Note").SetValue(c, c.gameObject);
+			return c;
+		}
+
+		/// <summary>A note viewer reading the object it is on, with its close-up.</summary>
+		static void Reads(gc reader, GameObject closeUp)
+		{
+			reader.Note = reader.gameObject;
+			reader.NoteItem = closeUp;
+			reader.FpsC = Player.transform;
+			reader.profile1 = View.gameObject;
+			reader.itemCam = Add<Camera>(reader.name + "Cam", View.transform);
+			reader.itemCam.enabled = false;
+			reader.textBack = Obj(reader.name + "Back", null, false);
+		}
+
+		/// <summary>A note viewer for a backpack item, out of the player's reach.</summary>
+		static gc Reader(string name, Vector3 at, GameObject closeUp)
+		{
+			GameObject g = Obj(name + "Reader");
+			g.transform.position = at;
+			g.AddComponent<MeshRenderer>();
+			gc reader = g.AddComponent<gc>();
+			Reads(reader, closeUp);
+			return reader;
+		}
+
+		static RawImage Image(string name, Transform parent)
+		{
+			RawImage r = Add<RawImage>(name, parent);
+			r.gameObject.AddComponent<Shadow>();
+			return r;
+		}
+
+		static GameObject[] Pages(string name, int count, Transform parent)
+		{
+			var pages = new GameObject[count];
+			for (int i = 0; i < count; i++)
+				pages[i] = Obj(name + i, parent, i == 0);
+			return pages;
+		}
+
+		static T Arrow<T>(string name, Transform parent) where T : MonoBehaviour
+		{
+			T a = Add<T>(name, parent);
+			a.gameObject.AddComponent<RawImage>();
+			a.GetType().GetField("Slot").SetValue(a, a.transform);
+			return a;
+		}
+
+		static MouseOnItem Slot(string name, GameObject pack)
+		{
+			MouseOnItem slot = Add<MouseOnItem>(name, pack.transform);
+			slot.Slot = slot.transform;
+			slot.outline = slot.gameObject.AddComponent<Outline>();
+			slot.ask = Add<RawImage>(name + "Ask", slot.transform);
+			slot.ask.gameObject.AddComponent<CanvasGroup>();
+			return slot;
+		}
+
+		/// <summary>A hold-to-use progress ring: drawn by a renderer that keeps its progress.</summary>
+		static GameObject Ring(string name, Transform parent)
+		{
+			GameObject g = Obj(name, parent);
+			g.AddComponent<MeshRenderer>().enabled = false;
+			return g;
+		}
+
+		/// <summary>A placing preview in front of the view: hidden, a trigger that moves with the player.</summary>
+		static T Preview<T>(string name) where T : MonoBehaviour
+		{
+			T p = Add<T>(name, View.transform, false);
+			p.transform.localPosition = new Vector3(0f, -0.8f, 2f);
+			p.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+			p.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+			p.GetType().GetField("pointL").SetValue(p, Add<Light>(name + "Light1", p.transform));
+			p.GetType().GetField("pointL2").SetValue(p, Add<Light>(name + "Light2", p.transform));
+			p.GetType().GetField("playa").SetValue(p, Player);
+			return p;
+		}
+
+		/// <summary>A clip of the animation that switches one script on and another off.</summary>
+		static void Switches(Animation anim, string clip, Type on, Type off)
+		{
+			anim[clip].clip.SetCurve("", on, "m_Enabled", AnimationCurve.Constant(0f, 1f, 1f));
+			anim[clip].clip.SetCurve("", off, "m_Enabled", AnimationCurve.Constant(0f, 1f, 0f));
+		}
+	}
+}
