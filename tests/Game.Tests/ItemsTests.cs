@@ -55,4 +55,102 @@ public class ItemsTests : GameTest
 		Assert.False(door.GetComponent<Door>().isOpen);
 		NoFaults();
 	}
+
+	[Fact]
+	public void ALockedDoorShakesUnlessTheLockpickIsOwnedAndAControllerClickActsOnce()
+	{
+		Load("Main");
+		GameObject locked = GameObject.Find("LockedDoor");
+		Face(locked);
+		Click();
+		Assert.False(locked.GetComponent<Door>().isOpen);
+		Assert.True(locked.GetComponent<Animation>().IsPlaying("DoorLocked"));
+		PlayerPrefs.SetInt("Lockpick1Equipped", 1);
+		Load("Main");
+		locked = GameObject.Find("LockedDoor");
+		Face(locked);
+		Driver.PressButton("Fire1");
+		Driver.Step();
+		Assert.True(locked.GetComponent<Door>().isOpen);
+		Assert.Equal("Used lockpick", locked.GetComponent<Door>().lockpickThing.text);
+		Assert.False(One<ifPressed>().Click);
+		// The drawer next to it opens once for one press, not on every frame after it.
+		Face(GameObject.Find("Drawer"));
+		Driver.PressButton("Fire1");
+		Driver.Run(2f);
+		Assert.True(One<Drawer>().isOpen);
+		NoFaults();
+	}
+
+	[Fact]
+	public void ANoteIsReadCloseUpAndTheRightButtonPutsItBack()
+	{
+		Load("Main");
+		gc note = GameObject.Find("Note").GetComponent<gc>();
+		Face(note.gameObject);
+		Assert.True(One<RayCast>().IconInspect.enabled);
+		Click();
+		Assert.True(note.hasIt);
+		Assert.True(note.itemCam.enabled);
+		Assert.True(note.NoteItem.activeSelf);
+		Assert.Equal(note.noteBody, note.textR.text);
+		Assert.False(One<FirstPersonController>().enabled);
+		Assert.False(One<SwitchItems>().canInteract);
+		Driver.Run(0.5f);
+		Driver.Click(1);
+		Driver.Step();
+		Assert.False(note.hasIt);
+		Assert.False(note.NoteItem.activeSelf);
+		Assert.True(One<FirstPersonController>().enabled);
+		Assert.True(One<SwitchItems>().canInteract);
+		NoFaults();
+	}
+
+	[Fact]
+	public void AQuestionNoteJoinsTheListAndStaysTakenAfterALoad()
+	{
+		Load("Main");
+		PickQuestion q = One<PickQuestion>();
+		Face(q.gameObject);
+		Click();
+		Assert.Equal("Question added to list", q.text.text);
+		Assert.Equal(3, One<SwitchQuestions>().collectedItems[0]);
+		Assert.Equal(1, PlayerPrefs.GetInt("note3"));
+		Assert.Equal(-1000f, q.transform.position.y);
+		Load("Main");
+		Assert.Equal(-1000f, One<PickQuestion>().transform.position.y);
+		Assert.Equal(3, One<SwitchQuestions>().collectedItems[0]);
+		NoFaults();
+	}
+
+	[Fact]
+	public void PickupsCountUpAndRocksStopAtFive()
+	{
+		Load("Main");
+		SwitchItems sw = One<SwitchItems>();
+		Inventory inv = One<Inventory>();
+		foreach (string name in new[] { "Battery", "Metal", "Wood", "Artifact" })
+		{
+			Face(GameObject.Find(name));
+			Assert.True(One<RayCast>().IconTake.enabled);
+			Click();
+			Driver.Step();
+			Assert.Null(GameObject.Find(name));
+		}
+		Assert.Equal(1, sw.batteryAmount);
+		Assert.Equal((1, 1, 1), (inv.metalP, inv.woodyP, inv.artifactA));
+		GameObject rock = GameObject.Find("Rock");
+		sw.rockAmount = 5;
+		Face(rock);
+		Click();
+		Driver.Step();
+		Assert.False(One<RayCast>().IconTake.enabled);
+		Assert.NotNull(GameObject.Find("Rock"));
+		sw.rockAmount = 4;
+		Click();
+		Driver.Step();
+		Assert.Null(GameObject.Find("Rock"));
+		Assert.Equal("5/5", sw.rockAmountTxt.text);
+		NoFaults();
+	}
 }
