@@ -302,7 +302,9 @@ public static partial class Scenes
 			if (!Built("Board"))
 			{
 				Add<Ouija>("Ouija").enabled = false;
-				Add<PlayerSitDown>("SitDown").enabled = false;
+				PlayerSitDown sit = Add<PlayerSitDown>("SitDown");
+				sit.enabled = false;
+				sit.load1 = Ring("SitRing", null);
 				Add<SwitchQuestions>("Questions").collectedItems = new int[12];
 			}
 			if (!Built("Monsters"))

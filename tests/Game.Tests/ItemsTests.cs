@@ -153,4 +153,95 @@ public class ItemsTests : GameTest
 		Assert.Equal("5/5", sw.rockAmountTxt.text);
 		NoFaults();
 	}
+
+	[Fact]
+	public void ABackpackIsSearchedOnceAndTheSheetOpensAndCloses()
+	{
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		BackPack found = One<BackPack>();
+		Face(found.gameObject);
+		UnityEngine.Random.InitState(3);
+		Click();
+		int wood = inv.woodyP, metal = inv.metalP, batteries = One<SwitchItems>().batteryAmount;
+		Assert.Equal((wood > 0 ? "\n+" + wood + " wood pieces" : "") + (metal > 0 ? "\n+" + metal + " metal pieces" : "") + (batteries > 0 ? "\n+" + batteries + " batteries" : ""), found.text.text);
+		Assert.True(wood + metal + batteries > 0);
+		Assert.False(found.Coll.enabled);
+		// Searching it again finds nothing more: the ray passes through.
+		Click();
+		Assert.Equal(wood, inv.woodyP);
+		WriteText sheet = One<WriteText>();
+		Face(sheet.gameObject);
+		Assert.True(One<RayCast>().IconAsk.enabled);
+		Click();
+		Assert.True(sheet.Does);
+		Driver.Run(1f);
+		Assert.Equal(sheet.wts, sheet.Texty.text);
+		Assert.False(One<FirstPersonController>().enabled);
+		sheet.DewIt();
+		Assert.False(sheet.Does);
+		Assert.True(One<FirstPersonController>().enabled);
+		NoFaults();
+	}
+
+	[Fact]
+	public void NothingInABackpackSaysSo()
+	{
+		Load("Main");
+		BackPack found = One<BackPack>();
+		for (int seed = 0; ; seed++)
+		{
+			UnityEngine.Random.InitState(seed);
+			if (UnityEngine.Random.Range(0, 4) + UnityEngine.Random.Range(0, 4) + UnityEngine.Random.Range(0, 3) > 0)
+				continue;
+			UnityEngine.Random.InitState(seed);
+			break;
+		}
+		Driver.Step();
+		found.StartCoroutine(found.Take());
+		Assert.Equal("\nNothing found", found.text.text);
+	}
+
+	[Fact]
+	public void TheFanSwitchesTheLighterLightsACandleAndTheCrowbarOpensTheHatch()
+	{
+		PlayerPrefs.SetInt("Lighter1Equipped", 1);
+		PlayerPrefs.SetInt("Crowbar1Equipped", 1);
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		RayCast ray = One<RayCast>();
+		Face(Tagged("Fan"));
+		Assert.True(ray.IconChange.enabled);
+		Click();
+		Assert.True(Tagged("Fan").GetComponent<Fan>().isOpen);
+		GameObject candle = Tagged("CandleL");
+		Face(candle);
+		Assert.True(ray.IconCandle.enabled);
+		Click();
+		Assert.True(candle.GetComponent<CandleLight>().isWorking);
+		Assert.InRange(inv.LighterGas, 88f, 92.5f);
+		Face(candle);
+		Assert.False(ray.IconCandle.enabled);
+		inv.LighterGas = 7f;
+		candle.GetComponent<CandleLight>().isWorking = false;
+		Face(candle);
+		Click();
+		Assert.False(candle.GetComponent<CandleLight>().isWorking);
+		GameObject hatch = Tagged("Hatch");
+		Face(hatch);
+		Assert.True(ray.IconCrowbar.enabled);
+		Click();
+		Assert.True(ray.openedOnce);
+		Assert.False(One<SwitchItems>().canInteract);
+		Driver.Run(4f, 0.1f);
+		Assert.True(One<SwitchItems>().canInteract);
+		Assert.Contains("Cellar", One<GetSteamAchiev1>().unlocked);
+		Face(Tagged("DoorOut"));
+		Assert.True(ray.IconOpen.enabled);
+		Click();
+		Driver.Run(2.5f, 0.1f);
+		Assert.True(One<SwitchItems>().canInteract);
+		Assert.False(One<BreakInBasement>().basement.activeSelf);
+		NoFaults();
+	}
 }
