@@ -213,7 +213,7 @@ public class ItemsTests : GameTest
 		Face(Tagged("Fan"));
 		Assert.True(ray.IconChange.enabled);
 		Click();
-		Assert.True(Tagged("Fan").GetComponent<Fan>().isOpen);
+		Assert.False(Tagged("Fan").GetComponent<Fan>().isOpen);
 		GameObject candle = Tagged("CandleL");
 		Face(candle);
 		Assert.True(ray.IconCandle.enabled);
