@@ -311,7 +311,9 @@ public static partial class Scenes
 				On<Health>(Player).enabled = false;
 			if (Built("World"))
 				return;
-			On<Crouching>(Player).enabled = false;
+			Crouching crouch = On<Crouching>(Player);
+			crouch.enabled = false;
+			crouch.Player = Player;
 			On<LockCursor>(Player).enabled = false;
 			Add<PauseMenu>("PauseMenu").enabled = false;
 			FirePlace fire = Add<FirePlace>("FirePlace");

@@ -244,4 +244,158 @@ public class ItemsTests : GameTest
 		Assert.False(One<BreakInBasement>().basement.activeSelf);
 		NoFaults();
 	}
+
+	static void OpenBackpack()
+	{
+		Driver.Press(KeyCode.I);
+		Driver.Run(1.2f);
+	}
+
+	[Fact]
+	public void TheBackpackShowsOwnedItemsAndASlotEquipsTheCamera()
+	{
+		PlayerPrefs.SetInt("MaxSpace", 100);
+		PlayerPrefs.SetInt("Camera1Equipped", 1);
+		PlayerPrefs.SetInt("Recorder1Equipped", 1);
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		SwitchItems sw = One<SwitchItems>();
+		Assert.Equal("(30/100 used)", inv.space.text);
+		Assert.NotEqual("You don't have this item.", inv.camera1desc[0].text);
+		Assert.Equal("You don't have this item.", inv.videocamera1desc[0].text);
+		Assert.False(inv.videocamera1ask.activeSelf);
+		OpenBackpack();
+		Assert.True(sw.bB);
+		Assert.Equal(4, sw.currentItem);
+		Assert.False(One<FirstPersonController>().enabled);
+		inv.Books1b();
+		Assert.True(inv.BOOKS.activeSelf && !inv.MAIN.activeSelf);
+		GameObject.Find("ArrowRight").GetComponent<ArrowUse>().clickClack();
+		Driver.Step();
+		Assert.Equal(1, inv.BookNr);
+		Assert.True(inv.BookItems[1].activeSelf && !inv.BookItems[0].activeSelf);
+		Assert.False(inv.arrowRight.activeSelf);
+		Assert.True(inv.arrowLeft.activeSelf);
+		// The battery button spends a spare on the camera, 50 at most up to 100.
+		sw.batteryAmount = 2;
+		inv.enabl1.Battery = 30;
+		inv.ReplaceCameraBattery();
+		Assert.Equal(80f, inv.enabl1.Battery);
+		Assert.Equal("1 left", inv.batteryAm.text);
+		inv.ReplaceCameraBattery();
+		Assert.Equal(100f, inv.enabl1.Battery);
+		Assert.Equal(0, sw.batteryAmount);
+		GameObject.Find("VideoCameraSlot").GetComponent<MouseOnItem>().OpenVideoCamera();
+		Assert.True(sw.bB);
+		GameObject.Find("CameraSlot").GetComponent<MouseOnItem>().OpenCamera();
+		Driver.Run(1.5f);
+		Assert.False(sw.bB);
+		Assert.Equal(0, sw.currentItem);
+		Assert.True(sw.Camera1.activeSelf);
+		Assert.True(One<FirstPersonController>().enabled);
+		inv.UpdateText();
+		Assert.Contains("Camera upgrades: 1/5", inv.page1.text);
+		inv.Entry = "Saw her on the stairs.";
+		inv.AddEntry();
+		Assert.Equal("Saw her on the stairs.\n", inv.page3.text);
+		NoFaults();
+	}
+
+	[Fact]
+	public void TheRecorderRecordsTenSecondsAndAVoiceOnPlaybackPays()
+	{
+		PlayerPrefs.SetInt("Recorder1Equipped", 1);
+		PlayerPrefs.SetInt("AudioRecorderUpgrade", 1);
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		OpenBackpack();
+		GameObject.Find("RecorderSlot").GetComponent<MouseOnItem>().OpenAudioRecorder1();
+		Driver.Run(1.6f);
+		Assert.True(inv.AudioR.activeSelf);
+		Assert.True(inv.audiorecOn);
+		Driver.Press(KeyCode.R);
+		Driver.Run(3f, 0.1f);
+		Assert.True(inv.isRec);
+		Assert.Equal("Recording...", inv.textext.text);
+		Driver.Run(8f, 0.1f);
+		Assert.False(inv.isRec);
+		Assert.InRange(inv.recordedTime, 9.9f, 10.2f);
+		Assert.Equal("Play", inv.leftMouseTxt.text);
+		int seed = Enumerable.Range(0, 100).First(n => { UnityEngine.Random.InitState(n); return UnityEngine.Random.Range(1, 100) > 85; });
+		UnityEngine.Random.InitState(seed);
+		Click();
+		Assert.True(inv.playing);
+		Assert.True(inv.randomS > 0);
+		Driver.Run(inv.delayA + 1.3f, 0.1f);
+		Assert.Equal(187, inv.ouija.SCORE);
+		Assert.Equal("Sounds", inv.WhatTxt.text);
+		Driver.Run(8f, 0.1f);
+		Assert.False(inv.playing);
+		// Playing the same take again pays nothing more; deleting it leaves no take.
+		Click();
+		Driver.Run(4f, 0.1f);
+		Assert.Equal(187, inv.ouija.SCORE);
+		Driver.Click(1);
+		Driver.Step();
+		Assert.Equal(0f, inv.recordedTime);
+		Assert.False(inv.recObj.activeSelf);
+		NoFaults();
+	}
+
+	[Fact]
+	public void HeldItemsSwitchByKeysWheelAndPadSkippingWhatIsNotOwned()
+	{
+		PlayerPrefs.SetInt("Camera1Equipped", 1);
+		PlayerPrefs.SetInt("Cross1Equipped", 1);
+		Load("Main");
+		SwitchItems sw = One<SwitchItems>();
+		Assert.Equal(2, sw.currentItem);
+		Driver.Press(KeyCode.Alpha1);
+		Driver.Step();
+		Assert.Equal(0, sw.currentItem);
+		Assert.True(sw.Camera1.activeSelf && !sw.Candle.activeSelf);
+		Assert.Equal("Camera", sw.textt.text);
+		Assert.True(sw.Slot.IsPlaying("SlotAppear"));
+		Driver.Press(KeyCode.Alpha2);
+		Driver.Step();
+		Assert.Equal(0, sw.currentItem);
+		Driver.SetAxis("Mouse ScrollWheel", 0.1f);
+		Driver.Step();
+		Driver.SetAxis("Mouse ScrollWheel", 0f);
+		Driver.Step();
+		Assert.Equal(2, sw.currentItem);
+		sw.RightDPad();
+		Assert.Equal(3, sw.currentItem);
+		Assert.True(sw.Crucifix.activeSelf);
+		Driver.SetAxis("Mouse ScrollWheel", -0.1f);
+		Driver.Step();
+		Driver.SetAxis("Mouse ScrollWheel", 0f);
+		Driver.Step();
+		Assert.Equal(2, sw.currentItem);
+		sw.LeftDPad();
+		Driver.Step();
+		Assert.Equal(0, sw.currentItem);
+		Driver.Run(2.5f);
+		Assert.False(sw.countdown);
+		Driver.Press(KeyCode.Tab);
+		Driver.Step();
+		Assert.Equal(4, sw.currentItem);
+		Assert.False(sw.Camera1.activeSelf);
+		Driver.Press(KeyCode.Tab);
+		Driver.Run(0.1f);
+		Assert.Equal(0, sw.currentItem);
+		Driver.Press(KeyCode.J);
+		Driver.Step();
+		Assert.True(sw.canJournal);
+		Assert.True(sw.allBooks[0].activeSelf);
+		Assert.True(sw.allBooks[0].GetComponent<PBook>().isOpen);
+		Driver.Run(1.2f);
+		Driver.Press(KeyCode.J);
+		Driver.Run(1f);
+		Assert.False(sw.canJournal);
+		Assert.False(sw.allBooks[0].GetComponent<PBook>().isOpen);
+		Assert.Equal(0, sw.currentItem);
+		Assert.True(One<FirstPersonController>().enabled);
+		NoFaults();
+	}
 }
