@@ -398,4 +398,173 @@ public class ItemsTests : GameTest
 		Assert.True(One<FirstPersonController>().enabled);
 		NoFaults();
 	}
+
+	static SwitchItems Aim(KeyCode item)
+	{
+		Driver.Press(item);
+		Driver.Run(1.2f);
+		Driver.Hold(KeyCode.Mouse1);
+		Driver.Run(1.2f);
+		return One<SwitchItems>();
+	}
+
+	[Fact]
+	public void APhotoScoresWhatIsInViewAndCostsBattery()
+	{
+		PlayerPrefs.SetInt("Camera1Equipped", 1);
+		Load("Main");
+		Ouija ouija = One<Inventory>().ouija;
+		SwitchItems sw = Aim(KeyCode.Alpha1);
+		EnableCam screen = One<EnableCam>();
+		Assert.True(sw.isZooming);
+		Assert.False(sw.CanSwitch);
+		Assert.True(screen.enabled);
+		Assert.True(sw.CamItems[0].activeSelf);
+		Assert.Equal(7f, One<CameraFilterPack_Color_BrightContrastSaturation>().Brightness);
+		float before = screen.Battery;
+		Click();
+		Driver.Run(0.2f);
+		Assert.Equal(1, PlayerPrefs.GetInt("PhotoAmount"));
+		int ghosts = sw.GOB.Length;
+		// The doll pays 30 / (60 / 20) within 8 units; a ghost within 15 pays 700 / 3 the first time.
+		Assert.Equal(10 + 233 * ghosts, ouija.SCORE);
+		Assert.Equal(1 + ghosts, ouija.TakenPictures);
+		Assert.InRange(before - screen.Battery, 1.25f, 1.25f + 0.75f * 0.3f);
+		// A second photo of the same ghost pays only 35 / 3.
+		Driver.Run(1.1f);
+		Click();
+		Driver.Run(0.2f);
+		Assert.Equal(20 + (233 + 12) * ghosts, ouija.SCORE);
+		// The flash drains faster.
+		Driver.Press(KeyCode.F);
+		Driver.Step();
+		Assert.True(sw.camFlash.enabled);
+		before = screen.Battery;
+		Driver.Run(1f);
+		Assert.InRange(before - screen.Battery, 1.7f, 1.8f);
+		Driver.Release(KeyCode.Mouse1);
+		Driver.Run(1.2f);
+		Assert.False(sw.isZooming);
+		Assert.False(sw.camFlash.enabled);
+		Assert.False(screen.enabled);
+		Assert.False(sw.CamItems[0].activeSelf);
+		Assert.True(sw.CanSwitch);
+		Assert.Equal(5f, One<CameraFilterPack_Color_BrightContrastSaturation>().Brightness);
+		NoFaults();
+	}
+
+	[Fact]
+	public void AnEmptyBatteryLowersTheCameraAndRSwapsASpare()
+	{
+		PlayerPrefs.SetInt("Camera1Equipped", 1);
+		PlayerPrefs.SetInt("Batteries1Equipped", 1);
+		Load("Main");
+		SwitchItems sw = Aim(KeyCode.Alpha1);
+		EnableCam screen = One<EnableCam>();
+		screen.Battery = 0.2f;
+		Driver.Run(0.5f);
+		Assert.False(sw.isZooming);
+		Assert.True(sw.ReplaceBat.activeSelf);
+		Assert.True(sw.CameraAnim.IsPlaying("CameraGoBack"));
+		Driver.Release(KeyCode.Mouse1);
+		Driver.Run(1.2f);
+		Driver.Press(KeyCode.R);
+		Driver.Run(0.5f);
+		Assert.Equal(50f, screen.Battery, 0.5f);
+		Assert.Equal(3, sw.batteryAmount);
+		Assert.False(sw.canInteract);
+		Driver.Run(2f);
+		Assert.True(sw.canInteract);
+		Assert.False(sw.ReplaceBat.activeSelf);
+		Assert.False(screen.enabled);
+		Assert.Equal("battery2", screen.batteryLevel.texture.name);
+		NoFaults();
+	}
+
+	[Fact]
+	public void TheVideoCameraRecordsWhileAimedAndTheGoProScoresOnItsOwn()
+	{
+		PlayerPrefs.SetInt("VideoCamera1Equipped", 1);
+		Load("Main");
+		Ouija ouija = One<Inventory>().ouija;
+		SwitchItems sw = Aim(KeyCode.Alpha2);
+		Assert.True(One<EnableCam1>().enabled);
+		Driver.Press(KeyCode.F);
+		Click();
+		Assert.True(sw.isRec);
+		Assert.True(sw.recObj.activeSelf);
+		Driver.Run(2.6f);
+		Assert.InRange(ouija.Recorded, 2.4f * (1 + sw.GOB.Length), 2.7f * (1 + sw.GOB.Length));
+		// The doll pays 10 a tick within 8 units while the flash is on; a ghost 80 / 3.
+		Assert.Equal(2 * (10 + 27 * sw.GOB.Length), ouija.SCORE);
+		Driver.Release(KeyCode.Mouse1);
+		Driver.Step();
+		Assert.False(sw.isRec);
+		AddPointsRecordItems doll = One<AddPointsRecordItems>();
+		doll.RecAdd2x();
+		Assert.Equal("+80", doll.pointsAdd.GetComponent<Text>().text);
+		int score = ouija.SCORE;
+		One<Inventory>().gopro1 = true;
+		Driver.Run(1.3f);
+		Assert.Equal(score + 200 * sw.GOB.Length, ouija.SCORE);
+		NoFaults();
+	}
+
+	[Fact]
+	public void HoldingEAtTheWorkbenchOpensCraftingWhereArtifactsUpgradeAndMetalMakesTraps()
+	{
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		Craft bench = One<Craft>();
+		Scenes.Player.transform.position = bench.transform.position;
+		Driver.Step();
+		Assert.True(bench.isOn);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.3f);
+		Assert.False(bench.isON);
+		Driver.Run(0.3f);
+		Driver.Release(KeyCode.E);
+		Assert.True(bench.isON);
+		Assert.True(bench.oj.activeSelf);
+		Assert.False(One<FirstPersonController>().enabled);
+		Driver.Step();
+		Crafting crafting = One<Crafting>();
+		Assert.Equal(100, inv.maxSpace);
+		inv.artifactA = 2;
+		crafting.UpgradeCamera();
+		Assert.Equal(1, PlayerPrefs.GetInt("CameraUpgrade"));
+		Assert.Equal("Upgraded: 2/5\nPoints multiplier: 1.25x", crafting.cameraUpgrade.text);
+		crafting.UpgradeGoPro();
+		Assert.Equal(0, PlayerPrefs.GetInt("GoProUpgrade"));
+		GameObject.Find("CraftArrowRight").GetComponent<ArrowUse1>().clickClack();
+		Driver.Run(0.1f);
+		Assert.Equal(1, crafting.MainNr);
+		crafting.MainNr = 6;
+		crafting.CraftUpgrade();
+		Assert.Equal(125, inv.maxSpace);
+		Assert.Equal(0, inv.artifactA);
+		crafting.CraftOpen();
+		inv.metalP = 6;
+		inv.woodyP = 14;
+		crafting.CraftUpgrade();
+		crafting.CreateLight();
+		crafting.CreateLight();
+		Assert.Equal((1, 1, 0, 12), (inv.trapAm, inv.lightAm, inv.metalP, inv.woodyP));
+		Driver.Step();
+		Assert.Equal("1 created", crafting.textC.text);
+		Crouching crouch = One<Crouching>();
+		if (!crouch.enabled)
+			crouch.Start();
+		crafting.CreateStatue();
+		crafting.CreateStatue2();
+		Assert.True(inv.statue1 && inv.statue2);
+		Assert.Equal(7f, crouch.runSpeed);
+		crafting.CreateStatue();
+		Assert.Equal(0, inv.woodyP);
+		Driver.Click(1);
+		Driver.Run(0.5f);
+		Assert.False(bench.oj.activeSelf && bench.isON);
+		Assert.True(One<FirstPersonController>().enabled);
+		NoFaults();
+	}
 }
