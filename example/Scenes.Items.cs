@@ -235,6 +235,8 @@ public static partial class Scenes
 			look.actualRange = 70f;
 			look.myLayerMask = -1;
 			look.monsterTag = "WomanGhost";
+			look.pointsAdd = inv.pointsAdd;
+			look.WhatTxt = inv.WhatTxt;
 
 			sw.tripod1 = Preview<TripodRotate>("TripodPreview").gameObject;
 			TripodRotate trip = sw.tripod1.GetComponent<TripodRotate>();

@@ -567,4 +567,126 @@ public class ItemsTests : GameTest
 		Assert.True(One<FirstPersonController>().enabled);
 		NoFaults();
 	}
+
+	[Fact]
+	public void HoldingEAtTheSpotPlacesTheBoardWithTheCarriedTripod()
+	{
+		PlayerPrefs.SetInt("Tripod1Equipped", 1);
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		Placeitemsmyass spot = One<Placeitemsmyass>();
+		Scenes.Player.transform.position = spot.transform.position;
+		Driver.Run(0.1f);
+		Assert.True(spot.isOn);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.7f);
+		Driver.Release(KeyCode.E);
+		Assert.False(spot.canPlace);
+		Assert.False(One<SwitchItems>().canInteract);
+		Driver.Run(0.8f);
+		Assert.False(inv.ouija1);
+		Assert.False(inv.tripod1);
+		Assert.True(inv.ouija.hasTripod);
+		Assert.True(spot.tripod.activeSelf);
+		Assert.True(spot.itemsOn[0].activeSelf);
+		Assert.False(spot.itemsOff[0].activeSelf);
+		Driver.Run(1.5f);
+		Assert.True(One<SwitchItems>().canInteract);
+		Assert.True(One<FirstPersonController>().enabled);
+		NoFaults();
+	}
+
+	[Fact]
+	public void TheTripodPreviewTurnsIsRedWhereItMayNotStandAndIsPlacedAndTakenBack()
+	{
+		PlayerPrefs.SetInt("Tripod2Equipped", 1);
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		SwitchItems sw = One<SwitchItems>();
+		OpenBackpack();
+		GameObject.Find("TripodSlot").GetComponent<MouseOnItem>().PutTripod();
+		Driver.Run(1.4f);
+		Assert.True(sw.hasTripod);
+		TripodRotate preview = sw.tripod1.GetComponent<TripodRotate>();
+		Assert.True(preview.gameObject.activeInHierarchy);
+		Driver.Hold(KeyCode.R);
+		Driver.Run(1f);
+		Driver.Release(KeyCode.R);
+		Assert.InRange(preview.transform.rotation.eulerAngles.y, 80f, 100f);
+		// Standing where a tripod may not stand: red, and a click places nothing.
+		Scenes.Player.transform.position = GameObject.Find("AntiTripod").transform.position + new Vector3(0f, 0f, -2f);
+		Driver.Run(0.1f);
+		Assert.False(preview.canDo);
+		Assert.Equal(Color.red, preview.pointL.color);
+		Click();
+		Assert.True(sw.hasTripod);
+		Scenes.Player.transform.position = new Vector3(0f, 0f, 4f);
+		Driver.Step();
+		Assert.True(preview.canDo);
+		Click();
+		Assert.False(sw.hasTripod);
+		Assert.False(inv.tripod2);
+		GameObject tripod = preview.tripN;
+		Assert.True(tripod.activeSelf);
+		Assert.Equal(preview.transform.position, tripod.transform.position);
+		Assert.True(sw.canInteract && sw.CanSwitch);
+		// Seen by the tripod, a ghost pays every 1.5 s.
+		int ghosts = sw.GOB.Length;
+		Ouija ouija = inv.ouija;
+		Driver.Run(1.6f);
+		Assert.Equal(100 * ghosts, ouija.SCORE);
+		// Hold E beside it to take it back.
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.7f);
+		Driver.Release(KeyCode.E);
+		Assert.True(inv.tripod2);
+		Assert.False(tripod.activeSelf);
+		NoFaults();
+	}
+
+	[Fact]
+	public void APlacedTrapMakesArtifactsWhenAGhostWalksInAndTheLightIsSpent()
+	{
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		SwitchItems sw = One<SwitchItems>();
+		inv.trapAm = 1;
+		inv.lightAm = 1;
+		OpenBackpack();
+		GameObject.Find("TrapSlot").GetComponent<MouseOnItem>().PutTrap();
+		Driver.Run(1.4f);
+		Assert.True(sw.hasTrap);
+		Driver.Click(1);
+		Driver.Step();
+		Assert.False(sw.hasTrap);
+		Assert.Equal(1, inv.trapAm);
+		OpenBackpack();
+		GameObject.Find("TrapSlot").GetComponent<MouseOnItem>().PutTrap();
+		Driver.Run(1.4f);
+		Click();
+		Assert.Equal(0, inv.trapAm);
+		Assert.Contains("Trap", One<GetSteamAchiev1>().unlocked);
+		TrapWork trap = UnityEngine.Object.FindObjectsOfType<TrapWork>().Single(t => t.transform.position.y > -100f);
+		Assert.Equal(sw.trap1.transform.position, trap.transform.position);
+		int artifacts = UnityEngine.Object.FindObjectsOfType<Artifact>().Length;
+		UnityEngine.Random.InitState(1);
+		int made = UnityEngine.Random.Range(1, 4);
+		UnityEngine.Random.InitState(1);
+		GameObject ghost = new GameObject("Walker");
+		ghost.tag = "WomanGhost";
+		ghost.AddComponent<BoxCollider>();
+		ghost.AddComponent<Rigidbody>().isKinematic = true;
+		ghost.transform.position = trap.transform.position;
+		Driver.Step();
+		Driver.Run(1f);
+		Assert.Equal(artifacts + made, UnityEngine.Object.FindObjectsOfType<Artifact>().Length);
+		Assert.True(trap.playOnce);
+		OpenBackpack();
+		GameObject.Find("LightSlot").GetComponent<MouseOnItem>().PutLight();
+		Driver.Run(1.4f);
+		Click();
+		Assert.Equal(0, inv.lightAm);
+		Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<Light>().Count(l => l.name.StartsWith("PlacedLight")));
+		NoFaults();
+	}
 }
