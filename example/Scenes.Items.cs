@@ -159,7 +159,7 @@ public static partial class Scenes
 
 			// Things to look at in the house, a row in front of the player's start.
 			Door door = Thing<Door>("Door", "Door", 3f);
-			door.anim = door.GetComponent<Animation>() ?? door.gameObject.AddComponent<Animation>();
+			door.anim = door.gameObject.AddComponent<Animation>();
 			Door locked = Thing<Door>("LockedDoor", "Door", 6f);
 			locked.anim = locked.gameObject.AddComponent<Animation>();
 			locked.isLocked = true;
