@@ -1,0 +1,391 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The grounds and the night: moving and footsteps, the pause menu, weather and the clock, the
+/// house's events, the fire, the car, the basement and the mine, the debug keys and the small helpers.
+/// </summary>
+public static partial class Scenes
+{
+	static partial void World()
+	{
+		GameObject player = Player;
+		Transform view = View.transform;
+		Animation camAnim = On<Animation>(View.gameObject);
+		On<VolumetricFog>(View.gameObject);
+		On<CameraFilterPack_TV_Old_Movie>(View.gameObject).enabled = false;
+		Transform prefabs = Obj("Prefabs", null, false).transform;
+
+		// Other parts' scripts that these reach; each part adds its own, and one switched off stands in
+		// here only while a part has not added it.
+		Inventory inv = Other<Inventory>();
+		SwitchItems items = Other<SwitchItems>();
+		Ouija ouija = Other<Ouija>();
+		if (ouija.objPrefs == null)
+		{
+			ouija.objPrefs = Obj("HighscorePrefs");
+			ouija.objPrefs.AddComponent<SaveHighscore>();
+		}
+		AddPointsRecordItems points = Other<AddPointsRecordItems>();
+		if (points.pointsAdd == null)
+		{
+			points.pointsAdd = Obj("PointsAdd");
+			points.pointsAdd.AddComponent<Animation>();
+			points.pointsAdd.AddComponent<Text>();
+		}
+		Other<AIWoman>();
+		Other<AIMan>();
+		Other<AILeather>();
+		Other<PlayerSitDown>();
+		Other<MonstersAppear>();
+		Health health = Other<Health>(player);
+		On<GetSteamAchiev1>(player);
+		On<ifPressed>(player);
+
+		// Moving: the controller, crouching, head bob, footsteps by surface, sway, cursor, looking aside.
+		Transform head = Obj("Head", player.transform).transform;
+		head.localPosition = view.localPosition;
+		view.SetParent(head, false);
+		view.localPosition = Vector3.zero;
+		On<RotateAround>(head.gameObject);
+		FirstPersonController fpc = On<FirstPersonController>(player);
+		AudioSource steps = On<AudioSource>(player);
+		steps.volume = 0.175f;
+		On<LockCursor>(player);
+		Crouching crouch = On<Crouching>(player);
+		crouch.Player = player;
+		crouch.crouchAnim = On<Animation>(head.gameObject);
+		crouch.audioS = steps;
+		crouch.canCrouch1 = true;
+		SurfaceFootstep surface = On<SurfaceFootstep>(player);
+		surface.FpsC = player;
+		surface.FootstepsGrass = Clips("Grass", 10);
+		surface.FootstepsRoad = Clips("Road", 10);
+		surface.FootstepsWood = Clips("Wood", 10);
+		surface.FootstepsWood2 = Clips("Wood2", 10);
+		surface.FootstepsMat = Clips("Mat", 4);
+		surface.FootstepsRock = Clips("Rock", 10);
+		GameObject hands = Obj("Hands", view);
+		On<WPNDelay>(hands).player = player;
+		CameraMove bob = On<CameraMove>(hands);
+		bob.Player = player;
+		bob.anim = On<Animation>(hands);
+		GameObject heldCandle = items.Candle ?? Obj("HeldCandle", hands.transform, false);
+		items.Candle = heldCandle;
+		bob.Candle1 = On<Animation>(heldCandle);
+		Animation flame = Add<Animation>("Flame", heldCandle.transform);
+		flame["CandleBurn"].clip.length = 1800f;
+		flame.Play("CandleBurn");
+		On<SaveAnimFrame>(heldCandle).anim = flame;
+		On<Candle>(player).candleObject = heldCandle;
+
+		// The grounds: one tile for each footstep surface, the porch light, bushes, the play area.
+		Ground("Grass", new Vector3(0f, 0f, -5f), new Vector3(60f, 0.4f, 30f));
+		Ground("Road", new Vector3(0f, 0f, -25f), new Vector3(60f, 0.4f, 10f));
+		Ground("Wood2", new Vector3(0f, 0f, 11f), new Vector3(20f, 0.4f, 2f));
+		Ground("Wood", new Vector3(0f, 0f, 19f), new Vector3(20f, 0.4f, 14f));
+		Ground("Mat", new Vector3(0f, 0f, 28f), new Vector3(20f, 0.4f, 4f));
+		Trigger("PorchLight", new Vector3(0f, 1f, 11f), new Vector3(6f, 4f, 4f)).tag = "LightRadius";
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject rustle = Obj("BushSound" + i);
+			rustle.tag = "BushSound" + i;
+			rustle.AddComponent<AudioSource>();
+		}
+		Trigger("Bush", new Vector3(-10f, 0f, 0f), new Vector3(2f, 2f, 2f)).AddComponent<BushSound>();
+		GameObject area = Trigger("PlayArea", new Vector3(0f, 1f, 0f), new Vector3(100f, 6f, 100f));
+		area.AddComponent<AreaStay>().text1 = Add<Text>("GoBackText");
+
+		// The pause menu.
+		PauseMenu menu = Add<PauseMenu>("PauseMenu");
+		menu.MenuCanv = Obj("PauseCanvas", null, false);
+		menu.main1 = Obj("PauseMain", menu.MenuCanv.transform);
+		menu.options = Obj("PauseOptions", menu.MenuCanv.transform, false);
+		menu.Controls = Obj("PauseControls", menu.MenuCanv.transform, false);
+		menu.areYou = Obj("PauseAreYouSure", menu.MenuCanv.transform, false);
+		menu.otherCanv = new[] { Obj("HUD") };
+		menu.camm = View.gameObject;
+		menu.VsyncSlider = Slider("PauseVsync", 1);
+		menu.detailDistanceSlider = Slider("PauseDetailDistance", 100);
+		menu.detailDensitySlider = Slider("PauseDetailDensity", 2);
+		menu.terrain = Add<Terrain>("Terrain");
+		menu.canvG = Add<CanvasGroup>("ControllerCanvas");
+		menu.canvG.alpha = 0f;
+
+		// Weather, rain and thunder, the clock, the light around the player.
+		Weather weather = Add<Weather>("Weather");
+		foreach (string s in new[] { "Wind", "BigWind", "HowlingWind", "Night", "Trees", "RainS" })
+			typeof(Weather).GetField(s).SetValue(weather, Add<AudioSource>(s, weather.transform));
+		weather.Rain = Add<ParticleSystem>("Rain");
+		weather.Rain.transform.position = new Vector3(0f, 20f, 0f);
+		weather.Rain.gameObject.AddComponent<RainFollow>().target = player.transform;
+		weather.rainMaterials = new[] { Add<ParticleSystem>("RainDrops", weather.Rain.transform) };
+		weather.rainMaterialsStreak = new[] { Add<ParticleSystem>("RainStreaks", weather.Rain.transform) };
+		weather.WindZ = Add<WindZone>("WindZone");
+		weather.WindZ.windMain = 2f;
+		weather.WindS = Obj("Foliage");
+		weather.WindS.AddComponent<SetupAdvancedFoliageShader>().WindMultiplierForGrassshader = 0.08f;
+		weather.Thunder = Obj("Thunder", null, false);
+		Animation lightning = Add<Animation>("Lightning");
+		RandomFlashes flashes = weather.Thunder.AddComponent<RandomFlashes>();
+		flashes.flashes = new[] { lightning };
+		flashes.flashesAnimName = new[] { "Flash" };
+		flashes.randomMin = 5f;
+		flashes.randomMax = 30f;
+		AudioSource rainInside = Add<AudioSource>("RainInside");
+		weather.RainInside = new[] { rainInside };
+		TimeGoesBy clock = Add<TimeGoesBy>("Clock");
+		clock.health = health;
+		clock.creppyGirll = Find<CreepyGirl>()?.gameObject;
+		DetectLight detect = On<DetectLight>(player);
+		detect.Candle = heldCandle;
+		detect.anim = lightning;
+
+		// The house: its inside, the shed, the events, the fan and the candles.
+		AmbienceInside house = Trigger("HouseInside", new Vector3(0f, 1f, 21f), new Vector3(20f, 4f, 18f)).AddComponent<AmbienceInside>();
+		house.rumble = Add<AudioSource>("Rumble", house.transform);
+		house.OutsideNoise = new[] { weather.Wind, weather.Trees, weather.Night };
+		house.RainInside = rainInside;
+		house.Reverb1 = Add<AudioReverbZone>("HouseReverb", house.transform);
+		house.Reverb1.minDistance = house.Reverb1.maxDistance = 0f;
+		house.AdditionalSounds = new[] { Add<AudioSource>("Clock Ticking", house.transform), Add<AudioSource>("Fridge", house.transform) };
+		house.WorkSounds = true;
+		house.Cabin = true;
+		house.volfog = View.gameObject;
+		AmbienceInsideV2 shed = Trigger("ShedInside", new Vector3(-20f, 1f, -5f), new Vector3(6f, 4f, 6f)).AddComponent<AmbienceInsideV2>();
+		shed.Winds = new[] { weather.Wind, weather.BigWind, weather.HowlingWind };
+		shed.Rain = weather.RainS;
+		shed.Insects = weather.Night;
+		shed.RainInside = Add<AudioSource>("ShedRain", shed.transform);
+		shed.GameRever = Add<AudioReverbZone>("ShedReverb", shed.transform);
+		shed.useReverb = true;
+		RandomHouseEvents events = Add<RandomHouseEvents>("HouseEvents");
+		events.frequency = 10;
+		events.Chair = Add<Animation>("RockingChair");
+		events.step1 = Add<AudioSource>("Steps Upstairs", events.transform);
+		events.step2 = Add<AudioSource>("Steps Hall", events.transform);
+		events.step3 = Add<AudioSource>("Steps Kitchen", events.transform);
+		events.step4 = Add<AudioSource>("Steps Attic", events.transform);
+		events.allSteps = Clips("CreakStep", 3);
+		Solid("Shelf", new Vector3(6f, 0.6f, 24f), new Vector3(1f, 1.2f, 4f)).tag = "Structure";
+		events.vase1 = Add<Rigidbody>("Vase");
+		events.vase1.transform.position = new Vector3(6f, 1.5f, 25f);
+		events.vase1.useGravity = false;
+		events.vase1.drag = 2f;
+		events.vase1.gameObject.AddComponent<AudioSource>();
+		events.vase1Mesh = events.vase1.gameObject.AddComponent<MeshRenderer>();
+		GameObject pieces = Obj("VasePieces", prefabs);
+		pieces.AddComponent<Rigidbody>();
+		pieces.AddComponent<BoxCollider>().isTrigger = true;
+		pieces.GetComponent<BoxCollider>().size = Vector3.one * 0.3f;
+		pieces.AddComponent<CeramicDrop>().break1 = pieces.AddComponent<AudioSource>();
+		events.vase1.gameObject.AddComponent<Fracture>().pieces = pieces;
+		events.vase2 = Add<Rigidbody>("Bottle");
+		events.vase2.transform.position = new Vector3(-3f, 1f, 25f);
+		events.vase2.useGravity = false;
+		events.vase2.drag = 2f;
+		events.vase2Mesh = events.vase2.gameObject.AddComponent<MeshRenderer>();
+		events.Direction1 = Obj("VaseFallDirection").transform;
+		events.Direction1.position = new Vector3(6f, 1.5f, 23f);
+		Fan fan = Solid("Fan", new Vector3(5f, 2f, 20f), new Vector3(1f, 0.3f, 1f)).AddComponent<Fan>();
+		fan.tag = "Fan";
+		fan.anim = fan.gameObject.AddComponent<Animation>();
+		fan.anim["FanSpin"].wrapMode = WrapMode.Loop;
+		fan.anim.Play("FanSpin");
+		for (int i = 0; i < 2; i++)
+		{
+			CandleLight candle = Solid("TableCandle" + i, new Vector3(2f + i, 0.5f, 16f), new Vector3(0.2f, 0.3f, 0.2f)).AddComponent<CandleLight>();
+			candle.tag = "CandleL";
+			candle.Anim = candle.gameObject.AddComponent<Animation>();
+		}
+		CandleLight porchCandle = Solid("PorchCandle", new Vector3(3f, 0.5f, 9f), new Vector3(0.2f, 0.3f, 0.2f)).AddComponent<CandleLight>();
+		porchCandle.tag = "CandleL";
+		porchCandle.Anim = porchCandle.gameObject.AddComponent<Animation>();
+		porchCandle.isOutside = true;
+
+		// The fire: the fireplace, the woodpile, the logs and rocks thrown.
+		FirePlace fire = Add<FirePlace>("Fireplace");
+		fire.transform.position = new Vector3(-8f, 0f, 20f);
+		fire.Sphere = fire.gameObject.AddComponent<SphereCollider>();
+		fire.Sphere.isTrigger = true;
+		fire.Lighty = Add<Light>("FireLight", fire.transform);
+		fire.Lighty.range = 0f;
+		fire.CandleLight = Add<Light>("MantelCandleLight", fire.transform);
+		fire.CandleLight.range = 0f;
+		fire.Rain = weather.Rain;
+		fire.Logs = new GameObject[36];
+		for (int i = 0; i < 36; i++)
+			fire.Logs[i] = Obj("PileLog" + i);
+		fire.load1 = Ring();
+		fire.spawn1 = Obj("LogSpawn", view).transform;
+		fire.spawn1.localPosition = new Vector3(0f, 0f, 0.6f);
+		fire.addF = Obj("RockSpawn", view).transform;
+		fire.addF.localPosition = new Vector3(0.2f, 0f, 0.6f);
+		fire.dirr = Obj("RockAim", view).transform;
+		fire.dirr.localPosition = new Vector3(0f, 0.3f, 3f);
+		fire.Loggy = Obj("HandLog", hands.transform, false);
+		fire.handLog = fire.Loggy.AddComponent<Animation>();
+		PlayAnimOnEnable throwLog = fire.Loggy.AddComponent<PlayAnimOnEnable>();
+		throwLog.Obj = fire.handLog;
+		throwLog.animName = "throwlog";
+		fire.Rocky = Obj("HandRock", hands.transform, false);
+		fire.handRock = fire.Rocky.AddComponent<Animation>();
+		PlayAnimOnEnable1 throwRock = fire.Rocky.AddComponent<PlayAnimOnEnable1>();
+		throwRock.Obj = fire.handRock;
+		throwRock.animName = "throwrock";
+		fire.WindWhoosh = new[] { Add<AudioSource>("Whoosh1", fire.transform), Add<AudioSource>("Whoosh2", fire.transform), Add<AudioSource>("Whoosh3", fire.transform) };
+		GameObject fireLocation = Obj("FireLocation", fire.transform);
+		fireLocation.tag = "FireLocation";
+		GameObject thrownLog = Obj("ThrownLog", prefabs);
+		thrownLog.AddComponent<LogMove>().Log = thrownLog.transform;
+		DestroyMe burnt = thrownLog.AddComponent<DestroyMe>();
+		burnt.Destroygo = thrownLog;
+		burnt.time1 = 3f;
+		fire.prefabb = thrownLog;
+		GameObject rock = Obj("ThrownRock", prefabs);
+		rock.AddComponent<Rigidbody>();
+		rock.AddComponent<BoxCollider>().size = Vector3.one * 0.2f;
+		RockHit hit = rock.AddComponent<RockHit>();
+		hit.audio1 = new[] { Add<AudioSource>("RockHit1", rock.transform), Add<AudioSource>("RockHit2", rock.transform) };
+		fire.ROCKY = rock;
+		CandleLight fireWood = Solid("FireplaceWood", new Vector3(-8.5f, 0.3f, 20f), new Vector3(0.6f, 0.6f, 1.5f)).AddComponent<CandleLight>();
+		fireWood.tag = "FireplaceL";
+		fireWood.isFire = true;
+		fireWood.Fireplace = fire;
+		TakeLog pile = Trigger("Woodpile", new Vector3(-8f, 0f, 14f), new Vector3(2f, 2f, 2f)).AddComponent<TakeLog>();
+		pile.load1 = fire.load1;
+
+		// Pickups that the look-and-use part takes.
+		foreach (string s in new[] { "New tag", "Metal Sound", "Wood Sound" })
+			Obj(s).AddComponent<AudioSource>().gameObject.tag = s;
+		BatteriesSpawn spawns = Add<BatteriesSpawn>("Spawns");
+		spawns.batteries = Enumerable.Range(0, 4).Select(i => Pickup<Battery>("Battery", new Vector3(-4f + i, 0.5f, 17f)).gameObject).ToArray();
+		spawns.rocks = Enumerable.Range(0, 6).Select(i => Pickup<Rockk>("Rockk", new Vector3(-6f + 2f * i, -0.7f, -12f)).gameObject).ToArray();
+		Pickup<Metal>("Metal1", new Vector3(-15f, -0.7f, -15f));
+		Pickup<WoodPick>("Wood2", new Vector3(-9f, 0.2f, 15f));
+		GameObject basement = Obj("Basement", null, false);
+		basement.transform.position = new Vector3(40f, -10f, 20f);
+		Pickup<Artifact>("Artifact", new Vector3(41f, -10.5f, 22f), basement.transform);
+
+		// Leaving: the car, the basement hatch and its way out, the mine.
+		Transform car = Obj("Car").transform;
+		car.position = new Vector3(8f, 0f, -24f);
+		detect.Car = car;
+		CarLeave leave = Trigger("CarDoor", new Vector3(6f, 0f, -24f), new Vector3(2f, 3f, 3f)).AddComponent<CarLeave>();
+		leave.load1 = fire.load1;
+		leave.cam = camAnim;
+		leave.fpsC = player;
+		leave.inA = car;
+		leave.object1 = player;
+		leave.achiev = player;
+		leave.xboxM = Obj("XboxLeaveMenu", null, false);
+		leave.Canvas = menu.otherCanv[0];
+		Ground("Rock", new Vector3(40f, -10f, 20f), new Vector3(10f, 0.4f, 10f)).transform.SetParent(basement.transform, true);
+		Solid("CellarDoor", new Vector3(40f, -9f, 24.5f), new Vector3(1.5f, 2f, 0.2f)).transform.SetParent(basement.transform, true);
+		basement.transform.Find("CellarDoor").tag = "DoorOut";
+		GameObject lamp = Obj("BasementLamp", basement.transform, false);
+		lamp.AddComponent<Light>();
+		basement.AddComponent<DisableEnableSmth>().obs = new[] { lamp };
+		BreakInBasement hatch = Solid("Hatch", new Vector3(5f, 0f, 29.5f), new Vector3(1.5f, 1.5f, 0.2f)).AddComponent<BreakInBasement>();
+		hatch.tag = "Hatch";
+		hatch.hatch = hatch.GetComponent<BoxCollider>();
+		hatch.hatch.enabled = false;
+		hatch.breakInCant = Obj("HatchLocked");
+		hatch.fpsC = player;
+		hatch.camAnim = camAnim;
+		hatch.posTel = Obj("BasementSpawn").transform;
+		hatch.posTel.position = new Vector3(40f, -10f, 20f);
+		hatch.posTel1 = Obj("HatchOutside").transform;
+		hatch.posTel1.position = new Vector3(5f, 0f, 27f);
+		hatch.basement = basement;
+		hatch.volFog = View.gameObject;
+		RandomEvents outside = Add<RandomEvents>("OutsideEvents");
+		outside.ScreamsEtc = new[] { Add<AudioSource>("Woods North").transform, Add<AudioSource>("Woods East").transform, Add<AudioSource>("Woods West").transform };
+		outside.sounds = Clips("Scream", 3);
+		outside.Playa = player.transform;
+		outside.Growl = Add<AudioSource>("Growl").transform;
+		outside.GrowlSounds = Clips("Growl", 2);
+		outside.Step = Add<AudioSource>("OutsideSteps").transform;
+		outside.StepSounds = Clips("Branch", 2);
+		EnterMine mine = Trigger("MineEntrance", new Vector3(-25f, 0f, -25f), new Vector3(3f, 3f, 3f)).AddComponent<EnterMine>();
+		mine.load1 = fire.load1;
+
+		// The debug keys choose the monster; tips; the hand's pickups play their clips.
+		DebugDebug debug = Add<DebugDebug>("Debug");
+		debug.Ui = Add<Text>("DebugText");
+		debug.Woman = Find<AIWoman>()?.gameObject;
+		debug.Leather = Find<AILeather>()?.gameObject;
+		debug.Man = Find<AIMan>()?.gameObject;
+		debug.Girl = Find<MonsterGirlAI>()?.gameObject;
+		Tips tips = Add<Tips>("TipsScreen");
+		tips.tipText = Add<Text>("TipText", tips.transform);
+		tips.alltips = new[] { "Crouch to be heard less.", "Rain puts the fire out sooner.", "Record the house to earn points.", "Leave in the car before dawn." };
+	}
+
+	/// <summary>The scene's first component of the type, active or not, or null.</summary>
+	static T Find<T>() where T : Component
+	{
+		return Driver.Objects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+	}
+
+	/// <summary>The component another part adds; if it has not, one switched off on the object.</summary>
+	static T Other<T>(GameObject on = null) where T : MonoBehaviour
+	{
+		T c = Find<T>();
+		if (c != null)
+			return c;
+		c = on != null ? On<T>(on) : Add<T>(typeof(T).Name);
+		c.enabled = false;
+		return c;
+	}
+
+	static AudioClip[] Clips(string name, int count)
+	{
+		return Enumerable.Range(0, count).Select(i => new AudioClip { name = name + i }).ToArray();
+	}
+
+	static GameObject Solid(string name, Vector3 position, Vector3 size)
+	{
+		GameObject g = Obj(name);
+		g.transform.position = position;
+		g.AddComponent<BoxCollider>().size = size;
+		return g;
+	}
+
+	static GameObject Trigger(string name, Vector3 position, Vector3 size)
+	{
+		GameObject g = Solid(name, position, size);
+		g.GetComponent<BoxCollider>().isTrigger = true;
+		return g;
+	}
+
+	/// <summary>A floor tile whose tag names its footstep sounds; its top is at the player's feet.</summary>
+	static GameObject Ground(string surface, Vector3 centre, Vector3 size)
+	{
+		GameObject g = Solid(surface + "Ground", centre + new Vector3(0f, -1.1f, 0f), size);
+		g.tag = surface;
+		return g;
+	}
+
+	/// <summary>The ring that fills while E is held.</summary>
+	static GameObject Ring()
+	{
+		GameObject g = Obj("HoldRing");
+		g.AddComponent<MeshRenderer>().enabled = false;
+		return g;
+	}
+
+	static T Pickup<T>(string tag, Vector3 position, Transform parent = null) where T : MonoBehaviour
+	{
+		GameObject g = Solid(tag + "Pickup", position, Vector3.one * 0.3f);
+		if (parent != null)
+			g.transform.SetParent(parent, true);
+		g.tag = tag;
+		g.AddComponent<MeshRenderer>();
+		T c = g.AddComponent<T>();
+		typeof(T).GetField("Note").SetValue(c, g);
+		return c;
+	}
+}
