@@ -17,7 +17,7 @@ public class RotateAround : MonoBehaviour
     public void Start()
     {
         // Starting from the current rotation keeps the first frame from swinging.
-        targetRotation = transform.rotation;
+        targetRotation = transform.localRotation;
     }
 
     public void Update()
@@ -95,6 +95,6 @@ public class RotateAround : MonoBehaviour
         }
         // Factor is 10 × smooth × dt: at smooth 10 and 60 fps that is about 1.67, which
         // Quaternion.Lerp clamps to 1, so the turn lands in one frame below 100 fps.
-        transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, (10 * smooth) * Time.deltaTime);
+        transform.localRotation = Quaternion.Lerp(transform.localRotation, targetRotation, (10 * smooth) * Time.deltaTime);
     }
 }
