@@ -84,8 +84,8 @@ public static partial class Scenes
 		// The grounds: one tile for each footstep surface, the porch light, bushes, the play area.
 		Ground("Grass", new Vector3(0f, 0f, -5f), new Vector3(60f, 0.4f, 30f));
 		Ground("Road", new Vector3(0f, 0f, -25f), new Vector3(60f, 0.4f, 10f));
-		Ground("Wood2", new Vector3(0f, 0f, 11f), new Vector3(20f, 0.4f, 2f));
-		Ground("Wood", new Vector3(0f, 0f, 19f), new Vector3(20f, 0.4f, 14f));
+		Ground("Wood2", new Vector3(0f, 0f, 12f), new Vector3(20f, 0.4f, 4f));
+		Ground("Wood", new Vector3(0f, 0f, 20f), new Vector3(20f, 0.4f, 12f));
 		Ground("Mat", new Vector3(0f, 0f, 28f), new Vector3(20f, 0.4f, 4f));
 		Trigger("PorchLight", new Vector3(0f, 1f, 11f), new Vector3(6f, 4f, 4f)).tag = "LightRadius";
 		for (int i = 1; i <= 3; i++)
