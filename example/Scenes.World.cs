@@ -116,8 +116,14 @@ public static partial class Scenes
 
 		// Weather, rain and thunder, the clock, the light around the player.
 		Weather weather = Add<Weather>("Weather");
-		foreach (string s in new[] { "Wind", "BigWind", "HowlingWind", "Night", "Trees", "RainS" })
-			typeof(Weather).GetField(s).SetValue(weather, Add<AudioSource>(s, weather.transform));
+		string[] sounds = { "Wind", "BigWind", "HowlingWind", "Night", "Trees", "RainS" };
+		float[] volumes = { 0.1f, 0f, 0f, 0.7f, 0.61f, 0f };
+		for (int i = 0; i < sounds.Length; i++)
+		{
+			AudioSource sound = Add<AudioSource>(sounds[i], weather.transform);
+			sound.volume = volumes[i];
+			typeof(Weather).GetField(sounds[i]).SetValue(weather, sound);
+		}
 		weather.Rain = Add<ParticleSystem>("Rain");
 		weather.Rain.transform.position = new Vector3(0f, 20f, 0f);
 		weather.Rain.gameObject.AddComponent<RainFollow>().target = player.transform;
@@ -135,6 +141,7 @@ public static partial class Scenes
 		flashes.randomMin = 5f;
 		flashes.randomMax = 30f;
 		AudioSource rainInside = Add<AudioSource>("RainInside");
+		rainInside.volume = 0f;
 		weather.RainInside = new[] { rainInside };
 		TimeGoesBy clock = Add<TimeGoesBy>("Clock");
 		clock.health = health;
@@ -146,11 +153,14 @@ public static partial class Scenes
 		// The house: its inside, the shed, the events, the fan and the candles.
 		AmbienceInside house = Trigger("HouseInside", new Vector3(0f, 1f, 21f), new Vector3(20f, 4f, 18f)).AddComponent<AmbienceInside>();
 		house.rumble = Add<AudioSource>("Rumble", house.transform);
+		house.rumble.volume = 0f;
 		house.OutsideNoise = new[] { weather.Wind, weather.Trees, weather.Night };
 		house.RainInside = rainInside;
+		rainInside.maxDistance = 2.5f;
 		house.Reverb1 = Add<AudioReverbZone>("HouseReverb", house.transform);
 		house.Reverb1.minDistance = house.Reverb1.maxDistance = 0f;
 		house.AdditionalSounds = new[] { Add<AudioSource>("Clock Ticking", house.transform), Add<AudioSource>("Fridge", house.transform) };
+		house.AdditionalSounds[0].volume = house.AdditionalSounds[1].volume = 0f;
 		house.WorkSounds = true;
 		house.Cabin = true;
 		house.volfog = View.gameObject;
@@ -160,6 +170,8 @@ public static partial class Scenes
 		shed.Insects = weather.Night;
 		shed.RainInside = Add<AudioSource>("ShedRain", shed.transform);
 		shed.GameRever = Add<AudioReverbZone>("ShedReverb", shed.transform);
+		shed.GameRever.minDistance = shed.GameRever.maxDistance = 2f;
+		shed.RainInside.maxDistance = 2f;
 		shed.useReverb = true;
 		RandomHouseEvents events = Add<RandomHouseEvents>("HouseEvents");
 		events.frequency = 10;

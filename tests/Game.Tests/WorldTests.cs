@@ -247,4 +247,125 @@ public class WorldTests : GameTest
 		Assert.True(menu.isOn);
 		Assert.Equal(0f, Time.timeScale);
 	}
+
+	[Fact]
+	public void TheWeatherTurnsToRainWithThunderAndBackToDryEasingEachSound()
+	{
+		Load("Main");
+		Weather weather = One<Weather>();
+		Assert.True(weather.WeatherNormal);
+		Assert.False(weather.Rain.isPlaying);
+		Random.InitState(3);
+		while (!weather.WeatherRainy2)
+			weather.RandomWeather();
+		Driver.Run(1f);
+		Assert.True(weather.Rain.isPlaying);
+		Assert.True(weather.rainMaterials[0].isPlaying);
+		Assert.True(weather.Thunder.activeSelf);
+		Assert.InRange(weather.RainS.volume, 0.1f, 0.2f);
+		Assert.InRange(weather.RainInside[0].volume, 0.3f, 0.4f);
+		Driver.Run(2f);
+		Assert.InRange(weather.RainS.volume, 0.25f, 0.3f);
+		while (!weather.WeatherWindy1)
+			weather.RandomWeather();
+		Assert.False(weather.Thunder.activeSelf);
+		Driver.Run(2f);
+		Assert.False(weather.Rain.isPlaying);
+		Assert.True(weather.rainMaterials[0].main.simulationSpeed <= 0f);
+		Assert.InRange(weather.WindZ.windMain, 4.4f, 4.6f);
+		Assert.InRange(weather.RainS.volume, 0f, 0.05f);
+		weather.RandomTimeWind = 1f;
+		Driver.Run(1.5f);
+		Assert.InRange(weather.RandomTimeWind, 15f, 109f);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void TheClockRunsAMinuteEvery35SecondsToMorningLightAndTheEndOfTheNight()
+	{
+		Load("Main");
+		TimeGoesBy clock = One<TimeGoesBy>();
+		Driver.Run(3.6f);
+		Assert.Equal("11:", clock.hoursText.text);
+		Assert.Equal("46PM", clock.minutesText.text);
+		clock.minutes = 59;
+		Driver.Run(3.6f);
+		Assert.Equal("0:", clock.hoursText.text);
+		Assert.Equal("00AM", clock.minutesText.text);
+		clock.hours = 4;
+		clock.minutes = 59;
+		Driver.Run(3.6f);
+		Assert.Equal("5:", clock.hoursText.text);
+		Assert.True(clock.mornLight.IsPlaying("MorningLight"));
+		Assert.False(clock.played);
+		clock.minutes = 59;
+		Driver.Run(3.6f);
+		Assert.Equal("6:", clock.hoursText.text);
+		Assert.Equal("00AM", clock.minutesText.text);
+		Assert.True(clock.played);
+		Assert.True(clock.health.sixAM);
+		Assert.False(clock.monst.workk);
+		Assert.True(clock.playAnim.IsPlaying("blinky"));
+		Driver.Run(10f);
+		Assert.Equal("6:", clock.hoursText.text);
+	}
+
+	[Fact]
+	public void InsideTheHouseTheAmbienceReverbAndFogChangeAndTheBoardKnows()
+	{
+		Load("Main");
+		AmbienceInside house = One<AmbienceInside>();
+		Ouija ouija = One<Ouija>();
+		VolumetricFog fog = Camera.main.GetComponent<VolumetricFog>();
+		Player.position = new Vector3(0f, 0f, 16f);
+		Driver.Run(1f);
+		Assert.True(ouija.isInside);
+		Assert.True(house.rumble.volume >= 0.5f);
+		Assert.True(fog._distance >= 5f);
+		Assert.InRange(house.Reverb1.maxDistance, 3.9f, 4.3f);
+		Player.position = new Vector3(0f, 0f, 0f);
+		Driver.Run(1f);
+		Assert.False(ouija.isInside);
+		Assert.True(fog._distance <= 0f);
+		Assert.True(house.rumble.volume < 0.001f);
+		AmbienceInsideV2 shed = One<AmbienceInsideV2>();
+		float wind = shed.Winds[0].volume = 0.5f;
+		Player.position = new Vector3(-20f, 0f, -5f);
+		Driver.Run(1f);
+		Assert.True(ouija.isInside);
+		Assert.True(shed.Winds[0].volume < wind);
+		Assert.True(shed.GameRever.maxDistance > 3.9f);
+		Player.position = new Vector3(0f, 0f, 0f);
+		Driver.Run(1f);
+		Assert.False(ouija.isInside);
+		Assert.True(shed.GameRever.maxDistance < 3f);
+	}
+
+	[Fact]
+	public void ThePlayersLightCandleAndLightningAreDetected()
+	{
+		Load("Main");
+		DetectLight detect = One<DetectLight>();
+		Assert.False(detect.isInLight);
+		Player.position = new Vector3(0f, 0f, 11f);
+		Driver.Run(0.2f);
+		Assert.True(detect.isInLight);
+		Player.position = new Vector3(0f, 0f, 0f);
+		Driver.Run(0.2f);
+		Assert.False(detect.isInLight);
+		Driver.Press(KeyCode.F);
+		Driver.Run(0.2f);
+		Assert.True(detect.hasCandle);
+		Driver.Press(KeyCode.F);
+		Driver.Run(0.2f);
+		Assert.False(detect.hasCandle);
+		RandomFlashes flashes = Driver.Objects().First(g => g.name == "Thunder").GetComponent<RandomFlashes>();
+		flashes.randomMin = flashes.randomMax = 2f;
+		flashes.gameObject.SetActive(true);
+		Driver.Run(1.9f);
+		Assert.False(detect.lightning);
+		Driver.Run(0.3f);
+		Assert.True(detect.lightning);
+	}
 }
