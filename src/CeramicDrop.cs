@@ -11,12 +11,13 @@ public class CeramicDrop : MonoBehaviour
     
   
    /// <summary>
-   /// Reacts only to objects tagged Structure; the branch does nothing yet.
+   /// Reacts only to objects tagged Structure: the ceramic breaks with its sound.
    /// </summary>
    public virtual void OnTriggerEnter(Collider other) 
     {
     if (other.tag == "Structure")
         {
+        break1.Play();
         }
     }
     

@@ -73,8 +73,7 @@ public class RandomHouseEvents : MonoBehaviour
     public virtual System.Collections.IEnumerator BreakBottle()
     {
         bool yes = true;
-        // The direction is taken from vase1's position, not vase2's.
-        vase2.AddForce((Direction1.position - vase1.transform.position).normalized * (float)UnityEngine.Random.Range(40, 80));
+        vase2.AddForce((Direction1.position - vase2.transform.position).normalized * (float)UnityEngine.Random.Range(40, 80));
         if (amb.isIn == yes && flash.enabled == yes && switchh.isRec == yes && vase2Mesh.GetComponent<Renderer>().isVisible) if (Inv.gopro1 == yes) addP.RecAdd2x(); else addP.RecAdd();
         yield return new WaitForSeconds((float)3);
         tmm = 0;
