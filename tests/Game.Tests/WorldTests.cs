@@ -368,4 +368,72 @@ public class WorldTests : GameTest
 		Driver.Run(0.3f);
 		Assert.True(detect.lightning);
 	}
+
+	[Fact]
+	public void InsideTheHouseStepsTheChairTheVaseAndTheBottleHappenAndRecordingPays()
+	{
+		Load("Main");
+		RandomHouseEvents events = One<RandomHouseEvents>();
+		events.switchh.isRec = true;
+		Player.position = new Vector3(0f, 0f, 16f);
+		Random.InitState(11);
+		bool steps = false, chair = false;
+		for (int i = 0; i < 1200 && !(steps && chair && events.broken1 && events.broken2); i++)
+		{
+			Driver.Step(0.25f);
+			steps |= events.step1.isPlaying || events.step2.isPlaying || events.step3.isPlaying || events.step4.isPlaying;
+			chair |= events.Chair.IsPlaying("ChairRock");
+		}
+		Assert.True(steps && chair && events.broken1 && events.broken2);
+		Driver.Run(3f, 0.25f);
+		Assert.False(events.vase1.gameObject.activeSelf);
+		Assert.Contains(Driver.Objects(), g => g.name == "VasePieces(Clone)");
+		Assert.True(events.addP.ouija.SCORE >= 80);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void TheBottleIsPushedFromWhereItStandsAndABrokenVaseFallsOntoTheShelfWithItsSound()
+	{
+		Load("Main");
+		RandomHouseEvents events = One<RandomHouseEvents>();
+		Vector3 way = (events.Direction1.position - events.vase2.position).normalized;
+		events.StartCoroutine(events.BreakBottle());
+		Driver.Step();
+		Assert.True(Vector3.Dot(events.vase2.velocity.normalized, way) > 0.99f);
+		Assert.Equal(0, events.addP.ouija.SCORE);
+		events.StartCoroutine(events.BreakVase1());
+		Driver.Run(0.25f);
+		GameObject pieces = Driver.Objects().First(g => g.name == "VasePieces(Clone)");
+		Assert.False(pieces.GetComponent<AudioSource>().isPlaying);
+		Driver.Run(0.5f);
+		Assert.True(pieces.GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Fact]
+	public void OutsideAfterTheBasementScreamsGrowlsAndStepsSoundAroundThePlayer()
+	{
+		Load("Main");
+		RandomEvents outside = One<RandomEvents>();
+		Driver.Run(200f, 0.5f);
+		Assert.False(outside.Growl.GetComponent<AudioSource>().isPlaying || outside.ScreamsEtc.Any(t => t.GetComponent<AudioSource>().isPlaying));
+		outside.workk = true;
+		bool scream = false, growl = false, step = false;
+		for (int i = 0; i < 800 && !(scream && growl && step); i++)
+		{
+			Driver.Step(0.5f);
+			scream |= outside.ScreamsEtc.Any(t => t.GetComponent<AudioSource>().isPlaying);
+			step |= outside.Step.GetComponent<AudioSource>().isPlaying;
+			if (outside.Growl.GetComponent<AudioSource>().isPlaying && !growl)
+			{
+				growl = true;
+				Vector3 off = outside.Growl.position - Player.position;
+				Assert.InRange(off.x, -100f, -10f);
+				Assert.InRange(off.z, -100f, -10f);
+				Assert.Contains(outside.Growl.GetComponent<AudioSource>().clip, outside.GrowlSounds);
+			}
+		}
+		Assert.True(scream && growl && step);
+	}
 }
