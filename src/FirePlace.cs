@@ -285,8 +285,8 @@ public class FirePlace : MonoBehaviour
 		{
 			Sphere.radius = 0f;
 		}
-		// Set by WindFire and never cleared here, so once a gust hits, the fire keeps losing 8
-		// units of range per second on top of the normal burn-down.
+		// Set by WindFire: after a gust the fire keeps losing 8 units of range per second on top
+		// of the normal burn-down until it goes out.
 		if (takeDownTheFire == flag)
 		{
 			Lighty.range = Lighty.range - Time.deltaTime * 8f;
@@ -522,6 +522,7 @@ public class FirePlace : MonoBehaviour
 				hiss.volume = 0f;
 				fajr.volume = 0f;
 				bol = false;
+				takeDownTheFire = false;
 			}
 		}
 		return;
