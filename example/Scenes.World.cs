@@ -342,13 +342,16 @@ public static partial class Scenes
 		return Driver.Objects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 	}
 
-	/// <summary>The component another part adds; if it has not, one switched off on the object.</summary>
+	/// <summary>The component another part adds; if it has not, one switched off on the object, or
+	/// on a hidden one.</summary>
 	static T Other<T>(GameObject on = null) where T : MonoBehaviour
 	{
 		T c = Find<T>();
 		if (c != null)
 			return c;
-		c = on != null ? On<T>(on) : Add<T>(typeof(T).Name);
+		if (on == null)
+			return Add<T>(typeof(T).Name, null, false);
+		c = On<T>(on);
 		c.enabled = false;
 		return c;
 	}

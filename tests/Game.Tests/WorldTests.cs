@@ -436,4 +436,126 @@ public class WorldTests : GameTest
 		}
 		Assert.True(scream && growl && step);
 	}
+
+	static CandleLight Lit(string name)
+	{
+		CandleLight candle = Named(name).GetComponent<CandleLight>();
+		return candle;
+	}
+
+	[Fact]
+	public void TakeALogThrowItOnTheFireLitWithTheLighterAndItBurnsDown()
+	{
+		Load("Main");
+		FirePlace fire = One<FirePlace>();
+		CandleLight wood = Named("FireplaceWood").GetComponent<CandleLight>();
+		Random.InitState(1);
+		while (!fire.startFire)
+			wood.Work();
+		Driver.Run(3.2f);
+		Assert.InRange(fire.Lighty.range, 9.8f, 10.2f);
+		Assert.True(fire.Fire.isPlaying && fire.Smoke.isPlaying);
+		Player.position = new Vector3(-8f, 0f, 13f);
+		Driver.Run(0.2f);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.7f);
+		Driver.Release(KeyCode.E);
+		Driver.Step();
+		Assert.True(fire.haveLog);
+		Assert.Equal(1, fire.numb);
+		Assert.True(fire.log.enabled);
+		Player.position = new Vector3(-6f, 0f, 20f);
+		Driver.Run(0.2f);
+		Assert.True(fire.isin);
+		Assert.True(fire.throwalog.activeSelf);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.8f);
+		Driver.Release(KeyCode.E);
+		Assert.False(fire.haveLog);
+		Assert.True(fire.Loggy.activeSelf);
+		Driver.Run(1f);
+		Assert.False(fire.Loggy.activeSelf);
+		Assert.True(fire.swith.canInteract);
+		GameObject thrown = Driver.Objects().First(g => g.name == "ThrownLog(Clone)");
+		Assert.True(Vector3.Distance(thrown.transform.position, fire.transform.position) < 0.5f);
+		Driver.Run(2.5f);
+		Assert.True(thrown == null);
+		Assert.True(fire.Lighty.range > 14f);
+		Driver.Run(3.5f);
+		Assert.InRange(fire.Lighty.range, 19.5f, 20f);
+		float dry = fire.Lighty.range;
+		Driver.Run(8f, 0.25f);
+		Assert.InRange(dry - fire.Lighty.range, 0.3f, 0.34f);
+		Weather weather = One<Weather>();
+		while (!weather.WeatherRainy1)
+			weather.RandomWeather();
+		Driver.Step();
+		Assert.True(fire.Rain.isPlaying);
+		dry = fire.Lighty.range;
+		Driver.Run(8f, 0.25f);
+		Assert.InRange(dry - fire.Lighty.range, 0.98f, 1.02f);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void AGustBlowsTheFireOutAndItCanBeLitAgain()
+	{
+		Load("Main");
+		FirePlace fire = One<FirePlace>();
+		fire.StartCoroutine(fire.FireStart());
+		Driver.Run(4f);
+		fire.WindFire();
+		Assert.True(fire.CreepyPitch.isPlaying);
+		Driver.Run(1f);
+		Assert.Equal(0f, fire.Lighty.range, 1);
+		Assert.False(fire.Fire.isPlaying);
+		Assert.True(fire.anim.IsPlaying("StopFire"));
+		Driver.Run(2f);
+		Assert.InRange(fire.Lighty.range, -0.1f, 0f);
+		fire.StartCoroutine(fire.FireStart());
+		Driver.Run(3f);
+		Assert.InRange(fire.Lighty.range, 9.8f, 10.2f);
+		Assert.True(fire.Fire.isPlaying);
+	}
+
+	[Fact]
+	public void GThrowsARockThatHitsTheGroundFTogglesTheCandleAndTheFanTurnsOffAndOn()
+	{
+		Load("Main");
+		FirePlace fire = One<FirePlace>();
+		Driver.Press(KeyCode.G);
+		Driver.Run(0.5f);
+		Assert.DoesNotContain(Driver.Objects(), g => g.name == "ThrownRock(Clone)");
+		fire.swith.rockAmount = 1;
+		Driver.Press(KeyCode.G);
+		Driver.Run(0.1f);
+		Assert.True(fire.Rocky.activeSelf);
+		Assert.True(fire.handRock.IsPlaying("throwrock"));
+		Driver.Run(0.5f);
+		Assert.Equal(0, fire.swith.rockAmount);
+		Assert.False(fire.Rocky.activeSelf);
+		GameObject rock = Driver.Objects().First(g => g.name == "ThrownRock(Clone)");
+		Driver.Run(1.5f);
+		Assert.True(rock.GetComponent<RockHit>().anim.IsPlaying("RockHit") || rock.GetComponent<RockHit>().audio1.Any(a => a.isPlaying));
+		Assert.True(rock.transform.position.z > 2f);
+
+		Candle candle = One<Candle>();
+		Driver.Press(KeyCode.F);
+		Driver.Step();
+		Assert.True(candle.candleObject.activeSelf);
+
+		Fan fan = One<Fan>();
+		fan.PlayFan();
+		Assert.True(fan.sound1.isPlaying);
+		Driver.Run(0.5f);
+		Assert.InRange(fan.anim["FanSpin"].speed, 0.4f, 0.6f);
+		Driver.Run(1f);
+		Assert.Equal(0f, fan.anim["FanSpin"].speed);
+		fan.PlayFan();
+		Driver.Run(1.1f);
+		Assert.Equal(1f, fan.anim["FanSpin"].speed);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
 }
