@@ -558,4 +558,155 @@ public class WorldTests : GameTest
 		Dump();
 		Assert.Empty(Driver.Exceptions);
 	}
+
+	[Fact]
+	public void HoldingEAtTheCarEndsTheNightSavingTheScoreAndExperience()
+	{
+		PlayerPrefs.SetInt("Experience", 120);
+		PlayerPrefs.SetInt("Highscore", 20);
+		Load("Main");
+		CarLeave car = One<CarLeave>();
+		car.Ouij.SCORE = 30;
+		Driver.Run(2f);
+		Player.position = new Vector3(6f, 0f, -22f);
+		Driver.Run(0.2f);
+		Assert.True(car.pressE.activeSelf);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.3f);
+		Driver.Release(KeyCode.E);
+		Driver.Run(1f);
+		Assert.Equal(120, PlayerPrefs.GetInt("Experience"));
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.8f);
+		Driver.Release(KeyCode.E);
+		Assert.Equal(150, PlayerPrefs.GetInt("Experience"));
+		Assert.Equal(30, PlayerPrefs.GetInt("Highscore"));
+		Assert.Contains("LeaveCar", One<GetSteamAchiev1>().unlocked);
+		Assert.False(One<FirstPersonController>().enabled);
+		Assert.True(car.cam.IsPlaying("CarEnter"));
+		Driver.Run(0.6f);
+		Assert.Equal(car.inA.position, Player.position);
+		Driver.Run(5f);
+		Assert.True(car.gett);
+		Driver.Press(KeyCode.Escape);
+		Driver.Run(1f);
+		Assert.False(One<PauseMenu>().isOn);
+		Assert.Equal("Main", Driver.ActiveScene);
+		Driver.Run(1f);
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void AtTheCarAControllerPressLeavesWithTheControllerLayoutButNotWhilePaused()
+	{
+		PlayerPrefs.SetInt("Control", 1);
+		Load("Main");
+		CarLeave car = One<CarLeave>();
+		Driver.Run(2f);
+		Player.position = new Vector3(6f, 0f, -22f);
+		Driver.Run(0.2f);
+		Time.timeScale = 0f;
+		Driver.PressButton("Fire1");
+		Driver.Run(0.2f);
+		Assert.True(One<FirstPersonController>().enabled);
+		Assert.False(PlayerPrefs.HasKey("Experience"));
+		Time.timeScale = 1f;
+		Load("Main");
+		car = One<CarLeave>();
+		Player.position = new Vector3(6f, 0f, -22f);
+		Driver.Run(0.2f);
+		car.Ouij.SCORE = 10;
+		Driver.PressButton("Fire1");
+		Driver.Run(0.2f);
+		Assert.Equal(10, PlayerPrefs.GetInt("Experience"));
+		Driver.Run(6f);
+		Driver.PressButton("Fire1");
+		Driver.Run(2f);
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+	}
+
+	[Fact]
+	public void WithTheCrowbarTheHatchLeadsIntoTheBasementAndTheDoorOutLeadsBack()
+	{
+		Load("Main");
+		BreakInBasement hatch = One<BreakInBasement>();
+		hatch.inv.crowbar1 = true;
+		Driver.Run(0.4f);
+		Assert.True(hatch.hatch.enabled);
+		Assert.False(hatch.breakInCant.activeSelf);
+		hatch.RandomEv.workk = true;
+		hatch.StartCoroutine(hatch.BreakIn());
+		Driver.Step();
+		Assert.True(Player.GetComponent<Health>().basement);
+		Assert.False(One<FirstPersonController>().enabled);
+		Assert.Contains("Cellar", One<GetSteamAchiev1>().unlocked);
+		Assert.False(hatch.RandomEv.workk);
+		Driver.Run(0.2f);
+		Assert.True(hatch.basement.activeSelf);
+		Assert.True(Named("BasementLamp").activeSelf);
+		Assert.False(Camera.main.GetComponent<VolumetricFog>().enabled);
+		Assert.Equal(hatch.posTel.position, Player.position);
+		Driver.Hold(KeyCode.W);
+		Driver.Run(1f);
+		Assert.Equal(hatch.posTel.position, Player.position);
+		Driver.Run(3.3f);
+		Assert.True(One<FirstPersonController>().enabled);
+		Assert.Equal("Rock0", Player.GetComponent<AudioSource>().lastOneShot.name);
+		Driver.Release(KeyCode.W);
+		hatch.StartCoroutine(hatch.GetOut());
+		Driver.Run(2.1f);
+		Assert.True(hatch.RandomEv.workk);
+		Assert.False(hatch.basement.activeSelf);
+		Assert.False(Player.GetComponent<Health>().basement);
+		Assert.True(Camera.main.GetComponent<VolumetricFog>().enabled);
+		Assert.Equal(hatch.posTel1.position, Player.position);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void WithoutTheCrowbarTheHatchStaysShut()
+	{
+		Load("Main");
+		Driver.Run(0.5f);
+		BreakInBasement hatch = One<BreakInBasement>();
+		Assert.False(hatch.hatch.enabled);
+		Assert.True(hatch.breakInCant.activeSelf);
+	}
+
+	[Fact]
+	public void TheMineEntranceLoadsTheMineAndItsExitLeadsBack()
+	{
+		Load("Main");
+		Player.position = new Vector3(-25f, 0f, -23f);
+		Driver.Run(0.2f);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.6f);
+		Driver.Release(KeyCode.E);
+		Driver.Step();
+		Assert.Equal("Mine", Driver.ActiveScene);
+		EnterMine exit = One<EnterMine>();
+		Assert.True(exit.getOut);
+		Driver.Run(0.2f);
+		Assert.False(exit.pressE.activeSelf);
+		Driver.Hold(KeyCode.W);
+		Driver.Run(1f);
+		Driver.Release(KeyCode.W);
+		Driver.Run(0.1f);
+		Assert.True(exit.pressE.activeSelf);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.3f);
+		Driver.Release(KeyCode.E);
+		Driver.Run(0.5f);
+		Assert.Equal("Mine", Driver.ActiveScene);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.6f);
+		Driver.Release(KeyCode.E);
+		Driver.Step();
+		Assert.Equal("Main", Driver.ActiveScene);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
 }
