@@ -18,6 +18,11 @@ public static partial class Scenes
 		On<CameraFilterPack_TV_Old_Movie>(View.gameObject).enabled = false;
 		Transform prefabs = Obj("Prefabs", null, false).transform;
 
+		// The monsters the debug keys choose, hidden until chosen when the monsters' part has none.
+		GameObject[] monsters = {
+			Find<AIWoman>()?.gameObject ?? Obj("Woman", null, false), Find<AILeather>()?.gameObject ?? Obj("Leather", null, false),
+			Find<AIMan>()?.gameObject ?? Obj("Man", null, false), Find<MonsterGirlAI>()?.gameObject ?? Obj("Girl", null, false) };
+
 		// Other parts' scripts that these reach; each part adds its own, and one switched off stands in
 		// here only while a part has not added it.
 		Inventory inv = Other<Inventory>();
@@ -84,7 +89,8 @@ public static partial class Scenes
 		// The grounds: one tile for each footstep surface, the porch light, bushes, the play area.
 		Ground("Grass", new Vector3(0f, 0f, -5f), new Vector3(60f, 0.4f, 30f));
 		Ground("Road", new Vector3(0f, 0f, -25f), new Vector3(60f, 0.4f, 10f));
-		Ground("Wood2", new Vector3(0f, 0f, 12f), new Vector3(20f, 0.4f, 4f));
+		// The look-and-use ray takes a Wood2 thing for firewood: this floor is on Unity's "Ignore Raycast" layer.
+		Ground("Wood2", new Vector3(0f, 0f, 12f), new Vector3(20f, 0.4f, 4f)).layer = 2;
 		Ground("Wood", new Vector3(0f, 0f, 20f), new Vector3(20f, 0.4f, 12f));
 		Ground("Mat", new Vector3(0f, 0f, 28f), new Vector3(20f, 0.4f, 4f));
 		Trigger("PorchLight", new Vector3(0f, 1f, 11f), new Vector3(6f, 4f, 4f)).tag = "LightRadius";
@@ -327,10 +333,10 @@ public static partial class Scenes
 		// The debug keys choose the monster; tips; the hand's pickups play their clips.
 		DebugDebug debug = Add<DebugDebug>("Debug");
 		debug.Ui = Add<Text>("DebugText");
-		debug.Woman = Find<AIWoman>()?.gameObject;
-		debug.Leather = Find<AILeather>()?.gameObject;
-		debug.Man = Find<AIMan>()?.gameObject;
-		debug.Girl = Find<MonsterGirlAI>()?.gameObject;
+		debug.Woman = monsters[0];
+		debug.Leather = monsters[1];
+		debug.Man = monsters[2];
+		debug.Girl = monsters[3];
 		Tips tips = Add<Tips>("TipsScreen");
 		tips.tipText = Add<Text>("TipText", tips.transform);
 		tips.alltips = new[] { "Crouch to be heard less.", "Rain puts the fire out sooner.", "Record the house to earn points.", "Leave in the car before dawn." };

@@ -709,4 +709,116 @@ public class WorldTests : GameTest
 		Dump();
 		Assert.Empty(Driver.Exceptions);
 	}
+
+	[Fact]
+	public void GShowsTheDebugTextAndF1ToF5ChooseTheMonsterAndReload()
+	{
+		Load("Main");
+		DebugDebug debug = One<DebugDebug>();
+		Assert.False(debug.Ui.enabled);
+		Driver.Press(KeyCode.G);
+		Driver.Step();
+		Assert.True(debug.Ui.enabled);
+		Driver.Step();
+		Driver.Press(KeyCode.G);
+		Driver.Step();
+		Assert.False(debug.Ui.enabled);
+		Driver.Press(KeyCode.F2);
+		Driver.Step();
+		Assert.Equal(2, PlayerPrefs.GetInt("Shit"));
+		Assert.NotSame(debug, One<DebugDebug>());
+		Driver.Step();
+		Assert.True(One<DebugDebug>().Leather.activeSelf);
+		Driver.Press(KeyCode.F5);
+		Driver.Run(0.1f);
+		Assert.Equal(5, PlayerPrefs.GetInt("Shit"));
+		Assert.Equal("Main", Driver.ActiveScene);
+	}
+
+	[Fact]
+	public void TipsFadeInAndChangeEverySixSeconds()
+	{
+		Load("Main");
+		Tips tips = One<Tips>();
+		Assert.Equal(0f, tips.tipText.alpha);
+		Driver.Run(1.1f);
+		Assert.Equal(1f, tips.tipText.alpha);
+		string first = tips.tipText.text;
+		Assert.Contains(first, tips.alltips);
+		Driver.Run(6.1f);
+		Assert.Equal(0f, tips.tipText.alpha);
+		Assert.Equal(first, tips.tipText.text);
+		Driver.Run(1f);
+		Assert.Equal(1f, tips.tipText.alpha);
+		Assert.NotEqual(first, tips.tipText.text);
+	}
+
+	[Fact]
+	public void PickupsGlowWhileLookedAtAndAreTakenWithTheirSound()
+	{
+		Load("Main");
+		BatteriesSpawn spawns = One<BatteriesSpawn>();
+		Driver.Step();
+		Assert.InRange(spawns.batteries.Count(b => b != null), 2, 3);
+		Assert.InRange(spawns.rocks.Count(r => r != null), 3, 5);
+		Battery battery = spawns.batteries.First(b => b != null).GetComponent<Battery>();
+		for (int i = 0; i < 6; i++)
+		{
+			battery.ison = true;
+			Driver.Step();
+		}
+		Assert.InRange(battery.onel, 0.075f, 0.1f);
+		Assert.Equal(battery.onel, battery.Note.GetComponent<Renderer>().material.GetColor("_EmissionColor").r);
+		Driver.Run(0.2f);
+		Assert.True(battery.onel < 0.01f);
+		battery.Take();
+		Assert.True(battery.sound.isPlaying);
+		One<Metal>().Take();
+		One<WoodPick>().Take();
+		spawns.rocks.First(r => r != null).GetComponent<Rockk>().Take();
+		Driver.Step();
+		Assert.True(battery == null);
+		Assert.True(GameObject.FindWithTag("Metal Sound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(GameObject.FindWithTag("Wood Sound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(GameObject.FindWithTag("New tag").GetComponent<AudioSource>().isPlaying);
+		Assert.Null(GameObject.FindWithTag("Metal1"));
+		Assert.DoesNotContain(Driver.Objects(), g => g.name == "Wood2Pickup");
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void LeavingThePlayAreaShowsTheWayBack()
+	{
+		Load("Main");
+		AreaStay area = One<AreaStay>();
+		Driver.Step();
+		Assert.True(area.InArea);
+		Assert.Equal(0f, area.text1.alpha);
+		Player.position = new Vector3(60f, 0f, 0f);
+		Driver.Step();
+		Assert.False(area.InArea);
+		Assert.Equal(0.8f, area.text1.alpha);
+		Player.position = Vector3.zero;
+		Driver.Step();
+		Assert.Equal(0f, area.text1.alpha);
+	}
+
+	[Fact]
+	public void TheHeldCandleKeepsItsBurnWhenPutAwayAndTakenOut()
+	{
+		Load("Main");
+		SaveAnimFrame save = One<SaveAnimFrame>();
+		Driver.Press(KeyCode.F);
+		Driver.Run(3f);
+		float burnt = save.anim["CandleBurn"].normalizedTime;
+		Assert.True(burnt > 0f);
+		Assert.Equal(burnt, save.savedTime, 3);
+		Driver.Press(KeyCode.F);
+		Driver.Run(3f);
+		save.anim["CandleBurn"].normalizedTime = 0f;
+		Driver.Press(KeyCode.F);
+		Driver.Step();
+		Assert.Equal(burnt, save.anim["CandleBurn"].normalizedTime, 3);
+	}
 }
