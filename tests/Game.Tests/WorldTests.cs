@@ -88,8 +88,10 @@ public class WorldTests : GameTest
 		Driver.Release(KeyCode.A);
 		Driver.Run(0.2f);
 		Assert.Equal(0f, Yaw(view), 1);
+		Transform hands = view.Find("Hands");
 		Driver.SetAxis("Mouse X", 1f);
 		Driver.Step();
+		Assert.True(hands.localPosition.x < -0.1f);
 		Driver.SetAxis("Mouse X", 0f);
 		Driver.Run(0.2f);
 		Assert.Equal(2f, Yaw(view), 1);
@@ -286,28 +288,28 @@ public class WorldTests : GameTest
 	{
 		Load("Main");
 		TimeGoesBy clock = One<TimeGoesBy>();
-		Driver.Run(3.6f);
+		Driver.Run(3.6f, 0.1f);
 		Assert.Equal("11:", clock.hoursText.text);
 		Assert.Equal("46PM", clock.minutesText.text);
 		clock.minutes = 59;
-		Driver.Run(3.6f);
+		Driver.Run(3.6f, 0.1f);
 		Assert.Equal("0:", clock.hoursText.text);
 		Assert.Equal("00AM", clock.minutesText.text);
 		clock.hours = 4;
 		clock.minutes = 59;
-		Driver.Run(3.6f);
+		Driver.Run(3.6f, 0.1f);
 		Assert.Equal("5:", clock.hoursText.text);
 		Assert.True(clock.mornLight.IsPlaying("MorningLight"));
 		Assert.False(clock.played);
 		clock.minutes = 59;
-		Driver.Run(3.6f);
+		Driver.Run(3.6f, 0.1f);
 		Assert.Equal("6:", clock.hoursText.text);
 		Assert.Equal("00AM", clock.minutesText.text);
 		Assert.True(clock.played);
 		Assert.True(clock.health.sixAM);
 		Assert.False(clock.monst.workk);
 		Assert.True(clock.playAnim.IsPlaying("blinky"));
-		Driver.Run(10f);
+		Driver.Run(10f, 0.5f);
 		Assert.Equal("6:", clock.hoursText.text);
 	}
 
@@ -820,5 +822,38 @@ public class WorldTests : GameTest
 		Driver.Press(KeyCode.F);
 		Driver.Step();
 		Assert.Equal(burnt, save.anim["CandleBurn"].normalizedTime, 3);
+	}
+
+	[Fact]
+	public void TheLighterLightsACandleThatBurnsOutOutsideAndTheFireplaceCatchesTwiceInFive()
+	{
+		Load("Main");
+		CandleLight porch = Named("PorchCandle").GetComponent<CandleLight>();
+		porch.Work();
+		Assert.True(porch.isWorking);
+		Assert.True(porch.Anim.IsPlaying("TurnOnCandle"));
+		Assert.InRange(porch.timeWork, 30f, 359f);
+		Driver.Run(porch.timeWork - 1f, 0.5f);
+		Assert.True(porch.isWorking);
+		Driver.Run(1.5f, 0.5f);
+		Assert.False(porch.isWorking);
+		Assert.True(porch.Anim.IsPlaying("TurnOffCandle"));
+		CandleLight table = Named("TableCandle0").GetComponent<CandleLight>();
+		table.Work();
+		Driver.Run(400f, 0.5f);
+		Assert.True(table.isWorking);
+		CandleLight wood = Named("FireplaceWood").GetComponent<CandleLight>();
+		int caught = 0;
+		for (int i = 0; i < 200; i++)
+		{
+			wood.nope.Stop();
+			wood.Work();
+			if (wood.Fireplace.startFire)
+				caught++;
+			else
+				Assert.True(wood.nope.IsPlaying("nope"));
+			wood.Fireplace.startFire = false;
+		}
+		Assert.InRange(caught, 60, 100);
 	}
 }
