@@ -111,6 +111,8 @@ public static partial class Scenes
 		menu.options = Obj("PauseOptions", menu.MenuCanv.transform, false);
 		menu.Controls = Obj("PauseControls", menu.MenuCanv.transform, false);
 		menu.areYou = Obj("PauseAreYouSure", menu.MenuCanv.transform, false);
+		menu.PC = Obj("PausePCPrompts", menu.MenuCanv.transform);
+		menu.XBOX = Obj("PauseXboxPrompts", menu.MenuCanv.transform, false);
 		menu.otherCanv = new[] { Obj("HUD") };
 		menu.camm = View.gameObject;
 		menu.VsyncSlider = Slider("PauseVsync", 1);

@@ -232,6 +232,7 @@ public class WorldTests : GameTest
 	{
 		Load("Main");
 		PauseMenu menu = One<PauseMenu>();
+		Assert.False(menu.XBOX.activeSelf);
 		Driver.Run(2f);
 		menu.Pressed();
 		Driver.Step();
@@ -240,6 +241,7 @@ public class WorldTests : GameTest
 		Load("Main");
 		menu = One<PauseMenu>();
 		Assert.True(menu.XBOX.activeSelf);
+		Assert.False(menu.PC.activeSelf);
 		Driver.Run(2f);
 		Driver.Press(KeyCode.Escape);
 		Driver.Step();
