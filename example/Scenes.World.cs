@@ -25,7 +25,7 @@ public static partial class Scenes
 
 		// Other parts' scripts that these reach; each part adds its own, and one switched off stands in
 		// here only while a part has not added it.
-		Inventory inv = Other<Inventory>();
+		Other<Inventory>();
 		SwitchItems items = Other<SwitchItems>();
 		Ouija ouija = Other<Ouija>();
 		if (ouija.objPrefs == null)
@@ -55,36 +55,36 @@ public static partial class Scenes
 		view.SetParent(head, false);
 		view.localPosition = Vector3.zero;
 		On<RotateAround>(head.gameObject);
-		FirstPersonController fpc = On<FirstPersonController>(player);
+		On<FirstPersonController>(player);
 		AudioSource steps = On<AudioSource>(player);
 		steps.volume = 0.175f;
 		On<LockCursor>(player);
 		Crouching crouch = On<Crouching>(player);
-		crouch.Player = player;
-		crouch.crouchAnim = On<Animation>(head.gameObject);
-		crouch.audioS = steps;
+		crouch.Player ??= player;
+		crouch.crouchAnim ??= On<Animation>(head.gameObject);
+		crouch.audioS ??= steps;
 		crouch.canCrouch1 = true;
 		SurfaceFootstep surface = On<SurfaceFootstep>(player);
-		surface.FpsC = player;
-		surface.FootstepsGrass = Clips("Grass", 10);
-		surface.FootstepsRoad = Clips("Road", 10);
-		surface.FootstepsWood = Clips("Wood", 10);
-		surface.FootstepsWood2 = Clips("Wood2", 10);
-		surface.FootstepsMat = Clips("Mat", 4);
-		surface.FootstepsRock = Clips("Rock", 10);
+		surface.FpsC ??= player;
+		surface.FootstepsGrass ??= Clips("Grass", 10);
+		surface.FootstepsRoad ??= Clips("Road", 10);
+		surface.FootstepsWood ??= Clips("Wood", 10);
+		surface.FootstepsWood2 ??= Clips("Wood2", 10);
+		surface.FootstepsMat ??= Clips("Mat", 4);
+		surface.FootstepsRock ??= Clips("Rock", 10);
 		GameObject hands = Obj("Hands", view);
 		On<WPNDelay>(hands).player = player;
-		CameraMove bob = On<CameraMove>(hands);
-		bob.Player = player;
-		bob.anim = On<Animation>(hands);
+		CameraMove bob = On<CameraMove>(View.gameObject);
+		bob.Player ??= player;
+		bob.anim ??= On<Animation>(hands);
 		GameObject heldCandle = items.Candle ?? Obj("HeldCandle", hands.transform, false);
 		items.Candle = heldCandle;
-		bob.Candle1 = On<Animation>(heldCandle);
+		bob.Candle1 ??= On<Animation>(heldCandle);
 		Animation flame = Add<Animation>("Flame", heldCandle.transform);
 		flame["CandleBurn"].clip.length = 1800f;
 		flame.Play("CandleBurn");
 		On<SaveAnimFrame>(heldCandle).anim = flame;
-		On<Candle>(player).candleObject = heldCandle;
+		On<Candle>(player).candleObject ??= heldCandle;
 
 		// The grounds: one tile for each footstep surface, the porch light, bushes, the play area.
 		Ground("Grass", new Vector3(0f, 0f, -5f), new Vector3(60f, 0.4f, 30f));
@@ -155,8 +155,8 @@ public static partial class Scenes
 		clock.health = health;
 		clock.creppyGirll = Find<CreepyGirl>()?.gameObject;
 		DetectLight detect = On<DetectLight>(player);
-		detect.Candle = heldCandle;
-		detect.anim = lightning;
+		detect.Candle ??= heldCandle;
+		detect.anim ??= lightning;
 
 		// The house: its inside, the shed, the events, the fan and the candles.
 		AmbienceInside house = Trigger("HouseInside", new Vector3(0f, 1f, 21f), new Vector3(20f, 4f, 18f)).AddComponent<AmbienceInside>();
