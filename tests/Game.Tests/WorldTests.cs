@@ -1,0 +1,861 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+public class WorldTests : GameTest
+{
+	readonly ITestOutputHelper output;
+	public WorldTests(ITestOutputHelper output) { this.output = output; }
+
+	void Dump()
+	{
+		foreach (var e in Driver.Exceptions.GroupBy(e => e.GetType().Name + " " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()))
+			output.WriteLine(e.Count() + " x " + e.Key);
+	}
+
+	static Transform Player { get { return GameObject.FindWithTag("Player").transform; } }
+	static float Yaw(Transform t) { float y = t.eulerAngles.y % 360f; return y > 180f ? y - 360f : y; }
+	static GameObject Named(string name) { return Driver.Objects().First(g => g.name == name); }
+
+	[Fact]
+	public void WalkingRunningCrouchingAndTheGroundsSounds()
+	{
+		Load("Main");
+		FirstPersonController fpc = One<FirstPersonController>();
+		Crouching crouch = One<Crouching>();
+		CameraMove bob = One<CameraMove>();
+		AudioSource feet = Player.GetComponent<AudioSource>();
+		Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+		Driver.Hold(KeyCode.W);
+		Driver.Run(1f);
+		Assert.InRange(Player.position.z, 2.3f, 2.7f);
+		Assert.True(bob.anim.IsPlaying("Walk"));
+		Assert.StartsWith("Grass", feet.lastOneShot.name);
+		Driver.Hold(KeyCode.LeftShift);
+		Driver.Run(1f);
+		Assert.InRange(Player.position.z, 7.8f, 8.2f);
+		Assert.True(bob.anim.IsPlaying("Run"));
+		Driver.Release(KeyCode.LeftShift);
+		Driver.Run(2f);
+		Assert.StartsWith("Wood", feet.lastOneShot.name);
+		Driver.Release(KeyCode.W);
+		Driver.Press(KeyCode.LeftControl);
+		Driver.Run(0.5f);
+		Assert.True(crouch.isCrouched);
+		Assert.Equal(2f, fpc.m_WalkSpeed);
+		Assert.Equal(0.1f, feet.volume);
+		Assert.True(bob.anim.IsPlaying("Idle"));
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void RunningLongWindsThePlayerForEightSeconds()
+	{
+		Load("Main");
+		FirstPersonController fpc = One<FirstPersonController>();
+		Crouching crouch = One<Crouching>();
+		Driver.Hold(KeyCode.W);
+		Driver.Hold(KeyCode.LeftShift);
+		Driver.Run(24f, 0.25f);
+		Assert.True(crouch.CanRun);
+		Driver.Run(1.5f, 0.25f);
+		Assert.False(crouch.CanRun);
+		Assert.True(crouch.breath.isPlaying);
+		Assert.Equal(2.5f, fpc.m_RunSpeed);
+		Driver.Run(7.5f, 0.25f);
+		Assert.False(crouch.CanRun);
+		Driver.Run(1f, 0.25f);
+		Assert.True(crouch.CanRun);
+		Assert.Equal(5.5f, fpc.m_RunSpeed);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void HoldingADOrSLooksAsideAndTheMouseStillTurnsTheView()
+	{
+		Load("Main");
+		Transform view = Camera.main.transform;
+		Driver.Hold(KeyCode.A);
+		Driver.Run(0.2f);
+		Assert.Equal(-70f, Yaw(view), 1);
+		Driver.Hold(KeyCode.D);
+		Driver.Run(0.2f);
+		Assert.Equal(-70f, Yaw(view), 1);
+		Driver.Release(KeyCode.D);
+		Driver.Release(KeyCode.A);
+		Driver.Run(0.2f);
+		Assert.Equal(0f, Yaw(view), 1);
+		Transform hands = view.Find("Hands");
+		Driver.SetAxis("Mouse X", 1f);
+		Driver.Step();
+		Assert.True(hands.localPosition.x < -0.1f);
+		Driver.SetAxis("Mouse X", 0f);
+		Driver.Run(0.2f);
+		Assert.Equal(2f, Yaw(view), 1);
+		Driver.Hold(KeyCode.S);
+		Driver.Run(0.2f);
+		Assert.Equal(-178f, Yaw(view), 1);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void RunningThroughABushRustlesAndWalkingDoesNot()
+	{
+		Load("Main");
+		Player.position = new Vector3(-10f, 0f, -3f);
+		Driver.Hold(KeyCode.W);
+		Driver.Run(2f);
+		Assert.DoesNotContain(Enumerable.Range(1, 3), i => Named("BushSound" + i).GetComponent<AudioSource>().isPlaying);
+		Player.position = new Vector3(-10f, 0f, -3f);
+		Driver.Hold(KeyCode.LeftShift);
+		Driver.Run(1f);
+		Assert.Contains(Enumerable.Range(1, 3), i => Named("BushSound" + i).GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Fact]
+	public void StartingToRunWhileCrouchedStandsUp()
+	{
+		Load("Main");
+		Crouching crouch = One<Crouching>();
+		Driver.Press(KeyCode.LeftControl);
+		Driver.Run(1.5f);
+		Assert.True(crouch.isCrouched);
+		Driver.Hold(KeyCode.W);
+		Driver.Hold(KeyCode.LeftShift);
+		Driver.Run(0.2f);
+		Assert.False(crouch.isCrouched);
+		Assert.Equal(5.5f, One<FirstPersonController>().m_RunSpeed);
+	}
+
+	[Theory]
+	[InlineData(-25f, "Road")]
+	[InlineData(12f, "Wood2")]
+	[InlineData(28f, "Mat")]
+	public void EachGroundHasItsFootsteps(float z, string surface)
+	{
+		Load("Main");
+		Player.position = new Vector3(0f, 0f, z - 1f);
+		Driver.Hold(KeyCode.W);
+		Driver.Run(0.82f);
+		Assert.Equal(surface + "0", Player.GetComponent<AudioSource>().lastOneShot.name);
+		Assert.All(One<FirstPersonController>().m_FootstepSounds, c => Assert.StartsWith(surface, c.name));
+	}
+
+	[Fact]
+	public void EscapePausesContinueResumesAndTheMenuSavesOptionsAndLeaves()
+	{
+		Load("Main");
+		PauseMenu menu = One<PauseMenu>();
+		Driver.Run(2f);
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(0.4f, AudioListener.volume);
+		Assert.True(menu.MenuCanv.activeSelf);
+		Assert.False(menu.otherCanv[0].activeSelf);
+		Assert.True(Camera.main.GetComponent<CameraFilterPack_TV_Old_Movie>().enabled);
+		Driver.Step();
+		Assert.Equal(CursorLockMode.None, Cursor.lockState);
+		Vector3 at = Player.position;
+		Driver.Hold(KeyCode.W);
+		Driver.Run(0.5f);
+		Assert.Equal(at, Player.position);
+		menu.Continue();
+		Driver.Run(0.5f);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(menu.MenuCanv.activeSelf);
+		Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+		Assert.NotEqual(at, Player.position);
+		Driver.Release(KeyCode.W);
+
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		menu.Options();
+		menu.VsyncSlider.value = 0;
+		menu.detailDensitySlider.value = 0;
+		menu.detailDistanceSlider.value = 30;
+		menu.SaveIt();
+		menu.SetLow();
+		Assert.Equal(0, PlayerPrefs.GetInt("Sync"));
+		Assert.Equal(0, QualitySettings.vSyncCount);
+		Assert.Equal(30, PlayerPrefs.GetInt("DetailDist"));
+		Assert.Equal(0.2f, menu.terrain.detailObjectDensity);
+		Assert.Equal("Current: Low", menu.current.text);
+		Driver.Step();
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.True(menu.main1.activeSelf);
+		Assert.False(menu.options.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		menu.MainMen();
+		Driver.Step();
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+		Driver.Step();
+		Assert.Equal(1f, Time.timeScale);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void EscapeClosesTheMenuAndOnlyOpensItAgainAfterAQuarterSecond()
+	{
+		Load("Main");
+		PauseMenu menu = One<PauseMenu>();
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.False(menu.isOn);
+		Driver.Run(2f);
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.True(menu.isOn);
+		Driver.Step();
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.False(menu.isOn);
+		Assert.Equal(1f, Time.timeScale);
+		Driver.Step();
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.False(menu.isOn);
+		Driver.Run(0.3f);
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.True(menu.isOn);
+	}
+
+	[Fact]
+	public void TheControllerPressOpensTheMenuOnlyWithTheControllerLayout()
+	{
+		Load("Main");
+		PauseMenu menu = One<PauseMenu>();
+		Assert.False(menu.XBOX.activeSelf);
+		Driver.Run(2f);
+		menu.Pressed();
+		Driver.Step();
+		Assert.False(menu.isOn);
+		PlayerPrefs.SetInt("Control", 1);
+		Load("Main");
+		menu = One<PauseMenu>();
+		Assert.True(menu.XBOX.activeSelf);
+		Assert.False(menu.PC.activeSelf);
+		Driver.Run(2f);
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.False(menu.isOn);
+		menu.Pressed();
+		Driver.Step();
+		Assert.True(menu.isOn);
+		Assert.Equal(0f, Time.timeScale);
+	}
+
+	[Fact]
+	public void TheWeatherTurnsToRainWithThunderAndBackToDryEasingEachSound()
+	{
+		Load("Main");
+		Weather weather = One<Weather>();
+		Assert.True(weather.WeatherNormal);
+		Assert.False(weather.Rain.isPlaying);
+		Random.InitState(3);
+		while (!weather.WeatherRainy2)
+			weather.RandomWeather();
+		Driver.Run(1f);
+		Assert.True(weather.Rain.isPlaying);
+		Assert.True(weather.rainMaterials[0].isPlaying);
+		Assert.True(weather.Thunder.activeSelf);
+		Assert.InRange(weather.RainS.volume, 0.1f, 0.2f);
+		Assert.InRange(weather.RainInside[0].volume, 0.3f, 0.4f);
+		Driver.Run(2f);
+		Assert.InRange(weather.RainS.volume, 0.25f, 0.3f);
+		while (!weather.WeatherWindy1)
+			weather.RandomWeather();
+		Assert.False(weather.Thunder.activeSelf);
+		Driver.Run(2f);
+		Assert.False(weather.Rain.isPlaying);
+		Assert.True(weather.rainMaterials[0].main.simulationSpeed <= 0f);
+		Assert.InRange(weather.WindZ.windMain, 4.4f, 4.6f);
+		Assert.InRange(weather.RainS.volume, 0f, 0.05f);
+		weather.RandomTimeWind = 1f;
+		Driver.Run(1.5f);
+		Assert.InRange(weather.RandomTimeWind, 15f, 109f);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void TheClockRunsAMinuteEvery35SecondsToMorningLightAndTheEndOfTheNight()
+	{
+		Load("Main");
+		TimeGoesBy clock = One<TimeGoesBy>();
+		Driver.Run(3.6f, 0.1f);
+		Assert.Equal("11:", clock.hoursText.text);
+		Assert.Equal("46PM", clock.minutesText.text);
+		clock.minutes = 59;
+		Driver.Run(3.6f, 0.1f);
+		Assert.Equal("0:", clock.hoursText.text);
+		Assert.Equal("00AM", clock.minutesText.text);
+		clock.hours = 4;
+		clock.minutes = 59;
+		Driver.Run(3.6f, 0.1f);
+		Assert.Equal("5:", clock.hoursText.text);
+		Assert.True(clock.mornLight.IsPlaying("MorningLight"));
+		Assert.False(clock.played);
+		clock.minutes = 59;
+		Driver.Run(3.6f, 0.1f);
+		Assert.Equal("6:", clock.hoursText.text);
+		Assert.Equal("00AM", clock.minutesText.text);
+		Assert.True(clock.played);
+		Assert.True(clock.health.sixAM);
+		Assert.False(clock.monst.workk);
+		Assert.True(clock.playAnim.IsPlaying("blinky"));
+		Driver.Run(10f, 0.5f);
+		Assert.Equal("6:", clock.hoursText.text);
+	}
+
+	[Fact]
+	public void InsideTheHouseTheAmbienceReverbAndFogChangeAndTheBoardKnows()
+	{
+		Load("Main");
+		AmbienceInside house = One<AmbienceInside>();
+		Ouija ouija = One<Ouija>();
+		VolumetricFog fog = Camera.main.GetComponent<VolumetricFog>();
+		Player.position = new Vector3(0f, 0f, 16f);
+		Driver.Run(1f);
+		Assert.True(ouija.isInside);
+		Assert.True(house.rumble.volume >= 0.5f);
+		Assert.True(fog._distance >= 5f);
+		Assert.InRange(house.Reverb1.maxDistance, 3.9f, 4.3f);
+		Player.position = new Vector3(0f, 0f, 0f);
+		Driver.Run(1f);
+		Assert.False(ouija.isInside);
+		Assert.True(fog._distance <= 0f);
+		Assert.True(house.rumble.volume < 0.001f);
+		AmbienceInsideV2 shed = One<AmbienceInsideV2>();
+		float wind = shed.Winds[0].volume = 0.5f;
+		Player.position = new Vector3(-20f, 0f, -5f);
+		Driver.Run(1f);
+		Assert.True(ouija.isInside);
+		Assert.True(shed.Winds[0].volume < wind);
+		Assert.True(shed.GameRever.maxDistance > 3.9f);
+		Player.position = new Vector3(0f, 0f, 0f);
+		Driver.Run(1f);
+		Assert.False(ouija.isInside);
+		Assert.True(shed.GameRever.maxDistance < 3f);
+	}
+
+	[Fact]
+	public void ThePlayersLightCandleAndLightningAreDetected()
+	{
+		Load("Main");
+		DetectLight detect = One<DetectLight>();
+		Assert.False(detect.isInLight);
+		Player.position = new Vector3(0f, 0f, 11f);
+		Driver.Run(0.2f);
+		Assert.True(detect.isInLight);
+		Player.position = new Vector3(0f, 0f, 0f);
+		Driver.Run(0.2f);
+		Assert.False(detect.isInLight);
+		Driver.Press(KeyCode.F);
+		Driver.Run(0.2f);
+		Assert.True(detect.hasCandle);
+		Driver.Press(KeyCode.F);
+		Driver.Run(0.2f);
+		Assert.False(detect.hasCandle);
+		RandomFlashes flashes = Driver.Objects().First(g => g.name == "Thunder").GetComponent<RandomFlashes>();
+		flashes.randomMin = flashes.randomMax = 2f;
+		flashes.gameObject.SetActive(true);
+		Driver.Run(1.9f);
+		Assert.False(detect.lightning);
+		Driver.Run(0.3f);
+		Assert.True(detect.lightning);
+	}
+
+	[Fact]
+	public void InsideTheHouseStepsTheChairTheVaseAndTheBottleHappenAndRecordingPays()
+	{
+		Load("Main");
+		RandomHouseEvents events = One<RandomHouseEvents>();
+		events.switchh.isRec = true;
+		Player.position = new Vector3(0f, 0f, 16f);
+		Random.InitState(11);
+		bool steps = false, chair = false;
+		for (int i = 0; i < 1200 && !(steps && chair && events.broken1 && events.broken2); i++)
+		{
+			Driver.Step(0.25f);
+			steps |= events.step1.isPlaying || events.step2.isPlaying || events.step3.isPlaying || events.step4.isPlaying;
+			chair |= events.Chair.IsPlaying("ChairRock");
+		}
+		Assert.True(steps && chair && events.broken1 && events.broken2);
+		Driver.Run(3f, 0.25f);
+		Assert.False(events.vase1.gameObject.activeSelf);
+		Assert.Contains(Driver.Objects(), g => g.name == "VasePieces(Clone)");
+		Assert.True(events.addP.ouija.SCORE >= 80);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void TheBottleIsPushedFromWhereItStandsAndABrokenVaseFallsOntoTheShelfWithItsSound()
+	{
+		Load("Main");
+		RandomHouseEvents events = One<RandomHouseEvents>();
+		Vector3 way = (events.Direction1.position - events.vase2.position).normalized;
+		events.StartCoroutine(events.BreakBottle());
+		Driver.Step();
+		Assert.True(Vector3.Dot(events.vase2.velocity.normalized, way) > 0.99f);
+		Assert.Equal(0, events.addP.ouija.SCORE);
+		events.StartCoroutine(events.BreakVase1());
+		Driver.Run(0.25f);
+		GameObject pieces = Driver.Objects().First(g => g.name == "VasePieces(Clone)");
+		Assert.False(pieces.GetComponent<AudioSource>().isPlaying);
+		Driver.Run(0.5f);
+		Assert.True(pieces.GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Fact]
+	public void OutsideAfterTheBasementScreamsGrowlsAndStepsSoundAroundThePlayer()
+	{
+		Load("Main");
+		RandomEvents outside = One<RandomEvents>();
+		Driver.Run(200f, 0.5f);
+		Assert.False(outside.Growl.GetComponent<AudioSource>().isPlaying || outside.ScreamsEtc.Any(t => t.GetComponent<AudioSource>().isPlaying));
+		outside.workk = true;
+		bool scream = false, growl = false, step = false;
+		for (int i = 0; i < 800 && !(scream && growl && step); i++)
+		{
+			Driver.Step(0.5f);
+			scream |= outside.ScreamsEtc.Any(t => t.GetComponent<AudioSource>().isPlaying);
+			step |= outside.Step.GetComponent<AudioSource>().isPlaying;
+			if (outside.Growl.GetComponent<AudioSource>().isPlaying && !growl)
+			{
+				growl = true;
+				Vector3 off = outside.Growl.position - Player.position;
+				Assert.InRange(off.x, -100f, -10f);
+				Assert.InRange(off.z, -100f, -10f);
+				Assert.Contains(outside.Growl.GetComponent<AudioSource>().clip, outside.GrowlSounds);
+			}
+		}
+		Assert.True(scream && growl && step);
+	}
+
+	static CandleLight Lit(string name)
+	{
+		CandleLight candle = Named(name).GetComponent<CandleLight>();
+		return candle;
+	}
+
+	[Fact]
+	public void TakeALogThrowItOnTheFireLitWithTheLighterAndItBurnsDown()
+	{
+		Load("Main");
+		FirePlace fire = One<FirePlace>();
+		CandleLight wood = Named("FireplaceWood").GetComponent<CandleLight>();
+		Random.InitState(1);
+		while (!fire.startFire)
+			wood.Work();
+		Driver.Run(3.2f);
+		Assert.InRange(fire.Lighty.range, 9.8f, 10.2f);
+		Assert.True(fire.Fire.isPlaying && fire.Smoke.isPlaying);
+		Player.position = new Vector3(-8f, 0f, 13f);
+		Driver.Run(0.2f);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.7f);
+		Driver.Release(KeyCode.E);
+		Driver.Step();
+		Assert.True(fire.haveLog);
+		Assert.Equal(1, fire.numb);
+		Assert.True(fire.log.enabled);
+		Player.position = new Vector3(-6f, 0f, 20f);
+		Driver.Run(0.2f);
+		Assert.True(fire.isin);
+		Assert.True(fire.throwalog.activeSelf);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.8f);
+		Driver.Release(KeyCode.E);
+		Assert.False(fire.haveLog);
+		Assert.True(fire.Loggy.activeSelf);
+		Driver.Run(1f);
+		Assert.False(fire.Loggy.activeSelf);
+		Assert.True(fire.swith.canInteract);
+		GameObject thrown = Driver.Objects().First(g => g.name == "ThrownLog(Clone)");
+		Assert.True(Vector3.Distance(thrown.transform.position, fire.transform.position) < 0.5f);
+		Driver.Run(2.5f);
+		Assert.True(thrown == null);
+		Assert.True(fire.Lighty.range > 14f);
+		Driver.Run(3.5f);
+		Assert.InRange(fire.Lighty.range, 19.5f, 20f);
+		float dry = fire.Lighty.range;
+		Driver.Run(8f, 0.25f);
+		Assert.InRange(dry - fire.Lighty.range, 0.3f, 0.34f);
+		Weather weather = One<Weather>();
+		while (!weather.WeatherRainy1)
+			weather.RandomWeather();
+		Driver.Step();
+		Assert.True(fire.Rain.isPlaying);
+		dry = fire.Lighty.range;
+		Driver.Run(8f, 0.25f);
+		Assert.InRange(dry - fire.Lighty.range, 0.98f, 1.02f);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void AGustBlowsTheFireOutAndItCanBeLitAgain()
+	{
+		Load("Main");
+		FirePlace fire = One<FirePlace>();
+		fire.StartCoroutine(fire.FireStart());
+		Driver.Run(4f);
+		fire.WindFire();
+		Assert.True(fire.CreepyPitch.isPlaying);
+		Driver.Run(1f);
+		Assert.Equal(0f, fire.Lighty.range, 1);
+		Assert.False(fire.Fire.isPlaying);
+		Assert.True(fire.anim.IsPlaying("StopFire"));
+		Driver.Run(2f);
+		Assert.InRange(fire.Lighty.range, -0.1f, 0f);
+		fire.StartCoroutine(fire.FireStart());
+		Driver.Run(3f);
+		Assert.InRange(fire.Lighty.range, 9.8f, 10.2f);
+		Assert.True(fire.Fire.isPlaying);
+	}
+
+	[Fact]
+	public void GThrowsARockThatHitsTheGroundFTogglesTheCandleAndTheFanTurnsOffAndOn()
+	{
+		Load("Main");
+		FirePlace fire = One<FirePlace>();
+		Driver.Press(KeyCode.G);
+		Driver.Run(0.5f);
+		Assert.DoesNotContain(Driver.Objects(), g => g.name == "ThrownRock(Clone)");
+		fire.swith.rockAmount = 1;
+		Driver.Press(KeyCode.G);
+		Driver.Run(0.1f);
+		Assert.True(fire.Rocky.activeSelf);
+		Assert.True(fire.handRock.IsPlaying("throwrock"));
+		Driver.Run(0.5f);
+		Assert.Equal(0, fire.swith.rockAmount);
+		Assert.False(fire.Rocky.activeSelf);
+		GameObject rock = Driver.Objects().First(g => g.name == "ThrownRock(Clone)");
+		Driver.Run(1.5f);
+		Assert.True(rock.GetComponent<RockHit>().anim.IsPlaying("RockHit") || rock.GetComponent<RockHit>().audio1.Any(a => a.isPlaying));
+		Assert.True(rock.transform.position.z > 2f);
+
+		Candle candle = One<Candle>();
+		Driver.Press(KeyCode.F);
+		Driver.Step();
+		Assert.True(candle.candleObject.activeSelf);
+
+		Fan fan = One<Fan>();
+		fan.PlayFan();
+		Assert.True(fan.sound1.isPlaying);
+		Driver.Run(0.5f);
+		Assert.InRange(fan.anim["FanSpin"].speed, 0.4f, 0.6f);
+		Driver.Run(1f);
+		Assert.Equal(0f, fan.anim["FanSpin"].speed);
+		fan.PlayFan();
+		Driver.Run(1.1f);
+		Assert.Equal(1f, fan.anim["FanSpin"].speed);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void HoldingEAtTheCarEndsTheNightSavingTheScoreAndExperience()
+	{
+		PlayerPrefs.SetInt("Experience", 120);
+		PlayerPrefs.SetInt("Highscore", 20);
+		Load("Main");
+		CarLeave car = One<CarLeave>();
+		car.Ouij.SCORE = 30;
+		Driver.Run(2f);
+		Player.position = new Vector3(6f, 0f, -22f);
+		Driver.Run(0.2f);
+		Assert.True(car.pressE.activeSelf);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.3f);
+		Driver.Release(KeyCode.E);
+		Driver.Run(1f);
+		Assert.Equal(120, PlayerPrefs.GetInt("Experience"));
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.8f);
+		Driver.Release(KeyCode.E);
+		Assert.Equal(150, PlayerPrefs.GetInt("Experience"));
+		Assert.Equal(30, PlayerPrefs.GetInt("Highscore"));
+		Assert.Contains("LeaveCar", One<GetSteamAchiev1>().unlocked);
+		Assert.False(One<FirstPersonController>().enabled);
+		Assert.True(car.cam.IsPlaying("CarEnter"));
+		Driver.Run(0.6f);
+		Assert.Equal(car.inA.position, Player.position);
+		Driver.Run(5f);
+		Assert.True(car.gett);
+		Driver.Press(KeyCode.Escape);
+		Driver.Run(1f);
+		Assert.False(One<PauseMenu>().isOn);
+		Assert.Equal("Main", Driver.ActiveScene);
+		Driver.Run(1f);
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void AtTheCarAControllerPressLeavesWithTheControllerLayoutButNotWhilePaused()
+	{
+		PlayerPrefs.SetInt("Control", 1);
+		Load("Main");
+		CarLeave car = One<CarLeave>();
+		Driver.Run(2f);
+		Player.position = new Vector3(6f, 0f, -22f);
+		Driver.Run(0.2f);
+		Time.timeScale = 0f;
+		Driver.PressButton("Fire1");
+		Driver.Run(0.2f);
+		Assert.True(One<FirstPersonController>().enabled);
+		Assert.False(PlayerPrefs.HasKey("Experience"));
+		Time.timeScale = 1f;
+		Load("Main");
+		car = One<CarLeave>();
+		Player.position = new Vector3(6f, 0f, -22f);
+		Driver.Run(0.2f);
+		car.Ouij.SCORE = 10;
+		Driver.PressButton("Fire1");
+		Driver.Run(0.2f);
+		Assert.Equal(10, PlayerPrefs.GetInt("Experience"));
+		Driver.Run(6f);
+		Driver.PressButton("Fire1");
+		Driver.Run(2f);
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+	}
+
+	[Fact]
+	public void WithTheCrowbarTheHatchLeadsIntoTheBasementAndTheDoorOutLeadsBack()
+	{
+		Load("Main");
+		BreakInBasement hatch = One<BreakInBasement>();
+		hatch.inv.crowbar1 = true;
+		Driver.Run(0.4f);
+		Assert.True(hatch.hatch.enabled);
+		Assert.False(hatch.breakInCant.activeSelf);
+		hatch.RandomEv.workk = true;
+		hatch.StartCoroutine(hatch.BreakIn());
+		Driver.Step();
+		Assert.True(Player.GetComponent<Health>().basement);
+		Assert.False(One<FirstPersonController>().enabled);
+		Assert.Contains("Cellar", One<GetSteamAchiev1>().unlocked);
+		Assert.False(hatch.RandomEv.workk);
+		Driver.Run(0.2f);
+		Assert.True(hatch.basement.activeSelf);
+		Assert.True(Named("BasementLamp").activeSelf);
+		Assert.False(Camera.main.GetComponent<VolumetricFog>().enabled);
+		Assert.Equal(hatch.posTel.position, Player.position);
+		Driver.Hold(KeyCode.W);
+		Driver.Run(1f);
+		Assert.Equal(hatch.posTel.position, Player.position);
+		Driver.Run(3.3f);
+		Assert.True(One<FirstPersonController>().enabled);
+		Assert.Equal("Rock0", Player.GetComponent<AudioSource>().lastOneShot.name);
+		Driver.Release(KeyCode.W);
+		hatch.StartCoroutine(hatch.GetOut());
+		Driver.Run(2.1f);
+		Assert.True(hatch.RandomEv.workk);
+		Assert.False(hatch.basement.activeSelf);
+		Assert.False(Player.GetComponent<Health>().basement);
+		Assert.True(Camera.main.GetComponent<VolumetricFog>().enabled);
+		Assert.Equal(hatch.posTel1.position, Player.position);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void WithoutTheCrowbarTheHatchStaysShut()
+	{
+		Load("Main");
+		Driver.Run(0.5f);
+		BreakInBasement hatch = One<BreakInBasement>();
+		Assert.False(hatch.hatch.enabled);
+		Assert.True(hatch.breakInCant.activeSelf);
+	}
+
+	[Fact]
+	public void TheMineEntranceLoadsTheMineAndItsExitLeadsBack()
+	{
+		Load("Main");
+		Player.position = new Vector3(-25f, 0f, -23f);
+		Driver.Run(0.2f);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.6f);
+		Driver.Release(KeyCode.E);
+		Driver.Step();
+		Assert.Equal("Mine", Driver.ActiveScene);
+		EnterMine exit = One<EnterMine>();
+		Assert.True(exit.getOut);
+		Driver.Run(0.2f);
+		Assert.False(exit.pressE.activeSelf);
+		Driver.Hold(KeyCode.W);
+		Driver.Run(1f);
+		Driver.Release(KeyCode.W);
+		Driver.Run(0.1f);
+		Assert.True(exit.pressE.activeSelf);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.3f);
+		Driver.Release(KeyCode.E);
+		Driver.Run(0.5f);
+		Assert.Equal("Mine", Driver.ActiveScene);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.6f);
+		Driver.Release(KeyCode.E);
+		Driver.Step();
+		Assert.Equal("Main", Driver.ActiveScene);
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void GShowsTheDebugTextAndF1ToF5ChooseTheMonsterAndReload()
+	{
+		Load("Main");
+		DebugDebug debug = One<DebugDebug>();
+		Assert.False(debug.Ui.enabled);
+		Driver.Press(KeyCode.G);
+		Driver.Step();
+		Assert.True(debug.Ui.enabled);
+		Driver.Step();
+		Driver.Press(KeyCode.G);
+		Driver.Step();
+		Assert.False(debug.Ui.enabled);
+		Driver.Press(KeyCode.F2);
+		Driver.Step();
+		Assert.Equal(2, PlayerPrefs.GetInt("Shit"));
+		Assert.NotSame(debug, One<DebugDebug>());
+		Driver.Step();
+		Assert.True(One<DebugDebug>().Leather.activeSelf);
+		Driver.Press(KeyCode.F5);
+		Driver.Run(0.1f);
+		Assert.Equal(5, PlayerPrefs.GetInt("Shit"));
+		Assert.Equal("Main", Driver.ActiveScene);
+	}
+
+	[Fact]
+	public void TipsFadeInAndChangeEverySixSeconds()
+	{
+		Load("Main");
+		Tips tips = One<Tips>();
+		Assert.Equal(0f, tips.tipText.alpha);
+		Driver.Run(1.1f);
+		Assert.Equal(1f, tips.tipText.alpha);
+		string first = tips.tipText.text;
+		Assert.Contains(first, tips.alltips);
+		Driver.Run(6.1f);
+		Assert.Equal(0f, tips.tipText.alpha);
+		Assert.Equal(first, tips.tipText.text);
+		Driver.Run(1f);
+		Assert.Equal(1f, tips.tipText.alpha);
+		Assert.NotEqual(first, tips.tipText.text);
+	}
+
+	[Fact]
+	public void PickupsGlowWhileLookedAtAndAreTakenWithTheirSound()
+	{
+		Load("Main");
+		BatteriesSpawn spawns = One<BatteriesSpawn>();
+		Driver.Step();
+		Assert.InRange(spawns.batteries.Count(b => b != null), 2, 3);
+		Assert.InRange(spawns.rocks.Count(r => r != null), 3, 5);
+		Battery battery = spawns.batteries.First(b => b != null).GetComponent<Battery>();
+		for (int i = 0; i < 6; i++)
+		{
+			battery.ison = true;
+			Driver.Step();
+		}
+		Assert.InRange(battery.onel, 0.075f, 0.1f);
+		Assert.Equal(battery.onel, battery.Note.GetComponent<Renderer>().material.GetColor("_EmissionColor").r);
+		Driver.Run(0.2f);
+		Assert.True(battery.onel < 0.01f);
+		battery.Take();
+		Assert.True(battery.sound.isPlaying);
+		One<Metal>().Take();
+		One<WoodPick>().Take();
+		spawns.rocks.First(r => r != null).GetComponent<Rockk>().Take();
+		Driver.Step();
+		Assert.True(battery == null);
+		Assert.True(GameObject.FindWithTag("Metal Sound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(GameObject.FindWithTag("Wood Sound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(GameObject.FindWithTag("New tag").GetComponent<AudioSource>().isPlaying);
+		Assert.Null(GameObject.FindWithTag("Metal1"));
+		Assert.DoesNotContain(Driver.Objects(), g => g.name == "Wood2Pickup");
+		Dump();
+		Assert.Empty(Driver.Exceptions);
+	}
+
+	[Fact]
+	public void LeavingThePlayAreaShowsTheWayBack()
+	{
+		Load("Main");
+		AreaStay area = One<AreaStay>();
+		Driver.Step();
+		Assert.True(area.InArea);
+		Assert.Equal(0f, area.text1.alpha);
+		Player.position = new Vector3(60f, 0f, 0f);
+		Driver.Step();
+		Assert.False(area.InArea);
+		Assert.Equal(0.8f, area.text1.alpha);
+		Player.position = Vector3.zero;
+		Driver.Step();
+		Assert.Equal(0f, area.text1.alpha);
+	}
+
+	[Fact]
+	public void TheHeldCandleKeepsItsBurnWhenPutAwayAndTakenOut()
+	{
+		Load("Main");
+		SaveAnimFrame save = One<SaveAnimFrame>();
+		Driver.Press(KeyCode.F);
+		Driver.Run(3f);
+		float burnt = save.anim["CandleBurn"].normalizedTime;
+		Assert.True(burnt > 0f);
+		Assert.Equal(burnt, save.savedTime, 3);
+		Driver.Press(KeyCode.F);
+		Driver.Run(3f);
+		save.anim["CandleBurn"].normalizedTime = 0f;
+		Driver.Press(KeyCode.F);
+		Driver.Step();
+		Assert.Equal(burnt, save.anim["CandleBurn"].normalizedTime, 3);
+	}
+
+	[Fact]
+	public void TheLighterLightsACandleThatBurnsOutOutsideAndTheFireplaceCatchesTwiceInFive()
+	{
+		Load("Main");
+		CandleLight porch = Named("PorchCandle").GetComponent<CandleLight>();
+		porch.Work();
+		Assert.True(porch.isWorking);
+		Assert.True(porch.Anim.IsPlaying("TurnOnCandle"));
+		Assert.InRange(porch.timeWork, 30f, 359f);
+		Driver.Run(porch.timeWork - 1f, 0.5f);
+		Assert.True(porch.isWorking);
+		Driver.Run(1.5f, 0.5f);
+		Assert.False(porch.isWorking);
+		Assert.True(porch.Anim.IsPlaying("TurnOffCandle"));
+		CandleLight table = Named("TableCandle0").GetComponent<CandleLight>();
+		table.Work();
+		Driver.Run(400f, 0.5f);
+		Assert.True(table.isWorking);
+		CandleLight wood = Named("FireplaceWood").GetComponent<CandleLight>();
+		int caught = 0;
+		for (int i = 0; i < 200; i++)
+		{
+			wood.nope.Stop();
+			wood.Work();
+			if (wood.Fireplace.startFire)
+				caught++;
+			else
+				Assert.True(wood.nope.IsPlaying("nope"));
+			wood.Fireplace.startFire = false;
+		}
+		Assert.InRange(caught, 60, 100);
+	}
+}
