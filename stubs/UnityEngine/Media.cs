@@ -217,7 +217,23 @@ namespace UnityEngine
 		public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
 		public Material[] materials { get { return mats; } set { mats = value; } }
 		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+		// Seen when some corner or the centre of its bounds is in the main camera's view.
+		public bool isVisible
+		{
+			get
+			{
+				Camera cam = Camera.main;
+				if (!enabled || !gameObject.activeInHierarchy || cam == null || !cam.gameObject.activeInHierarchy) return false;
+				Bounds b = bounds;
+				for (int i = 0; i < 9; i++)
+				{
+					Vector3 p = i == 8 ? b.center : new Vector3((i & 1) == 0 ? b.min.x : b.max.x, (i & 2) == 0 ? b.min.y : b.max.y, (i & 4) == 0 ? b.min.z : b.max.z);
+					Vector3 v = cam.WorldToViewportPoint(p);
+					if (v.z >= cam.nearClipPlane && v.z <= cam.farClipPlane && v.x >= 0f && v.x <= 1f && v.y >= 0f && v.y <= 1f) return true;
+				}
+				return false;
+			}
+		}
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 		internal override void Reset() { mats = mats.Select(m => new Material(m)).ToArray(); }
 	}
