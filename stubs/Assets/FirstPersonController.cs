@@ -72,6 +72,9 @@ public class FirstPersonController : MonoBehaviour
 
 	private void PlayFootStepAudio()
 	{
+		// Each step is a noise: the monsters out (tagged "WomanGhost") hear it.
+		foreach (GameObject monster in GameObject.FindGameObjectsWithTag("WomanGhost"))
+			monster.SendMessage("Stepped", SendMessageOptions.DontRequireReceiver);
 		AudioClip clip = m_FootstepSounds[m_NextStepSound];
 		m_NextStepSound = (m_NextStepSound + 1) % m_FootstepSounds.Length;
 		if (clip != null && m_AudioSource != null)
