@@ -457,7 +457,7 @@ public class AILeather : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        if (lookfor == true && Equals(randomPoint == 0, -1))
+        if (lookfor == true && !Equals(randomPoint, -1))
             if (Visited[randomPoint] == true)
             {
                 randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);

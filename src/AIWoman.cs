@@ -472,7 +472,7 @@ public class AIWoman : MonoBehaviour
 		// She vanishes only when leaving, within 4 units of the goal, more than 50 units from the
 		// player, and with the chase music almost silent. This keeps her from disappearing in view
 		// or mid-chase.
-		if (this.isLeaving == flag && !RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "infinite")) && !(this.NavMesh.remainingDistance > (float)4) && !(this.distFloat <= (float)50) && !(this.chase.volume > 0.01f))
+		if (this.isLeaving == flag && !RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > (float)4) && !(this.distFloat <= (float)50) && !(this.chase.volume > 0.01f))
 		{
 			this.isLeaving = false;
 			this.nrVisited = 0;
@@ -1099,7 +1099,7 @@ public class AIWoman : MonoBehaviour
 						i++;
 					}
 					this.NavMesh.speed = 1.1f;
-					if (!RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "infinite")) && !(this.NavMesh.remainingDistance > (float)4))
+					if (!RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > (float)4))
 					{
 						this.currentState = "Idle";
 						this.StartCoroutine(this.ChangeState());
@@ -1114,7 +1114,7 @@ public class AIWoman : MonoBehaviour
 				this.distB = this.NavMesh.remainingDistance;
 				// rem is the arrival tolerance. It is 2 while the player is in the closet and 0
 				// otherwise, so she stops short of the closet.
-				if (!RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "infinite")) && !(this.NavMesh.remainingDistance > this.rem))
+				if (!RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > this.rem))
 				{
 					this.currentState = "Idle";
 					this.StartCoroutine(this.ChangeState());

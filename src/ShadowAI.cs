@@ -140,8 +140,10 @@ public class ShadowAI : MonoBehaviour
             testRenderer.transform.position = appearLocations[ranSpot].position;
             var dist = Vector3.Distance(this.Player.position, appearLocations[ranSpot].transform.position);
             float dist2 = dist;
-            while (Equals(allCheckpoints[ranCheck].name, appearLocations[ranSpot]) || dist2 < 6 || render.GetComponent<Renderer>().isVisible)
+            int tries = 0;
+            while ((Equals(allCheckpoints[ranCheck].name, appearLocations[ranSpot].name) || dist2 < 6 || render.GetComponent<Renderer>().isVisible) && tries++ < this.appearLocations.Length * 4)
             {
+                ranSpot = UnityEngine.Random.Range(0, this.appearLocations.Length);
                 ranCheck = UnityEngine.Random.Range(0, this.allCheckpoints.Length);
                 dist = Vector3.Distance(this.Player.position, appearLocations[ranSpot].transform.position);
                 dist2 = dist;
