@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Monsters, sanity and death, through the "Main" scene as the example builds it.</summary>
+public class MonstersTests : GameTest
+{
+	static readonly string[] Mine = { "AIMan.", "AIWoman.", "AILeather.", "MonsterGirlAI.", "CreepyGirl.", "ShadowAI.", "Whisperer.", "Jumpscare.", "MonstersAppear.", "LookAtObject", "Closet.", "OpenClosetMonster.", "SpawnPointDetect.", "Health.", "KillScript" };
+
+	public MonstersTests()
+	{
+		Directory.CreateDirectory(Environment.GetEnvironmentVariable("UNITY_PREFS_DIR"));
+	}
+
+	/// <summary>What this part's scripts threw (the other parts' scripts run on placeholders here).</summary>
+	static string[] Faults()
+	{
+		return Driver.Exceptions.Where(e => Mine.Any(m => (e.StackTrace ?? "").Contains(" " + m))).Select(e => e.ToString()).ToArray();
+	}
+
+	static GameObject Player { get { return Scenes.Player; } }
+
+	/// <summary>Sends the monster out at a spot, facing a way, as MonstersAppear does.</summary>
+	static T Out<T>(Vector3 at, Vector3 facing) where T : MonoBehaviour
+	{
+		T m = One<T>();
+		m.transform.position = at;
+		m.transform.rotation = Quaternion.LookRotation(facing);
+		m.gameObject.SetActive(true);
+		return m;
+	}
+
+	[Fact]
+	public void MonstersAppearAtAnAppearPointSoonerWithScoreAndStatueAndNotAfterSixAM()
+	{
+		Load("Main");
+		MonstersAppear appear = One<MonstersAppear>();
+		appear.ouija.SCORE = 1600;
+		appear.Invent.statue1 = true;
+		Driver.Run(10.5f, 0.25f);
+		Assert.True(appear.ghostOut);
+		GameObject[] hunters = { appear.MonsterWoman, appear.MonsterLeather, appear.MonsterMannequin };
+		GameObject monster = hunters.Single(h => h.activeSelf);
+		Assert.Contains(appear.randomAppear, p => Vector3.Distance(p.position, monster.transform.position) < 3f);
+		Driver.Run(15.5f, 0.25f);
+		Assert.True(appear.GirlOut);
+		Assert.True(appear.MonsterGirl.activeSelf);
+		Assert.Empty(Faults());
+	}
+}
