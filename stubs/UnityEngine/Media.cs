@@ -62,7 +62,7 @@ namespace UnityEngine
 		{
 			foreach (AnimationState other in states.Values) if (other.name != name) other.enabled = false;
 			AnimationState s = this[name];
-			if (!s.enabled || s.time >= s.length) s.time = s.speed < 0f ? s.length : 0f;
+			if (!s.enabled || s.time >= s.length && !Loops(s)) s.time = s.speed < 0f ? s.length : 0f;
 			s.enabled = true;
 			return true;
 		}
@@ -75,15 +75,16 @@ namespace UnityEngine
 		public void Rewind(string name) { this[name].time = 0f; }
 		public void Sample() { }
 
+		static bool Loops(AnimationState s) { return s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.clip.wrapMode == WrapMode.Loop; }
 		internal override void Tick()
 		{
 			foreach (AnimationState s in states.Values.ToArray())
 			{
 				if (!s.enabled) continue;
 				s.time += Time.deltaTime * s.speed;
-				bool loop = (s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.clip.wrapMode == WrapMode.Loop);
-				if (loop) { if (s.time > s.length) s.time -= s.length; }
-				else if (s.time >= s.length || s.time < 0f)
+				// A looping clip's time counts on past its length, as Unity's does.
+				if (Loops(s)) continue;
+				if (s.time >= s.length || s.time < 0f)
 				{
 					s.enabled = s.wrapMode == WrapMode.ClampForever;
 					s.time = Mathf.Clamp(s.time, 0f, s.length);
