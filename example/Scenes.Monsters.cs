@@ -19,8 +19,12 @@ public static partial class Scenes
 		On<CameraMove>(View.gameObject);
 		foreach (System.Type t in new[] { typeof(Ouija), typeof(Inventory), typeof(SwitchItems), typeof(RayCast), typeof(PlayerSitDown), typeof(DisableCam), typeof(PauseMenu), typeof(Weather), typeof(AmbienceInside), typeof(AreaStay), typeof(TimeGoesBy) })
 			if (InScene(t) == null) Obj(t.Name, null, t == typeof(TimeGoesBy)).AddComponent(t);
+		var board = (Ouija)InScene(typeof(Ouija));
+		if (board.objPrefs == null)
+			board.objPrefs = Add<SaveHighscore>("Highscore").gameObject;
 		Player.GetComponent<FirstPersonController>().m_Camera = View;
 		Player.GetComponent<Crouching>().Player = Player;
+		Player.GetComponent<DetectLight>().Candle = Obj("Candle", View.transform, false);
 		Light flashlight = Add<Light>("Flashlight", View.transform);
 		flashlight.enabled = false;
 		GameObject cross = Obj("Cross", View.transform, false);
@@ -38,6 +42,7 @@ public static partial class Scenes
 		// they open in a chase, the closet the player hides in.
 		Door front = Trigger<Door>("FrontDoor", "DoorCollider", new Vector3(0, 1, 8), new Vector3(2, 2, 1));
 		front.anim = On<Animation>(front.gameObject);
+		front.allNoises = new[] { On<AudioSource>(front.gameObject) };
 		Door back = Trigger<Door>("BackDoor", "DoorC", new Vector3(0, 1, -8), new Vector3(2, 2, 1));
 		back.anim = On<Animation>(back.gameObject);
 		Drawer toilet = Trigger<Drawer>("Toilet", "DoorB", new Vector3(6, 1, 3), new Vector3(1, 2, 1));
@@ -85,6 +90,7 @@ public static partial class Scenes
 		girl.navMesh = girl.gameObject.AddComponent<NavMeshAgent>();
 		girl.navMesh.speed = 0;
 		girl.animation1 = girl.gameObject.AddComponent<Animation>();
+		girl.animation1.wrapMode = WrapMode.Loop;
 		girl.Step = girl.gameObject.AddComponent<AudioSource>();
 		girl.randomSteps = new[] { new AudioClip { name = "GirlStep" } };
 		girl.render = girl.gameObject;
@@ -115,6 +121,7 @@ public static partial class Scenes
 		shadow.NavMesh.enabled = false;
 		shadow.shadowRun = Obj("ShadowRun", shadow.transform, false);
 		shadow.Animations = new[] { shadow.shadowRun.AddComponent<Animation>() };
+		shadow.Animations[0].wrapMode = WrapMode.Loop;
 		shadow.allCheckpoints = checkpoints;
 		shadow.appearLocations = appear;
 		shadow.Player = player;
@@ -198,7 +205,7 @@ public static partial class Scenes
 		h.gameObject.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
 		h.gameObject.AddComponent<Rigidbody>().isKinematic = true;
 		h.gameObject.AddComponent<NavMeshAgent>();
-		h.gameObject.AddComponent<Animation>();
+		h.gameObject.AddComponent<Animation>().wrapMode = WrapMode.Loop;
 		h.gameObject.AddComponent<MeshRenderer>();
 		Obj("Rayc", h.transform).transform.localPosition = new Vector3(0, 1.6f, 0);
 		return h;

@@ -49,4 +49,32 @@ public class MonstersTests : GameTest
 		Assert.True(appear.MonsterGirl.activeSelf);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void TheWomanSeesScreamsChasesAndKillsThenEscapeGoesBackToTheMenu()
+	{
+		Load("Main");
+		One<Ouija>().SCORE = 300;
+		AIWoman woman = Out<AIWoman>(new Vector3(20, 0, 0), Vector3.left);
+		Driver.Run(1f, 0.1f);
+		Assert.True(woman.canSeeYou);
+		Assert.Equal("Spot", woman.currentState);
+		Driver.Run(2f, 0.1f);
+		Assert.True(woman.chasing);
+		Assert.True(woman.Healt.isChased);
+		Assert.True(woman.chase.isPlaying);
+		Driver.Run(7f, 0.1f);
+		Assert.True(woman.killed);
+		Assert.False(woman.gameObject.activeSelf);
+		KillScript kill = Player.GetComponent<KillScript>();
+		Assert.False(Player.GetComponent<FirstPersonController>().enabled);
+		Assert.Equal(300, PlayerPrefs.GetInt("Highscore"));
+		Driver.Run(6.5f, 0.1f);
+		Assert.True(kill.getOut);
+		Assert.Equal("Collected evidence points: 300\nPress Escape / A Button to continue", kill.inv.texttt.text);
+		Driver.Press(KeyCode.Escape);
+		Driver.Run(2f, 0.1f);
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+		Assert.Empty(Faults());
+	}
 }
