@@ -72,7 +72,7 @@ public static partial class Scenes
 				("player", player), ("Rayc", g.transform.Find("Rayc")), ("myLayerMask", (LayerMask)(-1)), ("Animations", new[] { g.GetComponent<Animation>() }),
 				("allCheckpoints", checkpoints), ("Visited", new bool[checkpoints.Length]), ("LeaveLoc", leave), ("NavMesh", g.GetComponent<NavMeshAgent>()),
 				("door", front), ("doorC", back), ("Toilet", toilet), ("insideHouse", inside), ("ME", g), ("flash", flashlight),
-				("footOne", g.transform.Find("Rayc")), ("footTwo", g.transform.Find("Rayc")), ("Cross", cross) };
+				("currentState", "Idle"), ("fpsController", Player), ("Inhale", new[] { new AudioClip { name = "Inhale" } }), ("footOne", g.transform.Find("Rayc")), ("footTwo", g.transform.Find("Rayc")), ("Cross", cross) };
 			foreach (var (field, value) in values)
 				h.GetType().GetField(field)?.SetValue(h, value);
 		}

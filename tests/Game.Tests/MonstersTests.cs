@@ -77,4 +77,36 @@ public class MonstersTests : GameTest
 		Assert.Equal("MainMenu", Driver.ActiveScene);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void TheLeatherManPatrolsUnvisitedCheckpointsThenLeavesAndIsGone()
+	{
+		Load("Main");
+		Player.transform.position = new Vector3(0, 0, -100);
+		MonstersAppear appear = One<MonstersAppear>();
+		appear.ghostOut = true;
+		AILeather leather = Out<AILeather>(appear.randomAppear[0].position, Vector3.left);
+		Driver.Run(100f, 0.5f);
+		Assert.Contains(leather.Visited, v => v);
+		Assert.StartsWith("Checkpoint", leather.currentPoint);
+		Driver.Run(500f, 1f);
+		Assert.False(leather.gameObject.activeSelf);
+		Assert.False(appear.ghostOut);
+		Assert.DoesNotContain(leather.Visited, v => v);
+		Assert.Empty(Faults());
+	}
+
+	[Fact]
+	public void EachFootstepIsHeardAndStartsAChase()
+	{
+		Load("Main");
+		AILeather leather = Out<AILeather>(new Vector3(0, 0, -20), Vector3.back);
+		Driver.Run(2f, 0.1f);
+		Assert.False(leather.chasing);
+		Driver.SetAxis("Vertical", 1);
+		Driver.Run(1.5f, 0.1f);
+		Assert.True(leather.chasing);
+		Assert.True(leather.heard);
+		Assert.Empty(Faults());
+	}
 }
