@@ -222,6 +222,10 @@ public static partial class Scenes
 		p.actualRange = 100;
 		p.myLayerMask = -1;
 		p.cam = View;
+		p.pointsAdd = GameObject.Find("PointsPopup") ?? Add<UnityEngine.UI.Text>("PointsPopup").gameObject;
+		On<Animation>(p.pointsAdd);
+		p.flameCam = View.gameObject;
+		On<CameraFilterPack_Color_Noise>(View.gameObject);
 		if (g.GetComponent<Collider>() == null)
 			g.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
 		var s = (SwitchItems)InScene(typeof(SwitchItems));

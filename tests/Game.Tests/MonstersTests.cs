@@ -109,4 +109,25 @@ public class MonstersTests : GameTest
 		Assert.True(leather.heard);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void TheMannequinStalksCrouchingFrozenWhileWatchedAndAPhotoMakesItChase()
+	{
+		Load("Main");
+		AIMan man = Out<AIMan>(new Vector3(0, 0, 35), Vector3.back);
+		Driver.Run(1f, 0.1f);
+		Assert.True(man.isCrouching);
+		Assert.False(man.canDo);
+		Driver.Run(3f, 0.1f);
+		Assert.Equal(35f, man.transform.position.z, 1);
+		man.GetComponent<AddPointsPicture>().TakePhoto();
+		Driver.Run(1f, 0.1f);
+		Assert.False(man.isCrouching);
+		Assert.True(man.chasing);
+		Player.transform.rotation = Quaternion.LookRotation(Vector3.back);
+		Driver.Run(3f, 0.1f);
+		Assert.True(man.canDo);
+		Assert.True(man.transform.position.z < 30f);
+		Assert.Empty(Faults());
+	}
 }
