@@ -130,4 +130,41 @@ public class MonstersTests : GameTest
 		Assert.True(man.transform.position.z < 30f);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void AChasingHunterBreaksTheFrontDoorAndOpensTheToilet()
+	{
+		Load("Main");
+		AIWoman woman = Out<AIWoman>(new Vector3(0, 0, 20), Vector3.back);
+		Driver.Run(6.5f, 0.1f);
+		Assert.True(woman.attackingDoor);
+		Assert.Equal(8.5f, woman.transform.position.z, 0);
+		Driver.Run(15f, 0.1f);
+		Assert.Equal(-1500f, woman.door.health);
+		Load("Main");
+		Player.transform.position = new Vector3(6, 0, 5);
+		woman = Out<AIWoman>(new Vector3(6, 0, -12), Vector3.forward);
+		Drawer toilet = woman.Toilet;
+		Driver.Run(8f, 0.1f);
+		Assert.True(toilet.isOpen);
+		Assert.Empty(Faults());
+	}
+
+	[Fact]
+	public void InTheShutClosetThePlayerIsNotSeenUntilAGhostOpensIt()
+	{
+		Load("Main");
+		Player.transform.position = new Vector3(-6, 0, 3);
+		Closet closet = One<Closet>();
+		AIWoman woman = Out<AIWoman>(new Vector3(-6, 0, 9), Vector3.back);
+		Driver.Run(2f, 0.1f);
+		Assert.True(closet.inCloset);
+		Assert.False(woman.canSeeYou);
+		woman.raycast.makesNoise = true;
+		Driver.Run(5f, 0.1f);
+		Assert.True(closet.drawer1.isOpen && closet.drawer2.isOpen);
+		Assert.False(closet.inCloset);
+		Assert.True(woman.canSeeYou);
+		Assert.Empty(Faults());
+	}
 }
