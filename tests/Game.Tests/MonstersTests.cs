@@ -167,4 +167,22 @@ public class MonstersTests : GameTest
 		Assert.True(woman.canSeeYou);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void TheGirlStepsCloserOnlyWhileUnwatchedAndKillsAtCloseRange()
+	{
+		Load("Main");
+		MonsterGirlAI girl = Out<MonsterGirlAI>(new Vector3(0, 0, -20), Vector3.forward);
+		Player.transform.rotation = Quaternion.LookRotation(Vector3.back);
+		Driver.Run(12f, 0.1f);
+		Assert.False(girl.canDo);
+		Assert.Equal(-20f, girl.transform.position.z, 1);
+		Player.transform.rotation = Quaternion.identity;
+		Driver.Run(40f, 0.1f);
+		Assert.False(girl.enabled);
+		KillScript1 kill = Player.GetComponent<KillScript1>();
+		Assert.True(kill.getOut);
+		Assert.False(Player.GetComponent<CharacterController>().enabled);
+		Assert.Empty(Faults());
+	}
 }
