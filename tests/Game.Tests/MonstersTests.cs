@@ -185,4 +185,34 @@ public class MonstersTests : GameTest
 		Assert.False(Player.GetComponent<CharacterController>().enabled);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void TheCreepyGirlAppearsOffScreenWhereThePlayerWasHidesWhenApproachedAndAPhotoMakesHerDisappear()
+	{
+		Load("Main");
+		CreepyGirl creepy = One<CreepyGirl>();
+		creepy.Ouja.SCORE = 300;
+		Driver.Run(360f, 0.5f);
+		Assert.True(creepy.isOut);
+		Assert.False(creepy.girl.activeSelf);
+		Player.transform.position = creepy.testObj.position + new Vector3(0, 0, 15);
+		Driver.Step(0.1f);
+		Assert.True(creepy.girl.activeSelf);
+		Assert.Equal(1, creepy.appeared);
+		Player.transform.rotation = Quaternion.LookRotation(Vector3.back);
+		Driver.Step(0.1f);
+		creepy.girl.GetComponent<AddPointsPicture>().TakePhoto();
+		Driver.Run(0.5f, 0.1f);
+		Assert.False(creepy.girl.activeSelf);
+		Assert.True(creepy.appeared >= 3);
+		creepy.appeared = 0;
+		creepy.check = true;
+		Driver.Step(0.1f);
+		Assert.True(creepy.girl.activeSelf);
+		Player.transform.position = creepy.girl.transform.position + new Vector3(0, 0, 4);
+		Driver.Step(0.1f);
+		Assert.False(creepy.girl.activeSelf);
+		Assert.Equal(0, creepy.appeared);
+		Assert.Empty(Faults());
+	}
 }
