@@ -215,4 +215,49 @@ public class MonstersTests : GameTest
 		Assert.Equal(0, creepy.appeared);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void TheShadowAppearsUnseenFarAwayAndRunsPastRaisingFear()
+	{
+		Load("Main");
+		ShadowAI shadow = One<ShadowAI>();
+		Health health = shadow.health;
+		for (int i = 0; i < 300 && shadow.pickLoc; i++)
+			Driver.Step(0.25f);
+		Player.transform.position = new Vector3(0, 0, 10);
+		for (int i = 0; i < 300 && !shadow.isrun; i++)
+			Driver.Step(0.25f);
+		Assert.True(shadow.shadowRun.activeSelf);
+		Assert.Contains(shadow.appearLocations, p => p.position == shadow.transform.position);
+		Vector3 goal = shadow.allCheckpoints[shadow.randomLoc].position;
+		Player.transform.position = shadow.transform.position + (goal - shadow.transform.position).normalized * 5 + new Vector3(12, 0, 0);
+		Driver.Run(1f, 0.1f);
+		Assert.True(health.mentalHealth > 3f);
+		Driver.Run(30f, 0.25f);
+		Assert.False(shadow.isrun);
+		Assert.False(shadow.shadowRun.activeSelf);
+		Assert.Empty(Faults());
+	}
+
+	[Fact]
+	public void TheShadowTakesAnotherSpotWhenOneIsNearOrSeenAndGivesUpWhenAllAre()
+	{
+		Load("Main");
+		ShadowAI shadow = One<ShadowAI>();
+		Transform[] spots = shadow.appearLocations;
+		spots[0].position = new Vector3(0, 0, 3);
+		spots[1].position = new Vector3(0, 0, 40);
+		spots[2].position = new Vector3(5, 0, 30);
+		shadow.Run();
+		Assert.True(shadow.isrun);
+		Assert.Equal(spots[3].position, shadow.transform.position);
+		Load("Main");
+		shadow = One<ShadowAI>();
+		foreach (Transform spot in shadow.appearLocations)
+			spot.position = new Vector3(0, 0, 20);
+		shadow.Run();
+		Assert.False(shadow.isrun);
+		Assert.True(shadow.pickLoc);
+		Assert.Empty(Faults());
+	}
 }
