@@ -260,4 +260,58 @@ public class MonstersTests : GameTest
 		Assert.True(shadow.pickLoc);
 		Assert.Empty(Faults());
 	}
+
+	static void Until(Func<bool> done, float seconds, float dt = 0.25f)
+	{
+		for (float t = 0; t < seconds && !done(); t += dt)
+			Driver.Step(dt);
+	}
+
+	[Fact]
+	public void TheWhispererWhispersAtRandomSpotsButNotWhileRecording()
+	{
+		Load("Main");
+		Whisperer whisperer = One<Whisperer>();
+		Vector3 start = whisperer.transform.localPosition;
+		Until(() => whisperer.transform.localPosition != start, 61f);
+		Vector3 spot = whisperer.transform.localPosition;
+		Assert.InRange(spot.x, 900, 1199);
+		Assert.InRange(spot.z, 650, 799);
+		Assert.InRange(spot.y, 1, 9);
+		Assert.True(whisperer.audio1.isPlaying);
+		whisperer.inv.audiorecOn = true;
+		Driver.Run(2f);
+		Until(() => whisperer.transform.localPosition != spot, 61f);
+		Assert.NotEqual(spot, whisperer.transform.localPosition);
+		Assert.False(whisperer.audio1.isPlaying);
+		Assert.Empty(Faults());
+	}
+
+	[Fact]
+	public void AJumpScareFiresOutsideButNotInsideOrInAnAntiTripodZone()
+	{
+		Load("Main");
+		Jumpscare scare = One<Jumpscare>();
+		Until(() => scare.JumpscareObj.activeSelf, 301f);
+		Assert.True(scare.JumpscareObj.activeSelf);
+		Assert.Equal(scare.spawnLoc.position, scare.JumpscareObj.transform.position);
+		Assert.Equal(1f, scare.mental.mentalHealth, 0);
+		scare.JumpscareObj.SetActive(false);
+		scare.ouijaa.isInside = true;
+		int load = scare.scareLoad;
+		Driver.Run(load + 1f, 0.5f);
+		Assert.False(scare.JumpscareObj.activeSelf);
+		Assert.True(scare.scareLoad > load);
+		scare.ouijaa.isInside = false;
+		GameObject zone = Scenes.Obj("AntiTripod");
+		zone.tag = "AntiTripod";
+		zone.transform.position = scare.spawnLoc.position;
+		zone.AddComponent<BoxCollider>().isTrigger = true;
+		load = scare.scareLoad;
+		Driver.Run(30f, 0.5f);
+		Assert.False(scare.ys.canDo);
+		Assert.False(scare.JumpscareObj.activeSelf);
+		Assert.True(scare.scareLoad > load);
+		Assert.Empty(Faults());
+	}
 }
