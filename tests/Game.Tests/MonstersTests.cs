@@ -314,4 +314,59 @@ public class MonstersTests : GameTest
 		Assert.True(scare.scareLoad > load);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void SanityRisesFarFromTheAreaWithHeartBreathAndBlurAndAbove220ThePlayerDiesAndAClickLeaves()
+	{
+		Load("Main");
+		Health health = Player.GetComponent<Health>();
+		Player.transform.position = new Vector3(0, 0, 90);
+		Driver.Run(1f, 0.1f);
+		Assert.Equal("You're leaving the area.", health.textt.text);
+		Assert.InRange(health.mentalHealth, 14f, 16f);
+		Driver.Run(5f, 0.1f);
+		Assert.Equal(health.mentalHealth / 450f, health.heart.volume, 3);
+		Assert.Equal(health.mentalHealth / 500f, health.breath.volume, 3);
+		Assert.True(Player.GetComponent<Health>().Mb.GetComponent<MotionBlur>().enabled);
+		Driver.Run(10f, 0.1f);
+		Assert.True(health.mentalHealth > 220f);
+		Assert.False(Player.GetComponent<FirstPersonController>().enabled);
+		Assert.False(health.AIWom.alive);
+		Driver.Run(6.5f, 0.1f);
+		Assert.True(health.getOut);
+		Driver.PressButton("Fire1");
+		Driver.Run(2f, 0.1f);
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+		Assert.Empty(Faults());
+	}
+
+	[Fact]
+	public void AChaseRaisesSanityTo100AndItsEndEarnsTheAchievementWhileLightCalmsAndSixAMEndsTheHaunting()
+	{
+		Load("Main");
+		Health health = Player.GetComponent<Health>();
+		health.isChased = true;
+		Driver.Run(20f, 0.5f);
+		Assert.InRange(health.mentalHealth, 100f, 103f);
+		health.isChased = false;
+		Driver.Step();
+		Assert.Contains("Chase", Player.GetComponent<GetSteamAchiev1>().unlocked);
+		health.detect.isInLight = true;
+		Driver.Run(10f, 0.5f);
+		Assert.Equal(3.5f, health.relaxspeed);
+		Assert.InRange(health.mentalHealth, 60f, 68f);
+		health.detect.isInLight = false;
+		TimeGoesBy clock = One<TimeGoesBy>();
+		clock.hours = 5;
+		clock.minutes = 59;
+		One<Ouija>().SCORE = 2000;
+		Driver.Run(4f, 0.5f);
+		Assert.True(health.sixAM);
+		Assert.False(clock.monst.workk);
+		Driver.Run(70f, 0.5f);
+		Assert.False(clock.monst.ghostOut || clock.monst.GirlOut);
+		Assert.False(clock.creppyGirll.activeSelf);
+		Assert.True(health.mentalHealth > 220f);
+		Assert.Empty(Faults());
+	}
 }
