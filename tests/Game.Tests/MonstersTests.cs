@@ -369,4 +369,104 @@ public class MonstersTests : GameTest
 		Assert.True(health.mentalHealth > 220f);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void SightShrinksWhenCrouchedSittingOrWithTheCrossAndGrowsInLightAndAChaseIsLostUnseen()
+	{
+		Load("Main");
+		AIWoman woman = Out<AIWoman>(new Vector3(0, 0, -25), Vector3.forward);
+		Crouching crouch = woman.crouch;
+		crouch.isCrouched = true;
+		Driver.Run(0.5f, 0.1f);
+		Assert.False(woman.canSeeYou);
+		woman.detectlight.isInLight = true;
+		Driver.Run(0.5f, 0.1f);
+		Assert.True(woman.canSeeYou);
+		woman.detectlight.isInLight = false;
+		crouch.isCrouched = false;
+		woman.Cross.SetActive(true);
+		Driver.Run(0.5f, 0.1f);
+		Assert.False(woman.canSeeYou);
+		woman.Cross.SetActive(false);
+		woman.sitDown.isSitting = true;
+		Driver.Run(0.5f, 0.1f);
+		Assert.False(woman.canSeeYou);
+		woman.sitDown.isSitting = false;
+		Driver.Run(3f, 0.1f);
+		Assert.True(woman.chasing);
+		Player.transform.position = new Vector3(60, 0, -20);
+		Driver.Run(0.5f, 0.1f);
+		Assert.True(woman.chasing);
+		Driver.Run(8f, 0.1f);
+		Assert.False(woman.chasing);
+		Assert.Equal("Looking", woman.currentState);
+		Assert.Empty(Faults());
+	}
+
+	[Fact]
+	public void AStepIsHeardLouderStandingNoiseCloseByAndScentInWindOutside()
+	{
+		Load("Main");
+		AIWoman woman = Out<AIWoman>(new Vector3(0, 0, -8), Vector3.back);
+		woman.crouch.isCrouched = true;
+		Driver.Step(0.1f);
+		woman.StartCoroutine(woman.Stepped());
+		Driver.Run(0.3f, 0.1f);
+		Assert.Equal(10f, woman.hearMeter, 1);
+		Assert.False(woman.chasing);
+		woman.crouch.isCrouched = false;
+		woman.StartCoroutine(woman.Stepped());
+		Driver.Run(0.3f, 0.1f);
+		Assert.Equal(4.8f, woman.hearMeter, 1);
+		Assert.True(woman.chasing);
+		Load("Main");
+		woman = Out<AIWoman>(new Vector3(0, 0, -6), Vector3.back);
+		woman.raycast.makesNoise = true;
+		Driver.Step(0.1f);
+		Assert.False(woman.raycast.makesNoise);
+		Assert.Equal("Explore", woman.currentState);
+		Assert.Equal(Vector3.zero, woman.NavMesh.destination);
+		Load("Main");
+		AIMan man = Out<AIMan>(new Vector3(0, 0, -12), Vector3.back);
+		man.Weath.WeatherRainy1 = true;
+		man.Ouijaa.isInside = true;
+		Driver.Run(2f, 0.5f);
+		Assert.True(man.smell <= 0);
+		man.Ouijaa.isInside = false;
+		float most = 0;
+		for (int i = 0; i < 24; i++, most = Mathf.Max(most, man.smell))
+		{
+			Player.transform.position = man.transform.position - man.transform.forward * 12;
+			Driver.Step(0.5f);
+		}
+		Assert.True(most > 15);
+		Assert.Empty(Faults());
+	}
+
+	[Fact]
+	public void ScoreChoosesWhichHuntersMayAppearAndEachComesOnceInTurn()
+	{
+		Load("Main");
+		MonstersAppear appear = One<MonstersAppear>();
+		appear.ouija.SCORE = 100;
+		Driver.Run(5f, 0.5f);
+		Assert.False(appear.randomm || appear.randomm2);
+		appear.ouija.SCORE = 300;
+		appear.RandomGhost();
+		appear.RandomGhost();
+		Assert.True(appear.MonsterWoman.activeSelf && appear.MonsterLeather.activeSelf);
+		Assert.False(appear.MonsterMannequin.activeSelf);
+		Load("Main");
+		appear = One<MonstersAppear>();
+		appear.ouija.SCORE = 1000;
+		appear.monster1 = true;
+		appear.RandomGhost();
+		Assert.False(appear.MonsterWoman.activeSelf);
+		Assert.True(appear.monster2 || appear.monster3);
+		appear.monster1 = appear.monster2 = appear.monster3 = true;
+		appear.RandomGhost();
+		Assert.False(appear.monster3);
+		Assert.True(appear.monster1 ^ appear.monster2);
+		Assert.Empty(Faults());
+	}
 }
