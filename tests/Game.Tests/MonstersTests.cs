@@ -469,4 +469,27 @@ public class MonstersTests : GameTest
 		Assert.True(appear.monster1 ^ appear.monster2);
 		Assert.Empty(Faults());
 	}
+
+	[Fact]
+	public void TheLeatherManAndTheMannequinKillThroughTheirOwnDeathScenes()
+	{
+		Load("Main");
+		AILeather leather = Out<AILeather>(new Vector3(0, 0, 4), Vector3.back);
+		Driver.Run(4f, 0.1f);
+		Assert.True(leather.killed);
+		Driver.Run(6.5f, 0.1f);
+		Assert.True(Player.GetComponent<KillScript2>().getOut);
+		Load("Main");
+		Player.transform.rotation = Quaternion.LookRotation(Vector3.left);
+		AIMan man = Out<AIMan>(new Vector3(10, 0, 0), Vector3.left);
+		Driver.Run(8f, 0.1f);
+		Assert.True(man.killed);
+		Driver.Run(6.5f, 0.1f);
+		KillScript3 kill = Player.GetComponent<KillScript3>();
+		Assert.True(kill.getOut);
+		Driver.PressButton("Fire1");
+		Driver.Run(2f, 0.1f);
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+		Assert.Empty(Faults());
+	}
 }
