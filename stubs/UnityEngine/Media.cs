@@ -88,7 +88,7 @@ namespace UnityEngine
 		{
 			foreach (AnimationState other in states.Values) if (other.name != name) other.enabled = false;
 			AnimationState s = this[name];
-			if (!s.enabled || s.time >= s.length) s.time = s.speed < 0f ? s.length : 0f;
+			if (!s.enabled || s.time >= s.length && !Loops(s)) s.time = s.speed < 0f ? s.length : 0f;
 			s.enabled = true;
 			return true;
 		}
@@ -101,15 +101,16 @@ namespace UnityEngine
 		public void Rewind(string name) { this[name].time = 0f; }
 		public void Sample() { }
 
+		static bool Loops(AnimationState s) { return s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.clip.wrapMode == WrapMode.Loop; }
 		internal override void Tick()
 		{
 			foreach (AnimationState s in states.Values.ToArray())
 			{
 				if (!s.enabled) continue;
 				s.time += Time.deltaTime * s.speed;
-				bool loop = (s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.clip.wrapMode == WrapMode.Loop);
-				if (loop) { if (s.time > s.length) s.time -= s.length; }
-				else if (s.time >= s.length || s.time < 0f)
+				// A looping clip's time counts on past its length, as Unity's does.
+				if (Loops(s)) continue;
+				if (s.time >= s.length || s.time < 0f)
 				{
 					s.enabled = s.wrapMode == WrapMode.ClampForever;
 					s.time = Mathf.Clamp(s.time, 0f, s.length);
@@ -259,7 +260,23 @@ namespace UnityEngine
 		public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
 		public Material[] materials { get { return mats; } set { mats = value; } }
 		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+		// Seen when some corner or the centre of its bounds is in the main camera's view.
+		public bool isVisible
+		{
+			get
+			{
+				Camera cam = Camera.main;
+				if (!enabled || !gameObject.activeInHierarchy || cam == null || !cam.gameObject.activeInHierarchy) return false;
+				Bounds b = bounds;
+				for (int i = 0; i < 9; i++)
+				{
+					Vector3 p = i == 8 ? b.center : new Vector3((i & 1) == 0 ? b.min.x : b.max.x, (i & 2) == 0 ? b.min.y : b.max.y, (i & 4) == 0 ? b.min.z : b.max.z);
+					Vector3 v = cam.WorldToViewportPoint(p);
+					if (v.z >= cam.nearClipPlane && v.z <= cam.farClipPlane && v.x >= 0f && v.x <= 1f && v.y >= 0f && v.y <= 1f) return true;
+				}
+				return false;
+			}
+		}
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 		internal override void Reset() { mats = mats.Select(m => new Material(m)).ToArray(); }
 	}
