@@ -39,10 +39,8 @@ public static partial class Scenes
 		On<FirstPersonController>(player);
 		On<ifPressed>(player);
 		On<GetSteamAchiev1>(player);
-		On<Inventory>(player);
 		On<Crouching>(player).Player = player;
 		On<CameraMove>(View.gameObject).Player = player;
-		On<SwitchItems>(View.gameObject).playa = player;
 
 		// The board on the table, 3 m ahead; the planchette and its target are on its face.
 		Ouija ouija = Add<Ouija>("Ouija");

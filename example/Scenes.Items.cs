@@ -35,7 +35,6 @@ public static partial class Scenes
 			On<CameraZoom>(cam).enabled = false;
 			On<ScreenOverlay>(cam);
 			On<CameraFilterPack_Color_Noise>(cam).enabled = false;
-			Others();
 
 			// Sounds the pickups find by tag.
 			foreach (string tag in new[] { "New tag", "Metal Sound", "Wood Sound", "BackpackSound" })
@@ -285,86 +284,6 @@ public static partial class Scenes
 			}
 			doll.GetComponent<AddPointsRecordItems>().flash = sw.camFlash;
 			sw.GOB1 = new[] { doll };
-			if (!Built("Monsters"))
-				sw.GOB = new[] { Ghost(inv, look).gameObject };
-		}
-
-		/// <summary>Whether a part's builder is in this build: a partial method with no body is left out.</summary>
-		static bool Built(string part)
-		{
-			return typeof(Scenes).GetMethod(part, BindingFlags.NonPublic | BindingFlags.Static) != null;
-		}
-
-		/// <summary>
-		/// What the items touch of the parts that another builder makes, when that builder is not in this
-		/// build: the part's own scripts, switched off, holding only what the items read and call.
-		/// </summary>
-		static void Others()
-		{
-			if (!Built("Board"))
-			{
-				Add<Ouija>("Ouija").enabled = false;
-				PlayerSitDown sit = Add<PlayerSitDown>("SitDown");
-				sit.enabled = false;
-				sit.load1 = Ring("SitRing", null);
-				Add<SwitchQuestions>("Questions").collectedItems = new int[12];
-			}
-			if (!Built("Monsters"))
-				On<Health>(Player).enabled = false;
-			if (Built("World"))
-				return;
-			Crouching crouch = On<Crouching>(Player);
-			crouch.enabled = false;
-			crouch.Player = Player;
-			On<LockCursor>(Player).enabled = false;
-			Add<PauseMenu>("PauseMenu").enabled = false;
-			FirePlace fire = Add<FirePlace>("FirePlace");
-			fire.enabled = false;
-			fire.Lighty = Add<Light>("FireLight", fire.transform);
-			fire.Lighty.range = 0f;
-			fire.load1 = Ring("FireRing", null);
-			Add<RandomEvents>("RandomEvents").enabled = false;
-			BreakInBasement hatch = Add<BreakInBasement>("Basement");
-			hatch.enabled = false;
-			hatch.fpsC = Player;
-			hatch.volFog = Add<VolumetricFog>("Fog").gameObject;
-			hatch.basement = Obj("BasementRoom", null, false);
-			hatch.posTel = Obj("InBasement").transform;
-			hatch.posTel.localPosition = new Vector3(0f, -20f, 0f);
-			hatch.posTel1 = Obj("OutOfBasement").transform;
-			hatch.posTel1.position = new Vector3(0f, 0f, -5f);
-			Thing<Fan>("Fan", "Fan", -3f).enabled = false;
-			Thing<CandleLight>("Candle", "CandleL", -6f).enabled = false;
-			CandleLight hearth = Thing<CandleLight>("Fireplace", "FireplaceL", -9f);
-			hearth.enabled = false;
-			hearth.isFire = true;
-			hearth.Fireplace = fire;
-			Thing<Transform>("Hatch", "Hatch", -12f);
-			Thing<Transform>("DoorOut", "DoorOut", -15f);
-		}
-
-		/// <summary>A stand-in ghost the cameras and the tripod see when no monster is built.</summary>
-		static AddPointsPicture Ghost(Inventory inv, TripodLook look)
-		{
-			GameObject ghost = Obj("Ghost");
-			ghost.tag = "WomanGhost";
-			ghost.transform.position = new Vector3(5f, 0.8f, 6f);
-			ghost.AddComponent<BoxCollider>();
-			ghost.AddComponent<MeshRenderer>();
-			Rigidbody body = ghost.AddComponent<Rigidbody>();
-			body.isKinematic = true;
-			AddPointsPicture pic = ghost.AddComponent<AddPointsPicture>();
-			pic.@object = pic.render = ghost.transform;
-			pic.Rayc = Obj("GhostLens", View.transform).transform;
-			pic.player = Player.transform;
-			pic.cam = View;
-			pic.actualRange = 70f;
-			pic.myLayerMask = -1;
-			pic.monsterTag = "WomanGhost";
-			pic.pointsAdd = inv.pointsAdd;
-			pic.WhatTxt = inv.WhatTxt;
-			look.player = ghost.transform;
-			return pic;
 		}
 
 		/// <summary>A thing in the row in front of the start: tagged, boxed, drawn, with its script.</summary>

@@ -12,16 +12,10 @@ public static partial class Scenes
 	static partial void Monsters()
 	{
 		Transform player = Player.transform;
-		// What the monsters read of the other parts: the scene's own, or else one added here, on the
-		// player where it belongs to the player, or else a holder of its values that stays inactive.
+		// The player's scripts the monsters read.
 		foreach (System.Type t in new[] { typeof(FirstPersonController), typeof(Crouching), typeof(DetectLight), typeof(ifPressed), typeof(GetSteamAchiev1), typeof(Health), typeof(KillScript), typeof(KillScript1), typeof(KillScript2), typeof(KillScript3) })
 			if (Player.GetComponent(t) == null) Player.AddComponent(t);
 		On<CameraMove>(View.gameObject);
-		foreach (System.Type t in new[] { typeof(Ouija), typeof(Inventory), typeof(SwitchItems), typeof(RayCast), typeof(PlayerSitDown), typeof(DisableCam), typeof(PauseMenu), typeof(Weather), typeof(AmbienceInside), typeof(AreaStay), typeof(TimeGoesBy) })
-			if (InScene(t) == null) Obj(t.Name, null, t == typeof(TimeGoesBy)).AddComponent(t);
-		var board = (Ouija)InScene(typeof(Ouija));
-		if (board.objPrefs == null)
-			board.objPrefs = Add<SaveHighscore>("Highscore").gameObject;
 		Player.GetComponent<FirstPersonController>().m_Camera = View;
 		Player.GetComponent<Crouching>().Player = Player;
 		Player.GetComponent<DetectLight>().Candle = Obj("Candle", View.transform, false);
@@ -65,6 +59,7 @@ public static partial class Scenes
 		appearing.MonsterWoman = woman.gameObject;
 		appearing.MonsterLeather = leather.gameObject;
 		appearing.MonsterMannequin = man.gameObject;
+		((TripodLook)InScene(typeof(TripodLook))).player = woman.transform;
 		foreach (MonoBehaviour h in new MonoBehaviour[] { woman, leather, man })
 		{
 			GameObject g = h.gameObject;
@@ -113,7 +108,6 @@ public static partial class Scenes
 		creepy.testObj = Obj("CreepyGirlMark").transform;
 		creepy.testRender = creepy.testObj.gameObject.AddComponent<SkinnedMeshRenderer>();
 		Photographed(creepy.girl).isCreepyGirl = true;
-		((TimeGoesBy)InScene(typeof(TimeGoesBy))).creppyGirll = creepy.girl;
 
 		// The shadow, who runs past from an appear point to a checkpoint.
 		ShadowAI shadow = Add<ShadowAI>("Shadow");
@@ -147,10 +141,7 @@ public static partial class Scenes
 		spawn.canDo = true;
 		scare.spawnLoc = spawn.transform;
 		scare.ys = spawn;
-		GameObject backpack = InScene(typeof(Inventory)).gameObject;
-		if (backpack.GetComponent<CanvasGroup>() == null)
-			backpack.AddComponent<CanvasGroup>().alpha = 0;
-		scare.inv = backpack.GetComponent<CanvasGroup>();
+		scare.inv = InScene(typeof(Inventory)).GetComponent<CanvasGroup>();
 
 		// Sanity and death: the area's centre, the end text, the killers seen at death.
 		Health health = Player.GetComponent<Health>();

@@ -18,34 +18,10 @@ public static partial class Scenes
 		On<CameraFilterPack_TV_Old_Movie>(View.gameObject).enabled = false;
 		Transform prefabs = Obj("Prefabs", null, false).transform;
 
-		// The monsters the debug keys choose, hidden until chosen when the monsters' part has none.
-		GameObject[] monsters = {
-			Find<AIWoman>()?.gameObject ?? Obj("Woman", null, false), Find<AILeather>()?.gameObject ?? Obj("Leather", null, false),
-			Find<AIMan>()?.gameObject ?? Obj("Man", null, false), Find<MonsterGirlAI>()?.gameObject ?? Obj("Girl", null, false) };
-
-		// Other parts' scripts that these reach; each part adds its own, and one switched off stands in
-		// here only while a part has not added it.
-		Other<Inventory>();
-		SwitchItems items = Other<SwitchItems>();
-		Ouija ouija = Other<Ouija>();
-		if (ouija.objPrefs == null)
-		{
-			ouija.objPrefs = Obj("HighscorePrefs");
-			ouija.objPrefs.AddComponent<SaveHighscore>();
-		}
-		AddPointsRecordItems points = Other<AddPointsRecordItems>();
-		if (points.pointsAdd == null)
-		{
-			points.pointsAdd = Obj("PointsAdd");
-			points.pointsAdd.AddComponent<Animation>();
-			points.pointsAdd.AddComponent<Text>();
-		}
-		Other<AIWoman>();
-		Other<AIMan>();
-		Other<AILeather>();
-		Other<PlayerSitDown>();
-		Other<MonstersAppear>();
-		Health health = Other<Health>(player);
+		// The monsters the debug keys choose, and the other parts' scripts that these reach.
+		GameObject[] monsters = { Find<AIWoman>().gameObject, Find<AILeather>().gameObject, Find<AIMan>().gameObject, Find<MonsterGirlAI>().gameObject };
+		SwitchItems items = Find<SwitchItems>();
+		Health health = Find<Health>();
 		On<GetSteamAchiev1>(player);
 		On<ifPressed>(player);
 
@@ -72,13 +48,12 @@ public static partial class Scenes
 		surface.FootstepsWood2 ??= Clips("Wood2", 10);
 		surface.FootstepsMat ??= Clips("Mat", 4);
 		surface.FootstepsRock ??= Clips("Rock", 10);
-		GameObject hands = Obj("Hands", view);
+		GameObject hands = items.gameObject;
 		On<WPNDelay>(hands).player = player;
 		CameraMove bob = On<CameraMove>(View.gameObject);
 		bob.Player ??= player;
 		bob.anim ??= On<Animation>(hands);
-		GameObject heldCandle = items.Candle ?? Obj("HeldCandle", hands.transform, false);
-		items.Candle = heldCandle;
+		GameObject heldCandle = items.Candle;
 		bob.Candle1 ??= On<Animation>(heldCandle);
 		Animation flame = Add<Animation>("Flame", heldCandle.transform);
 		flame["CandleBurn"].clip.length = 1800f;
@@ -153,7 +128,7 @@ public static partial class Scenes
 		weather.RainInside = new[] { rainInside };
 		TimeGoesBy clock = Add<TimeGoesBy>("Clock");
 		clock.health = health;
-		clock.creppyGirll = Find<CreepyGirl>()?.gameObject;
+		clock.creppyGirll = Find<CreepyGirl>().girl;
 		DetectLight detect = On<DetectLight>(player);
 		detect.Candle ??= heldCandle;
 		detect.anim ??= lightning;
@@ -278,8 +253,6 @@ public static partial class Scenes
 		pile.load1 = fire.load1;
 
 		// Pickups that the look-and-use part takes.
-		foreach (string s in new[] { "New tag", "Metal Sound", "Wood Sound" })
-			Obj(s).AddComponent<AudioSource>().gameObject.tag = s;
 		BatteriesSpawn spawns = Add<BatteriesSpawn>("Spawns");
 		spawns.batteries = Enumerable.Range(0, 4).Select(i => Pickup<Battery>("Battery", new Vector3(-4f + i, 0.5f, 17f)).gameObject).ToArray();
 		spawns.rocks = Enumerable.Range(0, 6).Select(i => Pickup<Rockk>("Rockk", new Vector3(-6f + 2f * i, -0.7f, -12f)).gameObject).ToArray();
@@ -348,20 +321,6 @@ public static partial class Scenes
 	static T Find<T>() where T : Component
 	{
 		return Driver.Objects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
-	}
-
-	/// <summary>The component another part adds; if it has not, one switched off on the object, or
-	/// on a hidden one.</summary>
-	static T Other<T>(GameObject on = null) where T : MonoBehaviour
-	{
-		T c = Find<T>();
-		if (c != null)
-			return c;
-		if (on == null)
-			return Add<T>(typeof(T).Name, null, false);
-		c = On<T>(on);
-		c.enabled = false;
-		return c;
 	}
 
 	static AudioClip[] Clips(string name, int count)

@@ -25,7 +25,8 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Driver.Reset();
-		Directory.Delete(prefs, true);
+		if (Directory.Exists(prefs))
+			Directory.Delete(prefs, true);
 	}
 
 	/// <summary>The scene's first component of the type, active or not.</summary>
