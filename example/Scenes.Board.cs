@@ -74,16 +74,19 @@ public static partial class Scenes
 		// The controller keyboard, shown while seated with the controller.
 		ouija.XboxButtons = Add<XboxControls>("XboxButtons", hud, false).gameObject;
 
-		// The list of prepared questions (Left Control opens it), and the notes that add to it.
+		// The list of prepared questions (Left Control opens it), and the notes that add to it, which
+		// the look ray takes by their tag; each note has its own number, as its saved flag is named
+		// after it (the items' part has note 3).
 		SwitchQuestions list = Add<SwitchQuestions>("QuestionList", hud, false);
 		ouija.Canver = list.gameObject;
 		list.rawIm = list.gameObject.AddComponent<RawImage>();
 		list.emptyTex = new Texture2D { name = "empty" };
 		list.listOfQuestions = Enumerable.Range(0, 13).Select(i => new Texture2D { name = i == 12 ? "questionX" : "question" + i }).ToArray();
 		list.collectedItems = new int[12];
-		foreach (int note in new[] { 10, 3, 1 })
+		foreach (int note in new[] { 10, 4, 1 })
 		{
 			PickQuestion pick = Add<PickQuestion>("QuestionNote" + note);
+			pick.tag = "QNote";
 			pick.transform.position = new Vector3(-2f + note * 0.3f, 0.9f, 4f);
 			pick.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.2f, 0.05f, 0.3f);
 			pick.gameObject.AddComponent<MeshRenderer>();

@@ -10,12 +10,10 @@ using Xunit;
 /// </summary>
 public class BoardTests : GameTest
 {
-	static readonly string[] BoardScripts = { "Ouija", "Ouija2", "PlayerSitDown", "isInfront", "SwitchQuestions", "XboxControls", "SaveHighscore", "PickQuestion" };
-
-	/// <summary>What the board's own scripts threw (the other parts' scripts are not set up here).</summary>
+	/// <summary>What the scene's scripts threw.</summary>
 	static string[] Thrown()
 	{
-		return Driver.Exceptions.Where(e => BoardScripts.Any(s => (e.StackTrace ?? "").Contains(" " + s + "."))).Select(e => e.ToString()).ToArray();
+		return Driver.Exceptions.Select(e => e.ToString()).ToArray();
 	}
 
 	static Ouija Board { get { return One<Ouija>(); } }
@@ -252,14 +250,14 @@ public class BoardTests : GameTest
 	public void APreparedQuestionFromANoteIsChosenInTheListAndAsked()
 	{
 		PlayerPrefs.SetInt("note10", 1);
-		PlayerPrefs.SetInt("note3", 1);
+		PlayerPrefs.SetInt("note4", 1);
 		Ouija ouija = Sit();
 		SwitchQuestions list = ouija.switchQues;
 		Press(KeyCode.LeftControl);
 		Assert.True(ouija.Canver.activeSelf);
 		Assert.Equal("HELLO", list.ques);
 		Press(KeyCode.RightArrow);
-		Assert.Equal("WHAT'S YOUR NAME?", list.ques);
+		Assert.Equal("ARE YOU THERE?", list.ques);
 		Press(KeyCode.RightArrow);
 		Press(KeyCode.LeftArrow);
 		Press(KeyCode.LeftArrow);
@@ -269,6 +267,21 @@ public class BoardTests : GameTest
 		Assert.Equal("HELLO", ouija.ouijaqa.text);
 		Assert.Contains("Greeting", ouija.TAG);
 		Assert.Equal(1, ouija.askedNumber);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void ANoteByTheBoardIsTakenWithALookAndAClickAndItsQuestionJoinsTheList()
+	{
+		Load("Main");
+		GameObject note = GameObject.Find("QuestionNote4");
+		Scenes.Player.transform.position = note.transform.position + new Vector3(0f, -0.8f, -1.5f);
+		Driver.Step();
+		Driver.Click();
+		Driver.Step();
+		Assert.Equal(4, Board.switchQues.collectedItems[0]);
+		Assert.Equal(1, PlayerPrefs.GetInt("note4"));
+		Assert.Equal(-1000f, note.transform.position.y);
 		Assert.Empty(Thrown());
 	}
 
@@ -518,18 +531,29 @@ public class BoardTests : GameTest
 	[Fact]
 	public void TheExampleTakesTypedLinesToTheBoardAndShowsTheAnswerAndScore()
 	{
+		// What the example prints: the texts as they change, and the cues an animation brings up.
 		var shown = new List<string>();
 		Action<UnityEngine.UI.Text> print = t => { if (t.gameObject.activeInHierarchy && t.text.Length > 0) shown.Add("[" + t.name + "] " + t.text); };
+		var printed = new System.IO.StringWriter();
+		System.IO.TextWriter console = Console.Out;
 		Driver.TextShown += print;
+		Console.SetOut(printed);
 		try
 		{
 			Load("Main");
 			foreach (string line in new[] { "hold W", "wait 0.4", "release W", "hold E", "wait 0.6", "release E", "type hello", "press Return", "wait 30" })
 				Program.Run(line);
 		}
-		finally { Driver.TextShown -= print; }
+		finally
+		{
+			Driver.TextShown -= print;
+			Console.SetOut(console);
+		}
+		shown.AddRange(printed.ToString().Split('\n').Select(l => l.TrimEnd('\r')));
 		Assert.Contains("[Question] HELLO", shown);
 		Assert.Contains("[Score] 0", shown);
-		Assert.Contains(shown, s => s.StartsWith("[Answer] "));
+		// The ghost chosen at random may spell a reply or stay silent; either way the example shows it.
+		Assert.Contains(shown, s => s.StartsWith("[Answer] ") || s == "[NoAnswer] (no answer)");
+		Assert.Empty(Thrown());
 	}
 }
