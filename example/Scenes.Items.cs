@@ -171,7 +171,7 @@ public static partial class Scenes
 			PickQuestion qnote = Thing<PickQuestion>("QuestionNote", "QNote", 15f);
 			qnote.Note = qnote.gameObject;
 			qnote.FpsC = Player.transform;
-			qnote.nrAdd = 3;
+			qnote.nrAdd = 5;
 			Pickup<Battery>("Battery", "Battery", 18f);
 			Pickup<Rockk>("Rock", "Rockk", 21f);
 			Pickup<Metal>("Metal", "Metal1", 24f);

@@ -110,16 +110,16 @@ public class ItemsTests : GameTest
 	public void AQuestionNoteJoinsTheListAndStaysTakenAfterALoad()
 	{
 		Load("Main");
-		PickQuestion q = One<PickQuestion>();
+		PickQuestion q = GameObject.Find("QuestionNote").GetComponent<PickQuestion>();
 		Face(q.gameObject);
 		Click();
 		Assert.Equal("Question added to list", q.text.text);
-		Assert.Equal(3, One<SwitchQuestions>().collectedItems[0]);
-		Assert.Equal(1, PlayerPrefs.GetInt("note3"));
+		Assert.Equal(5, One<SwitchQuestions>().collectedItems[0]);
+		Assert.Equal(1, PlayerPrefs.GetInt("note5"));
 		Assert.Equal(-1000f, q.transform.position.y);
 		Load("Main");
-		Assert.Equal(-1000f, One<PickQuestion>().transform.position.y);
-		Assert.Equal(3, One<SwitchQuestions>().collectedItems[0]);
+		Assert.Equal(-1000f, GameObject.Find("QuestionNote").transform.position.y);
+		Assert.Equal(5, One<SwitchQuestions>().collectedItems[0]);
 		NoFaults();
 	}
 
@@ -227,6 +227,8 @@ public class ItemsTests : GameTest
 		Face(candle);
 		Click();
 		Assert.False(candle.GetComponent<CandleLight>().isWorking);
+		// The hatch takes the crowbar only once the inventory has loaded, 0.3 s after the start.
+		Driver.Run(0.3f);
 		GameObject hatch = Tagged("Hatch");
 		Face(hatch);
 		Assert.True(ray.IconCrowbar.enabled);
