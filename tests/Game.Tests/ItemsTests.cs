@@ -401,6 +401,16 @@ public class ItemsTests : GameTest
 		NoFaults();
 	}
 
+	/// <summary>Brings the scene's monster out where it is seen, standing still: its hunting script is off.</summary>
+	static GameObject StandStill<T>(Vector3 at) where T : MonoBehaviour
+	{
+		T ai = One<T>();
+		ai.enabled = false;
+		ai.transform.position = at;
+		ai.gameObject.SetActive(true);
+		return ai.gameObject;
+	}
+
 	static SwitchItems Aim(KeyCode item)
 	{
 		Driver.Press(item);
@@ -416,6 +426,8 @@ public class ItemsTests : GameTest
 		PlayerPrefs.SetInt("Camera1Equipped", 1);
 		Load("Main");
 		Ouija ouija = One<Inventory>().ouija;
+		// The mannequin stands 10 units ahead; the other monsters are out of sight.
+		StandStill<AIMan>(new Vector3(2f, 0f, 10f));
 		SwitchItems sw = Aim(KeyCode.Alpha1);
 		EnableCam screen = One<EnableCam>();
 		Assert.True(sw.isZooming);
@@ -427,16 +439,15 @@ public class ItemsTests : GameTest
 		Click();
 		Driver.Run(0.2f);
 		Assert.Equal(1, PlayerPrefs.GetInt("PhotoAmount"));
-		int ghosts = sw.GOB.Length;
 		// The doll pays 30 / (60 / 20) within 8 units; a ghost within 15 pays 700 / 3 the first time.
-		Assert.Equal(10 + 233 * ghosts, ouija.SCORE);
-		Assert.Equal(1 + ghosts, ouija.TakenPictures);
+		Assert.Equal(10 + 233, ouija.SCORE);
+		Assert.Equal(2, ouija.TakenPictures);
 		Assert.InRange(before - screen.Battery, 1.25f, 1.25f + 0.75f * 0.3f);
 		// A second photo of the same ghost pays only 35 / 3.
 		Driver.Run(1.1f);
 		Click();
 		Driver.Run(0.2f);
-		Assert.Equal(20 + (233 + 12) * ghosts, ouija.SCORE);
+		Assert.Equal(20 + 233 + 12, ouija.SCORE);
 		// The flash drains faster.
 		Driver.Press(KeyCode.F);
 		Driver.Step();
@@ -489,6 +500,7 @@ public class ItemsTests : GameTest
 		PlayerPrefs.SetInt("VideoCamera1Equipped", 1);
 		Load("Main");
 		Ouija ouija = One<Inventory>().ouija;
+		StandStill<AIMan>(new Vector3(2f, 0f, 10f));
 		SwitchItems sw = Aim(KeyCode.Alpha2);
 		Assert.True(One<EnableCam1>().enabled);
 		Driver.Press(KeyCode.F);
@@ -496,9 +508,10 @@ public class ItemsTests : GameTest
 		Assert.True(sw.isRec);
 		Assert.True(sw.recObj.activeSelf);
 		Driver.Run(2.6f);
-		Assert.InRange(ouija.Recorded, 2.4f * (1 + sw.GOB.Length), 2.7f * (1 + sw.GOB.Length));
+		// Both the doll and the mannequin are filmed.
+		Assert.InRange(ouija.Recorded, 2.4f * 2, 2.7f * 2);
 		// The doll pays 10 a tick within 8 units while the flash is on; a ghost 80 / 3.
-		Assert.Equal(2 * (10 + 27 * sw.GOB.Length), ouija.SCORE);
+		Assert.Equal(2 * (10 + 27), ouija.SCORE);
 		Driver.Release(KeyCode.Mouse1);
 		Driver.Step();
 		Assert.False(sw.isRec);
@@ -508,7 +521,7 @@ public class ItemsTests : GameTest
 		int score = ouija.SCORE;
 		One<Inventory>().gopro1 = true;
 		Driver.Run(1.3f);
-		Assert.Equal(score + 200 * sw.GOB.Length, ouija.SCORE);
+		Assert.Equal(score + 200, ouija.SCORE);
 		NoFaults();
 	}
 
@@ -632,11 +645,11 @@ public class ItemsTests : GameTest
 		Assert.True(tripod.activeSelf);
 		Assert.Equal(preview.transform.position, tripod.transform.position);
 		Assert.True(sw.canInteract && sw.CanSwitch);
-		// Seen by the tripod, a ghost pays every 1.5 s.
-		int ghosts = sw.GOB.Length;
+		// Seen by the tripod, the woman pays every 1.5 s.
+		StandStill<AIWoman>(new Vector3(5f, 0f, 6f));
 		Ouija ouija = inv.ouija;
 		Driver.Run(1.6f);
-		Assert.Equal(100 * ghosts, ouija.SCORE);
+		Assert.Equal(100, ouija.SCORE);
 		// Hold E beside it to take it back.
 		Driver.Hold(KeyCode.E);
 		Driver.Run(0.7f);
