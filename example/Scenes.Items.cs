@@ -156,33 +156,33 @@ public static partial class Scenes
 			ray.characterControll = Player.GetComponent<CharacterController>();
 			ray.candleLit = new[] { Add<AudioSource>("CandleLit1", ui), Add<AudioSource>("CandleLit2", ui) };
 
-			// Things to look at in the house, a row in front of the player's start.
-			Door door = Thing<Door>("Door", "Door", 3f);
+			// Things to look at, a row to the right of the player's start, clear of the board and the house.
+			Door door = Thing<Door>("Door", "Door", 12f);
 			door.anim = door.gameObject.AddComponent<Animation>();
-			Door locked = Thing<Door>("LockedDoor", "Door", 6f);
+			Door locked = Thing<Door>("LockedDoor", "Door", 15f);
 			locked.anim = locked.gameObject.AddComponent<Animation>();
 			locked.isLocked = true;
 			locked.lockpickInfo = true;
-			Drawer drawer = Thing<Drawer>("Drawer", "Drawer", 9f);
+			Drawer drawer = Thing<Drawer>("Drawer", "Drawer", 18f);
 			drawer.anim = drawer.gameObject.AddComponent<Animation>();
-			gc note = Thing<gc>("Note", "Note", 12f);
+			gc note = Thing<gc>("Note", "Note", 21f);
 			Reads(note, Obj("NoteCloseUp", ui, false));
 			note.noteBody = "They came back every night. Do not answer them.";
-			PickQuestion qnote = Thing<PickQuestion>("QuestionNote", "QNote", 15f);
+			PickQuestion qnote = Thing<PickQuestion>("QuestionNote", "QNote", 24f);
 			qnote.Note = qnote.gameObject;
 			qnote.FpsC = Player.transform;
 			qnote.nrAdd = 5;
-			Pickup<Battery>("Battery", "Battery", 18f);
-			Pickup<Rockk>("Rock", "Rockk", 21f);
-			Pickup<Metal>("Metal", "Metal1", 24f);
-			Pickup<WoodPick>("Wood", "Wood2", 27f);
-			Pickup<Artifact>("Artifact", "Artifact", 30f);
-			BackPack found = Thing<BackPack>("LostBackpack", "Backpack", 33f, false);
+			Pickup<Battery>("Battery", "Battery", 27f);
+			Pickup<Rockk>("Rock", "Rockk", 30f);
+			Pickup<Metal>("Metal", "Metal1", 33f);
+			Pickup<WoodPick>("Wood", "Wood2", 36f);
+			Pickup<Artifact>("Artifact", "Artifact", 39f);
+			BackPack found = Thing<BackPack>("LostBackpack", "Backpack", 42f, false);
 			found.Note = found.gameObject;
 			found.Coll = found.gameObject.AddComponent<SphereCollider>();
 			GameObject sheet = Obj("QuestionSheet");
 			sheet.tag = "Question";
-			sheet.transform.position = new Vector3(36f, 0.8f, 2f);
+			sheet.transform.position = new Vector3(45f, 0.8f, 2f);
 			sheet.AddComponent<BoxCollider>();
 			sheet.AddComponent<MeshRenderer>();
 			gc sheetView = sheet.AddComponent<gc>();
@@ -265,7 +265,7 @@ public static partial class Scenes
 
 			// A haunted doll that pays for photos and footage.
 			GameObject doll = Obj("HauntedDoll");
-			doll.transform.position = new Vector3(-5f, 0.8f, 6f);
+			doll.transform.position = new Vector3(-3f, 0.8f, 6f);
 			doll.AddComponent<BoxCollider>();
 			doll.AddComponent<MeshRenderer>();
 			foreach (MonoBehaviour s in new MonoBehaviour[] { doll.AddComponent<AddPointsItems>(), doll.AddComponent<AddPointsRecordItems>() })
@@ -286,7 +286,7 @@ public static partial class Scenes
 			sw.GOB1 = new[] { doll };
 		}
 
-		/// <summary>A thing in the row in front of the start: tagged, boxed, drawn, with its script.</summary>
+		/// <summary>A thing in the row right of the start: tagged, boxed, drawn, with its script.</summary>
 		static T Thing<T>(string name, string tag, float x, bool box = true) where T : Component
 		{
 			T c = Add<T>(name);
