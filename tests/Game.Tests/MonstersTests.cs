@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,11 +7,6 @@ using Xunit;
 public class MonstersTests : GameTest
 {
 	static readonly string[] Mine = { "AIMan.", "AIWoman.", "AILeather.", "MonsterGirlAI.", "CreepyGirl.", "ShadowAI.", "Whisperer.", "Jumpscare.", "MonstersAppear.", "LookAtObject", "Closet.", "OpenClosetMonster.", "SpawnPointDetect.", "Health.", "KillScript" };
-
-	public MonstersTests()
-	{
-		Directory.CreateDirectory(Environment.GetEnvironmentVariable("UNITY_PREFS_DIR"));
-	}
 
 	/// <summary>What this part's scripts threw (the other parts' scripts run on placeholders here).</summary>
 	static string[] Faults()
@@ -114,6 +108,9 @@ public class MonstersTests : GameTest
 	public void TheMannequinStalksCrouchingFrozenWhileWatchedAndAPhotoMakesItChase()
 	{
 		Load("Main");
+		// The idle wait that OnEnable draws still runs and ends in a step of walking; seeded here,
+		// apart from the other parts' draws, so that it ends after the stalk is checked.
+		UnityEngine.Random.InitState(7);
 		AIMan man = Out<AIMan>(new Vector3(0, 0, 35), Vector3.back);
 		Driver.Run(1f, 0.1f);
 		Assert.True(man.isCrouching);
@@ -292,6 +289,8 @@ public class MonstersTests : GameTest
 	{
 		Load("Main");
 		Jumpscare scare = One<Jumpscare>();
+		// The backpack is shut: its closing clip leaves it unseen, which the stand-in's clips don't do.
+		scare.inv.alpha = 0;
 		Until(() => scare.JumpscareObj.activeSelf, 301f);
 		Assert.True(scare.JumpscareObj.activeSelf);
 		Assert.Equal(scare.spawnLoc.position, scare.JumpscareObj.transform.position);
@@ -452,10 +451,12 @@ public class MonstersTests : GameTest
 		Driver.Run(5f, 0.5f);
 		Assert.False(appear.randomm || appear.randomm2);
 		appear.ouija.SCORE = 300;
+		GameObject[] hunters = { appear.MonsterWoman, appear.MonsterLeather, appear.MonsterMannequin };
 		appear.RandomGhost();
-		appear.RandomGhost();
-		Assert.True(appear.MonsterWoman.activeSelf && appear.MonsterLeather.activeSelf);
+		Assert.True(appear.MonsterWoman.activeSelf ^ appear.MonsterLeather.activeSelf);
 		Assert.False(appear.MonsterMannequin.activeSelf);
+		appear.RandomGhost();
+		Assert.Equal(2, hunters.Count(h => h.activeSelf));
 		Load("Main");
 		appear = One<MonstersAppear>();
 		appear.ouija.SCORE = 1000;
