@@ -203,6 +203,8 @@ public class MonstersTests : GameTest
 		Assert.False(creepy.girl.activeSelf);
 		Assert.True(creepy.appeared >= 3);
 		creepy.appeared = 0;
+		// Outside, the mark moves to the player every few seconds: step away from where it is now.
+		Player.transform.position = creepy.testObj.position + new Vector3(0, 0, 15);
 		creepy.check = true;
 		Driver.Step(0.1f);
 		Assert.True(creepy.girl.activeSelf);
