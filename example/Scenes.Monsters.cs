@@ -39,7 +39,7 @@ public static partial class Scenes
 		front.allNoises = new[] { On<AudioSource>(front.gameObject) };
 		Door back = Trigger<Door>("BackDoor", "DoorC", new Vector3(0, 1, -8), new Vector3(2, 2, 1));
 		back.anim = On<Animation>(back.gameObject);
-		Drawer toilet = Trigger<Drawer>("Toilet", "DoorB", new Vector3(6, 1, 3), new Vector3(1, 2, 1));
+		Drawer toilet = Trigger<Drawer>("Toilet", "DoorB", new Vector3(6, 1, -3), new Vector3(1, 2, 1));
 		toilet.anim = On<Animation>(toilet.gameObject);
 		Closet closet = Trigger<Closet>("Closet", "Untagged", new Vector3(-6, 1, 3), new Vector3(1.5f, 2, 1.5f));
 		closet.drawer1 = Add<Drawer>("ClosetDoorLeft", closet.transform);

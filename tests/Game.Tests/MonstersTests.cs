@@ -139,8 +139,8 @@ public class MonstersTests : GameTest
 		Driver.Run(15f, 0.1f);
 		Assert.Equal(-1500f, woman.door.health);
 		Load("Main");
-		Player.transform.position = new Vector3(6, 0, 5);
-		woman = Out<AIWoman>(new Vector3(6, 0, -12), Vector3.forward);
+		Player.transform.position = new Vector3(6, 0, -1);
+		woman = Out<AIWoman>(new Vector3(6, 0, -18), Vector3.forward);
 		Drawer toilet = woman.Toilet;
 		Driver.Run(8f, 0.1f);
 		Assert.True(toilet.isOpen);
