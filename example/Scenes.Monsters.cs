@@ -26,7 +26,9 @@ public static partial class Scenes
 		// The grounds: checkpoints the hunters patrol, points they leave by, points they appear at.
 		Transform[] checkpoints = Points("Checkpoint", new[] { "Barn", "Campfire1", "Campfire2", "Shed", "Well", "Road" },
 			new Vector3(40, 0, 0), new Vector3(0, 0, 45), new Vector3(6, 0, 48), new Vector3(-40, 0, 10), new Vector3(20, 0, -40), new Vector3(-30, 0, -35));
-		Transform[] leave = Points("Leave", new[] { "North", "South" }, new Vector3(0, 0, 140), new Vector3(0, 0, -140));
+		// The ways out lie off the house's line: the agent walks straight, and a hunter leaving
+		// through the front door stays there, as a broken door keeps its trigger here.
+		Transform[] leave = Points("Leave", new[] { "NorthWest", "SouthEast" }, new Vector3(-100, 0, 100), new Vector3(100, 0, -100));
 		Transform[] appear = Points("Appear", new[] { "NE", "NW", "SE", "SW" },
 			new Vector3(70, 0, 70), new Vector3(-70, 0, 70), new Vector3(70, 0, -70), new Vector3(-70, 0, -70));
 		Transform inside = Obj("InsideHouse").transform;

@@ -8,7 +8,7 @@ public class MonstersTests : GameTest
 {
 	static readonly string[] Mine = { "AIMan.", "AIWoman.", "AILeather.", "MonsterGirlAI.", "CreepyGirl.", "ShadowAI.", "Whisperer.", "Jumpscare.", "MonstersAppear.", "LookAtObject", "Closet.", "OpenClosetMonster.", "SpawnPointDetect.", "Health.", "KillScript" };
 
-	/// <summary>What this part's scripts threw (the other parts' scripts run on placeholders here).</summary>
+	/// <summary>What this part's scripts threw (the other parts' faults are their tests' business).</summary>
 	static string[] Faults()
 	{
 		return Driver.Exceptions.Where(e => Mine.Any(m => (e.StackTrace ?? "").Contains(" " + m))).Select(e => e.ToString()).ToArray();
@@ -291,7 +291,7 @@ public class MonstersTests : GameTest
 	{
 		Load("Main");
 		Jumpscare scare = One<Jumpscare>();
-		// The backpack is shut: its closing clip leaves it unseen, which the stand-in's clips don't do.
+		// The backpack is shut: in the game its closing clip fades it out; here no clip moves it.
 		scare.inv.alpha = 0;
 		Until(() => scare.JumpscareObj.activeSelf, 301f);
 		Assert.True(scare.JumpscareObj.activeSelf);
@@ -457,6 +457,7 @@ public class MonstersTests : GameTest
 		appear.RandomGhost();
 		Assert.True(appear.MonsterWoman.activeSelf ^ appear.MonsterLeather.activeSelf);
 		Assert.False(appear.MonsterMannequin.activeSelf);
+		// A hunter already out is skipped, to the next in turn (past the leather man, the mannequin).
 		appear.RandomGhost();
 		Assert.Equal(2, hunters.Count(h => h.activeSelf));
 		Load("Main");
