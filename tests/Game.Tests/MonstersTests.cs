@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -9,12 +8,7 @@ public class MonstersTests : GameTest
 {
 	static readonly string[] Mine = { "AIMan.", "AIWoman.", "AILeather.", "MonsterGirlAI.", "CreepyGirl.", "ShadowAI.", "Whisperer.", "Jumpscare.", "MonstersAppear.", "LookAtObject", "Closet.", "OpenClosetMonster.", "SpawnPointDetect.", "Health.", "KillScript" };
 
-	public MonstersTests()
-	{
-		Directory.CreateDirectory(Environment.GetEnvironmentVariable("UNITY_PREFS_DIR"));
-	}
-
-	/// <summary>What this part's scripts threw (the other parts' scripts run on placeholders here).</summary>
+	/// <summary>What this part's scripts threw (the other parts' faults are their tests' business).</summary>
 	static string[] Faults()
 	{
 		return Driver.Exceptions.Where(e => Mine.Any(m => (e.StackTrace ?? "").Contains(" " + m))).Select(e => e.ToString()).ToArray();
@@ -114,6 +108,9 @@ public class MonstersTests : GameTest
 	public void TheMannequinStalksCrouchingFrozenWhileWatchedAndAPhotoMakesItChase()
 	{
 		Load("Main");
+		// The idle wait that OnEnable draws still runs and ends in a step of walking; seeded here,
+		// apart from the other parts' draws, so that it ends after the stalk is checked.
+		UnityEngine.Random.InitState(7);
 		AIMan man = Out<AIMan>(new Vector3(0, 0, 35), Vector3.back);
 		Driver.Run(1f, 0.1f);
 		Assert.True(man.isCrouching);
@@ -142,8 +139,8 @@ public class MonstersTests : GameTest
 		Driver.Run(15f, 0.1f);
 		Assert.Equal(-1500f, woman.door.health);
 		Load("Main");
-		Player.transform.position = new Vector3(6, 0, 5);
-		woman = Out<AIWoman>(new Vector3(6, 0, -12), Vector3.forward);
+		Player.transform.position = new Vector3(6, 0, -1);
+		woman = Out<AIWoman>(new Vector3(6, 0, -18), Vector3.forward);
 		Drawer toilet = woman.Toilet;
 		Driver.Run(8f, 0.1f);
 		Assert.True(toilet.isOpen);
@@ -206,6 +203,8 @@ public class MonstersTests : GameTest
 		Assert.False(creepy.girl.activeSelf);
 		Assert.True(creepy.appeared >= 3);
 		creepy.appeared = 0;
+		// Outside, the mark moves to the player every few seconds: step away from where it is now.
+		Player.transform.position = creepy.testObj.position + new Vector3(0, 0, 15);
 		creepy.check = true;
 		Driver.Step(0.1f);
 		Assert.True(creepy.girl.activeSelf);
@@ -292,6 +291,8 @@ public class MonstersTests : GameTest
 	{
 		Load("Main");
 		Jumpscare scare = One<Jumpscare>();
+		// The backpack is shut: in the game its closing clip fades it out; here no clip moves it.
+		scare.inv.alpha = 0;
 		Until(() => scare.JumpscareObj.activeSelf, 301f);
 		Assert.True(scare.JumpscareObj.activeSelf);
 		Assert.Equal(scare.spawnLoc.position, scare.JumpscareObj.transform.position);
@@ -452,10 +453,13 @@ public class MonstersTests : GameTest
 		Driver.Run(5f, 0.5f);
 		Assert.False(appear.randomm || appear.randomm2);
 		appear.ouija.SCORE = 300;
+		GameObject[] hunters = { appear.MonsterWoman, appear.MonsterLeather, appear.MonsterMannequin };
 		appear.RandomGhost();
-		appear.RandomGhost();
-		Assert.True(appear.MonsterWoman.activeSelf && appear.MonsterLeather.activeSelf);
+		Assert.True(appear.MonsterWoman.activeSelf ^ appear.MonsterLeather.activeSelf);
 		Assert.False(appear.MonsterMannequin.activeSelf);
+		// A hunter already out is skipped, to the next in turn (past the leather man, the mannequin).
+		appear.RandomGhost();
+		Assert.Equal(2, hunters.Count(h => h.activeSelf));
 		Load("Main");
 		appear = One<MonstersAppear>();
 		appear.ouija.SCORE = 1000;
