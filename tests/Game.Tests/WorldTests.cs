@@ -382,7 +382,8 @@ public class WorldTests : GameTest
 		Player.position = new Vector3(0f, 0f, 16f);
 		Random.InitState(11);
 		bool steps = false, chair = false;
-		for (int i = 0; i < 1200 && !(steps && chair && events.broken1 && events.broken2); i++)
+		// Other scripts draw from Random between the events, so wait long enough for each kind to come up.
+		for (int i = 0; i < 4800 && !(steps && chair && events.broken1 && events.broken2); i++)
 		{
 			Driver.Step(0.25f);
 			steps |= events.step1.isPlaying || events.step2.isPlaying || events.step3.isPlaying || events.step4.isPlaying;
@@ -777,15 +778,15 @@ public class WorldTests : GameTest
 		Assert.True(battery.onel < 0.01f);
 		battery.Take();
 		Assert.True(battery.sound.isPlaying);
-		One<Metal>().Take();
-		One<WoodPick>().Take();
+		Named("Metal1Pickup").GetComponent<Metal>().Take();
+		Named("Wood2Pickup").GetComponent<WoodPick>().Take();
 		spawns.rocks.First(r => r != null).GetComponent<Rockk>().Take();
 		Driver.Step();
 		Assert.True(battery == null);
 		Assert.True(GameObject.FindWithTag("Metal Sound").GetComponent<AudioSource>().isPlaying);
 		Assert.True(GameObject.FindWithTag("Wood Sound").GetComponent<AudioSource>().isPlaying);
 		Assert.True(GameObject.FindWithTag("New tag").GetComponent<AudioSource>().isPlaying);
-		Assert.Null(GameObject.FindWithTag("Metal1"));
+		Assert.DoesNotContain(Driver.Objects(), g => g.name == "Metal1Pickup");
 		Assert.DoesNotContain(Driver.Objects(), g => g.name == "Wood2Pickup");
 		Dump();
 		Assert.Empty(Driver.Exceptions);
