@@ -130,7 +130,8 @@ public static partial class Scenes
 		clock.health = health;
 		clock.creppyGirll = Find<CreepyGirl>().girl;
 		DetectLight detect = On<DetectLight>(player);
-		detect.Candle ??= heldCandle;
+		// The candle the player is seen by is the one in hand, which F also puts away.
+		detect.Candle = heldCandle;
 		detect.anim ??= lightning;
 
 		// The house: its inside, the shed, the events, the fan and the candles.
