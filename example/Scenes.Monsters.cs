@@ -18,7 +18,6 @@ public static partial class Scenes
 		On<CameraMove>(View.gameObject);
 		Player.GetComponent<FirstPersonController>().m_Camera = View;
 		Player.GetComponent<Crouching>().Player = Player;
-		Player.GetComponent<DetectLight>().Candle = Obj("Candle", View.transform, false);
 		Light flashlight = Add<Light>("Flashlight", View.transform);
 		flashlight.enabled = false;
 		GameObject cross = Obj("Cross", View.transform, false);
@@ -210,6 +209,7 @@ public static partial class Scenes
 		p.@object = g.transform;
 		p.render = g.transform;
 		p.wholeObj = g;
+		p.player = Player.transform;
 		p.monsterTag = g.tag;
 		p.Rayc = Obj("PhotoRay", View.transform).transform;
 		p.actualRange = 100;

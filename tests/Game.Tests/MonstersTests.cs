@@ -320,6 +320,7 @@ public class MonstersTests : GameTest
 	public void SanityRisesFarFromTheAreaWithHeartBreathAndBlurAndAbove220ThePlayerDiesAndAClickLeaves()
 	{
 		Load("Main");
+		One<SwitchItems>().Candle.SetActive(false);
 		Health health = Player.GetComponent<Health>();
 		Player.transform.position = new Vector3(0, 0, 90);
 		Driver.Run(1f, 0.1f);
@@ -345,6 +346,7 @@ public class MonstersTests : GameTest
 	public void AChaseRaisesSanityTo100AndItsEndEarnsTheAchievementWhileLightCalmsAndSixAMEndsTheHaunting()
 	{
 		Load("Main");
+		One<SwitchItems>().Candle.SetActive(false);
 		Health health = Player.GetComponent<Health>();
 		health.isChased = true;
 		Driver.Run(20f, 0.5f);
@@ -375,6 +377,7 @@ public class MonstersTests : GameTest
 	public void SightShrinksWhenCrouchedSittingOrWithTheCrossAndGrowsInLightAndAChaseIsLostUnseen()
 	{
 		Load("Main");
+		One<SwitchItems>().Candle.SetActive(false);
 		AIWoman woman = Out<AIWoman>(new Vector3(0, 0, -25), Vector3.forward);
 		Crouching crouch = woman.crouch;
 		crouch.isCrouched = true;
