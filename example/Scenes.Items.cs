@@ -43,8 +43,11 @@ public static partial class Scenes
 			// The backpack: Inventory with its tabs, pages, slots and arrows. It starts before SwitchItems.
 			GameObject pack = Obj("Backpack", ui);
 			pack.tag = "Invent";
-			pack.AddComponent<CanvasGroup>();
-			pack.AddComponent<Animation>();
+			// It is shut at the start; its clips fade it in as it opens and out as it closes.
+			pack.AddComponent<CanvasGroup>().alpha = 0f;
+			Animation packAnim = pack.AddComponent<Animation>();
+			packAnim["backpackOn"].clip.SetCurve("", typeof(CanvasGroup), "alpha", AnimationCurve.Linear(0f, 0f, 1f, 1f));
+			packAnim["backpackOff"].clip.SetCurve("", typeof(CanvasGroup), "alpha", AnimationCurve.Linear(0f, 1f, 1f, 0f));
 			Inventory inv = pack.AddComponent<Inventory>();
 			foreach (FieldInfo f in typeof(Inventory).GetFields())
 				if (f.FieldType == typeof(RawImage))

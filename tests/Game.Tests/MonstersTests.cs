@@ -291,8 +291,6 @@ public class MonstersTests : GameTest
 	{
 		Load("Main");
 		Jumpscare scare = One<Jumpscare>();
-		// The backpack is shut: in the game its closing clip fades it out; here no clip moves it.
-		scare.inv.alpha = 0;
 		Until(() => scare.JumpscareObj.activeSelf, 301f);
 		Assert.True(scare.JumpscareObj.activeSelf);
 		Assert.Equal(scare.spawnLoc.position, scare.JumpscareObj.transform.position);
