@@ -109,12 +109,7 @@ public static partial class Scenes
 	/// <summary>The game scene: the player, then each part of the house and its grounds.</summary>
 	static void Game()
 	{
-		Player = Obj("Player");
-		Player.tag = "Player";
-		Player.AddComponent<CharacterController>();
-		View = Add<Camera>("Camera", Player.transform);
-		View.tag = "MainCamera";
-		View.transform.localPosition = new Vector3(0f, 0.8f, 0f);
+		MakePlayer();
 		Board();
 		Items();
 		Monsters();
@@ -125,18 +120,24 @@ public static partial class Scenes
 	/// <summary>The mine, which the game loads from its entrance: plain ground and a way back.</summary>
 	static void Mine()
 	{
-		Player = Obj("Player");
-		Player.tag = "Player";
-		Player.AddComponent<CharacterController>();
-		View = Add<Camera>("Camera", Player.transform);
-		View.tag = "MainCamera";
-		View.transform.localPosition = new Vector3(0f, 0.8f, 0f);
+		MakePlayer();
 		Player.AddComponent<FirstPersonController>();
 		Ground("Rock", Vector3.zero, new Vector3(20f, 0.4f, 20f));
 		EnterMine exit = Trigger("MineExit", new Vector3(0f, 0f, 4f), new Vector3(3f, 3f, 3f)).AddComponent<EnterMine>();
 		exit.getOut = true;
 		exit.load1 = Ring();
 		Fill();
+	}
+
+	/// <summary>The player, tagged "Player", with its controller and its view a little above.</summary>
+	static void MakePlayer()
+	{
+		Player = Obj("Player");
+		Player.tag = "Player";
+		Player.AddComponent<CharacterController>();
+		View = Add<Camera>("Camera", Player.transform);
+		View.tag = "MainCamera";
+		View.transform.localPosition = new Vector3(0f, 0.8f, 0f);
 	}
 
 	public static GameObject Player;
