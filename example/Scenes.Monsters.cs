@@ -60,7 +60,7 @@ public static partial class Scenes
 		appearing.MonsterWoman = woman.gameObject;
 		appearing.MonsterLeather = leather.gameObject;
 		appearing.MonsterMannequin = man.gameObject;
-		((TripodLook)InScene(typeof(TripodLook))).player = woman.transform;
+		Find<TripodLook>().player = woman.transform;
 		foreach (MonoBehaviour h in new MonoBehaviour[] { woman, leather, man })
 		{
 			GameObject g = h.gameObject;
@@ -142,7 +142,7 @@ public static partial class Scenes
 		spawn.canDo = true;
 		scare.spawnLoc = spawn.transform;
 		scare.ys = spawn;
-		scare.inv = InScene(typeof(Inventory)).GetComponent<CanvasGroup>();
+		scare.inv = Find<Inventory>().GetComponent<CanvasGroup>();
 
 		// Sanity and death: the area's centre, the end text, the killers seen at death.
 		Health health = Player.GetComponent<Health>();
@@ -165,12 +165,6 @@ public static partial class Scenes
 				k.GetType().GetField(field).SetValue(k, value);
 		}
 		Player.GetComponent<KillScript>().PlayAnim1 = "AttackKill1";
-	}
-
-	// The scene's component of the type, active or not, or null.
-	static Component InScene(System.Type t)
-	{
-		return Driver.Objects().Select(g => g.GetComponent(t)).FirstOrDefault(c => c != null);
 	}
 
 	static Transform[] Points(string kind, string[] names, params Vector3[] at)
@@ -221,7 +215,7 @@ public static partial class Scenes
 		On<CameraFilterPack_Color_Noise>(View.gameObject);
 		if (g.GetComponent<Collider>() == null)
 			g.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
-		var s = (SwitchItems)InScene(typeof(SwitchItems));
+		SwitchItems s = Find<SwitchItems>();
 		s.GOB = (s.GOB ?? new GameObject[0]).Append(g).ToArray();
 		return p;
 	}

@@ -318,12 +318,6 @@ public static partial class Scenes
 		tips.alltips = new[] { "Crouch to be heard less.", "Rain puts the fire out sooner.", "Record the house to earn points.", "Leave in the car before dawn." };
 	}
 
-	/// <summary>The scene's first component of the type, active or not, or null.</summary>
-	static T Find<T>() where T : Component
-	{
-		return Driver.Objects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
-	}
-
 	static AudioClip[] Clips(string name, int count)
 	{
 		return Enumerable.Range(0, count).Select(i => new AudioClip { name = name + i }).ToArray();

@@ -32,6 +32,12 @@ public static partial class Scenes
 		return g.GetComponent<T>() ?? g.AddComponent<T>();
 	}
 
+	/// <summary>The scene's first component of the type, active or not, or null.</summary>
+	static T Find<T>() where T : Component
+	{
+		return Driver.Objects().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+	}
+
 	public static GameObject Obj(string name, Transform parent = null, bool active = true)
 	{
 		var g = new GameObject(name);
