@@ -84,9 +84,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
 		public static bool GetButton(string name) { return held.Contains("button:" + name); }
 		public static bool GetButtonDown(string name) { return down.Contains("button:" + name); }
-		public static bool GetButtonUp(string name) { return up.Contains("button:" + name); }
-		public static bool anyKey { get { return held.Count > 0; } }
-		public static bool anyKeyDown { get { return down.Count > 0; } }
 
 		// Movement axes follow the keys as well as what the driver sets.
 		public static float GetAxis(string name)
@@ -96,6 +93,5 @@ namespace UnityEngine
 			if (name == "Vertical") v += (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow) ? 1f : 0f) - (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow) ? 1f : 0f);
 			return Mathf.Clamp(v, -1f, 1f);
 		}
-		public static float GetAxisRaw(string name) { return GetAxis(name); }
 	}
 }

@@ -8,8 +8,6 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public class AnimationClip : Object
 	{
@@ -49,7 +47,6 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public float time;
 		public float speed = 1f;
-		public float weight = 1f;
 		public bool enabled;
 		public WrapMode wrapMode;
 		public int layer;
@@ -62,7 +59,6 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationClip clip;
-		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 		internal override void Reset() { base.Reset(); }
 
@@ -75,16 +71,12 @@ namespace UnityEngine
 				return s;
 			}
 		}
-		public void AddClip(AnimationClip c, string name) { this[name].clip = c; }
-		public AnimationClip GetClip(string name) { return this[name].clip; }
 		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
-		public int GetClipCount() { return states.Count; }
 
 		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
 		public bool IsPlaying(string name) { return states.TryGetValue(name, out AnimationState s) && s.enabled; }
 		public bool Play() { return clip != null && Play(clip.name); }
-		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
-		public bool Play(string name, PlayMode mode)
+		public bool Play(string name)
 		{
 			foreach (AnimationState other in states.Values) if (other.name != name) other.enabled = false;
 			AnimationState s = this[name];
@@ -94,12 +86,8 @@ namespace UnityEngine
 		}
 		public void CrossFade(string name) { Play(name); }
 		public void CrossFade(string name, float fadeLength) { Play(name); }
-		public void CrossFade(string name, float fadeLength, PlayMode mode) { Play(name); }
-		public AnimationState PlayQueued(string name) { if (!isPlaying) Play(name); return this[name]; }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { AnimationState s = this[name]; s.enabled = false; s.time = 0f; }
-		public void Rewind(string name) { this[name].time = 0f; }
-		public void Sample() { }
 
 		static bool Loops(AnimationState s) { return s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.clip.wrapMode == WrapMode.Loop; }
 		internal override void Tick()
@@ -135,22 +123,14 @@ namespace UnityEngine
 		}
 	}
 
-	public class RuntimeAnimatorController : Object { }
 	// Keeps the state it is given.
 	public class Animator : Behaviour
 	{
 		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public float speed = 1f;
-		public RuntimeAnimatorController runtimeAnimatorController;
 		public string currentState;
-		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
 		public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
-		public void SetTrigger(string name) { parameters[name] = true; }
-		public void ResetTrigger(string name) { parameters.Remove(name); }
 		public void Play(string state) { currentState = state; }
 		public void Play(string state, int layer) { currentState = state; }
 		public void Play(string state, int layer, float normalizedTime) { currentState = state; }
@@ -167,8 +147,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum AudioReverbPreset { Off, Generic, PaddedCell, Room, Bathroom, Livingroom, Stoneroom, Auditorium, Concerthall, Cave, Arena, Hangar, CarpetedHallway, Hallway, StoneCorridor, Alley, Forest, City, Mountains, Quarry, Plain, ParkingLot, SewerPipe, Underwater, Drugged, Dizzy, Psychotic, User }
-
 	// Plays nothing; isPlaying stays true while the clip's length runs (or for ever when it loops).
 	public class AudioSource : Behaviour
 	{
@@ -176,24 +154,18 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
 		public bool playOnAwake = true;
-		public float spatialBlend;
 		public float minDistance = 1f, maxDistance = 500f;
-		public float panStereo, reverbZoneMix = 1f, dopplerLevel = 1f;
 		public int priority = 128;
 		public float time;
 		bool playing;
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = true; time = 0f; }
 		public void Play(ulong delay) { Play(); }
-		public void PlayDelayed(float delay) { Play(); }
 		public void Stop() { playing = false; time = 0f; }
 		public void Pause() { playing = false; }
-		public void UnPause() { playing = true; }
 		public void PlayOneShot(AudioClip c) { oneShots++; lastOneShot = c; }
 		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { }
 		// What was played as one-shots, for a host that wants to know.
 		public int oneShots;
 		public AudioClip lastOneShot;
@@ -214,42 +186,25 @@ namespace UnityEngine
 
 	public class AudioReverbZone : Behaviour
 	{
-		public AudioReverbPreset reverbPreset;
 		public float minDistance = 10f, maxDistance = 15f;
 		public int room, reverb;
 	}
 
-	public class Texture : Object
-	{
-		public int width = 1, height = 1;
-	}
-	public class Texture2D : Texture
-	{
-		public Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-	}
-	public class Sprite : Object { public Texture2D texture; }
-	public class Shader : Object { public static Shader Find(string name) { return new Shader { name = name }; } }
+	public class Texture : Object { }
+	public class Texture2D : Texture { }
 
 	// Keeps its properties by name.
 	public class Material : Object
 	{
 		readonly Dictionary<string, object> props = new Dictionary<string, object>();
-		public Shader shader;
 		public Material() { }
-		public Material(Material source) { if (source != null) { foreach (var p in source.props) props[p.Key] = p.Value; shader = source.shader; } }
-		public Material(Shader shader) { this.shader = shader; }
+		public Material(Material source) { if (source != null) { foreach (var p in source.props) props[p.Key] = p.Value; } }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public void SetColor(string name, Color value) { props[name] = value; }
 		public Color GetColor(string name) { return props.TryGetValue(name, out object v) ? (Color)v : Color.white; }
 		public void SetFloat(string name, float value) { props[name] = value; }
 		public float GetFloat(string name) { return props.TryGetValue(name, out object v) ? (float)v : 0f; }
-		public void SetTexture(string name, Texture value) { props[name] = value; }
-		public Texture GetTexture(string name) { return props.TryGetValue(name, out object v) ? (Texture)v : null; }
-		public bool HasProperty(string name) { return props.ContainsKey(name); }
 		public void EnableKeyword(string keyword) { props["keyword:" + keyword] = true; }
-		public void DisableKeyword(string keyword) { props.Remove("keyword:" + keyword); }
 	}
 
 	public class Renderer : Component
@@ -257,9 +212,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		Material[] mats = { new Material() };
 		public Material material { get { return mats[0]; } set { mats[0] = value; } }
-		public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
 		public Material[] materials { get { return mats; } set { mats = value; } }
-		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
 		// Seen when some corner or the centre of its bounds is in the main camera's view.
 		public bool isVisible
 		{
@@ -282,34 +235,18 @@ namespace UnityEngine
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
-	public class LineRenderer : Renderer { }
-	public class Mesh : Object { }
-	public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
 
-	public enum LightType { Spot, Directional, Point, Area }
-	public enum LightShadows { None, Hard, Soft }
 	public class Light : Behaviour
 	{
 		public float intensity = 1f;
 		public float range = 10f;
-		public float spotAngle = 30f;
 		public Color color = Color.white;
-		public LightType type = LightType.Point;
-		public LightShadows shadows;
-		public float shadowStrength = 1f;
-		public float bounceIntensity = 1f;
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor, Depth, Nothing }
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f, farClipPlane = 1000f;
-		public float depth;
-		public int cullingMask = -1;
-		public Color backgroundColor;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public bool orthographic;
 		public float aspect { get { return Screen.width / (float)Screen.height; } }
 		public static Camera main { get { return GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); } }
 
@@ -319,11 +256,6 @@ namespace UnityEngine
 			Vector3 l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
 			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad), z = Mathf.Abs(l.z) < 1e-5f ? 1e-5f : l.z;
 			return new Vector3(0.5f + l.x / (z * t * aspect) * 0.5f, 0.5f + l.y / (z * t) * 0.5f, l.z);
-		}
-		public Vector3 WorldToScreenPoint(Vector3 p)
-		{
-			Vector3 v = WorldToViewportPoint(p);
-			return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
 		}
 		public Ray ViewportPointToRay(Vector3 v)
 		{
@@ -343,12 +275,6 @@ namespace UnityEngine
 			public MinMaxCurve(float min, float max) { constant = max; constantMin = min; constantMax = max; }
 			public static implicit operator MinMaxCurve(float constant) { return new MinMaxCurve(constant); }
 		}
-		public struct MinMaxGradient
-		{
-			public Color color;
-			public MinMaxGradient(Color color) { this.color = color; }
-			public static implicit operator MinMaxGradient(Color color) { return new MinMaxGradient(color); }
-		}
 		// Module views onto the system's values, as Unity's modules are.
 		public struct MainModule
 		{
@@ -357,21 +283,12 @@ namespace UnityEngine
 			public MinMaxCurve startSize { get { return ps.startSize; } set { ps.startSize = value.constant; } }
 			public MinMaxCurve startLifetime { get { return ps.startLifetime; } set { ps.startLifetime = value.constant; } }
 			public MinMaxCurve gravityModifier { get { return ps.gravityModifier; } set { ps.gravityModifier = value.constant; } }
-			public MinMaxGradient startColor { get { return ps.startColor; } set { ps.startColor = value.color; } }
 			public int maxParticles { get { return ps.maxParticles; } set { ps.maxParticles = value; } }
 			public bool loop { get { return ps.loop; } set { ps.loop = value; } }
 			public float simulationSpeed { get { return ps.playbackSpeed; } set { ps.playbackSpeed = value; } }
 			public float duration { get { return ps.duration; } }
 		}
-		public struct EmissionModule
-		{
-			internal ParticleSystem ps;
-			public bool enabled { get { return ps.enableEmission; } set { ps.enableEmission = value; } }
-			public MinMaxCurve rateOverTime { get { return ps.emissionRate; } set { ps.emissionRate = value.constant; } }
-			public MinMaxCurve rate { get { return ps.emissionRate; } set { ps.emissionRate = value.constant; } }
-		}
 		public MainModule main { get { return new MainModule { ps = this }; } }
-		public EmissionModule emission { get { return new EmissionModule { ps = this }; } }
 		public float startSpeed = 5f, startSize = 1f, startLifetime = 5f, gravityModifier, emissionRate = 10f, duration = 5f, playbackSpeed = 1f;
 		public Color startColor = Color.white;
 		public int maxParticles = 1000;
@@ -379,41 +296,25 @@ namespace UnityEngine
 		bool playing;
 		public bool isPlaying { get { return playing; } }
 		public bool isStopped { get { return !playing; } }
-		public int particleCount { get { return playing && enableEmission ? Mathf.Min(maxParticles, Mathf.RoundToInt(emissionRate)) : 0; } }
 		public void Play() { playing = true; }
 		public void Play(bool withChildren) { playing = true; }
 		public void Stop() { playing = false; }
 		public void Stop(bool withChildren) { playing = false; }
 		public void Pause() { playing = false; }
 		public void Clear() { }
-		public void Emit(int count) { }
 	}
-	public class ParticleSystemRenderer : Renderer { }
 
-	public enum WindZoneMode { Directional, Spherical }
 	public class WindZone : Component
 	{
-		public WindZoneMode mode;
 		public float windMain = 1f, windTurbulence = 1f, windPulseMagnitude = 0.5f, windPulseFrequency = 0.01f, radius = 20f;
 	}
 
-	public class TerrainData : Object
-	{
-		public float wavingGrassStrength = 0.5f, wavingGrassAmount = 0.5f, wavingGrassSpeed = 0.5f;
-		public Color wavingGrassTint = Color.white;
-	}
 	public class Terrain : Behaviour
 	{
-		public TerrainData terrainData = new TerrainData();
 		public float detailObjectDistance = 80f, detailObjectDensity = 1f, treeDistance = 5000f, basemapDistance = 1000f;
 		public static Terrain activeTerrain { get { return Object.FindObjectOfType<Terrain>(); } }
 	}
 
-	public class Canvas : Behaviour { }
-	public class RectTransform : Transform
-	{
-		public Vector2 anchoredPosition, sizeDelta;
-	}
 }
 
 namespace UnityEngine.Rendering

@@ -8,7 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Object
@@ -16,7 +15,6 @@ namespace UnityEngine
 		internal bool destroyed;
 		string _name;
 		public virtual string name { get { return _name; } set { _name = value; } }
-		public HideFlags hideFlags;
 
 		public static bool operator ==(Object a, Object b)
 		{
@@ -39,8 +37,6 @@ namespace UnityEngine
 			if (obj == null) return;
 			Scene.Current.ScheduleDestroy(obj, Time.time + t);
 		}
-		public static void DestroyImmediate(Object obj) { if (obj != null) Scene.Current.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object obj) { }
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
@@ -87,7 +83,6 @@ namespace UnityEngine
 		bool _active = true;
 		public string tag = "Untagged";
 		public int layer;
-		public bool isStatic;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
@@ -110,7 +105,6 @@ namespace UnityEngine
 			_active = value;
 			if (was != activeInHierarchy) Scene.Current.ActivationChanged(this, !was);
 		}
-		public void SetActiveRecursively(bool value) { SetActive(value); }
 		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -197,13 +191,6 @@ namespace UnityEngine
 			return Scene.Current.AllObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
 		}
 
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject g = new GameObject(type.ToString());
-			g.AddComponent<MeshRenderer>();
-			g.AddComponent<BoxCollider>();
-			return g;
-		}
 
 		// Instantiate: a copy of the hierarchy with its components' field values, references inside it
 		// pointed at the copies, as Unity's Instantiate does.
@@ -291,7 +278,6 @@ namespace UnityEngine
 				if (this is MonoBehaviour && gameObject.activeInHierarchy && awoken) Messages.Send(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
 		internal bool awoken, started;
 		internal override void Reset() { awoken = started = false; }
 	}
@@ -301,7 +287,6 @@ namespace UnityEngine
 		internal List<Coroutine> coroutines = new List<Coroutine>();
 		internal override void Reset() { base.Reset(); coroutines = new List<Coroutine>(); }
 
-		public bool useGUILayout;
 		public static void print(object message) { Debug.Log(message); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
@@ -317,17 +302,14 @@ namespace UnityEngine
 			object r = Messages.Call(this, methodName, value == null ? new object[0] : new[] { value });
 			return r is IEnumerator e ? StartCoroutine(e) : null;
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in coroutines.Where(c => c.root == routine)) c.done = true; }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
 		public void StopCoroutine(string methodName) { foreach (Coroutine c in coroutines.Where(c => c.method == methodName || c.root.GetType().Name.Contains("<" + methodName + ">"))) c.done = true; }
 		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
 
 		public void Invoke(string methodName, float time) { StartCoroutine(Invoking(methodName, time, -1f)); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { StartCoroutine(Invoking(methodName, time, repeatRate)); }
 		public void CancelInvoke() { foreach (Coroutine c in coroutines.Where(c => c.method != null)) c.done = true; }
 		public void CancelInvoke(string methodName) { foreach (Coroutine c in coroutines.Where(c => c.method == methodName)) c.done = true; }
-		public bool IsInvoking(string methodName) { return coroutines.Any(c => c.method == methodName && !c.done); }
 		IEnumerator Invoking(string methodName, float time, float repeat)
 		{
 			coroutines.Last().method = methodName;
@@ -359,7 +341,6 @@ namespace UnityEngine
 		{
 			if (Call(c, name, args) is IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e);
 		}
-		internal static bool Has(Component c, string name) { return Find(c.GetType(), name, 0) != null || Find(c.GetType(), name, 1) != null; }
 		internal static object Call(Component c, string name, params object[] args)
 		{
 			MethodInfo m = Find(c.GetType(), name, args.Length);

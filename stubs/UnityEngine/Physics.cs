@@ -9,7 +9,6 @@ namespace UnityEngine
 {
 	public enum ForceMode { Force, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
 	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	public struct Ray
 	{
@@ -64,8 +63,6 @@ namespace UnityEngine
 		public int value;
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-		public static int NameToLayer(string name) { return -1; }
-		public static int GetMask(params string[] names) { return -1; }
 	}
 
 	public class Collision
@@ -88,13 +85,11 @@ namespace UnityEngine
 		public Vector3 moveDirection { get; internal set; }
 	}
 
-	public class PhysicMaterial : Object { }
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public PhysicMaterial material;
 		public Rigidbody attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
 		internal virtual Vector3 Size { get { return Vector3.one; } }
 		internal virtual Vector3 Center { get { return Vector3.zero; } }
@@ -133,7 +128,6 @@ namespace UnityEngine
 		internal override Vector3 Size { get { return new Vector3(radius * 2f, height, radius * 2f); } }
 		internal override Vector3 Center { get { return center; } }
 	}
-	public class MeshCollider : Collider { public bool convex; }
 
 	// Moves by what it is told, stopped by nothing; collider hits are reported to the scripts.
 	public class CharacterController : Collider
@@ -142,7 +136,6 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 velocity { get; private set; }
 		public bool isGrounded { get; private set; } = true;
-		public CollisionFlags collisionFlags { get; private set; }
 		internal override Vector3 Size { get { return new Vector3(radius * 2f, height, radius * 2f); } }
 		internal override Vector3 Center { get { return center; } }
 		public CollisionFlags Move(Vector3 motion)
@@ -158,12 +151,11 @@ namespace UnityEngine
 						if (s is MonoBehaviour) Messages.Send(s, "OnControllerColliderHit", new ControllerColliderHit { controller = this, collider = c, point = c.ClosestPointOnBounds(transform.position), moveDirection = motion.normalized });
 			return CollisionFlags.Below;
 		}
-		public bool SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime); return true; }
 	}
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
+		public Vector3 velocity;
 		public float mass = 1f, drag, angularDrag = 0.05f;
 		public bool isKinematic, useGravity = true, detectCollisions = true;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
@@ -180,11 +172,7 @@ namespace UnityEngine
 		public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.rotation * force, mode); }
 		public void AddTorque(Vector3 torque) { }
 		public void AddTorque(Vector3 torque, ForceMode mode) { }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion r) { transform.rotation = r; }
-		public void Sleep() { velocity = Vector3.zero; }
 		public bool IsSleeping() { return isKinematic || velocity.sqrMagnitude < 1e-4f; }
-		public void WakeUp() { }
 	}
 
 	public static class Physics
@@ -229,10 +217,6 @@ namespace UnityEngine
 		{
 			return Raycast(ray.origin, ray.direction, out RaycastHit hit, maxDistance, layerMask);
 		}
-		public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(start, end - start, (end - start).magnitude, layerMask);
-		}
 		// The capsule swept along the direction: every collider whose bounds the swept box meets.
 		public static RaycastHit[] CapsuleCastAll(Vector3 point1, Vector3 point2, float radius, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
@@ -244,10 +228,6 @@ namespace UnityEngine
 			return Colliders().Where(c => InMask(c, layerMask) && c.bounds.Intersects(swept))
 				.Select(c => new RaycastHit { collider = c, point = c.ClosestPointOnBounds(mid), distance = Vector3.Distance(mid, c.ClosestPointOnBounds(mid)) })
 				.OrderBy(h => h.distance).ToArray();
-		}
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers)
-		{
-			return Colliders().Where(c => InMask(c, layerMask) && Vector3.Distance(c.ClosestPointOnBounds(position), position) <= radius).ToArray();
 		}
 
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
@@ -314,23 +294,16 @@ namespace UnityEngine.AI
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance, radius = 0.5f, height = 2f, baseOffset;
-		public bool autoBraking = true, updateRotation = true, updatePosition = true;
 		Vector3 dest;
 		bool hasDest;
 		bool stopped;
 		public Vector3 velocity { get; private set; }
 		public Vector3 destination { get { return dest; } set { SetDestination(value); } }
 		public bool SetDestination(Vector3 target) { dest = target; hasDest = true; return true; }
-		public bool hasPath { get { return hasDest; } }
-		public bool pathPending { get { return false; } }
-		public bool isOnNavMesh { get { return true; } }
 		public bool isStopped { get { return stopped; } set { stopped = value; } }
 		public float remainingDistance { get { return hasDest ? Vector3.Distance(Flat(transform.position), Flat(dest)) : 0f; } }
 		static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0f, v.z); }
 		public void Stop() { stopped = true; }
-		public void Resume() { stopped = false; }
-		public void ResetPath() { hasDest = false; }
-		public bool Warp(Vector3 p) { transform.position = p; return true; }
 		internal override void Tick()
 		{
 			velocity = Vector3.zero;
@@ -341,7 +314,7 @@ namespace UnityEngine.AI
 			Vector3 move = to / d * Mathf.Min(step, d - stoppingDistance > 0f ? d - stoppingDistance : d);
 			transform.position += move;
 			velocity = Time.deltaTime > 0f ? move / Time.deltaTime : Vector3.zero;
-			if (updateRotation) transform.rotation = Quaternion.LookRotation(to);
+			transform.rotation = Quaternion.LookRotation(to);
 		}
 	}
 }

@@ -13,8 +13,6 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public class WaitForEndOfFrame : YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -71,8 +69,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float unscaledTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 		internal static float levelLoadTime;
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
@@ -82,8 +78,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
-		public static void LogError(object message) { Console.WriteLine(message); }
 		public static void LogException(Exception e) { Console.WriteLine(e); Driver.Exceptions.Add(e); }
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
@@ -177,7 +171,7 @@ namespace UnityEngine
 			Physics.Simulate(all);
 			foreach (Component c in Live<Component>(all)) c.Tick();
 			foreach (MonoBehaviour m in Live<MonoBehaviour>(all))
-				if (m.started || !m.awoken) Messages.Call(m, "Update");
+				if (m.started) Messages.Call(m, "Update");
 			foreach (MonoBehaviour m in all.OfType<MonoBehaviour>().Where(m => !m.destroyed).ToArray())
 			{
 				foreach (Coroutine co in m.coroutines.ToArray()) co.FrameStep();
@@ -284,10 +278,7 @@ namespace UnityEngine
 		public static void Release(KeyCode key) { Input.Queue(key.ToString(), false, false); }
 		public static void Click(int button = 0) { Press(KeyCode.Mouse0 + button); }
 		public static void PressButton(string button) { Input.Queue("button:" + button, true, true); }
-		public static void HoldButton(string button) { Input.Queue("button:" + button, true, false); }
-		public static void ReleaseButton(string button) { Input.Queue("button:" + button, false, false); }
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
 		public static void Type(string text) { Input.typed += text; }
-		public static void SetMousePosition(Vector3 position) { Input.mousePosition = position; }
 	}
 }

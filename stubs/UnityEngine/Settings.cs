@@ -12,13 +12,8 @@ namespace UnityEngine
 	{
 		public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
 		public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
-		public static string loadedLevelName { get { return Scene.Current.name; } }
-		public static int loadedLevel { get { return Scene.Current.buildIndex; } }
 		public static void Quit() { Console.WriteLine("[Application.Quit]"); Driver.QuitRequested = true; }
 		public static string dataPath { get { return PlayerPrefs.Folder; } }
-		public static string persistentDataPath { get { return PlayerPrefs.Folder; } }
-		public static bool isEditor { get { return false; } }
-		public static int targetFrameRate = -1;
 	}
 
 	// Kept in one file, "prefs.txt", in the folder that UNITY_PREFS_DIR names (by default the user's
@@ -55,8 +50,6 @@ namespace UnityEngine
 		static void Set(string key, string value) { Values[key] = value; Save(); }
 		public static void Save() { File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value)); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
@@ -71,25 +64,15 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out string v) ? v.Replace("\\n", "\n") : defaultValue; }
-		public static void SetString(string key, string value) { Set(key, value.Replace("\n", "\\n")); }
 	}
 
-	public struct Resolution
-	{
-		public int width, height, refreshRate;
-		public override string ToString() { return width + " x " + height; }
-	}
 
 	public static class Screen
 	{
 		public static int width = 1920, height = 1080;
 		public static bool fullScreen = true;
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-		public static Resolution[] resolutions { get { return new[] { new Resolution { width = 1280, height = 720, refreshRate = 60 }, new Resolution { width = 1920, height = 1080, refreshRate = 60 } }; } }
 		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 		public static void SetResolution(int w, int h, bool full, int refreshRate) { SetResolution(w, h, full); }
-		public static bool lockCursor;
-		public static bool showCursor = true;
 	}
 
 	public enum CursorLockMode { None, Locked, Confined }
@@ -104,23 +87,14 @@ namespace UnityEngine
 		static int level = 3;
 		public static string[] names = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
 		public static int vSyncCount = 1;
-		public static float lodBias = 1f;
 		public static int GetQualityLevel() { return level; }
 		public static void SetQualityLevel(int index) { level = index; }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
 	}
 
-	public enum FogMode { Linear = 1, Exponential, ExponentialSquared }
 	public static class RenderSettings
 	{
 		public static bool fog;
-		public static Color fogColor;
-		public static float fogDensity;
-		public static float fogStartDistance, fogEndDistance;
-		public static FogMode fogMode = FogMode.ExponentialSquared;
-		public static Color ambientLight;
-		public static float ambientIntensity = 1f;
-		public static Material skybox;
 	}
 }
 
@@ -137,6 +111,5 @@ namespace UnityEngine.SceneManagement
 		// Loads at the end of the frame, through the builder that the host registered.
 		public static void LoadScene(string name) { Driver.RequestLoad(name); }
 		public static void LoadScene(int index) { Driver.RequestLoad(Driver.SceneName(index)); }
-		public static Scene GetActiveScene() { return new Scene { name = UnityEngine.Scene.Current.name, buildIndex = UnityEngine.Scene.Current.buildIndex }; }
 	}
 }

@@ -8,23 +8,16 @@ namespace UnityEngine.UI
 	{
 		public Color color = Color.white;
 		public Material material;
-		public bool raycastTarget = true;
 		public float alpha = 1f;
 		// The fade is immediate: the alpha is the target one.
 		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { this.alpha = alpha; }
-		public void CrossFadeColor(Color target, float duration, bool ignoreTimeScale, bool useAlpha) { color = target; }
 	}
-	public class MaskableGraphic : Graphic { }
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public class Font : Object { }
 
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		string _text = "";
 		public int fontSize = 14;
-		public Font font;
-		public TextAnchor alignment;
 		public string text
 		{
 			get { return _text; }
@@ -37,15 +30,13 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class RawImage : MaskableGraphic
+	public class RawImage : Graphic
 	{
 		public Texture texture;
 	}
 
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
-		public Sprite sprite;
-		public float fillAmount = 1f;
 	}
 
 	public class Slider : Behaviour
@@ -60,13 +51,10 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Button : Behaviour { public bool interactable = true; }
 
-	public class BaseMeshEffect : Behaviour { }
-	public class Shadow : BaseMeshEffect
+	public class Shadow : Behaviour
 	{
 		public Color effectColor = new Color(0f, 0f, 0f, 0.5f);
-		public Vector2 effectDistance = new Vector2(1f, -1f);
 	}
 	public class Outline : Shadow { }
 }
