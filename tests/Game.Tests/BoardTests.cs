@@ -10,12 +10,6 @@ using Xunit;
 /// </summary>
 public class BoardTests : GameTest
 {
-	/// <summary>What the scene's scripts threw.</summary>
-	static string[] Thrown()
-	{
-		return Driver.Exceptions.Select(e => e.ToString()).ToArray();
-	}
-
 	static Ouija Board { get { return One<Ouija>(); } }
 	static PlayerSitDown Seat { get { return One<PlayerSitDown>(); } }
 

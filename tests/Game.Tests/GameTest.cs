@@ -35,6 +35,12 @@ public abstract class GameTest : IDisposable
 		return Driver.Objects().SelectMany(g => g.GetComponents<T>()).First();
 	}
 
+	/// <summary>What the scene's scripts threw (logged and swallowed, as Unity does).</summary>
+	protected static string[] Thrown()
+	{
+		return Driver.Exceptions.Select(e => e.ToString()).ToArray();
+	}
+
 	/// <summary>Loads the scene and lets its objects start.</summary>
 	protected static void Load(string scene)
 	{

@@ -32,7 +32,7 @@ public class ItemsTests : GameTest
 
 	static void NoFaults()
 	{
-		Assert.Empty(Driver.Exceptions.Select(e => e.ToString()).Distinct());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]

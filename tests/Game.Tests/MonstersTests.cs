@@ -6,14 +6,6 @@ using Xunit;
 /// <summary>Monsters, sanity and death, through the "Main" scene as the example builds it.</summary>
 public class MonstersTests : GameTest
 {
-	static readonly string[] Mine = { "AIMan.", "AIWoman.", "AILeather.", "MonsterGirlAI.", "CreepyGirl.", "ShadowAI.", "Whisperer.", "Jumpscare.", "MonstersAppear.", "LookAtObject", "Closet.", "OpenClosetMonster.", "SpawnPointDetect.", "Health.", "KillScript" };
-
-	/// <summary>What this part's scripts threw (the other parts' faults are their tests' business).</summary>
-	static string[] Faults()
-	{
-		return Driver.Exceptions.Where(e => Mine.Any(m => (e.StackTrace ?? "").Contains(" " + m))).Select(e => e.ToString()).ToArray();
-	}
-
 	static GameObject Player { get { return Scenes.Player; } }
 
 	/// <summary>Sends the monster out at a spot, facing a way, as MonstersAppear does.</summary>
@@ -41,7 +33,7 @@ public class MonstersTests : GameTest
 		Driver.Run(15.5f, 0.25f);
 		Assert.True(appear.GirlOut);
 		Assert.True(appear.MonsterGirl.activeSelf);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -69,7 +61,7 @@ public class MonstersTests : GameTest
 		Driver.Press(KeyCode.Escape);
 		Driver.Run(2f, 0.1f);
 		Assert.Equal("MainMenu", Driver.ActiveScene);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -87,7 +79,7 @@ public class MonstersTests : GameTest
 		Assert.False(leather.gameObject.activeSelf);
 		Assert.False(appear.ghostOut);
 		Assert.DoesNotContain(leather.Visited, v => v);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -101,7 +93,7 @@ public class MonstersTests : GameTest
 		Driver.Run(1.5f, 0.1f);
 		Assert.True(leather.chasing);
 		Assert.True(leather.heard);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -125,7 +117,7 @@ public class MonstersTests : GameTest
 		Driver.Run(3f, 0.1f);
 		Assert.True(man.canDo);
 		Assert.True(man.transform.position.z < 30f);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -144,7 +136,7 @@ public class MonstersTests : GameTest
 		Drawer toilet = woman.Toilet;
 		Driver.Run(8f, 0.1f);
 		Assert.True(toilet.isOpen);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -162,7 +154,7 @@ public class MonstersTests : GameTest
 		Assert.True(closet.drawer1.isOpen && closet.drawer2.isOpen);
 		Assert.False(closet.inCloset);
 		Assert.True(woman.canSeeYou);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -180,7 +172,7 @@ public class MonstersTests : GameTest
 		KillScript1 kill = Player.GetComponent<KillScript1>();
 		Assert.True(kill.getOut);
 		Assert.False(Player.GetComponent<CharacterController>().enabled);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -212,7 +204,7 @@ public class MonstersTests : GameTest
 		Driver.Step(0.1f);
 		Assert.False(creepy.girl.activeSelf);
 		Assert.Equal(0, creepy.appeared);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -235,7 +227,7 @@ public class MonstersTests : GameTest
 		Driver.Run(30f, 0.25f);
 		Assert.False(shadow.isrun);
 		Assert.False(shadow.shadowRun.activeSelf);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -257,7 +249,7 @@ public class MonstersTests : GameTest
 		shadow.Run();
 		Assert.False(shadow.isrun);
 		Assert.True(shadow.pickLoc);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	static void Until(Func<bool> done, float seconds, float dt = 0.25f)
@@ -283,7 +275,7 @@ public class MonstersTests : GameTest
 		Until(() => whisperer.transform.localPosition != spot, 61f);
 		Assert.NotEqual(spot, whisperer.transform.localPosition);
 		Assert.False(whisperer.audio1.isPlaying);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -311,7 +303,7 @@ public class MonstersTests : GameTest
 		Assert.False(scare.ys.canDo);
 		Assert.False(scare.JumpscareObj.activeSelf);
 		Assert.True(scare.scareLoad > load);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -337,7 +329,7 @@ public class MonstersTests : GameTest
 		Driver.PressButton("Fire1");
 		Driver.Run(2f, 0.1f);
 		Assert.Equal("MainMenu", Driver.ActiveScene);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -368,7 +360,7 @@ public class MonstersTests : GameTest
 		Assert.False(clock.monst.ghostOut || clock.monst.GirlOut);
 		Assert.False(clock.creppyGirll.activeSelf);
 		Assert.True(health.mentalHealth > 220f);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -402,7 +394,7 @@ public class MonstersTests : GameTest
 		Driver.Run(8f, 0.1f);
 		Assert.False(woman.chasing);
 		Assert.Equal("Looking", woman.currentState);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -442,7 +434,7 @@ public class MonstersTests : GameTest
 			Driver.Step(0.5f);
 		}
 		Assert.True(most > 15);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -472,7 +464,7 @@ public class MonstersTests : GameTest
 		appear.RandomGhost();
 		Assert.False(appear.monster3);
 		Assert.True(appear.monster1 ^ appear.monster2);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -495,6 +487,6 @@ public class MonstersTests : GameTest
 		Driver.PressButton("Fire1");
 		Driver.Run(2f, 0.1f);
 		Assert.Equal("MainMenu", Driver.ActiveScene);
-		Assert.Empty(Faults());
+		Assert.Empty(Thrown());
 	}
 }

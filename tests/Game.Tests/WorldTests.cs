@@ -1,19 +1,9 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 public class WorldTests : GameTest
 {
-	readonly ITestOutputHelper output;
-	public WorldTests(ITestOutputHelper output) { this.output = output; }
-
-	void Dump()
-	{
-		foreach (var e in Driver.Exceptions.GroupBy(e => e.GetType().Name + " " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()))
-			output.WriteLine(e.Count() + " x " + e.Key);
-	}
-
 	static Transform Player { get { return GameObject.FindWithTag("Player").transform; } }
 	static float Yaw(Transform t) { float y = t.eulerAngles.y % 360f; return y > 180f ? y - 360f : y; }
 	static GameObject Named(string name) { return Driver.Objects().First(g => g.name == name); }
@@ -46,8 +36,7 @@ public class WorldTests : GameTest
 		Assert.Equal(2f, fpc.m_WalkSpeed);
 		Assert.Equal(0.1f, feet.volume);
 		Assert.True(bob.anim.IsPlaying("Idle"));
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -69,8 +58,7 @@ public class WorldTests : GameTest
 		Driver.Run(1f, 0.25f);
 		Assert.True(crouch.CanRun);
 		Assert.Equal(5.5f, fpc.m_RunSpeed);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -98,8 +86,7 @@ public class WorldTests : GameTest
 		Driver.Hold(KeyCode.S);
 		Driver.Run(0.2f);
 		Assert.Equal(-178f, Yaw(view), 1);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -196,8 +183,7 @@ public class WorldTests : GameTest
 		Assert.Equal("MainMenu", Driver.ActiveScene);
 		Driver.Step();
 		Assert.Equal(1f, Time.timeScale);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -281,8 +267,7 @@ public class WorldTests : GameTest
 		weather.RandomTimeWind = 1f;
 		Driver.Run(1.5f);
 		Assert.InRange(weather.RandomTimeWind, 15f, 109f);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -394,8 +379,7 @@ public class WorldTests : GameTest
 		Assert.False(events.vase1.gameObject.activeSelf);
 		Assert.Contains(Driver.Objects(), g => g.name == "VasePieces(Clone)");
 		Assert.True(events.addP.ouija.SCORE >= 80);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -499,8 +483,7 @@ public class WorldTests : GameTest
 		dry = fire.Lighty.range;
 		Driver.Run(8f, 0.25f);
 		Assert.InRange(dry - fire.Lighty.range, 0.98f, 1.02f);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -560,8 +543,7 @@ public class WorldTests : GameTest
 		fan.PlayFan();
 		Driver.Run(1.1f);
 		Assert.Equal(1f, fan.anim["FanSpin"].speed);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -599,8 +581,7 @@ public class WorldTests : GameTest
 		Assert.Equal("Main", Driver.ActiveScene);
 		Driver.Run(1f);
 		Assert.Equal("MainMenu", Driver.ActiveScene);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -667,8 +648,7 @@ public class WorldTests : GameTest
 		Assert.False(Player.GetComponent<Health>().basement);
 		Assert.True(Camera.main.GetComponent<VolumetricFog>().enabled);
 		Assert.Equal(hatch.posTel1.position, Player.position);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -711,8 +691,7 @@ public class WorldTests : GameTest
 		Driver.Release(KeyCode.E);
 		Driver.Step();
 		Assert.Equal("Main", Driver.ActiveScene);
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
@@ -788,8 +767,7 @@ public class WorldTests : GameTest
 		Assert.True(GameObject.FindWithTag("New tag").GetComponent<AudioSource>().isPlaying);
 		Assert.DoesNotContain(Driver.Objects(), g => g.name == "Metal1Pickup");
 		Assert.DoesNotContain(Driver.Objects(), g => g.name == "Wood2Pickup");
-		Dump();
-		Assert.Empty(Driver.Exceptions);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
