@@ -365,14 +365,6 @@ public static partial class Scenes
 			return slot;
 		}
 
-		/// <summary>A hold-to-use progress ring: drawn by a renderer that keeps its progress.</summary>
-		static GameObject Ring(string name, Transform parent)
-		{
-			GameObject g = Obj(name, parent);
-			g.AddComponent<MeshRenderer>().enabled = false;
-			return g;
-		}
-
 		/// <summary>A placing preview in front of the view: hidden, a trigger that moves with the player.</summary>
 		static T Preview<T>(string name) where T : MonoBehaviour
 		{

@@ -174,12 +174,8 @@ public static partial class Scenes
 
 	static T Trigger<T>(string name, string tag, Vector3 at, Vector3 size) where T : Component
 	{
-		T c = Add<T>(name);
+		T c = Trigger(name, at, size).AddComponent<T>();
 		c.tag = tag;
-		c.transform.position = at;
-		BoxCollider box = c.gameObject.AddComponent<BoxCollider>();
-		box.size = size;
-		box.isTrigger = true;
 		return c;
 	}
 

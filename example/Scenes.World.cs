@@ -346,10 +346,10 @@ public static partial class Scenes
 		return g;
 	}
 
-	/// <summary>The ring that fills while E is held.</summary>
-	static GameObject Ring()
+	/// <summary>The ring that fills while E is held: drawn by a renderer that keeps its progress.</summary>
+	static GameObject Ring(string name = "HoldRing", Transform parent = null)
 	{
-		GameObject g = Obj("HoldRing");
+		GameObject g = Obj(name, parent);
 		g.AddComponent<MeshRenderer>().enabled = false;
 		return g;
 	}
