@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,14 +13,31 @@ using UnityEngine.UI;
 public static class Program
 {
 	public const string Help = @"Commands, one a line:
-  press KEY...     press keys in turn (KeyCode names: E, Return, Escape, Space, Tab, Mouse0...)
-  hold KEY         hold a key down, release KEY lets it go
+  press KEY...     press keys or input buttons in turn (KeyCode names: E, Return, Escape, Space,
+                   Tab, Mouse0...; buttons: Fire1, Fire2, Fire3...)
+  hold KEY         hold a key or button down, release KEY lets it go
+  axis NAME VALUE  hold an input axis at the value until it is set again (Mouse X, Mouse Y,
+                   Mouse ScrollWheel, LT, RT...)
+  slide NAME VALUE move the slider on the object of that name
   type TEXT        type the text, a key a character (? is Shift+Slash)
-  click METHOD     a UI button: calls METHOD on the script in the scene that has it
+  click [OBJECT.]METHOD [TEXT]
+                   a UI button: calls METHOD on the first active script that has it, or on the
+                   object named; a method that takes a text gets TEXT, as a text field hands it
+  show NAME        what the screen shows of the objects of that name
   wait SECONDS     let time pass
   quit             leave";
 
 	public static void Main()
+	{
+		Start();
+		string line;
+		while (!Driver.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
+			Run(line.Trim());
+		Console.WriteLine("== quit");
+	}
+
+	/// <summary>Registers the scenes and the printing, and loads "MainMenu".</summary>
+	public static void Start()
 	{
 		Scenes.Register();
 		Driver.TextShown += t => { if (t.gameObject.activeInHierarchy && t.text.Length > 0) { shown.Add(t); Console.WriteLine("[" + t.name + "] " + t.text); } };
@@ -27,10 +45,6 @@ public static class Program
 		Console.WriteLine(Help);
 		Driver.Load("MainMenu");
 		Wait(1f);
-		string line;
-		while (!Driver.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
-			Run(line.Trim());
-		Console.WriteLine("== quit");
 	}
 
 	/// <summary>Carries out one command line, then lets a fifth of a second pass.</summary>
@@ -43,26 +57,51 @@ public static class Program
 			case "press":
 				foreach (string k in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries))
 				{
-					Driver.Press(Key(k));
+					if (IsKey(k, out KeyCode key))
+						Driver.Press(key);
+					else
+						Driver.PressButton(k);
+					// The engine takes a key again only after the frame that lets it go.
+					Step();
 					Step();
 				}
 				break;
 			case "hold":
-				Driver.Hold(Key(rest));
+				if (IsKey(rest, out KeyCode held))
+					Driver.Hold(held);
+				else
+					Driver.HoldButton(rest);
 				break;
 			case "release":
-				Driver.Release(Key(rest));
+				if (IsKey(rest, out KeyCode released))
+					Driver.Release(released);
+				else
+					Driver.ReleaseButton(rest);
+				break;
+			case "axis":
+			case "slide":
+				int last = rest.LastIndexOf(' ');
+				float value = float.Parse(rest.Substring(last + 1), CultureInfo.InvariantCulture);
+				string name = last < 0 ? "" : rest.Substring(0, last);
+				if (words[0] == "axis")
+					Driver.SetAxis(name, value);
+				else
+				{
+					Slider slider = Driver.Objects().Where(g => g.name == name && g.activeInHierarchy).Select(g => g.GetComponent<Slider>()).FirstOrDefault(s => s != null);
+					if (slider == null)
+						Console.WriteLine("No slider is called " + name);
+					else
+						slider.value = value;
+				}
 				break;
 			case "type":
 				Type(rest);
 				break;
 			case "click":
-				MonoBehaviour target = Driver.Objects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
-					.FirstOrDefault(m => m.GetType().GetMethod(rest) != null);
-				if (target == null)
-					Console.WriteLine("No button calls " + rest);
-				else
-					target.GetType().GetMethod(rest).Invoke(target, null);
+				Click(rest);
+				break;
+			case "show":
+				Show(rest);
 				break;
 			case "wait":
 				Wait(float.Parse(rest, CultureInfo.InvariantCulture));
@@ -104,9 +143,59 @@ public static class Program
 		shown.Clear();
 	}
 
-	public static KeyCode Key(string name)
+	/// <summary>True when the word names a key (a KeyCode, "enter", or a digit's key) rather than an input button.</summary>
+	static bool IsKey(string name, out KeyCode key)
 	{
-		return name.ToLowerInvariant() == "enter" ? KeyCode.Return : (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
+		key = name.Length == 1 && char.IsDigit(name[0]) ? KeyCode.Alpha0 + (name[0] - '0') : name.ToLowerInvariant() == "enter" ? KeyCode.Return : KeyCode.None;
+		return key != KeyCode.None || Enum.TryParse(name, true, out key);
+	}
+
+	/// <summary>
+	/// A UI button: it calls a method that returns nothing and takes no parameter or one text (what
+	/// follows the method's name, as a text field hands over what was typed), on the first active
+	/// script that has one, or on the object named before the dot.
+	/// </summary>
+	public static void Click(string line)
+	{
+		string[] words = line.Split(' ', 2);
+		int dot = words[0].LastIndexOf('.');
+		string method = words[0].Substring(dot + 1);
+		var found = Driver.Objects().Where(g => g.activeInHierarchy && (dot < 0 || g.name == words[0].Substring(0, dot)))
+			.SelectMany(g => g.GetComponents<MonoBehaviour>())
+			.SelectMany(m => m.GetType().GetMethods().Where(f => f.Name == method).Select(f => (script: m, f))).ToArray();
+		var button = found.FirstOrDefault(b => b.f.ReturnType == typeof(void) && b.f.GetParameters().Length < 2
+			&& b.f.GetParameters().All(p => p.ParameterType == typeof(string)));
+		if (button.f == null)
+			Console.WriteLine(found.Length == 0 ? "No button calls " + words[0]
+				: "No button calls " + words[0] + ": a button's method returns nothing and takes nothing or one text");
+		else
+			button.f.Invoke(button.script, button.f.GetParameters().Length == 0 ? null : new object[] { words.Length > 1 ? words[1] : "" });
+	}
+
+	/// <summary>
+	/// Prints what the screen shows of the objects of that name: shown or not, where each stands and
+	/// how it is turned, the clips and sounds that play on it, and its parts' numbers, flags and texts.
+	/// </summary>
+	public static void Show(string name)
+	{
+		GameObject[] found = Driver.Objects().Where(g => g.name == name).ToArray();
+		if (found.Length == 0)
+			Console.WriteLine("Nothing is called " + name);
+		foreach (GameObject g in found)
+		{
+			Animation clips = g.GetComponent<Animation>();
+			Console.WriteLine("[" + name + "] " + string.Join(", ", new[] { (g.activeInHierarchy ? "shown" : "hidden") + " at " + g.transform.position + " turned " + g.transform.eulerAngles }
+				.Concat((clips == null ? new AnimationState[0] : clips.Cast<AnimationState>()).Where(s => s.enabled).Select(s => "plays " + s.name))
+				.Concat(g.GetComponents<AudioSource>().Where(a => a.isPlaying).Select(a => "sounds " + (a.clip == null ? "" : a.clip.name) + " at volume " + Number(a.volume)))));
+			foreach (Component part in g.GetComponents<Component>().Where(c => !(c is Transform)))
+				Console.WriteLine("  " + part.GetType().Name + (part is Behaviour b && !b.enabled ? " (off)" : "") + ": " + string.Join(", ", part.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+					.Where(f => f.FieldType.IsPrimitive || f.FieldType == typeof(string)).Select(f => f.Name + " = " + Number(f.GetValue(part)))));
+		}
+	}
+
+	static string Number(object value)
+	{
+		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>Types the text, a key press a frame; '?' is Shift+Slash.</summary>
@@ -114,7 +203,7 @@ public static class Program
 	{
 		foreach (char ch in text)
 		{
-			KeyCode key = char.IsLetter(ch) ? Key(char.ToUpperInvariant(ch).ToString()) : char.IsDigit(ch) ? KeyCode.Alpha0 + (ch - '0')
+			KeyCode key = char.IsLetter(ch) ? Enum.Parse<KeyCode>(char.ToUpperInvariant(ch).ToString()) : char.IsDigit(ch) ? KeyCode.Alpha0 + (ch - '0')
 				: ch == ' ' ? KeyCode.Space : ch == '\'' ? KeyCode.Quote : ch == ',' ? KeyCode.Comma : ch == '.' ? KeyCode.Period : KeyCode.Slash;
 			if (ch == '?')
 				Driver.Hold(KeyCode.LeftShift);

@@ -234,9 +234,11 @@ namespace UnityEngine
 		internal static void RequestLoad(string scene) { pendingScene = scene; }
 		internal static string SceneName(int index) { return index >= 0 && index < order.Count ? order[index] : null; }
 
-		// Resets the engine's static state: time, input, settings, quit flag. Tests call it first.
+		// Resets the engine's static state: time, input, settings, quit flag, the host's handlers. Tests call it first.
 		public static void Reset()
 		{
+			SceneLoaded = null;
+			TextShown = null;
 			Scene.Current.Clear();
 			Scene.Current = new Scene();
 			Time.time = Time.unscaledTime = 0f;
@@ -278,6 +280,8 @@ namespace UnityEngine
 		public static void Release(KeyCode key) { Input.Queue(key.ToString(), false, false); }
 		public static void Click(int button = 0) { Press(KeyCode.Mouse0 + button); }
 		public static void PressButton(string button) { Input.Queue("button:" + button, true, true); }
+		public static void HoldButton(string button) { Input.Queue("button:" + button, true, false); }
+		public static void ReleaseButton(string button) { Input.Queue("button:" + button, false, false); }
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
 		public static void Type(string text) { Input.typed += text; }
 	}

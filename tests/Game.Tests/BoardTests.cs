@@ -521,33 +521,33 @@ public class BoardTests : GameTest
 		Assert.True(ouija.scareSound.isPlaying);
 	}
 
-	// Job 8
+	// The start
 	[Fact]
-	public void TheExampleTakesTypedLinesToTheBoardAndShowsTheAnswerAndScore()
+	public void TheStartTakesAPlayersCommandsFromTheMenuToTheBoardsAndShowsTheScreen()
 	{
-		// What the example prints: the texts as they change, and the cues an animation brings up.
-		var shown = new List<string>();
-		Action<UnityEngine.UI.Text> print = t => { if (t.gameObject.activeInHierarchy && t.text.Length > 0) shown.Add("[" + t.name + "] " + t.text); };
 		var printed = new System.IO.StringWriter();
 		System.IO.TextWriter console = Console.Out;
-		Driver.TextShown += print;
 		Console.SetOut(printed);
 		try
 		{
-			Load("Main");
-			foreach (string line in new[] { "hold W", "wait 0.4", "release W", "hold E", "wait 0.6", "release E", "type hello", "press Return", "wait 30" })
+			Program.Start();
+			foreach (string line in new[] { "click IntroLoad", "press Fire1", "wait 1", "hold W", "wait 0.4", "release W", "hold E", "wait 0.6", "release E",
+				"type hello", "press Return", "wait 30", "click Begin Will I have a crazy night?", "show Player" })
 				Program.Run(line);
 		}
 		finally
 		{
-			Driver.TextShown -= print;
 			Console.SetOut(console);
 		}
-		shown.AddRange(printed.ToString().Split('\n').Select(l => l.TrimEnd('\r')));
+		string[] shown = printed.ToString().Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+		Assert.Contains("== scene Main", shown);
 		Assert.Contains("[Question] HELLO", shown);
 		Assert.Contains("[Score] 0", shown);
 		// The ghost chosen at random may spell a reply or stay silent; either way the example shows it.
 		Assert.Contains(shown, s => s.StartsWith("[Answer] ") || s == "[NoAnswer] (no answer)");
+		Assert.Contains("[Answer2] YES", shown);
+		Assert.Contains(shown, s => s.StartsWith("[Player] shown at (0.0, 0.0, 2.0)"));
+		Assert.Contains(shown, s => s.StartsWith("  Health: mentalHealth = "));
 		Assert.Empty(Thrown());
 	}
 }
