@@ -248,7 +248,6 @@ namespace UnityEngine
 			Exceptions.Clear();
 			AudioListener.volume = 1f;
 			AudioListener.pause = false;
-			QualitySettings.SetQualityLevel(3);
 			QualitySettings.vSyncCount = 1;
 			Cursor.visible = true;
 			Cursor.lockState = CursorLockMode.None;

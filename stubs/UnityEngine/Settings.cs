@@ -1,5 +1,6 @@
 // Stand-in for Unity's application services: scene loading, quitting, PlayerPrefs kept in a file,
-// and the screen, cursor, quality and render settings, which keep the values they are given.
+// the screen's resolution and window mode and the quality level, kept in that file as a Unity player
+// keeps them, and the vSync, cursor and render settings, which keep the values they are given.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -67,11 +68,22 @@ namespace UnityEngine
 	}
 
 
+	// Kept in the PlayerPrefs file under the keys a Unity player uses, so that the next run starts with them.
 	public static class Screen
 	{
-		public static int width = 1920, height = 1080;
-		public static bool fullScreen = true;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+		public static int width { get { return PlayerPrefs.GetInt("Screenmanager Resolution Width", 1920); } }
+		public static int height { get { return PlayerPrefs.GetInt("Screenmanager Resolution Height", 1080); } }
+		public static bool fullScreen
+		{
+			get { return PlayerPrefs.GetInt("Screenmanager Is Fullscreen mode", 1) == 1; }
+			set { PlayerPrefs.SetInt("Screenmanager Is Fullscreen mode", value ? 1 : 0); }
+		}
+		public static void SetResolution(int w, int h, bool full)
+		{
+			PlayerPrefs.SetInt("Screenmanager Resolution Width", w);
+			PlayerPrefs.SetInt("Screenmanager Resolution Height", h);
+			fullScreen = full;
+		}
 		public static void SetResolution(int w, int h, bool full, int refreshRate) { SetResolution(w, h, full); }
 	}
 
@@ -84,12 +96,10 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int level = 3;
 		public static string[] names = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
 		public static int vSyncCount = 1;
-		public static int GetQualityLevel() { return level; }
-		public static void SetQualityLevel(int index) { level = index; }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
+		public static int GetQualityLevel() { return PlayerPrefs.GetInt("UnityGraphicsQuality", 3); }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { PlayerPrefs.SetInt("UnityGraphicsQuality", index); }
 	}
 
 	public static class RenderSettings
