@@ -22,7 +22,7 @@ public class Rockk : MonoBehaviour
     }
 
     /// <summary>
-    /// Same glow rule as NoteViewer: ison must be set each frame or the glow fades at 0.75/s.
+    /// Same glow rule as gc: ison must be set each frame or the glow fades at 0.75/s.
     /// </summary>
     public void Update()
     {
