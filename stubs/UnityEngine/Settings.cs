@@ -17,8 +17,8 @@ namespace UnityEngine
 		public static string dataPath { get { return PlayerPrefs.Folder; } }
 	}
 
-	// Kept in one file, "prefs.txt", in the folder that UNITY_PREFS_DIR names (by default the user's
-	// local application data), so that a run or a test can have its own.
+	// Kept in one file, "prefs.txt", in the folder that UNITY_PREFS_DIR names (by default the folder
+	// "unity-game" in the user's local application data), so that a run or a test can have its own.
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;
