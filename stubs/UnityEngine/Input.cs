@@ -24,15 +24,13 @@ namespace UnityEngine
 		static readonly List<(string name, bool down, bool autoRelease)> queued = new List<(string, bool, bool)>();
 		static readonly List<string> releaseNext = new List<string>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-		internal static string typed = "";
 		public static Vector3 mousePosition { get; internal set; }
-		public static string inputString { get; private set; } = "";
 
 		internal static void Queue(string name, bool isDown, bool autoRelease) { queued.Add((name, isDown, autoRelease)); }
 		internal static void Reset()
 		{
 			held.Clear(); down.Clear(); up.Clear(); queued.Clear(); releaseNext.Clear(); axes.Clear();
-			typed = ""; inputString = ""; mousePosition = Vector3.zero;
+			mousePosition = Vector3.zero;
 		}
 		internal static void BeginFrame()
 		{
@@ -50,8 +48,6 @@ namespace UnityEngine
 			}
 			queued.Clear();
 			queued.AddRange(later);
-			inputString = typed;
-			typed = "";
 		}
 
 		// Unity's key names ("e", "space", "left shift", "f1", "1", "return") to KeyCode names.

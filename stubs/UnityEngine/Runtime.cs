@@ -278,6 +278,5 @@ namespace UnityEngine
 		public static void Click(int button = 0) { Press(KeyCode.Mouse0 + button); }
 		public static void PressButton(string button) { Input.Queue("button:" + button, true, true); }
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
-		public static void Type(string text) { Input.typed += text; }
 	}
 }
