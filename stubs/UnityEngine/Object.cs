@@ -91,7 +91,6 @@ namespace UnityEngine
 			Scene.Current.Add(this);
 			AddComponent<Transform>();
 		}
-		public GameObject(string name, params Type[] types) : this(name) { foreach (Type t in types) AddComponent(t); }
 
 		public Transform transform { get { return (Transform)components[0]; } }
 		public GameObject gameObject { get { return this; } }
@@ -105,7 +104,6 @@ namespace UnityEngine
 			_active = value;
 			if (was != activeInHierarchy) Scene.Current.ActivationChanged(this, !was);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -166,10 +164,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour) Messages.Send(c, method, value == null ? new object[0] : new[] { value });
-		}
-		public void BroadcastMessage(string method, object value = null)
-		{
-			foreach (GameObject g in Hierarchy().ToArray()) if (g.activeInHierarchy) g.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
 		}
 
 		public static GameObject Find(string name)
@@ -258,11 +252,9 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-		public bool CompareTag(string t) { return gameObject.tag == t; }
 		public void SendMessage(string method) { gameObject.SendMessage(method); }
 		public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
 		public void SendMessage(string method, object value, SendMessageOptions options) { gameObject.SendMessage(method, value, options); }
-		public void BroadcastMessage(string method, object value = null) { gameObject.BroadcastMessage(method, value); }
 	}
 
 	public class Behaviour : Component
@@ -302,24 +294,7 @@ namespace UnityEngine
 			object r = Messages.Call(this, methodName, value == null ? new object[0] : new[] { value });
 			return r is IEnumerator e ? StartCoroutine(e) : null;
 		}
-		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in coroutines.Where(c => c.root == routine)) c.done = true; }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopCoroutine(string methodName) { foreach (Coroutine c in coroutines.Where(c => c.method == methodName || c.root.GetType().Name.Contains("<" + methodName + ">"))) c.done = true; }
 		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
-
-		public void Invoke(string methodName, float time) { StartCoroutine(Invoking(methodName, time, -1f)); }
-		public void CancelInvoke() { foreach (Coroutine c in coroutines.Where(c => c.method != null)) c.done = true; }
-		public void CancelInvoke(string methodName) { foreach (Coroutine c in coroutines.Where(c => c.method == methodName)) c.done = true; }
-		IEnumerator Invoking(string methodName, float time, float repeat)
-		{
-			coroutines.Last().method = methodName;
-			yield return new WaitForSeconds(time);
-			do
-			{
-				Messages.Call(this, methodName);
-				if (repeat >= 0f) yield return new WaitForSeconds(repeat);
-			} while (repeat >= 0f);
-		}
 	}
 
 	// Calls a script's message by name at any access level, as Unity does.

@@ -17,10 +17,8 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly IEnumerator root;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
-		internal string method;
 		float until = -1f;
 		Coroutine waitingFor;
 		int startFrame;
@@ -28,7 +26,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			root = routine;
 			stack.Push(routine);
 			startFrame = Time.frameCount;
 		}
