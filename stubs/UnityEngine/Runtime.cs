@@ -88,7 +88,6 @@ namespace UnityEngine
 	{
 		internal static Scene Current = new Scene();
 		internal string name = "";
-		internal int buildIndex;
 		readonly List<GameObject> objects = new List<GameObject>();
 		readonly List<(Object obj, float time)> toDestroy = new List<(Object, float)>();
 		internal bool building;
@@ -194,7 +193,6 @@ namespace UnityEngine
 	public static class Driver
 	{
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
-		static readonly List<string> order = new List<string>();
 		static string pendingScene;
 		public static readonly List<Exception> Exceptions = new List<Exception>();
 		public static bool QuitRequested { get; internal set; }
@@ -204,7 +202,6 @@ namespace UnityEngine
 
 		public static void Register(string scene, Action builder)
 		{
-			if (!order.Contains(scene)) order.Add(scene);
 			builders[scene] = builder;
 		}
 		public static string ActiveScene { get { return Scene.Current.name; } }
@@ -220,7 +217,6 @@ namespace UnityEngine
 			s.Clear();
 			Physics.Clear();
 			s.name = scene;
-			s.buildIndex = order.IndexOf(scene);
 			Time.levelLoadTime = Time.time;
 			s.building = true;
 			try { build(); }
@@ -229,7 +225,6 @@ namespace UnityEngine
 			SceneLoaded?.Invoke(scene);
 		}
 		internal static void RequestLoad(string scene) { pendingScene = scene; }
-		internal static string SceneName(int index) { return index >= 0 && index < order.Count ? order[index] : null; }
 
 		// Resets the engine's static state: time, input, settings, quit flag. Tests call it first.
 		public static void Reset()

@@ -1,6 +1,6 @@
 // Stand-in for Unity's application services: scene loading, quitting, PlayerPrefs kept in a file,
 // the screen's resolution and window mode and the quality level, kept in that file as a Unity player
-// keeps them, and the vSync, cursor and render settings, which keep the values they are given.
+// keeps them, and the vSync and cursor settings, which keep the values they are given.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,7 +12,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
-		public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
 		public static void Quit() { Console.WriteLine("[Application.Quit]"); Driver.QuitRequested = true; }
 		public static string dataPath { get { return PlayerPrefs.Folder; } }
 	}
@@ -57,14 +56,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
 		}
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			return Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-		}
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out string v) ? v.Replace("\\n", "\n") : defaultValue; }
 	}
 
 
@@ -101,25 +92,13 @@ namespace UnityEngine
 		public static int GetQualityLevel() { return PlayerPrefs.GetInt("UnityGraphicsQuality", 3); }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { PlayerPrefs.SetInt("UnityGraphicsQuality", index); }
 	}
-
-	public static class RenderSettings
-	{
-		public static bool fog;
-	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		public string name;
-		public int buildIndex;
-	}
-
 	public static class SceneManager
 	{
 		// Loads at the end of the frame, through the builder that the host registered.
 		public static void LoadScene(string name) { Driver.RequestLoad(name); }
-		public static void LoadScene(int index) { Driver.RequestLoad(Driver.SceneName(index)); }
 	}
 }
