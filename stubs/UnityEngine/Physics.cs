@@ -167,9 +167,6 @@ namespace UnityEngine
 			float dt = Time.fixedDeltaTime;
 			velocity += mode == ForceMode.Force ? force * dt / mass : mode == ForceMode.Impulse ? force / mass : mode == ForceMode.Acceleration ? force * dt : force;
 		}
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
-		public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.rotation * force, mode); }
 		public void AddTorque(Vector3 torque) { }
 		public void AddTorque(Vector3 torque, ForceMode mode) { }
 		public bool IsSleeping() { return isKinematic || velocity.sqrMagnitude < 1e-4f; }
@@ -300,7 +297,6 @@ namespace UnityEngine.AI
 		public Vector3 velocity { get; private set; }
 		public Vector3 destination { get { return dest; } set { SetDestination(value); } }
 		public bool SetDestination(Vector3 target) { dest = target; hasDest = true; return true; }
-		public bool isStopped { get { return stopped; } set { stopped = value; } }
 		public float remainingDistance { get { return hasDest ? Vector3.Distance(Flat(transform.position), Flat(dest)) : 0f; } }
 		static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0f, v.z); }
 		public void Stop() { stopped = true; }
