@@ -140,11 +140,6 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		public float length = 1f;
-		public int samples, channels = 1, frequency = 44100;
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-		{
-			return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency, length = lengthSamples / (float)frequency };
-		}
 	}
 
 	// Plays nothing; isPlaying stays true while the clip's length runs (or for ever when it loops).
@@ -156,14 +151,12 @@ namespace UnityEngine
 		public bool loop;
 		public bool playOnAwake = true;
 		public float minDistance = 1f, maxDistance = 500f;
-		public int priority = 128;
 		public float time;
 		bool playing;
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = true; time = 0f; }
 		public void Play(ulong delay) { Play(); }
 		public void Stop() { playing = false; time = 0f; }
-		public void Pause() { playing = false; }
 		public void PlayOneShot(AudioClip c) { oneShots++; lastOneShot = c; }
 		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
 		// What was played as one-shots, for a host that wants to know.
@@ -289,7 +282,7 @@ namespace UnityEngine
 			public float duration { get { return ps.duration; } }
 		}
 		public MainModule main { get { return new MainModule { ps = this }; } }
-		public float startSpeed = 5f, startSize = 1f, startLifetime = 5f, gravityModifier, emissionRate = 10f, duration = 5f, playbackSpeed = 1f;
+		public float startSpeed = 5f, startSize = 1f, startLifetime = 5f, gravityModifier, duration = 5f, playbackSpeed = 1f;
 		public Color startColor = Color.white;
 		public int maxParticles = 1000;
 		public bool loop = true, enableEmission = true, playOnAwake = true;
@@ -300,18 +293,16 @@ namespace UnityEngine
 		public void Play(bool withChildren) { playing = true; }
 		public void Stop() { playing = false; }
 		public void Stop(bool withChildren) { playing = false; }
-		public void Pause() { playing = false; }
-		public void Clear() { }
 	}
 
 	public class WindZone : Component
 	{
-		public float windMain = 1f, windTurbulence = 1f, windPulseMagnitude = 0.5f, windPulseFrequency = 0.01f, radius = 20f;
+		public float windMain = 1f, windTurbulence = 1f, radius = 20f;
 	}
 
 	public class Terrain : Behaviour
 	{
-		public float detailObjectDistance = 80f, detailObjectDensity = 1f, treeDistance = 5000f, basemapDistance = 1000f;
+		public float detailObjectDistance = 80f, detailObjectDensity = 1f, basemapDistance = 1000f;
 		public static Terrain activeTerrain { get { return Object.FindObjectOfType<Terrain>(); } }
 	}
 
@@ -336,9 +327,7 @@ namespace UnityEngine.Video
 	public class VideoPlayer : Behaviour
 	{
 		public bool isPlaying { get; private set; }
-		public double time;
 		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; time = 0; }
-		public void Pause() { isPlaying = false; }
+		public void Stop() { isPlaying = false; }
 	}
 }

@@ -41,13 +41,12 @@ namespace UnityEngine.UI
 
 	public class Slider : Behaviour
 	{
-		public float minValue, maxValue = 1f;
-		public bool wholeNumbers;
+		public float maxValue = 1f;
 		float _value;
 		public float value
 		{
 			get { return _value; }
-			set { _value = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue); }
+			set { _value = Mathf.Clamp(value, 0f, maxValue); }
 		}
 	}
 
