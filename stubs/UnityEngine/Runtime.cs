@@ -17,10 +17,8 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly IEnumerator root;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
-		internal string method;
 		float until = -1f;
 		Coroutine waitingFor;
 		int startFrame;
@@ -28,7 +26,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			root = routine;
 			stack.Push(routine);
 			startFrame = Time.frameCount;
 		}
@@ -82,8 +79,6 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
 	// The scene's objects and what the frame does with them.
@@ -91,7 +86,6 @@ namespace UnityEngine
 	{
 		internal static Scene Current = new Scene();
 		internal string name = "";
-		internal int buildIndex;
 		readonly List<GameObject> objects = new List<GameObject>();
 		readonly List<(Object obj, float time)> toDestroy = new List<(Object, float)>();
 		internal bool building;
@@ -197,7 +191,6 @@ namespace UnityEngine
 	public static class Driver
 	{
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
-		static readonly List<string> order = new List<string>();
 		static string pendingScene;
 		public static readonly List<Exception> Exceptions = new List<Exception>();
 		public static bool QuitRequested { get; internal set; }
@@ -207,7 +200,6 @@ namespace UnityEngine
 
 		public static void Register(string scene, Action builder)
 		{
-			if (!order.Contains(scene)) order.Add(scene);
 			builders[scene] = builder;
 		}
 		public static string ActiveScene { get { return Scene.Current.name; } }
@@ -223,7 +215,6 @@ namespace UnityEngine
 			s.Clear();
 			Physics.Clear();
 			s.name = scene;
-			s.buildIndex = order.IndexOf(scene);
 			Time.levelLoadTime = Time.time;
 			s.building = true;
 			try { build(); }
@@ -232,7 +223,6 @@ namespace UnityEngine
 			SceneLoaded?.Invoke(scene);
 		}
 		internal static void RequestLoad(string scene) { pendingScene = scene; }
-		internal static string SceneName(int index) { return index >= 0 && index < order.Count ? order[index] : null; }
 
 		// Resets the engine's static state: time, input, settings, quit flag, the host's handlers. Tests call it first.
 		public static void Reset()
@@ -250,7 +240,6 @@ namespace UnityEngine
 			Exceptions.Clear();
 			AudioListener.volume = 1f;
 			AudioListener.pause = false;
-			QualitySettings.SetQualityLevel(3);
 			QualitySettings.vSyncCount = 1;
 			Cursor.visible = true;
 			Cursor.lockState = CursorLockMode.None;
@@ -283,6 +272,5 @@ namespace UnityEngine
 		public static void HoldButton(string button) { Input.Queue("button:" + button, true, false); }
 		public static void ReleaseButton(string button) { Input.Queue("button:" + button, false, false); }
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
-		public static void Type(string text) { Input.typed += text; }
 	}
 }

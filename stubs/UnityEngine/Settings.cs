@@ -1,5 +1,6 @@
 // Stand-in for Unity's application services: scene loading, quitting, PlayerPrefs kept in a file,
-// and the screen, cursor, quality and render settings, which keep the values they are given.
+// the screen's resolution and window mode and the quality level, kept in that file as a Unity player
+// keeps them, and the vSync and cursor settings, which keep the values they are given.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,13 +12,12 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
-		public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
 		public static void Quit() { Console.WriteLine("[Application.Quit]"); Driver.QuitRequested = true; }
 		public static string dataPath { get { return PlayerPrefs.Folder; } }
 	}
 
-	// Kept in one file, "prefs.txt", in the folder that UNITY_PREFS_DIR names (by default the user's
-	// local application data), so that a run or a test can have its own.
+	// Kept in one file, "prefs.txt", in the folder that UNITY_PREFS_DIR names (by default the folder
+	// "unity-game" in the user's local application data), so that a run or a test can have its own.
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> values;
@@ -56,22 +56,25 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
 		}
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			return Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-		}
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out string v) ? v.Replace("\\n", "\n") : defaultValue; }
 	}
 
 
+	// Kept in the PlayerPrefs file under the keys a Unity player uses, so that the next run starts with them.
 	public static class Screen
 	{
-		public static int width = 1920, height = 1080;
-		public static bool fullScreen = true;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+		public static int width { get { return PlayerPrefs.GetInt("Screenmanager Resolution Width", 1920); } }
+		public static int height { get { return PlayerPrefs.GetInt("Screenmanager Resolution Height", 1080); } }
+		public static bool fullScreen
+		{
+			get { return PlayerPrefs.GetInt("Screenmanager Is Fullscreen mode", 1) == 1; }
+			set { PlayerPrefs.SetInt("Screenmanager Is Fullscreen mode", value ? 1 : 0); }
+		}
+		public static void SetResolution(int w, int h, bool full)
+		{
+			PlayerPrefs.SetInt("Screenmanager Resolution Width", w);
+			PlayerPrefs.SetInt("Screenmanager Resolution Height", h);
+			fullScreen = full;
+		}
 		public static void SetResolution(int w, int h, bool full, int refreshRate) { SetResolution(w, h, full); }
 	}
 
@@ -84,32 +87,18 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int level = 3;
 		public static string[] names = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
 		public static int vSyncCount = 1;
-		public static int GetQualityLevel() { return level; }
-		public static void SetQualityLevel(int index) { level = index; }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
-	}
-
-	public static class RenderSettings
-	{
-		public static bool fog;
+		public static int GetQualityLevel() { return PlayerPrefs.GetInt("UnityGraphicsQuality", 3); }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { PlayerPrefs.SetInt("UnityGraphicsQuality", index); }
 	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		public string name;
-		public int buildIndex;
-	}
-
 	public static class SceneManager
 	{
 		// Loads at the end of the frame, through the builder that the host registered.
 		public static void LoadScene(string name) { Driver.RequestLoad(name); }
-		public static void LoadScene(int index) { Driver.RequestLoad(Driver.SceneName(index)); }
 	}
 }
