@@ -72,7 +72,6 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return held.Contains(key.ToString()); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key.ToString()); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key.ToString()); }
-		public static bool GetKey(string name) { return held.Contains(KeyName(name)); }
 		public static bool GetKeyDown(string name) { return down.Contains(KeyName(name)); }
 		public static bool GetKeyUp(string name) { return up.Contains(KeyName(name)); }
 		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
