@@ -65,8 +65,6 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 		public static float unscaledTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
-		internal static float levelLoadTime;
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
 		public static int frameCount { get; internal set; }
@@ -76,9 +74,7 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogException(Exception e) { Console.WriteLine(e); Driver.Exceptions.Add(e); }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
 	}
 
 	// The scene's objects and what the frame does with them.
@@ -215,7 +211,6 @@ namespace UnityEngine
 			s.Clear();
 			Physics.Clear();
 			s.name = scene;
-			Time.levelLoadTime = Time.time;
 			s.building = true;
 			try { build(); }
 			finally { s.building = false; }
@@ -248,7 +243,6 @@ namespace UnityEngine
 		// One frame of dt seconds of real time.
 		public static void Step(float dt = 1f / 30f)
 		{
-			Time.unscaledDeltaTime = dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.fixedDeltaTime = Time.deltaTime;
 			Time.time += Time.deltaTime;
