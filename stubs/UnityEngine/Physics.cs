@@ -14,24 +14,18 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public struct Bounds
 	{
 		public Vector3 center, extents;
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-		public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
 		public bool Contains(Vector3 p)
@@ -65,24 +59,12 @@ namespace UnityEngine
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
 	}
 
-	public class Collision
-	{
-		public Collider collider { get; internal set; }
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-		public Vector3 relativeVelocity { get; internal set; }
-	}
+	public class Collision { }
 
 	public class ControllerColliderHit
 	{
-		public CharacterController controller { get; internal set; }
 		public Collider collider { get; internal set; }
-		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-		public Vector3 point { get; internal set; }
-		public Vector3 moveDirection { get; internal set; }
 	}
 
 
@@ -99,12 +81,6 @@ namespace UnityEngine
 		{
 			Bounds b = bounds;
 			return new Vector3(Mathf.Clamp(p.x, b.min.x, b.max.x), Mathf.Clamp(p.y, b.min.y, b.max.y), Mathf.Clamp(p.z, b.min.z, b.max.z));
-		}
-		public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
-		{
-			float d = bounds.Cast(ray.origin, ray.direction);
-			hit = new RaycastHit { collider = this, distance = d, point = ray.GetPoint(d) };
-			return d >= 0f && d <= maxDistance;
 		}
 	}
 	public class BoxCollider : Collider
@@ -132,23 +108,19 @@ namespace UnityEngine
 	// Moves by what it is told, stopped by nothing; collider hits are reported to the scripts.
 	public class CharacterController : Collider
 	{
-		public float height = 2f, radius = 0.5f, slopeLimit = 45f, stepOffset = 0.3f, skinWidth = 0.08f;
+		public float height = 2f, radius = 0.5f;
 		public Vector3 center;
-		public Vector3 velocity { get; private set; }
-		public bool isGrounded { get; private set; } = true;
 		internal override Vector3 Size { get { return new Vector3(radius * 2f, height, radius * 2f); } }
 		internal override Vector3 Center { get { return center; } }
 		public CollisionFlags Move(Vector3 motion)
 		{
 			// The ground is at the height the controller stands on: falling stops there.
 			if (motion.y < 0f) motion.y = 0f;
-			isGrounded = true;
 			transform.position += motion;
-			velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
 			if (motion.sqrMagnitude > 0f)
 				foreach (Collider c in Physics.Colliders().Where(c => c != this && !c.isTrigger && c.transform.root != transform.root && c.bounds.Intersects(bounds)).ToArray())
 					foreach (Component s in gameObject.components.ToArray())
-						if (s is MonoBehaviour) Messages.Send(s, "OnControllerColliderHit", new ControllerColliderHit { controller = this, collider = c, point = c.ClosestPointOnBounds(transform.position), moveDirection = motion.normalized });
+						if (s is MonoBehaviour) Messages.Send(s, "OnControllerColliderHit", new ControllerColliderHit { collider = c });
 			return CollisionFlags.Below;
 		}
 	}
@@ -156,10 +128,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1f, drag, angularDrag = 0.05f;
-		public bool isKinematic, useGravity = true, detectCollisions = true;
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public float mass = 1f, drag;
+		public bool isKinematic, useGravity = true;
+		public Vector3 position { get { return transform.position; } }
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
@@ -168,7 +139,6 @@ namespace UnityEngine
 			velocity += mode == ForceMode.Force ? force * dt / mass : mode == ForceMode.Impulse ? force / mass : mode == ForceMode.Acceleration ? force * dt : force;
 		}
 		public void AddTorque(Vector3 torque) { }
-		public void AddTorque(Vector3 torque, ForceMode mode) { }
 		public bool IsSleeping() { return isKinematic || velocity.sqrMagnitude < 1e-4f; }
 	}
 
@@ -192,7 +162,7 @@ namespace UnityEngine
 				Bounds b = c.bounds;
 				if (b.Contains(origin)) continue;
 				float d = b.Cast(origin, dir);
-				if (d >= 0f && d <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = d, point = origin + dir * d, normal = -dir });
+				if (d >= 0f && d <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = d });
 			}
 			return hits.OrderBy(h => h.distance).ToArray();
 		}
@@ -201,18 +171,6 @@ namespace UnityEngine
 			RaycastHit[] hits = RaycastAll(origin, direction, maxDistance, layerMask);
 			hit = hits.FirstOrDefault();
 			return hits.Length > 0;
-		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(origin, direction, out RaycastHit hit, maxDistance, layerMask);
-		}
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(ray.origin, ray.direction, out hit, maxDistance, layerMask);
-		}
-		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(ray.origin, ray.direction, out RaycastHit hit, maxDistance, layerMask);
 		}
 		// The capsule swept along the direction: every collider whose bounds the swept box meets.
 		public static RaycastHit[] CapsuleCastAll(Vector3 point1, Vector3 point2, float radius, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
@@ -223,7 +181,7 @@ namespace UnityEngine
 			var swept = new Bounds((lo + hi) * 0.5f, hi - lo);
 			Vector3 mid = (point1 + point2) * 0.5f;
 			return Colliders().Where(c => InMask(c, layerMask) && c.bounds.Intersects(swept))
-				.Select(c => new RaycastHit { collider = c, point = c.ClosestPointOnBounds(mid), distance = Vector3.Distance(mid, c.ClosestPointOnBounds(mid)) })
+				.Select(c => new RaycastHit { collider = c, distance = Vector3.Distance(mid, c.ClosestPointOnBounds(mid)) })
 				.OrderBy(h => h.distance).ToArray();
 		}
 
@@ -254,28 +212,28 @@ namespace UnityEngine
 					{
 						// A falling body rests on what it lands on.
 						Rigidbody rb = a.attachedRigidbody;
-						if (rb != null && !rb.isKinematic && !touching.Contains(key)) { Send(a, b, "OnCollisionEnter", rb.velocity); rb.velocity = Vector3.zero; }
-						else if (touching.Contains(key)) Send(a, b, "OnCollisionStay", Vector3.zero);
+						if (rb != null && !rb.isKinematic && !touching.Contains(key)) { Send(a, b, "OnCollisionEnter"); rb.velocity = Vector3.zero; }
+						else if (touching.Contains(key)) Send(a, b, "OnCollisionStay");
 						continue;
 					}
 					if (!trigger) continue;
-					Send(key.Item1, key.Item2, touching.Contains(key) ? "OnTriggerStay" : "OnTriggerEnter", Vector3.zero);
+					Send(key.Item1, key.Item2, touching.Contains(key) ? "OnTriggerStay" : "OnTriggerEnter");
 				}
 			// A collider disabled, deactivated or destroyed while touching gets no exit, as in Unity.
 			foreach (var key in touching.Where(k => !now.Contains(k)).ToArray())
 			{
 				bool trigger = key.Item1.isTrigger || key.Item2.isTrigger;
-				if (cols.Contains(key.Item1) && cols.Contains(key.Item2)) Send(key.Item1, key.Item2, trigger ? "OnTriggerExit" : "OnCollisionExit", Vector3.zero);
+				if (cols.Contains(key.Item1) && cols.Contains(key.Item2)) Send(key.Item1, key.Item2, trigger ? "OnTriggerExit" : "OnCollisionExit");
 			}
 			touching.Clear();
 			foreach (var k in now) touching.Add(k);
 		}
-		static void Send(Collider a, Collider b, string message, Vector3 velocity)
+		static void Send(Collider a, Collider b, string message)
 		{
 			bool collision = message.StartsWith("OnCollision");
 			foreach (var (self, other) in new[] { (a, b), (b, a) })
 			{
-				object arg = collision ? new Collision { collider = other, relativeVelocity = velocity } : (object)other;
+				object arg = collision ? new Collision() : (object)other;
 				foreach (Component s in self.gameObject.components.ToArray())
 					if (s is MonoBehaviour m && m.enabled && !s.destroyed) Messages.Send(s, message, arg);
 			}
@@ -290,26 +248,21 @@ namespace UnityEngine.AI
 	// Walks straight to its destination at its speed each frame, facing the way it walks.
 	public class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance, radius = 0.5f, height = 2f, baseOffset;
+		public float speed = 3.5f, stoppingDistance;
 		Vector3 dest;
 		bool hasDest;
-		bool stopped;
-		public Vector3 velocity { get; private set; }
 		public Vector3 destination { get { return dest; } set { SetDestination(value); } }
 		public bool SetDestination(Vector3 target) { dest = target; hasDest = true; return true; }
 		public float remainingDistance { get { return hasDest ? Vector3.Distance(Flat(transform.position), Flat(dest)) : 0f; } }
 		static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0f, v.z); }
-		public void Stop() { stopped = true; }
 		internal override void Tick()
 		{
-			velocity = Vector3.zero;
-			if (!enabled || !hasDest || stopped) return;
+			if (!enabled || !hasDest) return;
 			Vector3 to = Flat(dest) - Flat(transform.position);
 			float step = speed * Time.deltaTime, d = to.magnitude;
 			if (d <= stoppingDistance || d < 1e-4f) return;
 			Vector3 move = to / d * Mathf.Min(step, d - stoppingDistance > 0f ? d - stoppingDistance : d);
 			transform.position += move;
-			velocity = Time.deltaTime > 0f ? move / Time.deltaTime : Vector3.zero;
 			transform.rotation = Quaternion.LookRotation(to);
 		}
 	}
