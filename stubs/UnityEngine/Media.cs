@@ -49,7 +49,6 @@ namespace UnityEngine
 		public float speed = 1f;
 		public bool enabled;
 		public WrapMode wrapMode;
-		public int layer;
 		public float length { get { return clip.length; } }
 		public float normalizedTime { get { return time / length; } set { time = value * length; } }
 	}
@@ -84,7 +83,6 @@ namespace UnityEngine
 			s.enabled = true;
 			return true;
 		}
-		public void CrossFade(string name) { Play(name); }
 		public void CrossFade(string name, float fadeLength) { Play(name); }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { AnimationState s = this[name]; s.enabled = false; s.time = 0f; }
@@ -126,15 +124,8 @@ namespace UnityEngine
 	// Keeps the state it is given.
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-		public float speed = 1f;
 		public string currentState;
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
 		public void Play(string state) { currentState = state; }
-		public void Play(string state, int layer) { currentState = state; }
-		public void Play(string state, int layer, float normalizedTime) { currentState = state; }
-		public void CrossFade(string state, float duration) { currentState = state; }
 	}
 
 	public class AudioClip : Object
@@ -149,18 +140,15 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool playOnAwake = true;
-		public float minDistance = 1f, maxDistance = 500f;
+		public float maxDistance = 500f;
 		public float time;
 		bool playing;
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = true; time = 0f; }
-		public void Play(ulong delay) { Play(); }
 		public void Stop() { playing = false; time = 0f; }
-		public void PlayOneShot(AudioClip c) { oneShots++; lastOneShot = c; }
+		public void PlayOneShot(AudioClip c) { lastOneShot = c; }
 		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
-		// What was played as one-shots, for a host that wants to know.
-		public int oneShots;
+		// What was last played as a one-shot, for a host that wants to know.
 		public AudioClip lastOneShot;
 		internal override void Tick()
 		{
@@ -180,7 +168,6 @@ namespace UnityEngine
 	public class AudioReverbZone : Behaviour
 	{
 		public float minDistance = 10f, maxDistance = 15f;
-		public int room, reverb;
 	}
 
 	public class Texture : Object { }
@@ -192,11 +179,9 @@ namespace UnityEngine
 		readonly Dictionary<string, object> props = new Dictionary<string, object>();
 		public Material() { }
 		public Material(Material source) { if (source != null) { foreach (var p in source.props) props[p.Key] = p.Value; } }
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public void SetColor(string name, Color value) { props[name] = value; }
 		public Color GetColor(string name) { return props.TryGetValue(name, out object v) ? (Color)v : Color.white; }
 		public void SetFloat(string name, float value) { props[name] = value; }
-		public float GetFloat(string name) { return props.TryGetValue(name, out object v) ? (float)v : 0f; }
 		public void EnableKeyword(string keyword) { props["keyword:" + keyword] = true; }
 	}
 
@@ -204,8 +189,7 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		Material[] mats = { new Material() };
-		public Material material { get { return mats[0]; } set { mats[0] = value; } }
-		public Material[] materials { get { return mats; } set { mats = value; } }
+		public Material material { get { return mats[0]; } }
 		// Seen when some corner or the centre of its bounds is in the main camera's view.
 		public bool isVisible
 		{
@@ -263,46 +247,35 @@ namespace UnityEngine
 	{
 		public struct MinMaxCurve
 		{
-			public float constant, constantMin, constantMax;
-			public MinMaxCurve(float constant) { this.constant = constantMin = constantMax = constant; }
-			public MinMaxCurve(float min, float max) { constant = max; constantMin = min; constantMax = max; }
-			public static implicit operator MinMaxCurve(float constant) { return new MinMaxCurve(constant); }
+			public float constant;
+			public MinMaxCurve(float min, float max) { constant = max; }
 		}
 		// Module views onto the system's values, as Unity's modules are.
 		public struct MainModule
 		{
 			internal ParticleSystem ps;
-			public MinMaxCurve startSpeed { get { return ps.startSpeed; } set { ps.startSpeed = value.constant; } }
-			public MinMaxCurve startSize { get { return ps.startSize; } set { ps.startSize = value.constant; } }
-			public MinMaxCurve startLifetime { get { return ps.startLifetime; } set { ps.startLifetime = value.constant; } }
-			public MinMaxCurve gravityModifier { get { return ps.gravityModifier; } set { ps.gravityModifier = value.constant; } }
-			public int maxParticles { get { return ps.maxParticles; } set { ps.maxParticles = value; } }
-			public bool loop { get { return ps.loop; } set { ps.loop = value; } }
+			public MinMaxCurve startLifetime { set { ps.startLifetime = value.constant; } }
+			public bool loop { set { ps.loop = value; } }
 			public float simulationSpeed { get { return ps.playbackSpeed; } set { ps.playbackSpeed = value; } }
-			public float duration { get { return ps.duration; } }
 		}
 		public MainModule main { get { return new MainModule { ps = this }; } }
-		public float startSpeed = 5f, startSize = 1f, startLifetime = 5f, gravityModifier, duration = 5f, playbackSpeed = 1f;
-		public Color startColor = Color.white;
+		public float startLifetime = 5f, playbackSpeed = 1f;
 		public int maxParticles = 1000;
-		public bool loop = true, enableEmission = true, playOnAwake = true;
+		public bool loop = true;
 		bool playing;
 		public bool isPlaying { get { return playing; } }
-		public bool isStopped { get { return !playing; } }
 		public void Play() { playing = true; }
-		public void Play(bool withChildren) { playing = true; }
 		public void Stop() { playing = false; }
-		public void Stop(bool withChildren) { playing = false; }
 	}
 
 	public class WindZone : Component
 	{
-		public float windMain = 1f, windTurbulence = 1f, radius = 20f;
+		public float windMain = 1f, windTurbulence = 1f;
 	}
 
 	public class Terrain : Behaviour
 	{
-		public float detailObjectDistance = 80f, detailObjectDensity = 1f, basemapDistance = 1000f;
+		public float detailObjectDistance = 80f, detailObjectDensity = 1f;
 		public static Terrain activeTerrain { get { return Object.FindObjectOfType<Terrain>(); } }
 	}
 
