@@ -75,7 +75,6 @@ namespace UnityEngine
 			PlayerPrefs.SetInt("Screenmanager Resolution Height", h);
 			fullScreen = full;
 		}
-		public static void SetResolution(int w, int h, bool full, int refreshRate) { SetResolution(w, h, full); }
 	}
 
 	public enum CursorLockMode { None, Locked, Confined }
@@ -87,7 +86,6 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static string[] names = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
 		public static int vSyncCount = 1;
 		public static int GetQualityLevel() { return PlayerPrefs.GetInt("UnityGraphicsQuality", 3); }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { PlayerPrefs.SetInt("UnityGraphicsQuality", index); }
