@@ -1,5 +1,5 @@
-// Stands in for UnityScript.Lang.Extensions of the UnityScript runtime: the `length` of arrays and
-// strings as compiled UnityScript reads it.
+// Stands in for UnityScript.Lang.Extensions of the UnityScript runtime: the `length` of arrays as
+// compiled UnityScript reads it.
 using System;
 
 namespace UnityScript.Lang
@@ -9,11 +9,6 @@ namespace UnityScript.Lang
 		public static int get_length(this Array a)
 		{
 			return a.Length;
-		}
-
-		public static int get_length(this string s)
-		{
-			return s.Length;
 		}
 	}
 }

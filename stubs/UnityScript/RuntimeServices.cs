@@ -37,11 +37,6 @@ namespace Boo.Lang.Runtime
 			return !string.Equals(lhs, rhs);
 		}
 
-		public static bool op_Inequality(object lhs, object rhs)
-		{
-			return !EqualityOperator(lhs, rhs);
-		}
-
 		public static string op_Addition(string lhs, string rhs)
 		{
 			return lhs + rhs;
@@ -50,16 +45,6 @@ namespace Boo.Lang.Runtime
 		public static string op_Addition(string lhs, object rhs)
 		{
 			return lhs + Text(rhs);
-		}
-
-		public static string op_Addition(object lhs, string rhs)
-		{
-			return Text(lhs) + rhs;
-		}
-
-		public static object op_Addition(object lhs, object rhs)
-		{
-			return InvokeBinaryOperator("op_Addition", lhs, rhs);
 		}
 
 		// operatorName is the CLR name: op_Addition, op_Subtraction, op_Multiply, op_Division,
