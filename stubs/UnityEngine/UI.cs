@@ -34,10 +34,6 @@ namespace UnityEngine.UI
 		public Texture texture;
 	}
 
-	public class Image : Graphic
-	{
-	}
-
 	public class Slider : Behaviour
 	{
 		public float maxValue = 1f;
