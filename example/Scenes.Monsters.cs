@@ -64,6 +64,8 @@ public static partial class Scenes
 		foreach (MonoBehaviour h in new MonoBehaviour[] { woman, leather, man })
 		{
 			GameObject g = h.gameObject;
+			// Each waits at the first checkpoint, away from the player's start, until it is sent out.
+			g.transform.position = checkpoints[0].position;
 			var values = new (string field, object value)[] {
 				("player", player), ("Rayc", g.transform.Find("Rayc")), ("myLayerMask", (LayerMask)(-1)), ("Animations", new[] { g.GetComponent<Animation>() }),
 				("allCheckpoints", checkpoints), ("Visited", new bool[checkpoints.Length]), ("LeaveLoc", leave), ("NavMesh", g.GetComponent<NavMeshAgent>()),
@@ -81,6 +83,7 @@ public static partial class Scenes
 
 		// The girl, who steps closer while nobody watches.
 		MonsterGirlAI girl = Add<MonsterGirlAI>("MonsterGirl", null, false);
+		girl.transform.position = appear[0].position;
 		appearing.MonsterGirl = girl.gameObject;
 		girl.gameObject.AddComponent<MeshRenderer>();
 		girl.navMesh = girl.gameObject.AddComponent<NavMeshAgent>();

@@ -713,6 +713,7 @@ public class WorldTests : GameTest
 		Assert.NotSame(debug, One<DebugDebug>());
 		Driver.Step();
 		Assert.True(One<DebugDebug>().Leather.activeSelf);
+		Assert.True(Vector3.Distance(One<DebugDebug>().Leather.transform.position, Player.position) > 20f);
 		Driver.Press(KeyCode.F5);
 		Driver.Run(0.1f);
 		Assert.Equal(5, PlayerPrefs.GetInt("Shit"));
