@@ -152,8 +152,9 @@ public static partial class Scenes
 			Slot("RecorderSlot", pack).readd = inv.readn;
 
 			// The look ray from the view.
+			// It sees every layer but Unity's "Ignore Raycast", as a ray does by default.
 			RayCast ray = On<RayCast>(cam);
-			ray.myLayerMask = -1;
+			ray.myLayerMask = Physics.DefaultRaycastLayers;
 			ray.Clickk = Player;
 			ray.cameraa = View.transform;
 			ray.characterControll = Player.GetComponent<CharacterController>();

@@ -27,7 +27,10 @@ public class WorldTests : GameTest
 		Assert.InRange(Player.position.z, 7.8f, 8.2f);
 		Assert.True(bob.anim.IsPlaying("Run"));
 		Driver.Release(KeyCode.LeftShift);
+		// Looking down on the way over the porch.
+		Driver.SetAxis("Mouse Y", -1);
 		Driver.Run(2f);
+		Driver.SetAxis("Mouse Y", 0);
 		Assert.StartsWith("Wood", feet.lastOneShot.name);
 		Driver.Release(KeyCode.W);
 		Driver.Press(KeyCode.LeftControl);
