@@ -45,8 +45,17 @@ public static partial class Scenes
 		Closet closet = Trigger<Closet>("Closet", "Untagged", new Vector3(-6, 1, 3), new Vector3(1.5f, 2, 1.5f));
 		closet.drawer1 = Add<Drawer>("ClosetDoorLeft", closet.transform);
 		closet.drawer2 = Add<Drawer>("ClosetDoorRight", closet.transform);
+		// Its two doors shut its front, and the look ray opens and shuts them by their tag. The
+		// hunters' sight passes them (layer 9): the closet hides a player behind both shut doors.
 		foreach (Drawer d in new[] { closet.drawer1, closet.drawer2 })
+		{
 			d.anim = On<Animation>(d.gameObject);
+			d.tag = "Drawer";
+			d.gameObject.layer = 9;
+			d.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.75f, 2, 0.1f);
+		}
+		closet.drawer1.transform.localPosition = new Vector3(-0.375f, 0, 0.75f);
+		closet.drawer2.transform.localPosition = new Vector3(0.375f, 0, 0.75f);
 		OpenClosetMonster opener = Trigger<OpenClosetMonster>("ClosetFront", "Untagged", new Vector3(-6, 1, 4.5f), new Vector3(3, 2, 2));
 		opener.drawer1 = closet.drawer1;
 		opener.drawer2 = closet.drawer2;
@@ -67,7 +76,7 @@ public static partial class Scenes
 			// Each waits at the first checkpoint, away from the player's start, until it is sent out.
 			g.transform.position = checkpoints[0].position;
 			var values = new (string field, object value)[] {
-				("player", player), ("Rayc", g.transform.Find("Rayc")), ("myLayerMask", (LayerMask)(-1)), ("Animations", new[] { g.GetComponent<Animation>() }),
+				("player", player), ("Rayc", g.transform.Find("Rayc")), ("myLayerMask", (LayerMask)~(1 << 9)), ("Animations", new[] { g.GetComponent<Animation>() }),
 				("allCheckpoints", checkpoints), ("Visited", new bool[checkpoints.Length]), ("LeaveLoc", leave), ("NavMesh", g.GetComponent<NavMeshAgent>()),
 				("door", front), ("doorC", back), ("Toilet", toilet), ("insideHouse", inside), ("ME", g), ("flash", flashlight),
 				("currentState", "Idle"), ("fpsController", Player), ("Inhale", new[] { new AudioClip { name = "Inhale" } }), ("footOne", g.transform.Find("Rayc")), ("footTwo", g.transform.Find("Rayc")), ("Cross", cross) };
