@@ -303,6 +303,8 @@ public static partial class Scenes
 		outside.GrowlSounds = Clips("Growl", 2);
 		outside.Step = Add<AudioSource>("OutsideSteps").transform;
 		outside.StepSounds = Clips("Branch", 2);
+		// On from the start: the basement turns it off on the way in and back on on the way out.
+		outside.workk = true;
 		EnterMine mine = Trigger("MineEntrance", new Vector3(-25f, 0f, -25f), new Vector3(3f, 3f, 3f)).AddComponent<EnterMine>();
 		mine.load1 = fire.load1;
 

@@ -404,13 +404,10 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void OutsideAfterTheBasementScreamsGrowlsAndStepsSoundAroundThePlayer()
+	public void ANightScreamsGrowlsAndStepsSoundAroundThePlayer()
 	{
 		Load("Main");
 		RandomEvents outside = One<RandomEvents>();
-		Driver.Run(200f, 0.5f);
-		Assert.False(outside.Growl.GetComponent<AudioSource>().isPlaying || outside.ScreamsEtc.Any(t => t.GetComponent<AudioSource>().isPlaying));
-		outside.workk = true;
 		bool scream = false, growl = false, step = false;
 		for (int i = 0; i < 800 && !(scream && growl && step); i++)
 		{
@@ -625,7 +622,6 @@ public class WorldTests : GameTest
 		Driver.Run(0.4f);
 		Assert.True(hatch.hatch.enabled);
 		Assert.False(hatch.breakInCant.activeSelf);
-		hatch.RandomEv.workk = true;
 		hatch.StartCoroutine(hatch.BreakIn());
 		Driver.Step();
 		Assert.True(Player.GetComponent<Health>().basement);
