@@ -79,7 +79,8 @@ public static partial class Scenes
 			hands.AddComponent<Animation>();
 			SwitchItems sw = hands.AddComponent<SwitchItems>();
 			sw.currentItem = 2;
-			sw.Candle = Obj("Candle", hands.transform);
+			// The candle is put away at the start (Candle.isOut is false), so the first F lights it.
+			sw.Candle = Obj("Candle", hands.transform, false);
 			sw.Camera1 = Obj("Camera1", hands.transform, false);
 			sw.VideoCamera = Obj("VideoCamera", hands.transform, false);
 			sw.Crucifix = Obj("Staff", hands.transform, false);

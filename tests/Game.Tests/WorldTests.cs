@@ -346,6 +346,7 @@ public class WorldTests : GameTest
 		Player.position = new Vector3(0f, 0f, 0f);
 		Driver.Run(0.2f);
 		Assert.False(detect.isInLight);
+		Assert.False(detect.hasCandle);
 		Driver.Press(KeyCode.F);
 		Driver.Run(0.2f);
 		Assert.True(detect.hasCandle);
