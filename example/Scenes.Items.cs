@@ -139,17 +139,9 @@ public static partial class Scenes
 			swap2.animframe = sw.CameraAnim1;
 			swap2.flame = sw.FlameAnim;
 
-			// Slots of the backpack.
-			Slot("CameraSlot", pack);
-			Slot("VideoCameraSlot", pack);
-			Slot("CandleSlot", pack);
-			Slot("StaffSlot", pack);
-			Slot("JournalSlot", pack);
-			Slot("Book1Slot", pack);
-			Slot("TripodSlot", pack);
-			Slot("TrapSlot", pack);
-			Slot("LightSlot", pack);
-			Slot("MapSlot", pack).readd = map;
+			// Slots of the backpack, each with the note viewer it opens: the recorder's, or the map's for the rest.
+			foreach (string item in new[] { "Camera", "VideoCamera", "Candle", "Staff", "Journal", "Book1", "Tripod", "Trap", "Light", "Map" })
+				Slot(item + "Slot", pack).readd = map;
 			Slot("RecorderSlot", pack).readd = inv.readn;
 
 			// The look ray from the view.

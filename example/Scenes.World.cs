@@ -55,6 +55,10 @@ public static partial class Scenes
 		bob.anim ??= On<Animation>(hands);
 		GameObject heldCandle = items.Candle;
 		bob.Candle1 ??= On<Animation>(heldCandle);
+		// The cameras and the phone bob on animations of their own, apart from their aim and battery clips.
+		bob.Camera1 ??= Add<Animation>("Camera1Bob", items.Camera1.transform);
+		bob.Camera1b ??= Add<Animation>("VideoCameraBob", items.VideoCamera.transform);
+		bob.Phone ??= Add<Animation>("PhoneBob", items.Phone.transform);
 		Animation flame = Add<Animation>("Flame", heldCandle.transform);
 		flame["CandleBurn"].clip.length = 1800f;
 		flame.Play("CandleBurn");
@@ -158,6 +162,7 @@ public static partial class Scenes
 		shed.RainInside.maxDistance = 2f;
 		shed.useReverb = true;
 		RandomHouseEvents events = Add<RandomHouseEvents>("HouseEvents");
+		events.flash = items.camFlash;
 		events.frequency = 10;
 		events.Chair = Add<Animation>("RockingChair");
 		events.step1 = Add<AudioSource>("Steps Upstairs", events.transform);
@@ -210,6 +215,8 @@ public static partial class Scenes
 		fire.Lighty.range = 0f;
 		fire.CandleLight = Add<Light>("MantelCandleLight", fire.transform);
 		fire.CandleLight.range = 0f;
+		// Sitting counts as lit only while the fire burns bright.
+		detect.lit = fire.Lighty;
 		fire.Rain = weather.Rain;
 		fire.Logs = new GameObject[36];
 		for (int i = 0; i < 36; i++)

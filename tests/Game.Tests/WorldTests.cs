@@ -368,6 +368,8 @@ public class WorldTests : GameTest
 		Load("Main");
 		RandomHouseEvents events = One<RandomHouseEvents>();
 		events.switchh.isRec = true;
+		// Recording with the light on: the flash is on only while aiming.
+		events.switchh.isZooming = events.flash.enabled = true;
 		Player.position = new Vector3(0f, 0f, 16f);
 		Random.InitState(11);
 		bool steps = false, chair = false;
