@@ -112,13 +112,15 @@ public static partial class Scenes
 			Texture2D[] gauge = new Texture2D[5];
 			for (int i = 0; i < 5; i++)
 				gauge[i] = new Texture2D { name = "battery" + i };
+			// The video camera's screen is a part of its own, with its own battery-swap clip.
+			GameObject screen1 = Obj("VideoCamScreen", screen.transform);
 			EnableCam on1 = screen.AddComponent<EnableCam>();
-			EnableCam1 on2 = screen.AddComponent<EnableCam1>();
+			EnableCam1 on2 = screen1.AddComponent<EnableCam1>();
 			on1.batteries = on2.batteries = gauge;
 			on1.noise = on2.noise = on1.Obj1 = on2.Obj1 = cam;
 			on1.AllCamObj = on2.AllCamObj = sw.CamItems;
 			DisableCam off1 = screen.AddComponent<DisableCam>();
-			DisableCam1 off2 = screen.AddComponent<DisableCam1>();
+			DisableCam1 off2 = screen1.AddComponent<DisableCam1>();
 			off1.enabled = off2.enabled = false;
 			off1.noise = off2.noise = cam;
 			off1.Cam = off2.Cam = View;
@@ -126,18 +128,19 @@ public static partial class Scenes
 			off1.flameAnim = off2.flameAnim = sw.FlameAnim;
 			Switches(sw.FlameAnim, "CameraEnabled", typeof(EnableCam), typeof(DisableCam));
 			Switches(sw.FlameAnim, "CameraDisabled", typeof(DisableCam), typeof(EnableCam));
-			Switches(sw.FlameAnim, "CameraEnabled1", typeof(EnableCam1), typeof(DisableCam1));
-			Switches(sw.FlameAnim, "CameraDisabled1", typeof(DisableCam1), typeof(EnableCam1));
-			// A battery swap shows the new charge on the gauge, then the screen is off again.
+			Switches(sw.FlameAnim, "CameraEnabled1", typeof(EnableCam1), typeof(DisableCam1), screen1.name);
+			Switches(sw.FlameAnim, "CameraDisabled1", typeof(DisableCam1), typeof(EnableCam1), screen1.name);
+			// A battery swap shows the new charge on that camera's gauge, then its screen is off again.
 			AnimationClip swap = sw.FlameAnim["batteryChange"].clip;
 			swap.SetCurve("", typeof(EnableCam), "m_Enabled", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.99f, 1f), new Keyframe(1f, 0f)));
-			swap.SetCurve("", typeof(EnableCam1), "m_Enabled", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.99f, 1f), new Keyframe(1f, 0f)));
+			Animation flame1 = screen1.AddComponent<Animation>();
+			flame1["batteryChange"].clip.SetCurve("", typeof(EnableCam1), "m_Enabled", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.99f, 1f), new Keyframe(1f, 0f)));
 			CamBatteryChange swap1 = sw.Camera1.AddComponent<CamBatteryChange>();
 			swap1.animframe = sw.CameraAnim;
 			swap1.flame = sw.FlameAnim;
 			CamBatteryChange1 swap2 = sw.VideoCamera.AddComponent<CamBatteryChange1>();
 			swap2.animframe = sw.CameraAnim1;
-			swap2.flame = sw.FlameAnim;
+			swap2.flame = flame1;
 
 			// Slots of the backpack, each with the note viewer it opens: the recorder's, or the map's for the rest.
 			foreach (string item in new[] { "Camera", "VideoCamera", "Candle", "Staff", "Journal", "Book1", "Tripod", "Trap", "Light", "Map" })
@@ -372,11 +375,11 @@ public static partial class Scenes
 			return p;
 		}
 
-		/// <summary>A clip of the animation that switches one script on and another off.</summary>
-		static void Switches(Animation anim, string clip, Type on, Type off)
+		/// <summary>A clip of the animation that switches one script on and another off, on the object at path.</summary>
+		static void Switches(Animation anim, string clip, Type on, Type off, string path = "")
 		{
-			anim[clip].clip.SetCurve("", on, "m_Enabled", AnimationCurve.Constant(0f, 1f, 1f));
-			anim[clip].clip.SetCurve("", off, "m_Enabled", AnimationCurve.Constant(0f, 1f, 0f));
+			anim[clip].clip.SetCurve(path, on, "m_Enabled", AnimationCurve.Constant(0f, 1f, 1f));
+			anim[clip].clip.SetCurve(path, off, "m_Enabled", AnimationCurve.Constant(0f, 1f, 0f));
 		}
 	}
 }

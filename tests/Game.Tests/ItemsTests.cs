@@ -491,6 +491,8 @@ public class ItemsTests : GameTest
 		Assert.False(sw.ReplaceBat.activeSelf);
 		Assert.False(screen.enabled);
 		Assert.Equal("battery2", screen.batteryLevel.texture.name);
+		// The video camera's screen stayed off, its charge untouched.
+		Assert.Equal(100f, One<EnableCam1>().BatteryB);
 		NoFaults();
 	}
 
