@@ -32,22 +32,13 @@ public static partial class Scenes
 		view.localPosition = Vector3.zero;
 		On<RotateAround>(head.gameObject);
 		On<FirstPersonController>(player);
-		AudioSource steps = On<AudioSource>(player);
-		steps.volume = 0.175f;
+		AudioSource steps = Footsteps();
 		On<LockCursor>(player);
 		Crouching crouch = On<Crouching>(player);
 		crouch.Player ??= player;
 		crouch.crouchAnim ??= On<Animation>(head.gameObject);
 		crouch.audioS ??= steps;
 		crouch.canCrouch1 = true;
-		SurfaceFootstep surface = On<SurfaceFootstep>(player);
-		surface.FpsC ??= player;
-		surface.FootstepsGrass ??= Clips("Grass", 10);
-		surface.FootstepsRoad ??= Clips("Road", 10);
-		surface.FootstepsWood ??= Clips("Wood", 10);
-		surface.FootstepsWood2 ??= Clips("Wood2", 10);
-		surface.FootstepsMat ??= Clips("Mat", 4);
-		surface.FootstepsRock ??= Clips("Rock", 10);
 		GameObject hands = items.gameObject;
 		On<WPNDelay>(hands).player = player;
 		CameraMove bob = On<CameraMove>(View.gameObject);
@@ -325,6 +316,22 @@ public static partial class Scenes
 		Tips tips = Add<Tips>("TipsScreen");
 		tips.tipText = Add<Text>("TipText", tips.transform);
 		tips.alltips = new[] { "Crouch to be heard less.", "Rain puts the fire out sooner.", "Record the house to earn points.", "Leave in the car before dawn." };
+	}
+
+	/// <summary>The player's footsteps: their sound, and the clips for the surface the controller touches.</summary>
+	static AudioSource Footsteps()
+	{
+		AudioSource steps = On<AudioSource>(Player);
+		steps.volume = 0.175f;
+		SurfaceFootstep surface = On<SurfaceFootstep>(Player);
+		surface.FpsC = Player;
+		surface.FootstepsGrass = Clips("Grass", 10);
+		surface.FootstepsRoad = Clips("Road", 10);
+		surface.FootstepsWood = Clips("Wood", 10);
+		surface.FootstepsWood2 = Clips("Wood2", 10);
+		surface.FootstepsMat = Clips("Mat", 4);
+		surface.FootstepsRock = Clips("Rock", 10);
+		return steps;
 	}
 
 	static AudioClip[] Clips(string name, int count)

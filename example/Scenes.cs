@@ -123,11 +123,12 @@ public static partial class Scenes
 		Fill();
 	}
 
-	/// <summary>The mine, which the game loads from its entrance: plain ground and a way back.</summary>
+	/// <summary>The mine, which the game loads from its entrance: plain ground, the player's footsteps and a way back.</summary>
 	static void Mine()
 	{
 		MakePlayer();
 		Player.AddComponent<FirstPersonController>();
+		Footsteps();
 		Ground("Rock", Vector3.zero, new Vector3(20f, 0.4f, 20f));
 		EnterMine exit = Trigger("MineExit", new Vector3(0f, 0f, 4f), new Vector3(3f, 3f, 3f)).AddComponent<EnterMine>();
 		exit.getOut = true;

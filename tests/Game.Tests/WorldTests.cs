@@ -682,6 +682,7 @@ public class WorldTests : GameTest
 		Driver.Run(1f);
 		Driver.Release(KeyCode.W);
 		Driver.Run(0.1f);
+		Assert.StartsWith("Rock", Player.GetComponent<AudioSource>().lastOneShot.name);
 		Assert.True(exit.pressE.activeSelf);
 		Driver.Hold(KeyCode.E);
 		Driver.Run(0.3f);
