@@ -167,6 +167,13 @@ public static partial class Scenes
 		health.flashesAnimName = new[] { "Flash1" };
 		Animation endText = Add<Animation>("EndText");
 		health.Anim = endText;
+		// The end screen's texts, hidden until its AppearText clip shows them.
+		GameObject endScreen = Obj("EndScreen", endText.transform, false);
+		endText["AppearText"].clip.SetCurve(endScreen.name, typeof(GameObject), "m_IsActive", AnimationCurve.Constant(0, 1, 1));
+		endText["HideText"].clip.SetCurve(endScreen.name, typeof(GameObject), "m_IsActive", AnimationCurve.Constant(0, 1, 0));
+		Inventory inv = Find<Inventory>();
+		inv.texttt = Add<UnityEngine.UI.Text>("EndScore", endScreen.transform);
+		inv.texttt2 = Add<UnityEngine.UI.Text>("EndScore2", endScreen.transform);
 		health.textt = Add<UnityEngine.UI.Text>("LeavingText");
 		foreach (MonoBehaviour k in new MonoBehaviour[] { Player.GetComponent<KillScript>(), Player.GetComponent<KillScript1>(), Player.GetComponent<KillScript2>(), Player.GetComponent<KillScript3>() })
 		{

@@ -274,6 +274,7 @@ public static partial class Scenes
 		leave.achiev = player;
 		leave.xboxM = Obj("XboxLeaveMenu", null, false);
 		leave.Canvas = menu.otherCanv[0];
+		leave.Anim = health.Anim;
 		Ground("Rock", new Vector3(40f, -10f, 20f), new Vector3(10f, 0.4f, 10f)).transform.SetParent(basement.transform, true);
 		Solid("CellarDoor", new Vector3(40f, -9f, 24.5f), new Vector3(1.5f, 2f, 0.2f)).transform.SetParent(basement.transform, true);
 		basement.transform.Find("CellarDoor").tag = "DoorOut";

@@ -15,7 +15,8 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		internal readonly List<(string path, Type type, string property, AnimationCurve curve)> curves = new List<(string, Type, string, AnimationCurve)>();
 		// A curve drives a member of a component under the animated object: "m_Enabled" switches a
-		// Behaviour on and off, any other name a float field or property.
+		// Behaviour on and off, any other name a float field or property; a curve of the GameObject
+		// type ("m_IsActive") shows and hides the object.
 		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { curves.Add((relativePath, type, propertyName, curve)); }
 	}
 
@@ -112,6 +113,7 @@ namespace UnityEngine
 			foreach (var c in s.clip.curves)
 			{
 				Transform t = c.path == "" ? transform : transform.Find(c.path);
+				if (t != null && c.type == typeof(GameObject)) { t.gameObject.SetActive(c.curve.Evaluate(s.time) > 0.5f); continue; }
 				Component target = t != null ? t.GetComponent(c.type) : null;
 				if (target == null) continue;
 				float v = c.curve.Evaluate(s.time);

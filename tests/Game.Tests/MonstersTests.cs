@@ -41,6 +41,7 @@ public class MonstersTests : GameTest
 	{
 		Load("Main");
 		One<Ouija>().SCORE = 300;
+		Assert.False(One<Inventory>().texttt.gameObject.activeInHierarchy);
 		AIWoman woman = Out<AIWoman>(new Vector3(20, 0, 0), Vector3.left);
 		Driver.Run(1f, 0.1f);
 		Assert.True(woman.canSeeYou);
@@ -57,6 +58,7 @@ public class MonstersTests : GameTest
 		Assert.Equal(300, PlayerPrefs.GetInt("Highscore"));
 		Driver.Run(6.5f, 0.1f);
 		Assert.True(kill.getOut);
+		Assert.True(kill.inv.texttt.gameObject.activeInHierarchy);
 		Assert.Equal("Collected evidence points: 300\nPress Escape / A Button to continue", kill.inv.texttt.text);
 		Driver.Press(KeyCode.Escape);
 		Driver.Run(2f, 0.1f);
