@@ -21,8 +21,6 @@ public static partial class Scenes
 		public static void Build()
 		{
 			Transform ui = Obj("ItemsUI").transform;
-			Transform far = Obj("Prefabs").transform;
-			far.position = new Vector3(0f, -1000f, 0f);
 
 			// The player's scripts the items read.
 			On<FirstPersonController>(Player);
@@ -157,27 +155,25 @@ public static partial class Scenes
 			ray.candleLit = new[] { Add<AudioSource>("CandleLit1", ui), Add<AudioSource>("CandleLit2", ui) };
 
 			// Things to look at, a row to the right of the player's start, clear of the board and the house.
-			Door door = Thing<Door>("Door", "Door", 12f);
+			Door door = Thing<Door>("Door", "Door", new Vector3(12f, 0.8f, 2f));
 			door.anim = door.gameObject.AddComponent<Animation>();
-			Door locked = Thing<Door>("LockedDoor", "Door", 15f);
+			Door locked = Thing<Door>("LockedDoor", "Door", new Vector3(15f, 0.8f, 2f));
 			locked.anim = locked.gameObject.AddComponent<Animation>();
 			locked.isLocked = true;
 			locked.lockpickInfo = true;
-			Drawer drawer = Thing<Drawer>("Drawer", "Drawer", 18f);
+			Drawer drawer = Thing<Drawer>("Drawer", "Drawer", new Vector3(18f, 0.8f, 2f));
 			drawer.anim = drawer.gameObject.AddComponent<Animation>();
-			gc note = Thing<gc>("Note", "Note", 21f);
+			gc note = Thing<gc>("Note", "Note", new Vector3(21f, 0.8f, 2f));
 			Reads(note, Obj("NoteCloseUp", ui, false));
 			note.noteBody = "They came back every night. Do not answer them.";
-			PickQuestion qnote = Thing<PickQuestion>("QuestionNote", "QNote", 24f);
+			PickQuestion qnote = Thing<PickQuestion>("QuestionNote", "QNote", new Vector3(24f, 0.8f, 2f));
 			qnote.Note = qnote.gameObject;
 			qnote.FpsC = Player.transform;
 			qnote.nrAdd = 5;
-			Pickup<Battery>("Battery", "Battery", 27f);
-			Pickup<Rockk>("Rock", "Rockk", 30f);
-			Pickup<Metal>("Metal", "Metal1", 33f);
-			Pickup<WoodPick>("Wood", "Wood2", 36f);
-			Pickup<Artifact>("Artifact", "Artifact", 39f);
-			BackPack found = Thing<BackPack>("LostBackpack", "Backpack", 42f, false);
+			BackPack found = Add<BackPack>("LostBackpack");
+			found.tag = "Backpack";
+			found.transform.position = new Vector3(42f, 0.8f, 2f);
+			found.gameObject.AddComponent<MeshRenderer>();
 			found.Note = found.gameObject;
 			found.Coll = found.gameObject.AddComponent<SphereCollider>();
 			GameObject sheet = Obj("QuestionSheet");
@@ -244,17 +240,16 @@ public static partial class Scenes
 			sw.trap1 = Preview<TrapRotate>("TrapPreview").gameObject;
 			TrapRotate trapp = sw.trap1.GetComponent<TrapRotate>();
 			trapp.tripN = trapp.tripG = sw.trap1;
-			trapp.pref = Obj("Trap", far);
+			trapp.pref = Obj("Trap", Prefabs);
 			trapp.pref.AddComponent<BoxCollider>().isTrigger = true;
 			TrapWork work = trapp.pref.AddComponent<TrapWork>();
 			work.anim = trapp.pref.AddComponent<Animation>();
 			work.spawnPoint = trapp.pref.transform;
-			work.Artifact = Pickup<Artifact>("ArtifactPrefab", "Artifact", 0f).gameObject;
-			work.Artifact.transform.SetParent(far, false);
+			work.Artifact = Pickup<Artifact>("Artifact", Vector3.zero, Prefabs).gameObject;
 			sw.light1 = Preview<LightRotate>("LightPreview").gameObject;
 			LightRotate lightt = sw.light1.GetComponent<LightRotate>();
 			lightt.tripN = lightt.tripG = sw.light1;
-			lightt.pref = Add<Light>("PlacedLight", far).gameObject;
+			lightt.pref = Add<Light>("PlacedLight", Prefabs).gameObject;
 
 			// A place where nothing may stand.
 			GameObject anti = Obj("AntiTripod");
@@ -284,26 +279,6 @@ public static partial class Scenes
 			}
 			doll.GetComponent<AddPointsRecordItems>().flash = sw.camFlash;
 			sw.GOB1 = new[] { doll };
-		}
-
-		/// <summary>A thing in the row right of the start: tagged, boxed, drawn, with its script.</summary>
-		static T Thing<T>(string name, string tag, float x, bool box = true) where T : Component
-		{
-			T c = Add<T>(name);
-			c.tag = tag;
-			c.transform.position = new Vector3(x, 0.8f, 2f);
-			if (box)
-				c.gameObject.AddComponent<BoxCollider>();
-			c.gameObject.AddComponent<MeshRenderer>();
-			return c;
-		}
-
-		/// <summary>A pickup that shows and takes away its own object.</summary>
-		static T Pickup<T>(string name, string tag, float x) where T : Component
-		{
-			T c = Thing<T>(name, tag, x);
-			typeof(T).GetField("Note").SetValue(c, c.gameObject);
-			return c;
 		}
 
 		/// <summary>A note viewer reading the object it is on, with its close-up.</summary>

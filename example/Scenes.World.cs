@@ -16,7 +16,6 @@ public static partial class Scenes
 		Animation camAnim = On<Animation>(View.gameObject);
 		On<VolumetricFog>(View.gameObject);
 		On<CameraFilterPack_TV_Old_Movie>(View.gameObject).enabled = false;
-		Transform prefabs = Obj("Prefabs", null, false).transform;
 
 		// The monsters the debug keys choose, and the other parts' scripts that these reach.
 		GameObject[] monsters = { Find<AIWoman>().gameObject, Find<AILeather>().gameObject, Find<AIMan>().gameObject, Find<MonsterGirlAI>().gameObject };
@@ -168,7 +167,7 @@ public static partial class Scenes
 		events.vase1.drag = 2f;
 		events.vase1.gameObject.AddComponent<AudioSource>();
 		events.vase1Mesh = events.vase1.gameObject.AddComponent<MeshRenderer>();
-		GameObject pieces = Obj("VasePieces", prefabs);
+		GameObject pieces = Obj("VasePieces", Prefabs);
 		pieces.AddComponent<Rigidbody>();
 		pieces.AddComponent<BoxCollider>().isTrigger = true;
 		pieces.GetComponent<BoxCollider>().size = Vector3.one * 0.3f;
@@ -232,13 +231,13 @@ public static partial class Scenes
 		fire.WindWhoosh = new[] { Add<AudioSource>("Whoosh1", fire.transform), Add<AudioSource>("Whoosh2", fire.transform), Add<AudioSource>("Whoosh3", fire.transform) };
 		GameObject fireLocation = Obj("FireLocation", fire.transform);
 		fireLocation.tag = "FireLocation";
-		GameObject thrownLog = Obj("ThrownLog", prefabs);
+		GameObject thrownLog = Obj("ThrownLog", Prefabs);
 		thrownLog.AddComponent<LogMove>().Log = thrownLog.transform;
 		DestroyMe burnt = thrownLog.AddComponent<DestroyMe>();
 		burnt.Destroygo = thrownLog;
 		burnt.time1 = 3f;
 		fire.prefabb = thrownLog;
-		GameObject rock = Obj("ThrownRock", prefabs);
+		GameObject rock = Obj("ThrownRock", Prefabs);
 		rock.AddComponent<Rigidbody>();
 		rock.AddComponent<BoxCollider>().size = Vector3.one * 0.2f;
 		RockHit hit = rock.AddComponent<RockHit>();
@@ -371,15 +370,22 @@ public static partial class Scenes
 		return g;
 	}
 
-	static T Pickup<T>(string tag, Vector3 position, Transform parent = null) where T : MonoBehaviour
+	/// <summary>A thing to look at and use: tagged, boxed and drawn, with its script.</summary>
+	static T Thing<T>(string name, string tag, Vector3 position, float size = 1f) where T : Component
 	{
-		GameObject g = Solid(tag + "Pickup", position, Vector3.one * 0.3f);
-		if (parent != null)
-			g.transform.SetParent(parent, true);
+		GameObject g = Solid(name, position, Vector3.one * size);
 		g.tag = tag;
 		g.AddComponent<MeshRenderer>();
-		T c = g.AddComponent<T>();
-		typeof(T).GetField("Note").SetValue(c, g);
+		return g.AddComponent<T>();
+	}
+
+	/// <summary>A pickup that shows and takes away its own object.</summary>
+	static T Pickup<T>(string tag, Vector3 position, Transform parent = null) where T : MonoBehaviour
+	{
+		T c = Thing<T>(tag + "Pickup", tag, position, 0.3f);
+		if (parent != null)
+			c.transform.SetParent(parent, true);
+		typeof(T).GetField("Note").SetValue(c, c.gameObject);
 		return c;
 	}
 }

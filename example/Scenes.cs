@@ -116,6 +116,8 @@ public static partial class Scenes
 	static void Game()
 	{
 		MakePlayer();
+		// What the scene's scripts copy (Instantiate) lies here, switched off.
+		Prefabs = Obj("Prefabs", null, false).transform;
 		Board();
 		Items();
 		Monsters();
@@ -149,6 +151,7 @@ public static partial class Scenes
 
 	public static GameObject Player;
 	public static Camera View;
+	static Transform Prefabs;
 
 	static partial void Board();
 	static partial void Items();

@@ -129,27 +129,30 @@ public class ItemsTests : GameTest
 		Load("Main");
 		SwitchItems sw = One<SwitchItems>();
 		Inventory inv = One<Inventory>();
-		foreach (string name in new[] { "Battery", "Metal", "Wood", "Artifact" })
+		BatteriesSpawn spawns = One<BatteriesSpawn>();
+		One<BreakInBasement>().basement.SetActive(true);
+		foreach (string name in new[] { "BatteryPickup", "Metal1Pickup", "Wood2Pickup", "ArtifactPickup" })
 		{
-			Face(GameObject.Find(name));
+			GameObject thing = GameObject.Find(name);
+			Face(thing);
 			Assert.True(One<RayCast>().IconTake.enabled);
 			Click();
 			Driver.Step();
-			Assert.Null(GameObject.Find(name));
+			Assert.True(thing == null);
 		}
 		Assert.Equal(1, sw.batteryAmount);
 		Assert.Equal((1, 1, 1), (inv.metalP, inv.woodyP, inv.artifactA));
-		GameObject rock = GameObject.Find("Rock");
+		GameObject rock = spawns.rocks.First(r => r != null);
 		sw.rockAmount = 5;
 		Face(rock);
 		Click();
 		Driver.Step();
 		Assert.False(One<RayCast>().IconTake.enabled);
-		Assert.NotNull(GameObject.Find("Rock"));
+		Assert.True(rock != null);
 		sw.rockAmount = 4;
 		Click();
 		Driver.Step();
-		Assert.Null(GameObject.Find("Rock"));
+		Assert.True(rock == null);
 		Assert.Equal("5/5", sw.rockAmountTxt.text);
 		NoFaults();
 	}
@@ -703,7 +706,7 @@ public class ItemsTests : GameTest
 		Driver.Run(1.4f);
 		Click();
 		Assert.Equal(0, inv.lightAm);
-		Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<Light>().Count(l => l.name.StartsWith("PlacedLight")));
+		Assert.Equal(1, UnityEngine.Object.FindObjectsOfType<Light>().Count(l => l.name.StartsWith("PlacedLight")));
 		NoFaults();
 	}
 }
