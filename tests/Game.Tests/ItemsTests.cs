@@ -303,6 +303,12 @@ public class ItemsTests : GameTest
 		inv.Entry = "Saw her on the stairs.";
 		inv.AddEntry();
 		Assert.Equal("Saw her on the stairs.\n", inv.page3.text);
+		// The map opens from the backpack through the start's button.
+		inv.map1 = true;
+		OpenBackpack();
+		Program.Run("click OpenMap1");
+		Driver.Run(1.5f);
+		Assert.NotNull(GameObject.Find("MapCloseUp"));
 		NoFaults();
 	}
 
