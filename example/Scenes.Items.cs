@@ -21,8 +21,6 @@ public static partial class Scenes
 		public static void Build()
 		{
 			Transform ui = Obj("ItemsUI").transform;
-			Transform far = Obj("Prefabs").transform;
-			far.position = new Vector3(0f, -1000f, 0f);
 
 			// The player's scripts the items read.
 			On<FirstPersonController>(Player);
@@ -79,7 +77,8 @@ public static partial class Scenes
 			hands.AddComponent<Animation>();
 			SwitchItems sw = hands.AddComponent<SwitchItems>();
 			sw.currentItem = 2;
-			sw.Candle = Obj("Candle", hands.transform);
+			// The candle is put away at the start (Candle.isOut is false), so the first F lights it.
+			sw.Candle = Obj("Candle", hands.transform, false);
 			sw.Camera1 = Obj("Camera1", hands.transform, false);
 			sw.VideoCamera = Obj("VideoCamera", hands.transform, false);
 			sw.Crucifix = Obj("Staff", hands.transform, false);
@@ -111,13 +110,15 @@ public static partial class Scenes
 			Texture2D[] gauge = new Texture2D[5];
 			for (int i = 0; i < 5; i++)
 				gauge[i] = new Texture2D { name = "battery" + i };
+			// The video camera's screen is a part of its own, with its own battery-swap clip.
+			GameObject screen1 = Obj("VideoCamScreen", screen.transform);
 			EnableCam on1 = screen.AddComponent<EnableCam>();
-			EnableCam1 on2 = screen.AddComponent<EnableCam1>();
+			EnableCam1 on2 = screen1.AddComponent<EnableCam1>();
 			on1.batteries = on2.batteries = gauge;
 			on1.noise = on2.noise = on1.Obj1 = on2.Obj1 = cam;
 			on1.AllCamObj = on2.AllCamObj = sw.CamItems;
 			DisableCam off1 = screen.AddComponent<DisableCam>();
-			DisableCam1 off2 = screen.AddComponent<DisableCam1>();
+			DisableCam1 off2 = screen1.AddComponent<DisableCam1>();
 			off1.enabled = off2.enabled = false;
 			off1.noise = off2.noise = cam;
 			off1.Cam = off2.Cam = View;
@@ -125,62 +126,54 @@ public static partial class Scenes
 			off1.flameAnim = off2.flameAnim = sw.FlameAnim;
 			Switches(sw.FlameAnim, "CameraEnabled", typeof(EnableCam), typeof(DisableCam));
 			Switches(sw.FlameAnim, "CameraDisabled", typeof(DisableCam), typeof(EnableCam));
-			Switches(sw.FlameAnim, "CameraEnabled1", typeof(EnableCam1), typeof(DisableCam1));
-			Switches(sw.FlameAnim, "CameraDisabled1", typeof(DisableCam1), typeof(EnableCam1));
-			// A battery swap shows the new charge on the gauge, then the screen is off again.
+			Switches(sw.FlameAnim, "CameraEnabled1", typeof(EnableCam1), typeof(DisableCam1), screen1.name);
+			Switches(sw.FlameAnim, "CameraDisabled1", typeof(DisableCam1), typeof(EnableCam1), screen1.name);
+			// A battery swap shows the new charge on that camera's gauge, then its screen is off again.
 			AnimationClip swap = sw.FlameAnim["batteryChange"].clip;
 			swap.SetCurve("", typeof(EnableCam), "m_Enabled", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.99f, 1f), new Keyframe(1f, 0f)));
-			swap.SetCurve("", typeof(EnableCam1), "m_Enabled", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.99f, 1f), new Keyframe(1f, 0f)));
+			Animation flame1 = screen1.AddComponent<Animation>();
+			flame1["batteryChange"].clip.SetCurve("", typeof(EnableCam1), "m_Enabled", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.99f, 1f), new Keyframe(1f, 0f)));
 			CamBatteryChange swap1 = sw.Camera1.AddComponent<CamBatteryChange>();
 			swap1.animframe = sw.CameraAnim;
 			swap1.flame = sw.FlameAnim;
 			CamBatteryChange1 swap2 = sw.VideoCamera.AddComponent<CamBatteryChange1>();
 			swap2.animframe = sw.CameraAnim1;
-			swap2.flame = sw.FlameAnim;
+			swap2.flame = flame1;
 
-			// Slots of the backpack.
-			Slot("CameraSlot", pack);
-			Slot("VideoCameraSlot", pack);
-			Slot("CandleSlot", pack);
-			Slot("StaffSlot", pack);
-			Slot("JournalSlot", pack);
-			Slot("Book1Slot", pack);
-			Slot("TripodSlot", pack);
-			Slot("TrapSlot", pack);
-			Slot("LightSlot", pack);
-			Slot("MapSlot", pack).readd = map;
+			// Slots of the backpack, each with the note viewer it opens: the recorder's, or the map's for the rest.
+			foreach (string item in new[] { "Camera", "VideoCamera", "Candle", "Staff", "Journal", "Book1", "Tripod", "Trap", "Light", "Map" })
+				Slot(item + "Slot", pack).readd = map;
 			Slot("RecorderSlot", pack).readd = inv.readn;
 
 			// The look ray from the view.
+			// It sees every layer but Unity's "Ignore Raycast", as a ray does by default.
 			RayCast ray = On<RayCast>(cam);
-			ray.myLayerMask = -1;
+			ray.myLayerMask = Physics.DefaultRaycastLayers;
 			ray.Clickk = Player;
 			ray.cameraa = View.transform;
 			ray.characterControll = Player.GetComponent<CharacterController>();
 			ray.candleLit = new[] { Add<AudioSource>("CandleLit1", ui), Add<AudioSource>("CandleLit2", ui) };
 
 			// Things to look at, a row to the right of the player's start, clear of the board and the house.
-			Door door = Thing<Door>("Door", "Door", 12f);
+			Door door = Thing<Door>("Door", "Door", new Vector3(12f, 0.8f, 2f));
 			door.anim = door.gameObject.AddComponent<Animation>();
-			Door locked = Thing<Door>("LockedDoor", "Door", 15f);
+			Door locked = Thing<Door>("LockedDoor", "Door", new Vector3(15f, 0.8f, 2f));
 			locked.anim = locked.gameObject.AddComponent<Animation>();
 			locked.isLocked = true;
 			locked.lockpickInfo = true;
-			Drawer drawer = Thing<Drawer>("Drawer", "Drawer", 18f);
+			Drawer drawer = Thing<Drawer>("Drawer", "Drawer", new Vector3(18f, 0.8f, 2f));
 			drawer.anim = drawer.gameObject.AddComponent<Animation>();
-			gc note = Thing<gc>("Note", "Note", 21f);
+			gc note = Thing<gc>("Note", "Note", new Vector3(21f, 0.8f, 2f));
 			Reads(note, Obj("NoteCloseUp", ui, false));
 			note.noteBody = "They came back every night. Do not answer them.";
-			PickQuestion qnote = Thing<PickQuestion>("QuestionNote", "QNote", 24f);
+			PickQuestion qnote = Thing<PickQuestion>("QuestionNote", "QNote", new Vector3(24f, 0.8f, 2f));
 			qnote.Note = qnote.gameObject;
 			qnote.FpsC = Player.transform;
 			qnote.nrAdd = 5;
-			Pickup<Battery>("Battery", "Battery", 27f);
-			Pickup<Rockk>("Rock", "Rockk", 30f);
-			Pickup<Metal>("Metal", "Metal1", 33f);
-			Pickup<WoodPick>("Wood", "Wood2", 36f);
-			Pickup<Artifact>("Artifact", "Artifact", 39f);
-			BackPack found = Thing<BackPack>("LostBackpack", "Backpack", 42f, false);
+			BackPack found = Add<BackPack>("LostBackpack");
+			found.tag = "Backpack";
+			found.transform.position = new Vector3(42f, 0.8f, 2f);
+			found.gameObject.AddComponent<MeshRenderer>();
 			found.Note = found.gameObject;
 			found.Coll = found.gameObject.AddComponent<SphereCollider>();
 			GameObject sheet = Obj("QuestionSheet");
@@ -247,17 +240,16 @@ public static partial class Scenes
 			sw.trap1 = Preview<TrapRotate>("TrapPreview").gameObject;
 			TrapRotate trapp = sw.trap1.GetComponent<TrapRotate>();
 			trapp.tripN = trapp.tripG = sw.trap1;
-			trapp.pref = Obj("Trap", far);
+			trapp.pref = Obj("Trap", Prefabs);
 			trapp.pref.AddComponent<BoxCollider>().isTrigger = true;
 			TrapWork work = trapp.pref.AddComponent<TrapWork>();
 			work.anim = trapp.pref.AddComponent<Animation>();
 			work.spawnPoint = trapp.pref.transform;
-			work.Artifact = Pickup<Artifact>("ArtifactPrefab", "Artifact", 0f).gameObject;
-			work.Artifact.transform.SetParent(far, false);
+			work.Artifact = Pickup<Artifact>("Artifact", Vector3.zero, Prefabs).gameObject;
 			sw.light1 = Preview<LightRotate>("LightPreview").gameObject;
 			LightRotate lightt = sw.light1.GetComponent<LightRotate>();
 			lightt.tripN = lightt.tripG = sw.light1;
-			lightt.pref = Add<Light>("PlacedLight", far).gameObject;
+			lightt.pref = Add<Light>("PlacedLight", Prefabs).gameObject;
 
 			// A place where nothing may stand.
 			GameObject anti = Obj("AntiTripod");
@@ -287,26 +279,6 @@ public static partial class Scenes
 			}
 			doll.GetComponent<AddPointsRecordItems>().flash = sw.camFlash;
 			sw.GOB1 = new[] { doll };
-		}
-
-		/// <summary>A thing in the row right of the start: tagged, boxed, drawn, with its script.</summary>
-		static T Thing<T>(string name, string tag, float x, bool box = true) where T : Component
-		{
-			T c = Add<T>(name);
-			c.tag = tag;
-			c.transform.position = new Vector3(x, 0.8f, 2f);
-			if (box)
-				c.gameObject.AddComponent<BoxCollider>();
-			c.gameObject.AddComponent<MeshRenderer>();
-			return c;
-		}
-
-		/// <summary>A pickup that shows and takes away its own object.</summary>
-		static T Pickup<T>(string name, string tag, float x) where T : Component
-		{
-			T c = Thing<T>(name, tag, x);
-			typeof(T).GetField("Note").SetValue(c, c.gameObject);
-			return c;
 		}
 
 		/// <summary>A note viewer reading the object it is on, with its close-up.</summary>
@@ -378,11 +350,11 @@ public static partial class Scenes
 			return p;
 		}
 
-		/// <summary>A clip of the animation that switches one script on and another off.</summary>
-		static void Switches(Animation anim, string clip, Type on, Type off)
+		/// <summary>A clip of the animation that switches one script on and another off, on the object at path.</summary>
+		static void Switches(Animation anim, string clip, Type on, Type off, string path = "")
 		{
-			anim[clip].clip.SetCurve("", on, "m_Enabled", AnimationCurve.Constant(0f, 1f, 1f));
-			anim[clip].clip.SetCurve("", off, "m_Enabled", AnimationCurve.Constant(0f, 1f, 0f));
+			anim[clip].clip.SetCurve(path, on, "m_Enabled", AnimationCurve.Constant(0f, 1f, 1f));
+			anim[clip].clip.SetCurve(path, off, "m_Enabled", AnimationCurve.Constant(0f, 1f, 0f));
 		}
 	}
 }

@@ -16,7 +16,6 @@ public static partial class Scenes
 		Animation camAnim = On<Animation>(View.gameObject);
 		On<VolumetricFog>(View.gameObject);
 		On<CameraFilterPack_TV_Old_Movie>(View.gameObject).enabled = false;
-		Transform prefabs = Obj("Prefabs", null, false).transform;
 
 		// The monsters the debug keys choose, and the other parts' scripts that these reach.
 		GameObject[] monsters = { Find<AIWoman>().gameObject, Find<AILeather>().gameObject, Find<AIMan>().gameObject, Find<MonsterGirlAI>().gameObject };
@@ -32,22 +31,13 @@ public static partial class Scenes
 		view.localPosition = Vector3.zero;
 		On<RotateAround>(head.gameObject);
 		On<FirstPersonController>(player);
-		AudioSource steps = On<AudioSource>(player);
-		steps.volume = 0.175f;
+		AudioSource steps = Footsteps();
 		On<LockCursor>(player);
 		Crouching crouch = On<Crouching>(player);
 		crouch.Player ??= player;
 		crouch.crouchAnim ??= On<Animation>(head.gameObject);
 		crouch.audioS ??= steps;
 		crouch.canCrouch1 = true;
-		SurfaceFootstep surface = On<SurfaceFootstep>(player);
-		surface.FpsC ??= player;
-		surface.FootstepsGrass ??= Clips("Grass", 10);
-		surface.FootstepsRoad ??= Clips("Road", 10);
-		surface.FootstepsWood ??= Clips("Wood", 10);
-		surface.FootstepsWood2 ??= Clips("Wood2", 10);
-		surface.FootstepsMat ??= Clips("Mat", 4);
-		surface.FootstepsRock ??= Clips("Rock", 10);
 		GameObject hands = items.gameObject;
 		On<WPNDelay>(hands).player = player;
 		CameraMove bob = On<CameraMove>(View.gameObject);
@@ -55,6 +45,10 @@ public static partial class Scenes
 		bob.anim ??= On<Animation>(hands);
 		GameObject heldCandle = items.Candle;
 		bob.Candle1 ??= On<Animation>(heldCandle);
+		// The cameras and the phone bob on animations of their own, apart from their aim and battery clips.
+		bob.Camera1 ??= Add<Animation>("Camera1Bob", items.Camera1.transform);
+		bob.Camera1b ??= Add<Animation>("VideoCameraBob", items.VideoCamera.transform);
+		bob.Phone ??= Add<Animation>("PhoneBob", items.Phone.transform);
 		Animation flame = Add<Animation>("Flame", heldCandle.transform);
 		flame["CandleBurn"].clip.length = 1800f;
 		flame.Play("CandleBurn");
@@ -158,6 +152,7 @@ public static partial class Scenes
 		shed.RainInside.maxDistance = 2f;
 		shed.useReverb = true;
 		RandomHouseEvents events = Add<RandomHouseEvents>("HouseEvents");
+		events.flash = items.camFlash;
 		events.frequency = 10;
 		events.Chair = Add<Animation>("RockingChair");
 		events.step1 = Add<AudioSource>("Steps Upstairs", events.transform);
@@ -172,7 +167,7 @@ public static partial class Scenes
 		events.vase1.drag = 2f;
 		events.vase1.gameObject.AddComponent<AudioSource>();
 		events.vase1Mesh = events.vase1.gameObject.AddComponent<MeshRenderer>();
-		GameObject pieces = Obj("VasePieces", prefabs);
+		GameObject pieces = Obj("VasePieces", Prefabs);
 		pieces.AddComponent<Rigidbody>();
 		pieces.AddComponent<BoxCollider>().isTrigger = true;
 		pieces.GetComponent<BoxCollider>().size = Vector3.one * 0.3f;
@@ -210,6 +205,8 @@ public static partial class Scenes
 		fire.Lighty.range = 0f;
 		fire.CandleLight = Add<Light>("MantelCandleLight", fire.transform);
 		fire.CandleLight.range = 0f;
+		// Sitting counts as lit only while the fire burns bright.
+		detect.lit = fire.Lighty;
 		fire.Rain = weather.Rain;
 		fire.Logs = new GameObject[36];
 		for (int i = 0; i < 36; i++)
@@ -234,13 +231,13 @@ public static partial class Scenes
 		fire.WindWhoosh = new[] { Add<AudioSource>("Whoosh1", fire.transform), Add<AudioSource>("Whoosh2", fire.transform), Add<AudioSource>("Whoosh3", fire.transform) };
 		GameObject fireLocation = Obj("FireLocation", fire.transform);
 		fireLocation.tag = "FireLocation";
-		GameObject thrownLog = Obj("ThrownLog", prefabs);
+		GameObject thrownLog = Obj("ThrownLog", Prefabs);
 		thrownLog.AddComponent<LogMove>().Log = thrownLog.transform;
 		DestroyMe burnt = thrownLog.AddComponent<DestroyMe>();
 		burnt.Destroygo = thrownLog;
 		burnt.time1 = 3f;
 		fire.prefabb = thrownLog;
-		GameObject rock = Obj("ThrownRock", prefabs);
+		GameObject rock = Obj("ThrownRock", Prefabs);
 		rock.AddComponent<Rigidbody>();
 		rock.AddComponent<BoxCollider>().size = Vector3.one * 0.2f;
 		RockHit hit = rock.AddComponent<RockHit>();
@@ -276,6 +273,7 @@ public static partial class Scenes
 		leave.achiev = player;
 		leave.xboxM = Obj("XboxLeaveMenu", null, false);
 		leave.Canvas = menu.otherCanv[0];
+		leave.Anim = health.Anim;
 		Ground("Rock", new Vector3(40f, -10f, 20f), new Vector3(10f, 0.4f, 10f)).transform.SetParent(basement.transform, true);
 		Solid("CellarDoor", new Vector3(40f, -9f, 24.5f), new Vector3(1.5f, 2f, 0.2f)).transform.SetParent(basement.transform, true);
 		basement.transform.Find("CellarDoor").tag = "DoorOut";
@@ -303,6 +301,8 @@ public static partial class Scenes
 		outside.GrowlSounds = Clips("Growl", 2);
 		outside.Step = Add<AudioSource>("OutsideSteps").transform;
 		outside.StepSounds = Clips("Branch", 2);
+		// On from the start: the basement turns it off on the way in and back on on the way out.
+		outside.workk = true;
 		EnterMine mine = Trigger("MineEntrance", new Vector3(-25f, 0f, -25f), new Vector3(3f, 3f, 3f)).AddComponent<EnterMine>();
 		mine.load1 = fire.load1;
 
@@ -316,6 +316,22 @@ public static partial class Scenes
 		Tips tips = Add<Tips>("TipsScreen");
 		tips.tipText = Add<Text>("TipText", tips.transform);
 		tips.alltips = new[] { "Crouch to be heard less.", "Rain puts the fire out sooner.", "Record the house to earn points.", "Leave in the car before dawn." };
+	}
+
+	/// <summary>The player's footsteps: their sound, and the clips for the surface the controller touches.</summary>
+	static AudioSource Footsteps()
+	{
+		AudioSource steps = On<AudioSource>(Player);
+		steps.volume = 0.175f;
+		SurfaceFootstep surface = On<SurfaceFootstep>(Player);
+		surface.FpsC = Player;
+		surface.FootstepsGrass = Clips("Grass", 10);
+		surface.FootstepsRoad = Clips("Road", 10);
+		surface.FootstepsWood = Clips("Wood", 10);
+		surface.FootstepsWood2 = Clips("Wood2", 10);
+		surface.FootstepsMat = Clips("Mat", 4);
+		surface.FootstepsRock = Clips("Rock", 10);
+		return steps;
 	}
 
 	static AudioClip[] Clips(string name, int count)
@@ -354,15 +370,22 @@ public static partial class Scenes
 		return g;
 	}
 
-	static T Pickup<T>(string tag, Vector3 position, Transform parent = null) where T : MonoBehaviour
+	/// <summary>A thing to look at and use: tagged, boxed and drawn, with its script.</summary>
+	static T Thing<T>(string name, string tag, Vector3 position, float size = 1f) where T : Component
 	{
-		GameObject g = Solid(tag + "Pickup", position, Vector3.one * 0.3f);
-		if (parent != null)
-			g.transform.SetParent(parent, true);
+		GameObject g = Solid(name, position, Vector3.one * size);
 		g.tag = tag;
 		g.AddComponent<MeshRenderer>();
-		T c = g.AddComponent<T>();
-		typeof(T).GetField("Note").SetValue(c, g);
+		return g.AddComponent<T>();
+	}
+
+	/// <summary>A pickup that shows and takes away its own object.</summary>
+	static T Pickup<T>(string tag, Vector3 position, Transform parent = null) where T : MonoBehaviour
+	{
+		T c = Thing<T>(tag + "Pickup", tag, position, 0.3f);
+		if (parent != null)
+			c.transform.SetParent(parent, true);
+		typeof(T).GetField("Note").SetValue(c, c.gameObject);
 		return c;
 	}
 }

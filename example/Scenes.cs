@@ -116,6 +116,8 @@ public static partial class Scenes
 	static void Game()
 	{
 		MakePlayer();
+		// What the scene's scripts copy (Instantiate) lies here, switched off.
+		Prefabs = Obj("Prefabs", null, false).transform;
 		Board();
 		Items();
 		Monsters();
@@ -123,11 +125,12 @@ public static partial class Scenes
 		Fill();
 	}
 
-	/// <summary>The mine, which the game loads from its entrance: plain ground and a way back.</summary>
+	/// <summary>The mine, which the game loads from its entrance: plain ground, the player's footsteps and a way back.</summary>
 	static void Mine()
 	{
 		MakePlayer();
 		Player.AddComponent<FirstPersonController>();
+		Footsteps();
 		Ground("Rock", Vector3.zero, new Vector3(20f, 0.4f, 20f));
 		EnterMine exit = Trigger("MineExit", new Vector3(0f, 0f, 4f), new Vector3(3f, 3f, 3f)).AddComponent<EnterMine>();
 		exit.getOut = true;
@@ -148,6 +151,7 @@ public static partial class Scenes
 
 	public static GameObject Player;
 	public static Camera View;
+	static Transform Prefabs;
 
 	static partial void Board();
 	static partial void Items();

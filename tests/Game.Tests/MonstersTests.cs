@@ -41,6 +41,7 @@ public class MonstersTests : GameTest
 	{
 		Load("Main");
 		One<Ouija>().SCORE = 300;
+		Assert.False(One<Inventory>().texttt.gameObject.activeInHierarchy);
 		AIWoman woman = Out<AIWoman>(new Vector3(20, 0, 0), Vector3.left);
 		Driver.Run(1f, 0.1f);
 		Assert.True(woman.canSeeYou);
@@ -57,6 +58,7 @@ public class MonstersTests : GameTest
 		Assert.Equal(300, PlayerPrefs.GetInt("Highscore"));
 		Driver.Run(6.5f, 0.1f);
 		Assert.True(kill.getOut);
+		Assert.True(kill.inv.texttt.gameObject.activeInHierarchy);
 		Assert.Equal("Collected evidence points: 300\nPress Escape / A Button to continue", kill.inv.texttt.text);
 		Driver.Press(KeyCode.Escape);
 		Driver.Run(2f, 0.1f);
@@ -145,6 +147,14 @@ public class MonstersTests : GameTest
 		Load("Main");
 		Player.transform.position = new Vector3(-6, 0, 3);
 		Closet closet = One<Closet>();
+		// Inside, the player opens a door through the look ray and shuts it again.
+		Driver.Click();
+		Driver.Step();
+		Assert.True(closet.drawer1.isOpen);
+		Driver.Run(1.2f);
+		Driver.Click();
+		Driver.Step();
+		Assert.False(closet.drawer1.isOpen);
 		AIWoman woman = Out<AIWoman>(new Vector3(-6, 0, 9), Vector3.back);
 		Driver.Run(2f, 0.1f);
 		Assert.True(closet.inCloset);

@@ -27,7 +27,10 @@ public class WorldTests : GameTest
 		Assert.InRange(Player.position.z, 7.8f, 8.2f);
 		Assert.True(bob.anim.IsPlaying("Run"));
 		Driver.Release(KeyCode.LeftShift);
+		// Looking down on the way over the porch.
+		Driver.SetAxis("Mouse Y", -1);
 		Driver.Run(2f);
+		Driver.SetAxis("Mouse Y", 0);
 		Assert.StartsWith("Wood", feet.lastOneShot.name);
 		Driver.Release(KeyCode.W);
 		Driver.Press(KeyCode.LeftControl);
@@ -343,6 +346,7 @@ public class WorldTests : GameTest
 		Player.position = new Vector3(0f, 0f, 0f);
 		Driver.Run(0.2f);
 		Assert.False(detect.isInLight);
+		Assert.False(detect.hasCandle);
 		Driver.Press(KeyCode.F);
 		Driver.Run(0.2f);
 		Assert.True(detect.hasCandle);
@@ -364,6 +368,8 @@ public class WorldTests : GameTest
 		Load("Main");
 		RandomHouseEvents events = One<RandomHouseEvents>();
 		events.switchh.isRec = true;
+		// Recording with the light on: the flash is on only while aiming.
+		events.switchh.isZooming = events.flash.enabled = true;
 		Player.position = new Vector3(0f, 0f, 16f);
 		Random.InitState(11);
 		bool steps = false, chair = false;
@@ -401,13 +407,10 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void OutsideAfterTheBasementScreamsGrowlsAndStepsSoundAroundThePlayer()
+	public void ANightScreamsGrowlsAndStepsSoundAroundThePlayer()
 	{
 		Load("Main");
 		RandomEvents outside = One<RandomEvents>();
-		Driver.Run(200f, 0.5f);
-		Assert.False(outside.Growl.GetComponent<AudioSource>().isPlaying || outside.ScreamsEtc.Any(t => t.GetComponent<AudioSource>().isPlaying));
-		outside.workk = true;
 		bool scream = false, growl = false, step = false;
 		for (int i = 0; i < 800 && !(scream && growl && step); i++)
 		{
@@ -622,7 +625,6 @@ public class WorldTests : GameTest
 		Driver.Run(0.4f);
 		Assert.True(hatch.hatch.enabled);
 		Assert.False(hatch.breakInCant.activeSelf);
-		hatch.RandomEv.workk = true;
 		hatch.StartCoroutine(hatch.BreakIn());
 		Driver.Step();
 		Assert.True(Player.GetComponent<Health>().basement);
@@ -680,6 +682,7 @@ public class WorldTests : GameTest
 		Driver.Run(1f);
 		Driver.Release(KeyCode.W);
 		Driver.Run(0.1f);
+		Assert.StartsWith("Rock", Player.GetComponent<AudioSource>().lastOneShot.name);
 		Assert.True(exit.pressE.activeSelf);
 		Driver.Hold(KeyCode.E);
 		Driver.Run(0.3f);
@@ -713,6 +716,7 @@ public class WorldTests : GameTest
 		Assert.NotSame(debug, One<DebugDebug>());
 		Driver.Step();
 		Assert.True(One<DebugDebug>().Leather.activeSelf);
+		Assert.True(Vector3.Distance(One<DebugDebug>().Leather.transform.position, Player.position) > 20f);
 		Driver.Press(KeyCode.F5);
 		Driver.Run(0.1f);
 		Assert.Equal(5, PlayerPrefs.GetInt("Shit"));
