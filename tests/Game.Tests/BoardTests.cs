@@ -13,22 +13,6 @@ public class BoardTests : GameTest
 	static Ouija Board { get { return One<Ouija>(); } }
 	static PlayerSitDown Seat { get { return One<PlayerSitDown>(); } }
 
-	static void Walk(float seconds)
-	{
-		Driver.Hold(KeyCode.W);
-		Driver.Run(seconds);
-		Driver.Release(KeyCode.W);
-		Driver.Step();
-	}
-
-	static void HoldE(float seconds)
-	{
-		Driver.Hold(KeyCode.E);
-		Driver.Run(seconds);
-		Driver.Release(KeyCode.E);
-		Driver.Run(0.3f);
-	}
-
 	static void Press(KeyCode key)
 	{
 		Driver.Press(key);
@@ -269,10 +253,8 @@ public class BoardTests : GameTest
 	{
 		Load("Main");
 		GameObject note = GameObject.Find("QuestionNote4");
-		Scenes.Player.transform.position = note.transform.position + new Vector3(0f, -0.8f, -1.5f);
-		Driver.Step();
-		Driver.Click();
-		Driver.Step();
+		Face(note);
+		Click();
 		Assert.Equal(4, Board.switchQues.collectedItems[0]);
 		Assert.Equal(1, PlayerPrefs.GetInt("note4"));
 		Assert.Equal(-1000f, note.transform.position.y);

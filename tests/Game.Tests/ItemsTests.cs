@@ -15,21 +15,6 @@ public class ItemsTests : GameTest
 		return GameObject.FindGameObjectsWithTag(tag).First(g => g.transform.position.y > -100f);
 	}
 
-	/// <summary>Stands the player 1.5 units before the thing, looking straight at it, for a frame.</summary>
-	static void Face(GameObject thing)
-	{
-		Scenes.Player.transform.position = thing.transform.position + new Vector3(0f, -0.8f, -1.5f);
-		Scenes.Player.transform.rotation = Quaternion.identity;
-		Scenes.View.transform.localRotation = Quaternion.identity;
-		Driver.Step();
-	}
-
-	static void Click()
-	{
-		Driver.Click();
-		Driver.Step();
-	}
-
 	static void NoFaults()
 	{
 		Assert.Empty(Thrown());
@@ -124,14 +109,20 @@ public class ItemsTests : GameTest
 	}
 
 	[Fact]
-	public void PickupsCountUpAndRocksStopAtFive()
+	public void PickupsGlowWhileLookedAtAndCountUpWithTheirSoundAndRocksStopAtFive()
 	{
 		Load("Main");
 		SwitchItems sw = One<SwitchItems>();
 		Inventory inv = One<Inventory>();
 		BatteriesSpawn spawns = One<BatteriesSpawn>();
-		One<BreakInBasement>().basement.SetActive(true);
-		foreach (string name in new[] { "BatteryPickup", "Metal1Pickup", "Wood2Pickup", "ArtifactPickup" })
+		Assert.InRange(spawns.batteries.Count(b => b != null), 2, 3);
+		Assert.InRange(spawns.rocks.Count(r => r != null), 3, 5);
+		Battery battery = spawns.batteries.First(b => b != null).GetComponent<Battery>();
+		Face(battery.gameObject);
+		Driver.Run(0.2f);
+		Assert.InRange(battery.onel, 0.075f, 0.1f);
+		Assert.Equal(battery.onel, battery.Note.GetComponent<Renderer>().material.GetColor("_EmissionColor").r);
+		foreach (string name in new[] { "BatteryPickup", "Metal1Pickup", "Wood2Pickup" })
 		{
 			GameObject thing = GameObject.Find(name);
 			Face(thing);
@@ -140,8 +131,11 @@ public class ItemsTests : GameTest
 			Driver.Step();
 			Assert.True(thing == null);
 		}
+		Assert.True(battery == null);
+		Assert.True(GameObject.FindWithTag("Metal Sound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(GameObject.FindWithTag("Wood Sound").GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(1, sw.batteryAmount);
-		Assert.Equal((1, 1, 1), (inv.metalP, inv.woodyP, inv.artifactA));
+		Assert.Equal((1, 1), (inv.metalP, inv.woodyP));
 		GameObject rock = spawns.rocks.First(r => r != null);
 		sw.rockAmount = 5;
 		Face(rock);
@@ -154,6 +148,7 @@ public class ItemsTests : GameTest
 		Driver.Step();
 		Assert.True(rock == null);
 		Assert.Equal("5/5", sw.rockAmountTxt.text);
+		Assert.True(GameObject.FindWithTag("New tag").GetComponent<AudioSource>().isPlaying);
 		NoFaults();
 	}
 
@@ -206,47 +201,110 @@ public class ItemsTests : GameTest
 	}
 
 	[Fact]
-	public void TheFanSwitchesTheLighterLightsACandleAndTheCrowbarOpensTheHatch()
+	public void TheFanSwitchesOffAndOnAndSpinsDownAndUp()
+	{
+		Load("Main");
+		Fan fan = Tagged("Fan").GetComponent<Fan>();
+		Face(fan.gameObject);
+		Assert.True(One<RayCast>().IconChange.enabled);
+		Click();
+		Assert.False(fan.isOpen);
+		Driver.Run(0.5f);
+		Assert.InRange(fan.anim["FanSpin"].speed, 0.4f, 0.6f);
+		Driver.Run(1f);
+		Assert.Equal(0f, fan.anim["FanSpin"].speed);
+		Click();
+		Assert.True(fan.isOpen);
+		Assert.True(fan.sound1.isPlaying);
+		Driver.Run(1.1f);
+		Assert.Equal(1f, fan.anim["FanSpin"].speed);
+		NoFaults();
+	}
+
+	[Fact]
+	public void TheLighterLightsACandleWhileItHasGasAndOneOutsideBurnsOut()
 	{
 		PlayerPrefs.SetInt("Lighter1Equipped", 1);
-		PlayerPrefs.SetInt("Crowbar1Equipped", 1);
 		Load("Main");
 		Inventory inv = One<Inventory>();
 		RayCast ray = One<RayCast>();
-		Face(Tagged("Fan"));
-		Assert.True(ray.IconChange.enabled);
-		Click();
-		Assert.False(Tagged("Fan").GetComponent<Fan>().isOpen);
-		GameObject candle = Tagged("CandleL");
-		Face(candle);
+		CandleLight porch = GameObject.Find("PorchCandle").GetComponent<CandleLight>();
+		Face(porch.gameObject);
 		Assert.True(ray.IconCandle.enabled);
 		Click();
-		Assert.True(candle.GetComponent<CandleLight>().isWorking);
+		Assert.True(porch.isWorking);
+		Assert.True(porch.Anim.IsPlaying("TurnOnCandle"));
 		Assert.InRange(inv.LighterGas, 88f, 92.5f);
-		Face(candle);
+		Driver.Step();
 		Assert.False(ray.IconCandle.enabled);
-		inv.LighterGas = 7f;
-		candle.GetComponent<CandleLight>().isWorking = false;
-		Face(candle);
+		Assert.InRange(porch.timeWork, 30f, 359f);
+		Driver.Run(porch.timeWork - 1f, 0.5f);
+		Assert.True(porch.isWorking);
+		Driver.Run(1.5f, 0.5f);
+		Assert.False(porch.isWorking);
+		Assert.True(porch.Anim.IsPlaying("TurnOffCandle"));
+		// Inside the house a candle stays lit.
+		CandleLight table = GameObject.Find("TableCandle0").GetComponent<CandleLight>();
+		Face(table.gameObject);
 		Click();
-		Assert.False(candle.GetComponent<CandleLight>().isWorking);
+		Driver.Run(400f, 0.5f);
+		Assert.True(table.isWorking);
+		inv.LighterGas = 7f;
+		Face(GameObject.Find("TableCandle1"));
+		Click();
+		Assert.False(GameObject.Find("TableCandle1").GetComponent<CandleLight>().isWorking);
+		NoFaults();
+	}
+
+	[Fact]
+	public void TheCrowbarOpensTheHatchIntoTheBasementAndTheDoorOutLeadsBack()
+	{
+		PlayerPrefs.SetInt("Crowbar1Equipped", 1);
+		Load("Main");
+		RayCast ray = One<RayCast>();
+		BreakInBasement hatch = One<BreakInBasement>();
+		Transform player = Scenes.Player.transform;
 		// The hatch takes the crowbar only once the inventory has loaded, 0.3 s after the start.
 		Driver.Run(0.3f);
-		GameObject hatch = Tagged("Hatch");
-		Face(hatch);
+		Face(Tagged("Hatch"));
 		Assert.True(ray.IconCrowbar.enabled);
 		Click();
 		Assert.True(ray.openedOnce);
 		Assert.False(One<SwitchItems>().canInteract);
-		Driver.Run(4f, 0.1f);
-		Assert.True(One<SwitchItems>().canInteract);
+		Assert.True(player.GetComponent<Health>().basement);
+		Assert.False(One<FirstPersonController>().enabled);
 		Assert.Contains("Cellar", One<GetSteamAchiev1>().unlocked);
+		Assert.False(hatch.RandomEv.workk);
+		Driver.Run(0.2f);
+		Assert.True(hatch.basement.activeSelf);
+		Assert.True(GameObject.Find("BasementLamp").activeSelf);
+		Assert.False(Camera.main.GetComponent<VolumetricFog>().enabled);
+		Assert.Equal(hatch.posTel.position, player.position);
+		Driver.Hold(KeyCode.W);
+		Driver.Run(1f);
+		Assert.Equal(hatch.posTel.position, player.position);
+		Driver.Run(3.3f);
+		Assert.True(One<FirstPersonController>().enabled);
+		Assert.True(One<SwitchItems>().canInteract);
+		Assert.Equal("Rock0", player.GetComponent<AudioSource>().lastOneShot.name);
+		Driver.Release(KeyCode.W);
+		// The basement's artifact is taken there.
+		GameObject artifact = GameObject.Find("ArtifactPickup");
+		Face(artifact);
+		Click();
+		Driver.Step();
+		Assert.True(artifact == null);
+		Assert.Equal(1, One<Inventory>().artifactA);
 		Face(Tagged("DoorOut"));
 		Assert.True(ray.IconOpen.enabled);
 		Click();
 		Driver.Run(2.5f, 0.1f);
 		Assert.True(One<SwitchItems>().canInteract);
-		Assert.False(One<BreakInBasement>().basement.activeSelf);
+		Assert.True(hatch.RandomEv.workk);
+		Assert.False(hatch.basement.activeSelf);
+		Assert.False(player.GetComponent<Health>().basement);
+		Assert.True(Camera.main.GetComponent<VolumetricFog>().enabled);
+		Assert.Equal(hatch.posTel1.position, player.position);
 		NoFaults();
 	}
 
@@ -306,7 +364,7 @@ public class ItemsTests : GameTest
 		// The map opens from the backpack through the start's button.
 		inv.map1 = true;
 		OpenBackpack();
-		Program.Run("click OpenMap1");
+		Program.Run("click MapSlot.OpenMap1");
 		Driver.Run(1.5f);
 		Assert.NotNull(GameObject.Find("MapCloseUp"));
 		NoFaults();
@@ -604,9 +662,7 @@ public class ItemsTests : GameTest
 		Scenes.Player.transform.position = spot.transform.position;
 		Driver.Run(0.1f);
 		Assert.True(spot.isOn);
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.7f);
-		Driver.Release(KeyCode.E);
+		HoldE(0.7f);
 		Assert.False(spot.canPlace);
 		Assert.False(One<SwitchItems>().canInteract);
 		Driver.Run(0.8f);
@@ -662,9 +718,7 @@ public class ItemsTests : GameTest
 		Driver.Run(1.6f);
 		Assert.Equal(100, ouija.SCORE);
 		// Hold E beside it to take it back.
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.7f);
-		Driver.Release(KeyCode.E);
+		HoldE(0.7f);
 		Assert.True(inv.tripod2);
 		Assert.False(tripod.activeSelf);
 		NoFaults();

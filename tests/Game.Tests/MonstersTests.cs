@@ -148,12 +148,10 @@ public class MonstersTests : GameTest
 		Player.transform.position = new Vector3(-6, 0, 3);
 		Closet closet = One<Closet>();
 		// Inside, the player opens a door through the look ray and shuts it again.
-		Driver.Click();
-		Driver.Step();
+		Click();
 		Assert.True(closet.drawer1.isOpen);
 		Driver.Run(1.2f);
-		Driver.Click();
-		Driver.Step();
+		Click();
 		Assert.False(closet.drawer1.isOpen);
 		AIWoman woman = Out<AIWoman>(new Vector3(-6, 0, 9), Vector3.back);
 		Driver.Run(2f, 0.1f);

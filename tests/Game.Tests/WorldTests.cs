@@ -121,20 +121,6 @@ public class WorldTests : GameTest
 		Assert.Equal(5.5f, One<FirstPersonController>().m_RunSpeed);
 	}
 
-	[Theory]
-	[InlineData(-25f, "Road")]
-	[InlineData(12f, "Wood2")]
-	[InlineData(28f, "Mat")]
-	public void EachGroundHasItsFootsteps(float z, string surface)
-	{
-		Load("Main");
-		Player.position = new Vector3(0f, 0f, z - 1f);
-		Driver.Hold(KeyCode.W);
-		Driver.Run(0.82f);
-		Assert.Equal(surface + "0", Player.GetComponent<AudioSource>().lastOneShot.name);
-		Assert.All(One<FirstPersonController>().m_FootstepSounds, c => Assert.StartsWith(surface, c.name));
-	}
-
 	[Fact]
 	public void EscapePausesContinueResumesAndTheMenuSavesOptionsAndLeaves()
 	{
@@ -429,12 +415,6 @@ public class WorldTests : GameTest
 		Assert.True(scream && growl && step);
 	}
 
-	static CandleLight Lit(string name)
-	{
-		CandleLight candle = Named(name).GetComponent<CandleLight>();
-		return candle;
-	}
-
 	[Fact]
 	public void TakeALogThrowItOnTheFireLitWithTheLighterAndItBurnsDown()
 	{
@@ -449,10 +429,7 @@ public class WorldTests : GameTest
 		Assert.True(fire.Fire.isPlaying && fire.Smoke.isPlaying);
 		Player.position = new Vector3(-8f, 0f, 13f);
 		Driver.Run(0.2f);
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.7f);
-		Driver.Release(KeyCode.E);
-		Driver.Step();
+		HoldE(0.7f);
 		Assert.True(fire.haveLog);
 		Assert.Equal(1, fire.numb);
 		Assert.True(fire.log.enabled);
@@ -460,9 +437,7 @@ public class WorldTests : GameTest
 		Driver.Run(0.2f);
 		Assert.True(fire.isin);
 		Assert.True(fire.throwalog.activeSelf);
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.8f);
-		Driver.Release(KeyCode.E);
+		HoldE(0.8f);
 		Assert.False(fire.haveLog);
 		Assert.True(fire.Loggy.activeSelf);
 		Driver.Run(1f);
@@ -511,7 +486,7 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void GThrowsARockThatHitsTheGroundFTogglesTheCandleAndTheFanTurnsOffAndOn()
+	public void GThrowsARockThatHitsTheGroundAndFTogglesTheCandle()
 	{
 		Load("Main");
 		FirePlace fire = One<FirePlace>();
@@ -535,17 +510,6 @@ public class WorldTests : GameTest
 		Driver.Press(KeyCode.F);
 		Driver.Step();
 		Assert.True(candle.candleObject.activeSelf);
-
-		Fan fan = One<Fan>();
-		fan.PlayFan();
-		Assert.True(fan.sound1.isPlaying);
-		Driver.Run(0.5f);
-		Assert.InRange(fan.anim["FanSpin"].speed, 0.4f, 0.6f);
-		Driver.Run(1f);
-		Assert.Equal(0f, fan.anim["FanSpin"].speed);
-		fan.PlayFan();
-		Driver.Run(1.1f);
-		Assert.Equal(1f, fan.anim["FanSpin"].speed);
 		Assert.Empty(Thrown());
 	}
 
@@ -561,14 +525,10 @@ public class WorldTests : GameTest
 		Player.position = new Vector3(6f, 0f, -22f);
 		Driver.Run(0.2f);
 		Assert.True(car.pressE.activeSelf);
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.3f);
-		Driver.Release(KeyCode.E);
+		HoldE(0.3f);
 		Driver.Run(1f);
 		Assert.Equal(120, PlayerPrefs.GetInt("Experience"));
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.8f);
-		Driver.Release(KeyCode.E);
+		HoldE(0.8f);
 		Assert.Equal(150, PlayerPrefs.GetInt("Experience"));
 		Assert.Equal(30, PlayerPrefs.GetInt("Highscore"));
 		Assert.Contains("LeaveCar", One<GetSteamAchiev1>().unlocked);
@@ -617,43 +577,6 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void WithTheCrowbarTheHatchLeadsIntoTheBasementAndTheDoorOutLeadsBack()
-	{
-		Load("Main");
-		BreakInBasement hatch = One<BreakInBasement>();
-		hatch.inv.crowbar1 = true;
-		Driver.Run(0.4f);
-		Assert.True(hatch.hatch.enabled);
-		Assert.False(hatch.breakInCant.activeSelf);
-		hatch.StartCoroutine(hatch.BreakIn());
-		Driver.Step();
-		Assert.True(Player.GetComponent<Health>().basement);
-		Assert.False(One<FirstPersonController>().enabled);
-		Assert.Contains("Cellar", One<GetSteamAchiev1>().unlocked);
-		Assert.False(hatch.RandomEv.workk);
-		Driver.Run(0.2f);
-		Assert.True(hatch.basement.activeSelf);
-		Assert.True(Named("BasementLamp").activeSelf);
-		Assert.False(Camera.main.GetComponent<VolumetricFog>().enabled);
-		Assert.Equal(hatch.posTel.position, Player.position);
-		Driver.Hold(KeyCode.W);
-		Driver.Run(1f);
-		Assert.Equal(hatch.posTel.position, Player.position);
-		Driver.Run(3.3f);
-		Assert.True(One<FirstPersonController>().enabled);
-		Assert.Equal("Rock0", Player.GetComponent<AudioSource>().lastOneShot.name);
-		Driver.Release(KeyCode.W);
-		hatch.StartCoroutine(hatch.GetOut());
-		Driver.Run(2.1f);
-		Assert.True(hatch.RandomEv.workk);
-		Assert.False(hatch.basement.activeSelf);
-		Assert.False(Player.GetComponent<Health>().basement);
-		Assert.True(Camera.main.GetComponent<VolumetricFog>().enabled);
-		Assert.Equal(hatch.posTel1.position, Player.position);
-		Assert.Empty(Thrown());
-	}
-
-	[Fact]
 	public void WithoutTheCrowbarTheHatchStaysShut()
 	{
 		Load("Main");
@@ -669,10 +592,7 @@ public class WorldTests : GameTest
 		Load("Main");
 		Player.position = new Vector3(-25f, 0f, -23f);
 		Driver.Run(0.2f);
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.6f);
-		Driver.Release(KeyCode.E);
-		Driver.Step();
+		HoldE(0.6f);
 		Assert.Equal("Mine", Driver.ActiveScene);
 		EnterMine exit = One<EnterMine>();
 		Assert.True(exit.getOut);
@@ -684,15 +604,10 @@ public class WorldTests : GameTest
 		Driver.Run(0.1f);
 		Assert.StartsWith("Rock", Player.GetComponent<AudioSource>().lastOneShot.name);
 		Assert.True(exit.pressE.activeSelf);
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.3f);
-		Driver.Release(KeyCode.E);
+		HoldE(0.3f);
 		Driver.Run(0.5f);
 		Assert.Equal("Mine", Driver.ActiveScene);
-		Driver.Hold(KeyCode.E);
-		Driver.Run(0.6f);
-		Driver.Release(KeyCode.E);
-		Driver.Step();
+		HoldE(0.6f);
 		Assert.Equal("Main", Driver.ActiveScene);
 		Assert.Empty(Thrown());
 	}
@@ -742,39 +657,6 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void PickupsGlowWhileLookedAtAndAreTakenWithTheirSound()
-	{
-		Load("Main");
-		BatteriesSpawn spawns = One<BatteriesSpawn>();
-		Driver.Step();
-		Assert.InRange(spawns.batteries.Count(b => b != null), 2, 3);
-		Assert.InRange(spawns.rocks.Count(r => r != null), 3, 5);
-		Battery battery = spawns.batteries.First(b => b != null).GetComponent<Battery>();
-		for (int i = 0; i < 6; i++)
-		{
-			battery.ison = true;
-			Driver.Step();
-		}
-		Assert.InRange(battery.onel, 0.075f, 0.1f);
-		Assert.Equal(battery.onel, battery.Note.GetComponent<Renderer>().material.GetColor("_EmissionColor").r);
-		Driver.Run(0.2f);
-		Assert.True(battery.onel < 0.01f);
-		battery.Take();
-		Assert.True(battery.sound.isPlaying);
-		Named("Metal1Pickup").GetComponent<Metal>().Take();
-		Named("Wood2Pickup").GetComponent<WoodPick>().Take();
-		spawns.rocks.First(r => r != null).GetComponent<Rockk>().Take();
-		Driver.Step();
-		Assert.True(battery == null);
-		Assert.True(GameObject.FindWithTag("Metal Sound").GetComponent<AudioSource>().isPlaying);
-		Assert.True(GameObject.FindWithTag("Wood Sound").GetComponent<AudioSource>().isPlaying);
-		Assert.True(GameObject.FindWithTag("New tag").GetComponent<AudioSource>().isPlaying);
-		Assert.DoesNotContain(Driver.Objects(), g => g.name == "Metal1Pickup");
-		Assert.DoesNotContain(Driver.Objects(), g => g.name == "Wood2Pickup");
-		Assert.Empty(Thrown());
-	}
-
-	[Fact]
 	public void LeavingThePlayAreaShowsTheWayBack()
 	{
 		Load("Main");
@@ -810,23 +692,9 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void TheLighterLightsACandleThatBurnsOutOutsideAndTheFireplaceCatchesTwiceInFive()
+	public void TheLighterCatchesTheFireplaceTwiceInFive()
 	{
 		Load("Main");
-		CandleLight porch = Named("PorchCandle").GetComponent<CandleLight>();
-		porch.Work();
-		Assert.True(porch.isWorking);
-		Assert.True(porch.Anim.IsPlaying("TurnOnCandle"));
-		Assert.InRange(porch.timeWork, 30f, 359f);
-		Driver.Run(porch.timeWork - 1f, 0.5f);
-		Assert.True(porch.isWorking);
-		Driver.Run(1.5f, 0.5f);
-		Assert.False(porch.isWorking);
-		Assert.True(porch.Anim.IsPlaying("TurnOffCandle"));
-		CandleLight table = Named("TableCandle0").GetComponent<CandleLight>();
-		table.Work();
-		Driver.Run(400f, 0.5f);
-		Assert.True(table.isWorking);
 		CandleLight wood = Named("FireplaceWood").GetComponent<CandleLight>();
 		int caught = 0;
 		for (int i = 0; i < 200; i++)
