@@ -186,19 +186,20 @@ public static class Program
 			Animation clips = g.GetComponent<Animation>();
 			Console.WriteLine("[" + name + "] " + string.Join(", ", new[] { (g.activeInHierarchy ? "shown" : "hidden") + " at " + g.transform.position + " turned " + g.transform.eulerAngles }
 				.Concat((clips == null ? new AnimationState[0] : clips.Cast<AnimationState>()).Where(s => s.enabled).Select(s => "plays " + s.name))
-				.Concat(g.GetComponents<AudioSource>().Where(a => a.isPlaying).Select(a => "sounds " + (a.clip == null ? "" : a.clip.name) + " at volume " + Number(a.volume)))
-				.Concat(g.GetComponents<AudioSource>().Where(a => a.lastOneShot != null).Select(a => "last one-shot " + a.lastOneShot.name + " at volume " + Number(a.volume)))));
+				.Concat(g.GetComponents<AudioSource>().Where(a => a.isPlaying).Select(a => "sounds " + (a.clip == null ? "" : a.clip.name) + " at volume " + Invariant(a.volume)))
+				.Concat(g.GetComponents<AudioSource>().Where(a => a.lastOneShot != null).Select(a => "last one-shot " + a.lastOneShot.name + " at volume " + Invariant(a.volume)))));
 			foreach (Component part in g.GetComponents<Component>())
 			{
 				string[] values = part.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
-					.Where(f => f.FieldType.IsPrimitive || f.FieldType == typeof(string)).Select(f => f.Name + " = " + Number(f.GetValue(part))).ToArray();
-				if (values.Length > 0 || part is Behaviour b && !b.enabled)
-					Console.WriteLine("  " + part.GetType().Name + (part is Behaviour o && !o.enabled ? " (off)" : "") + ": " + string.Join(", ", values));
+					.Where(f => f.FieldType.IsPrimitive || f.FieldType == typeof(string)).Select(f => f.Name + " = " + Invariant(f.GetValue(part))).ToArray();
+				bool off = part is Behaviour b && !b.enabled;
+				if (values.Length > 0 || off)
+					Console.WriteLine("  " + part.GetType().Name + (off ? " (off)" : "") + ": " + string.Join(", ", values));
 			}
 		}
 	}
 
-	static string Number(object value)
+	static string Invariant(object value)
 	{
 		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
