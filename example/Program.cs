@@ -159,8 +159,8 @@ public static class Program
 	{
 		string[] words = line.Split(' ', 2);
 		int dot = words[0].LastIndexOf('.');
-		string method = words[0].Substring(dot + 1);
-		var found = Driver.Objects().Where(g => g.activeInHierarchy && (dot < 0 || g.name == words[0].Substring(0, dot)))
+		string method = words[0].Substring(dot + 1), target = dot < 0 ? null : words[0].Substring(0, dot);
+		var found = Driver.Objects().Where(g => g.activeInHierarchy && (target == null || g.name == target))
 			.SelectMany(g => g.GetComponents<MonoBehaviour>())
 			.SelectMany(m => m.GetType().GetMethods().Where(f => f.Name == method).Select(f => (script: m, f))).ToArray();
 		var button = found.FirstOrDefault(b => b.f.ReturnType == typeof(void) && b.f.GetParameters().Length < 2
@@ -184,10 +184,11 @@ public static class Program
 		foreach (GameObject g in found)
 		{
 			Animation clips = g.GetComponent<Animation>();
+			AudioSource[] sources = g.GetComponents<AudioSource>();
 			Console.WriteLine("[" + name + "] " + string.Join(", ", new[] { (g.activeInHierarchy ? "shown" : "hidden") + " at " + g.transform.position + " turned " + g.transform.eulerAngles }
 				.Concat((clips == null ? new AnimationState[0] : clips.Cast<AnimationState>()).Where(s => s.enabled).Select(s => "plays " + s.name))
-				.Concat(g.GetComponents<AudioSource>().Where(a => a.isPlaying).Select(a => "sounds " + (a.clip == null ? "" : a.clip.name) + " at volume " + Invariant(a.volume)))
-				.Concat(g.GetComponents<AudioSource>().Where(a => a.lastOneShot != null).Select(a => "last one-shot " + a.lastOneShot.name + " at volume " + Invariant(a.volume)))));
+				.Concat(sources.Where(a => a.isPlaying).Select(a => "sounds " + (a.clip == null ? "" : a.clip.name) + " at volume " + Invariant(a.volume)))
+				.Concat(sources.Where(a => a.lastOneShot != null).Select(a => "last one-shot " + a.lastOneShot.name + " at volume " + Invariant(a.volume)))));
 			foreach (Component part in g.GetComponents<Component>())
 			{
 				string[] values = part.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
