@@ -250,9 +250,10 @@ public class ItemsTests : GameTest
 		Driver.Run(400f, 0.5f);
 		Assert.True(table.isWorking);
 		inv.LighterGas = 7f;
-		Face(GameObject.Find("TableCandle1"));
+		CandleLight unlit = GameObject.Find("TableCandle1").GetComponent<CandleLight>();
+		Face(unlit.gameObject);
 		Click();
-		Assert.False(GameObject.Find("TableCandle1").GetComponent<CandleLight>().isWorking);
+		Assert.False(unlit.isWorking);
 		NoFaults();
 	}
 
