@@ -188,11 +188,14 @@ public static class Program
 			Console.WriteLine("[" + name + "] " + string.Join(", ", new[] { (g.activeInHierarchy ? "shown" : "hidden") + " at " + g.transform.position + " turned " + g.transform.eulerAngles }
 				.Concat((clips == null ? new AnimationState[0] : clips.Cast<AnimationState>()).Where(s => s.enabled).Select(s => "plays " + s.name))
 				.Concat(sources.Where(a => a.isPlaying).Select(a => "sounds " + (a.clip == null ? "" : a.clip.name) + " at volume " + Invariant(a.volume)))
-				.Concat(sources.Where(a => a.lastOneShot != null).Select(a => "last one-shot " + a.lastOneShot.name + " at volume " + Invariant(a.volume)))));
+				.Concat(sources.Where(a => a.lastOneShot != null).Select(a => "last one-shot " + a.lastOneShot.name + " at volume " + Invariant(a.volume * a.lastOneShotScale)))));
 			foreach (Component part in g.GetComponents<Component>())
 			{
-				string[] values = part.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
-					.Where(f => f.FieldType.IsPrimitive || f.FieldType == typeof(string)).Select(f => f.Name + " = " + Invariant(f.GetValue(part))).ToArray();
+				// Its fields and its readable properties, but not the engine's name, tag and enabled.
+				string[] values = part.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => Readable(f.FieldType)).Select(f => f.Name + " = " + Invariant(f.GetValue(part)))
+					.Concat(part.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+						.Where(p => p.GetGetMethod() != null && p.GetIndexParameters().Length == 0 && !p.DeclaringType.IsAssignableFrom(typeof(Behaviour)) && Readable(p.PropertyType))
+						.Select(p => p.Name + " = " + Invariant(p.GetValue(part)))).ToArray();
 				bool off = part is Behaviour b && !b.enabled;
 				if (values.Length > 0 || off)
 					Console.WriteLine("  " + part.GetType().Name + (off ? " (off)" : "") + ": " + string.Join(", ", values));
@@ -200,9 +203,16 @@ public static class Program
 		}
 	}
 
+	/// <summary>A number, flag or text, or a list of numbers or flags.</summary>
+	static bool Readable(Type type)
+	{
+		return type.IsPrimitive || type == typeof(string) || type.IsArray && type.GetElementType().IsPrimitive && type != typeof(char[]);
+	}
+
+	/// <summary>A value as the screen gives it; an array as a list.</summary>
 	static string Invariant(object value)
 	{
-		return Convert.ToString(value, CultureInfo.InvariantCulture);
+		return value is Array list ? "[" + string.Join(", ", list.Cast<object>().Select(Invariant)) + "]" : Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>Types the text, a key press a frame; '?' is Shift+Slash.</summary>

@@ -148,10 +148,11 @@ namespace UnityEngine
 		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = true; time = 0f; }
 		public void Stop() { playing = false; time = 0f; }
-		public void PlayOneShot(AudioClip c) { lastOneShot = c; }
-		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
-		// What was last played as a one-shot, for a host that wants to know.
+		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
+		public void PlayOneShot(AudioClip c, float volumeScale) { lastOneShot = c; lastOneShotScale = volumeScale; }
+		// What was last played as a one-shot and at what scale of the volume, for a host that wants to know.
 		public AudioClip lastOneShot;
+		public float lastOneShotScale = 1f;
 		internal override void Tick()
 		{
 			if (!playing || AudioListener.pause) return;
