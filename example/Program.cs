@@ -16,8 +16,8 @@ public static class Program
   press KEY...     press keys or input buttons in turn (KeyCode names: E, Return, Escape, Space,
                    Tab, Mouse0...; buttons: Fire1, Fire2, Fire3...)
   hold KEY         hold a key or button down, release KEY lets it go
-  axis NAME VALUE  hold an input axis at the value until it is set again (Mouse X, Mouse Y,
-                   Mouse ScrollWheel, LT, RT...)
+  axis NAME VALUE  hold an input axis at the value until it is set again (Mouse X, Mouse Y, LT,
+                   RT...); Mouse ScrollWheel turns one notch: the value for one frame, then 0
   slide NAME VALUE move the slider on the object of that name
   type TEXT        type the text, a key a character (? is Shift+Slash)
   click [OBJECT.]METHOD [TEXT]
@@ -84,7 +84,15 @@ public static class Program
 				float value = float.Parse(rest.Substring(last + 1), CultureInfo.InvariantCulture);
 				string name = last < 0 ? "" : rest.Substring(0, last);
 				if (words[0] == "axis")
+				{
 					Driver.SetAxis(name, value);
+					// A wheel reports its motion in the frame it turns: one notch.
+					if (name == "Mouse ScrollWheel")
+					{
+						Step();
+						Driver.SetAxis(name, 0f);
+					}
+				}
 				else
 				{
 					Slider slider = Driver.Objects().Where(g => g.name == name && g.activeInHierarchy).Select(g => g.GetComponent<Slider>()).FirstOrDefault(s => s != null);
@@ -122,24 +130,29 @@ public static class Program
 
 	static readonly HashSet<Animation> playing = new HashSet<Animation>();
 	static readonly HashSet<Text> shown = new HashSet<Text>();
+	static HashSet<Text> inView = new HashSet<Text>();
 
 	/// <summary>
-	/// One frame; then a text that an animation brings up (a cue such as the board's "no answer")
-	/// is shown as it starts, as a changed text is.
+	/// One frame; then a text that comes into view (its object shown, the text enabled, its alpha
+	/// above 0) is shown, as a changed text is; a text that its own animation brings up (a cue such
+	/// as the board's "no answer") comes into view as the animation starts.
 	/// </summary>
 	public static void Step()
 	{
 		Driver.Step();
+		var now = new HashSet<Text>();
 		foreach (Text t in Driver.Objects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Text>()).Where(t => t != null && t.text.Length > 0))
 		{
 			Animation a = t.GetComponent<Animation>();
-			if (a == null)
-				continue;
-			if (a.isPlaying && playing.Add(a) && !shown.Contains(t))
-				Console.WriteLine("[" + t.name + "] " + t.text);
-			else if (!a.isPlaying)
+			bool cue = a != null && a.isPlaying && playing.Add(a);
+			if (a != null && !a.isPlaying)
 				playing.Remove(a);
+			if (a == null && t.enabled && t.alpha > 0f)
+				now.Add(t);
+			if ((cue || now.Contains(t) && !inView.Contains(t)) && !shown.Contains(t))
+				Console.WriteLine("[" + t.name + "] " + t.text);
 		}
+		inView = now;
 		shown.Clear();
 	}
 
