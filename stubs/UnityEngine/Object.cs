@@ -167,7 +167,7 @@ namespace UnityEngine
 
 
 		// Instantiate: a copy of the hierarchy with its components' field values, references inside it
-		// pointed at the copies, as Unity's Instantiate does.
+		// (arrays of them too, each copy its own array) pointed at the copies, as Unity's Instantiate does.
 		internal static GameObject Copy(GameObject original)
 		{
 			var map = new Dictionary<Object, Object>();
@@ -207,7 +207,15 @@ namespace UnityEngine
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.Name == "gameObject" || f.Name == "children" || f.Name == "parent" && c is Transform) continue;
-					if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object to)) f.SetValue(c, to);
+					object v = f.GetValue(c);
+					if (v is Object o && map.TryGetValue(o, out Object to)) f.SetValue(c, to);
+					else if (v is Object[] a)
+					{
+						Object[] b = (Object[])a.Clone();
+						for (int i = 0; i < b.Length; i++)
+							if ((object)b[i] != null && map.TryGetValue(b[i], out to)) b[i] = to;
+						f.SetValue(c, b);
+					}
 				}
 		}
 	}

@@ -186,6 +186,8 @@ namespace UnityEngine
 		}
 
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		// Each body resting on what it landed on, by that contact.
+		static readonly Dictionary<Rigidbody, (Collider, Collider)> resting = new Dictionary<Rigidbody, (Collider, Collider)>();
 
 		// Moves rigidbodies, then sends the trigger and collision messages for pairs whose bounds meet.
 		internal static void Simulate(Component[] all)
@@ -193,7 +195,7 @@ namespace UnityEngine
 			float dt = Time.deltaTime;
 			foreach (Rigidbody rb in all.OfType<Rigidbody>().Where(r => !r.destroyed && r.gameObject.activeInHierarchy && !r.isKinematic))
 			{
-				if (rb.useGravity) rb.velocity += gravity * dt;
+				if (rb.useGravity && !resting.ContainsKey(rb)) rb.velocity += gravity * dt;
 				rb.velocity *= Mathf.Clamp01(1f - rb.drag * dt);
 				rb.transform.position += rb.velocity * dt;
 			}
@@ -210,9 +212,14 @@ namespace UnityEngine
 					bool trigger = a.isTrigger || b.isTrigger;
 					if (!trigger && !(a is CharacterController) && !(b is CharacterController))
 					{
-						// A falling body rests on what it lands on.
+						// A body stops where it hits; one that came down onto the top of what it hit rests there.
 						Rigidbody rb = a.attachedRigidbody;
-						if (rb != null && !rb.isKinematic && !touching.Contains(key)) { Send(a, b, "OnCollisionEnter"); rb.velocity = Vector3.zero; }
+						if (rb != null && !rb.isKinematic && !touching.Contains(key))
+						{
+							Send(a, b, "OnCollisionEnter");
+							if (a.bounds.min.y - rb.velocity.y * dt >= b.bounds.max.y) resting[rb] = key;
+							rb.velocity = Vector3.zero;
+						}
 						else if (touching.Contains(key)) Send(a, b, "OnCollisionStay");
 						continue;
 					}
@@ -227,6 +234,7 @@ namespace UnityEngine
 			}
 			touching.Clear();
 			foreach (var k in now) touching.Add(k);
+			foreach (var r in resting.Where(r => !now.Contains(r.Value)).ToArray()) resting.Remove(r.Key);
 		}
 		static void Send(Collider a, Collider b, string message)
 		{
@@ -239,7 +247,7 @@ namespace UnityEngine
 			}
 		}
 		// Called when a scene is loaded: contacts of the old scene are forgotten.
-		internal static void Clear() { touching.Clear(); }
+		internal static void Clear() { touching.Clear(); resting.Clear(); }
 	}
 }
 

@@ -502,8 +502,12 @@ public class WorldTests : GameTest
 		Assert.Equal(0, fire.swith.rockAmount);
 		Assert.False(fire.Rocky.activeSelf);
 		GameObject rock = Driver.Objects().First(g => g.name == "ThrownRock(Clone)");
-		Driver.Run(1.5f);
-		Assert.True(rock.GetComponent<RockHit>().anim.IsPlaying("RockHit") || rock.GetComponent<RockHit>().audio1.Any(a => a.isPlaying));
+		Driver.Run(0.5f);
+		// It lands with its hit sound on a source of its own, and lies where it landed.
+		Assert.Contains(rock.GetComponent<RockHit>().audio1, a => a.isPlaying && a.transform.parent == rock.transform);
+		Vector3 landed = rock.transform.position;
+		Driver.Run(1f);
+		Assert.Equal(landed, rock.transform.position);
 		Assert.True(rock.transform.position.z > 2f);
 
 		Candle candle = One<Candle>();
