@@ -249,19 +249,19 @@ namespace UnityEngine
 	{
 		public struct MinMaxCurve
 		{
-			public float constant;
-			public MinMaxCurve(float min, float max) { constant = max; }
+			public float constantMin, constantMax;
+			public MinMaxCurve(float min, float max) { constantMin = min; constantMax = max; }
 		}
 		// Module views onto the system's values, as Unity's modules are.
 		public struct MainModule
 		{
 			internal ParticleSystem ps;
-			public MinMaxCurve startLifetime { set { ps.startLifetime = value.constant; } }
+			public MinMaxCurve startLifetime { set { ps.startLifetimeMin = value.constantMin; ps.startLifetimeMax = value.constantMax; } }
 			public bool loop { set { ps.loop = value; } }
 			public float simulationSpeed { get { return ps.playbackSpeed; } set { ps.playbackSpeed = value; } }
 		}
 		public MainModule main { get { return new MainModule { ps = this }; } }
-		public float startLifetime = 5f, playbackSpeed = 1f;
+		public float startLifetimeMin = 5f, startLifetimeMax = 5f, playbackSpeed = 1f;
 		public int maxParticles = 1000;
 		public bool loop = true;
 		bool playing;

@@ -139,11 +139,10 @@ namespace UnityEngine
 				foreach (GameObject g in child.gameObject.Hierarchy()) yield return g;
 		}
 
-		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
-		public void SendMessage(string method, object value, SendMessageOptions options)
+		public void SendMessage(string method, SendMessageOptions options)
 		{
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour) Messages.Send(c, method, value == null ? new object[0] : new[] { value });
+				if (c is MonoBehaviour) Messages.Send(c, method);
 		}
 
 		public static GameObject Find(string name)
