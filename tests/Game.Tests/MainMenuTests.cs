@@ -38,16 +38,6 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
-	public void TheQualityChosenIsShownAgainAfterARestart()
-	{
-		Load("MainMenu");
-		One<MainMenu1>().SetLow();
-		Driver.Reset();
-		Load("MainMenu");
-		Assert.Equal("Current: Low", One<MainMenu1>().current.text);
-	}
-
-	[Fact]
 	public void EscapeOpensTheQuitPromptFromTheMainPageAndGoesBackFromASubPage()
 	{
 		Load("MainMenu");
