@@ -418,12 +418,14 @@ public class WorldTests : GameTest
 	[Fact]
 	public void TakeALogThrowItOnTheFireLitWithTheLighterAndItBurnsDown()
 	{
+		PlayerPrefs.SetInt("Lighter1Equipped", 1);
 		Load("Main");
 		FirePlace fire = One<FirePlace>();
-		CandleLight wood = Named("FireplaceWood").GetComponent<CandleLight>();
+		Face(Named("FireplaceWood"));
 		Random.InitState(1);
-		while (!fire.startFire)
-			wood.Work();
+		// The lighter catches the wood two times in five, while it has gas.
+		for (int i = 0; i < 8 && !fire.startFire; i++)
+			Click();
 		Driver.Run(3.2f);
 		Assert.InRange(fire.Lighty.range, 9.8f, 10.2f);
 		Assert.True(fire.Fire.isPlaying && fire.Smoke.isPlaying);
