@@ -464,11 +464,7 @@ public class BoardTests : GameTest
 	public void AGhostPastItsMaximumBlowsTheFireDownOnce()
 	{
 		Ouija ouija = Sit();
-		FirePlace fire = Scenes.Add<FirePlace>("Fireplace");
-		fire.WindWhoosh = new[] { Scenes.Add<AudioSource>("Whoosh1"), Scenes.Add<AudioSource>("Whoosh2"), Scenes.Add<AudioSource>("Whoosh3") };
-		fire.CreepyPitch = Scenes.Add<AudioSource>("CreepyPitch");
-		fire.Lighty = Scenes.Add<Light>("FireLight");
-		ouija.fireplace = fire;
+		FirePlace fire = One<FirePlace>();
 		ouija.currentGhost = 2;
 		ouija.GhostPoints[2] = ouija.GhostPointsMax[2] - 40;
 		ouija.BlowFire();
@@ -482,6 +478,7 @@ public class BoardTests : GameTest
 		ouija.GhostPoints[0] = ouija.GhostPointsMax[0] + 1;
 		ouija.BlowFire();
 		Assert.False(fire.takeDownTheFire);
+		Assert.Empty(Thrown());
 	}
 
 	[Fact]
