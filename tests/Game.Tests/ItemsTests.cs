@@ -10,11 +10,6 @@ using Xunit;
 /// </summary>
 public class ItemsTests : GameTest
 {
-	static GameObject Tagged(string tag)
-	{
-		return GameObject.FindGameObjectsWithTag(tag).First(g => g.transform.position.y > -100f);
-	}
-
 	static void NoFaults()
 	{
 		Assert.Empty(Thrown());
@@ -204,7 +199,7 @@ public class ItemsTests : GameTest
 	public void TheFanSwitchesOffAndOnAndSpinsDownAndUp()
 	{
 		Load("Main");
-		Fan fan = Tagged("Fan").GetComponent<Fan>();
+		Fan fan = GameObject.FindWithTag("Fan").GetComponent<Fan>();
 		Face(fan.gameObject);
 		Assert.True(One<RayCast>().IconChange.enabled);
 		Click();
@@ -267,7 +262,7 @@ public class ItemsTests : GameTest
 		Transform player = Scenes.Player.transform;
 		// The hatch takes the crowbar only once the inventory has loaded, 0.3 s after the start.
 		Driver.Run(0.3f);
-		Face(Tagged("Hatch"));
+		Face(GameObject.FindWithTag("Hatch"));
 		Assert.True(ray.IconCrowbar.enabled);
 		Click();
 		Assert.True(ray.openedOnce);
@@ -296,7 +291,7 @@ public class ItemsTests : GameTest
 		Driver.Step();
 		Assert.True(artifact == null);
 		Assert.Equal(1, One<Inventory>().artifactA);
-		Face(Tagged("DoorOut"));
+		Face(GameObject.FindWithTag("DoorOut"));
 		Assert.True(ray.IconOpen.enabled);
 		Click();
 		Driver.Run(2.5f, 0.1f);
@@ -747,7 +742,7 @@ public class ItemsTests : GameTest
 		Click();
 		Assert.Equal(0, inv.trapAm);
 		Assert.Contains("Trap", One<GetSteamAchiev1>().unlocked);
-		TrapWork trap = UnityEngine.Object.FindObjectsOfType<TrapWork>().Single(t => t.transform.position.y > -100f);
+		TrapWork trap = UnityEngine.Object.FindObjectsOfType<TrapWork>().Single();
 		Assert.Equal(sw.trap1.transform.position, trap.transform.position);
 		int artifacts = UnityEngine.Object.FindObjectsOfType<Artifact>().Length;
 		UnityEngine.Random.InitState(1);
