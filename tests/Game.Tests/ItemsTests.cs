@@ -721,6 +721,29 @@ public class ItemsTests : GameTest
 	}
 
 	[Fact]
+	public void TheControllersBCancelsAPlacementOnceAndALaterOnePlaces()
+	{
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		SwitchItems sw = One<SwitchItems>();
+		inv.lightAm = 1;
+		OpenBackpack();
+		GameObject.Find("LightSlot").GetComponent<MouseOnItem>().PutLight();
+		Driver.Run(1.4f);
+		Assert.True(sw.hasLight);
+		Driver.PressButton("Fire2");
+		Driver.Step();
+		Assert.False(sw.hasLight);
+		OpenBackpack();
+		GameObject.Find("LightSlot").GetComponent<MouseOnItem>().PutLight();
+		Driver.Run(1.4f);
+		Assert.True(sw.hasLight);
+		Click();
+		Assert.Equal(0, inv.lightAm);
+		NoFaults();
+	}
+
+	[Fact]
 	public void APlacedTrapMakesArtifactsWhenAGhostWalksInAndTheLightIsSpent()
 	{
 		Load("Main");
