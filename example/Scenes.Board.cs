@@ -55,6 +55,15 @@ public static partial class Scenes
 		ouija.GhostPointsMax = new int[5];
 		ouija.controll = player;
 		ouija.anim = Add<Animation>("BoardText");
+		// The music, looping: the first track plays on awake, the score brings in the others.
+		foreach (string track in new[] { "investigatingFear", "darkDangerTone", "hardcore" })
+		{
+			AudioSource music = Add<AudioSource>(track, ouija.transform);
+			music.clip = new AudioClip { name = track, length = 120f };
+			music.loop = true;
+			typeof(Ouija).GetField(track).SetValue(ouija, music);
+		}
+		ouija.investigatingFear.Play();
 
 		// What the screen shows: the question typed, the answer spelled, the score and its popup.
 		Transform hud = Obj("Hud").transform;

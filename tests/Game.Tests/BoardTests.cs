@@ -348,16 +348,19 @@ public class BoardTests : GameTest
 		Assert.Equal(5 * 70, ouija.SCORE);
 		Assert.Equal("+70", ouija.pointsAdd.GetComponent<UnityEngine.UI.Text>().text);
 		Assert.Equal("350", ouija.pointsTxt.text);
+		Assert.True(ouija.investigatingFear.isPlaying);
 		Assert.False(ouija.darkDangerTone.isPlaying);
 		ouija.SCORE = 2501;
-		Driver.Step();
-		Assert.True(ouija.darkDangerTone.isPlaying);
+		Driver.Run(5f);
+		Assert.True(ouija.investigatingFear.isPlaying && ouija.darkDangerTone.isPlaying);
+		Assert.Equal((1f, 1f), (ouija.investigatingFear.volume, ouija.darkDangerTone.volume));
 		Assert.False(ouija.hardcore.isPlaying);
 		ouija.SCORE = 5001;
-		Driver.Step();
-		Assert.True(ouija.hardcore.isPlaying);
 		Driver.Run(1.5f);
 		Assert.InRange(ouija.investigatingFear.volume, 0.4f, 0.6f);
+		Driver.Run(5f);
+		Assert.True(ouija.hardcore.isPlaying);
+		Assert.True(ouija.investigatingFear.volume <= 0f && ouija.darkDangerTone.volume <= 0f);
 	}
 
 	[Fact]
