@@ -197,7 +197,11 @@ public static partial class Scenes
 			craft.fpsC = Player;
 			craft.Cam1 = cam;
 			craft.load1 = Ring("CraftRing", ui);
-			craft.oj = Obj("CraftingView", ui, false);
+			// The bench's animation: craftOn shows the crafting view, craftOff hides it.
+			craft.Craft1 = Add<Animation>("CraftingCanvas", ui);
+			craft.oj = Obj("CraftingView", craft.Craft1.transform, false);
+			craft.Craft1["craftOn"].clip.SetCurve(craft.oj.name, typeof(GameObject), "m_IsActive", AnimationCurve.Constant(0f, 1f, 1f));
+			craft.Craft1["craftOff"].clip.SetCurve(craft.oj.name, typeof(GameObject), "m_IsActive", AnimationCurve.Constant(0f, 1f, 0f));
 			Crafting crafting = craft.oj.AddComponent<Crafting>();
 			crafting.Upgrade = Obj("Upgrade", craft.oj.transform);
 			crafting.Craft = Obj("Craft", craft.oj.transform, false);

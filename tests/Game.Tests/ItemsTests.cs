@@ -648,7 +648,8 @@ public class ItemsTests : GameTest
 		Assert.Equal(0, inv.woodyP);
 		Driver.Click(1);
 		Driver.Run(0.5f);
-		Assert.False(bench.oj.activeSelf && bench.isON);
+		Assert.False(bench.isON);
+		Assert.False(bench.oj.activeInHierarchy);
 		Assert.True(One<FirstPersonController>().enabled);
 		NoFaults();
 	}
