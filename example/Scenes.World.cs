@@ -71,7 +71,9 @@ public static partial class Scenes
 		}
 		Trigger("Bush", new Vector3(-10f, 0f, 0f), new Vector3(2f, 2f, 2f)).AddComponent<BushSound>();
 		GameObject area = Trigger("PlayArea", new Vector3(0f, 1f, 0f), new Vector3(100f, 6f, 100f));
-		area.AddComponent<AreaStay>().text1 = Add<Text>("GoBackText");
+		Text goBack = Add<Text>("GoBackText");
+		goBack.text = "Go back";
+		area.AddComponent<AreaStay>().text1 = goBack;
 
 		// The pause menu.
 		PauseMenu menu = Add<PauseMenu>("PauseMenu");
@@ -309,6 +311,7 @@ public static partial class Scenes
 		// The debug keys choose the monster; tips; the hand's pickups play their clips.
 		DebugDebug debug = Add<DebugDebug>("Debug");
 		debug.Ui = Add<Text>("DebugText");
+		debug.Ui.text = "F1 Woman\nF2 Leather man\nF3 Mannequin\nF4 Girl\nF5 None";
 		debug.Woman = monsters[0];
 		debug.Leather = monsters[1];
 		debug.Man = monsters[2];
