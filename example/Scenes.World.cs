@@ -256,8 +256,12 @@ public static partial class Scenes
 		BatteriesSpawn spawns = Add<BatteriesSpawn>("Spawns");
 		spawns.batteries = Enumerable.Range(0, 4).Select(i => Pickup<Battery>("Battery", new Vector3(-4f + i, 0.5f, 17f)).gameObject).ToArray();
 		spawns.rocks = Enumerable.Range(0, 6).Select(i => Pickup<Rockk>("Rockk", new Vector3(-6f + 2f * i, -0.7f, -12f)).gameObject).ToArray();
-		Pickup<Metal>("Metal1", new Vector3(-15f, -0.7f, -15f));
+		// Metal and wood enough for each recipe once (a trap, a light and the two statues), in a row.
+		for (int i = 0; i < 6; i++)
+			Pickup<Metal>("Metal1", new Vector3(-15f - i, -0.7f, -15f));
 		Pickup<WoodPick>("Wood2", new Vector3(-9f, 0.2f, 15f));
+		for (int i = 0; i < 13; i++)
+			Pickup<WoodPick>("Wood2", new Vector3(-21f - i, -0.7f, -15f));
 		GameObject basement = Obj("Basement", null, false);
 		basement.transform.position = new Vector3(40f, -10f, 20f);
 		Pickup<Artifact>("Artifact", new Vector3(41f, -10.5f, 22f), basement.transform);
