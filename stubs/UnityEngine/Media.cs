@@ -15,8 +15,8 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		internal readonly List<(string path, Type type, string property, AnimationCurve curve)> curves = new List<(string, Type, string, AnimationCurve)>();
 		// A curve drives a member of a component under the animated object: "m_Enabled" switches a
-		// Behaviour on and off, any other name a float field or property; a curve of the GameObject
-		// type ("m_IsActive") shows and hides the object.
+		// Behaviour or a Collider on and off, any other name a float field or property; a curve of
+		// the GameObject type ("m_IsActive") shows and hides the object.
 		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { curves.Add((relativePath, type, propertyName, curve)); }
 	}
 
@@ -116,6 +116,7 @@ namespace UnityEngine
 				if (target == null) continue;
 				float v = c.curve.Evaluate(s.time);
 				if (c.property == "m_Enabled" && target is Behaviour b) { b.enabled = v > 0.5f; continue; }
+				if (c.property == "m_Enabled" && target is Collider col) { col.enabled = v > 0.5f; continue; }
 				var f = c.type.GetField(c.property);
 				if (f != null) f.SetValue(target, v);
 				else c.type.GetProperty(c.property)?.SetValue(target, v);
