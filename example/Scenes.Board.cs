@@ -112,7 +112,7 @@ public static partial class Scenes
 		ouija.Scare = Obj("Scare");
 		ouija.Scare.transform.position = new Vector3(0f, -1000f, 0f);
 		ouija.SpawnPoint = Obj("ScareSpawn").transform;
-		ouija.SpawnPoint.position = new Vector3(0f, 0f, -6f);
+		ouija.SpawnPoint.position = new Vector3(0f, 0f, -10f);
 
 		// The seat: coming near the board (the trigger) lets the player hold E to sit.
 		PlayerSitDown seat = Add<PlayerSitDown>("Seat");

@@ -26,19 +26,21 @@ public static partial class Scenes
 		Transform[] checkpoints = Points("Checkpoint", new[] { "Barn", "Campfire1", "Campfire2", "Shed", "Well", "Road" },
 			new Vector3(40, 0, 0), new Vector3(0, 0, 45), new Vector3(6, 0, 48), new Vector3(-40, 0, 10), new Vector3(20, 0, -40), new Vector3(-30, 0, -35));
 		// The ways out lie off the house's line: the agent walks straight, and a hunter leaving
-		// through the front door stays there, as a broken door keeps its trigger here.
+		// meets no door on its way.
 		Transform[] leave = Points("Leave", new[] { "NorthWest", "SouthEast" }, new Vector3(-100, 0, 100), new Vector3(100, 0, -100));
 		Transform[] appear = Points("Appear", new[] { "NE", "NW", "SE", "SW" },
 			new Vector3(70, 0, 70), new Vector3(-70, 0, 70), new Vector3(70, 0, -70), new Vector3(-70, 0, -70));
 		Transform inside = Obj("InsideHouse").transform;
 		inside.position = new Vector3(0, 0, 3);
 
-		// The house: the front door the hunters break, the back door they push through, the toilet
-		// they open in a chase, the closet the player hides in.
-		Door front = Trigger<Door>("FrontDoor", "DoorCollider", new Vector3(0, 1, 8), new Vector3(2, 2, 1));
+		// The house: the front door the hunters break (broken, it is out of the way: its DoorDestroy
+		// clip turns its trigger off), the back door they push through, the toilet they open in a
+		// chase, the closet the player hides in.
+		Door front = Trigger<Door>("FrontDoor", "DoorCollider", new Vector3(0, 1, -8), new Vector3(2, 2, 1));
 		front.anim = On<Animation>(front.gameObject);
+		front.anim["DoorDestroy"].clip.SetCurve("", typeof(BoxCollider), "m_Enabled", AnimationCurve.Constant(0, 1, 0));
 		front.allNoises = new[] { On<AudioSource>(front.gameObject) };
-		Door back = Trigger<Door>("BackDoor", "DoorC", new Vector3(0, 1, -8), new Vector3(2, 2, 1));
+		Door back = Trigger<Door>("BackDoor", "DoorC", new Vector3(0, 1, 30), new Vector3(2, 2, 1));
 		back.anim = On<Animation>(back.gameObject);
 		Drawer toilet = Trigger<Drawer>("Toilet", "DoorB", new Vector3(6, 1, -3), new Vector3(1, 2, 1));
 		toilet.anim = On<Animation>(toilet.gameObject);

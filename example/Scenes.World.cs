@@ -55,14 +55,18 @@ public static partial class Scenes
 		On<SaveAnimFrame>(heldCandle).anim = flame;
 		On<Candle>(player).candleObject ??= heldCandle;
 
-		// The grounds: one tile for each footstep surface, the porch light, bushes, the play area.
-		Ground("Grass", new Vector3(0f, 0f, -5f), new Vector3(60f, 0.4f, 30f));
+		// The grounds: one tile for each footstep surface (grass round the house, its wood floor
+		// under the board's room), the porch light, bushes, the play area.
+		Ground("Grass", new Vector3(0f, 0f, -14f), new Vector3(60f, 0.4f, 12f));
+		Ground("Grass", new Vector3(-20f, 0f, 1f), new Vector3(20f, 0.4f, 18f));
+		Ground("Grass", new Vector3(20f, 0f, 1f), new Vector3(20f, 0.4f, 18f));
+		Ground("Wood", new Vector3(0f, 0f, 1f), new Vector3(20f, 0.4f, 18f));
 		Ground("Road", new Vector3(0f, 0f, -25f), new Vector3(60f, 0.4f, 10f));
 		// The look-and-use ray takes a Wood2 thing for firewood: this floor is on Unity's "Ignore Raycast" layer.
 		Ground("Wood2", new Vector3(0f, 0f, 12f), new Vector3(20f, 0.4f, 4f)).layer = 2;
 		Ground("Wood", new Vector3(0f, 0f, 20f), new Vector3(20f, 0.4f, 12f));
 		Ground("Mat", new Vector3(0f, 0f, 28f), new Vector3(20f, 0.4f, 4f));
-		Trigger("PorchLight", new Vector3(0f, 1f, 11f), new Vector3(6f, 4f, 4f)).tag = "LightRadius";
+		Trigger("PorchLight", new Vector3(0f, 1f, -10f), new Vector3(6f, 4f, 4f)).tag = "LightRadius";
 		for (int i = 1; i <= 3; i++)
 		{
 			GameObject rustle = Obj("BushSound" + i);
@@ -130,8 +134,9 @@ public static partial class Scenes
 		detect.Candle = heldCandle;
 		detect.anim ??= lightning;
 
-		// The house: its inside, the shed, the events, the fan and the candles.
-		AmbienceInside house = Trigger("HouseInside", new Vector3(0f, 1f, 21f), new Vector3(20f, 4f, 18f)).AddComponent<AmbienceInside>();
+		// The house: its inside (from the front door by the board's room to the back wall), the shed,
+		// the events, the fan and the candles.
+		AmbienceInside house = Trigger("HouseInside", new Vector3(0f, 1f, 11f), new Vector3(20f, 4f, 38f)).AddComponent<AmbienceInside>();
 		house.rumble = Add<AudioSource>("Rumble", house.transform);
 		house.rumble.volume = 0f;
 		house.OutsideNoise = new[] { weather.Wind, weather.Trees, weather.Night };
@@ -193,7 +198,7 @@ public static partial class Scenes
 			candle.tag = "CandleL";
 			candle.Anim = candle.gameObject.AddComponent<Animation>();
 		}
-		CandleLight porchCandle = Solid("PorchCandle", new Vector3(3f, 0.5f, 9f), new Vector3(0.2f, 0.3f, 0.2f)).AddComponent<CandleLight>();
+		CandleLight porchCandle = Solid("PorchCandle", new Vector3(3f, 0.5f, -9f), new Vector3(0.2f, 0.3f, 0.2f)).AddComponent<CandleLight>();
 		porchCandle.tag = "CandleL";
 		porchCandle.Anim = porchCandle.gameObject.AddComponent<Animation>();
 		porchCandle.isOutside = true;

@@ -126,12 +126,17 @@ public class MonstersTests : GameTest
 	public void AChasingHunterBreaksTheFrontDoorAndOpensTheToilet()
 	{
 		Load("Main");
-		AIWoman woman = Out<AIWoman>(new Vector3(0, 0, 20), Vector3.back);
+		AIWoman woman = Out<AIWoman>(new Vector3(0, 0, -20), Vector3.forward);
 		Driver.Run(6.5f, 0.1f);
 		Assert.True(woman.attackingDoor);
-		Assert.Equal(8.5f, woman.transform.position.z, 0);
+		Assert.Equal(-8.5f, woman.transform.position.z, 0);
+		// The player goes out of her sight while she breaks it; broken, the door lets her in.
+		Player.transform.position = new Vector3(0, 0, -100);
 		Driver.Run(15f, 0.1f);
 		Assert.Equal(-1500f, woman.door.health);
+		Until(() => Vector3.Distance(woman.transform.position, woman.insideHouse.position) < 1, 20);
+		Assert.True(Vector3.Distance(woman.transform.position, woman.insideHouse.position) < 1);
+		Assert.NotEqual("AttackDoor", woman.currentState);
 		Load("Main");
 		Player.transform.position = new Vector3(6, 0, -1);
 		woman = Out<AIWoman>(new Vector3(6, 0, -18), Vector3.forward);
@@ -169,11 +174,12 @@ public class MonstersTests : GameTest
 	public void TheGirlStepsCloserOnlyWhileUnwatchedAndKillsAtCloseRange()
 	{
 		Load("Main");
-		MonsterGirlAI girl = Out<MonsterGirlAI>(new Vector3(0, 0, -20), Vector3.forward);
+		Player.transform.position = new Vector3(0, 0, -12);
+		MonsterGirlAI girl = Out<MonsterGirlAI>(new Vector3(0, 0, -32), Vector3.forward);
 		Player.transform.rotation = Quaternion.LookRotation(Vector3.back);
 		Driver.Run(12f, 0.1f);
 		Assert.False(girl.canDo);
-		Assert.Equal(-20f, girl.transform.position.z, 1);
+		Assert.Equal(-32f, girl.transform.position.z, 1);
 		Player.transform.rotation = Quaternion.identity;
 		Driver.Run(40f, 0.1f);
 		Assert.False(girl.enabled);
@@ -187,6 +193,7 @@ public class MonstersTests : GameTest
 	public void TheCreepyGirlAppearsOffScreenWhereThePlayerWasHidesWhenApproachedAndAPhotoMakesHerDisappear()
 	{
 		Load("Main");
+		Player.transform.position = new Vector3(0, 0, -45);
 		CreepyGirl creepy = One<CreepyGirl>();
 		creepy.Ouja.SCORE = 300;
 		Driver.Run(360f, 0.5f);
@@ -219,11 +226,12 @@ public class MonstersTests : GameTest
 	public void TheShadowAppearsUnseenFarAwayAndRunsPastRaisingFear()
 	{
 		Load("Main");
+		Player.transform.position = new Vector3(0, 0, -20);
 		ShadowAI shadow = One<ShadowAI>();
 		Health health = shadow.health;
 		for (int i = 0; i < 300 && shadow.pickLoc; i++)
 			Driver.Step(0.25f);
-		Player.transform.position = new Vector3(0, 0, 10);
+		Player.transform.position = new Vector3(0, 0, -10);
 		for (int i = 0; i < 300 && !shadow.isrun; i++)
 			Driver.Step(0.25f);
 		Assert.True(shadow.shadowRun.activeSelf);
@@ -290,6 +298,7 @@ public class MonstersTests : GameTest
 	public void AJumpScareFiresOutsideButNotInsideOrInAnAntiTripodZone()
 	{
 		Load("Main");
+		Player.transform.position = new Vector3(0, 0, -12);
 		Jumpscare scare = One<Jumpscare>();
 		Until(() => scare.JumpscareObj.activeSelf, 301f);
 		Assert.True(scare.JumpscareObj.activeSelf);
@@ -409,7 +418,7 @@ public class MonstersTests : GameTest
 	public void AStepIsHeardLouderStandingNoiseCloseByAndScentInWindOutside()
 	{
 		Load("Main");
-		AIWoman woman = Out<AIWoman>(new Vector3(0, 0, -8), Vector3.back);
+		AIWoman woman = Out<AIWoman>(new Vector3(0, 0, 8), Vector3.forward);
 		woman.crouch.isCrouched = true;
 		Driver.Step(0.1f);
 		woman.StartCoroutine(woman.Stepped());
@@ -429,7 +438,7 @@ public class MonstersTests : GameTest
 		Assert.Equal("Explore", woman.currentState);
 		Assert.Equal(Vector3.zero, woman.NavMesh.destination);
 		Load("Main");
-		AIMan man = Out<AIMan>(new Vector3(0, 0, -12), Vector3.back);
+		AIMan man = Out<AIMan>(new Vector3(0, 0, -24), Vector3.back);
 		man.Weath.WeatherRainy1 = true;
 		man.Ouijaa.isInside = true;
 		Driver.Run(2f, 0.5f);

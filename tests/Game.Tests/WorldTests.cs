@@ -17,17 +17,18 @@ public class WorldTests : GameTest
 		CameraMove bob = One<CameraMove>();
 		AudioSource feet = Player.GetComponent<AudioSource>();
 		Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+		Player.position = new Vector3(0f, 0f, -12f);
 		Driver.Hold(KeyCode.W);
 		Driver.Run(1f);
-		Assert.InRange(Player.position.z, 2.3f, 2.7f);
+		Assert.InRange(Player.position.z, -9.7f, -9.3f);
 		Assert.True(bob.anim.IsPlaying("Walk"));
 		Assert.StartsWith("Grass", feet.lastOneShot.name);
 		Driver.Hold(KeyCode.LeftShift);
 		Driver.Run(1f);
-		Assert.InRange(Player.position.z, 7.8f, 8.2f);
+		Assert.InRange(Player.position.z, -4.2f, -3.8f);
 		Assert.True(bob.anim.IsPlaying("Run"));
 		Driver.Release(KeyCode.LeftShift);
-		// Looking down on the way over the porch.
+		// Looking down on the way into the house.
 		Driver.SetAxis("Mouse Y", -1);
 		Driver.Run(2f);
 		Driver.SetAxis("Mouse Y", 0);
@@ -296,13 +297,13 @@ public class WorldTests : GameTest
 		AmbienceInside house = One<AmbienceInside>();
 		Ouija ouija = One<Ouija>();
 		VolumetricFog fog = Camera.main.GetComponent<VolumetricFog>();
-		Player.position = new Vector3(0f, 0f, 16f);
+		Player.position = new Vector3(0f, 0f, 2f);
 		Driver.Run(1f);
 		Assert.True(ouija.isInside);
 		Assert.True(house.rumble.volume >= 0.5f);
 		Assert.True(fog._distance >= 5f);
 		Assert.InRange(house.Reverb1.maxDistance, 3.9f, 4.3f);
-		Player.position = new Vector3(0f, 0f, 0f);
+		Player.position = new Vector3(0f, 0f, -12f);
 		Driver.Run(1f);
 		Assert.False(ouija.isInside);
 		Assert.True(fog._distance <= 0f);
@@ -314,7 +315,7 @@ public class WorldTests : GameTest
 		Assert.True(ouija.isInside);
 		Assert.True(shed.Winds[0].volume < wind);
 		Assert.True(shed.GameRever.maxDistance > 3.9f);
-		Player.position = new Vector3(0f, 0f, 0f);
+		Player.position = new Vector3(0f, 0f, -12f);
 		Driver.Run(1f);
 		Assert.False(ouija.isInside);
 		Assert.True(shed.GameRever.maxDistance < 3f);
@@ -326,7 +327,7 @@ public class WorldTests : GameTest
 		Load("Main");
 		DetectLight detect = One<DetectLight>();
 		Assert.False(detect.isInLight);
-		Player.position = new Vector3(0f, 0f, 11f);
+		Player.position = new Vector3(0f, 0f, -10f);
 		Driver.Run(0.2f);
 		Assert.True(detect.isInLight);
 		Player.position = new Vector3(0f, 0f, 0f);
