@@ -177,11 +177,19 @@ public static partial class Scenes
 		inv.texttt = Add<UnityEngine.UI.Text>("EndScore", endScreen.transform);
 		inv.texttt2 = Add<UnityEngine.UI.Text>("EndScore2", endScreen.transform);
 		health.textt = Add<UnityEngine.UI.Text>("LeavingText");
+		// Each death scene's killer stands on the grass before the house, and its KillView, where
+		// the killing is seen from, on the ground a step before it, facing it.
+		float x = -6;
 		foreach (MonoBehaviour k in new MonoBehaviour[] { Player.GetComponent<KillScript>(), Player.GetComponent<KillScript1>(), Player.GetComponent<KillScript2>(), Player.GetComponent<KillScript3>() })
 		{
+			Animation killer = Add<Animation>(k.GetType().Name + "Killer");
+			killer.transform.position = new Vector3(x += 3, 0, -14);
+			Transform view = Obj("KillView", killer.transform).transform;
+			view.localPosition = new Vector3(0, 0, 1.5f);
+			view.localRotation = Quaternion.LookRotation(Vector3.back);
 			var values = new (string field, object value)[] {
-				("animations", new[] { Add<Animation>(k.GetType().Name + "Killer", View.transform) }), ("FPSControl", Player), ("object1", Player),
-				("cha1", Player.GetComponent<CharacterController>()), ("mainCam", View.transform), ("Anim", endText), ("adjustT", Obj("KillView", View.transform).transform) };
+				("animations", new[] { killer }), ("FPSControl", Player), ("object1", Player),
+				("cha1", Player.GetComponent<CharacterController>()), ("mainCam", View.transform), ("Anim", endText), ("adjustT", view) };
 			foreach (var (field, value) in values)
 				k.GetType().GetField(field).SetValue(k, value);
 		}

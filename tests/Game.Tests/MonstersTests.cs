@@ -186,6 +186,8 @@ public class MonstersTests : GameTest
 		KillScript1 kill = Player.GetComponent<KillScript1>();
 		Assert.True(kill.getOut);
 		Assert.False(Player.GetComponent<CharacterController>().enabled);
+		// Outside, the death scene draws the player to its view, on the ground.
+		Assert.Equal(0f, Player.transform.position.y, 1);
 		Assert.Empty(Thrown());
 	}
 
