@@ -55,6 +55,15 @@ public static partial class Scenes
 		ouija.GhostPointsMax = new int[5];
 		ouija.controll = player;
 		ouija.anim = Add<Animation>("BoardText");
+		// The music, looping: the first track plays on awake, the score brings in the others.
+		foreach (string track in new[] { "investigatingFear", "darkDangerTone", "hardcore" })
+		{
+			AudioSource music = Add<AudioSource>(track, ouija.transform);
+			music.clip = new AudioClip { name = track, length = 120f };
+			music.loop = true;
+			typeof(Ouija).GetField(track).SetValue(ouija, music);
+		}
+		ouija.investigatingFear.Play();
 
 		// What the screen shows: the question typed, the answer spelled, the score and its popup.
 		Transform hud = Obj("Hud").transform;
@@ -103,7 +112,7 @@ public static partial class Scenes
 		ouija.Scare = Obj("Scare");
 		ouija.Scare.transform.position = new Vector3(0f, -1000f, 0f);
 		ouija.SpawnPoint = Obj("ScareSpawn").transform;
-		ouija.SpawnPoint.position = new Vector3(0f, 0f, -6f);
+		ouija.SpawnPoint.position = new Vector3(0f, 0f, -10f);
 
 		// The seat: coming near the board (the trigger) lets the player hold E to sit.
 		PlayerSitDown seat = Add<PlayerSitDown>("Seat");

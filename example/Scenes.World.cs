@@ -55,14 +55,18 @@ public static partial class Scenes
 		On<SaveAnimFrame>(heldCandle).anim = flame;
 		On<Candle>(player).candleObject ??= heldCandle;
 
-		// The grounds: one tile for each footstep surface, the porch light, bushes, the play area.
-		Ground("Grass", new Vector3(0f, 0f, -5f), new Vector3(60f, 0.4f, 30f));
+		// The grounds: one tile for each footstep surface (grass round the house, its wood floor
+		// under the board's room), the porch light, bushes, the play area.
+		Ground("Grass", new Vector3(0f, 0f, -14f), new Vector3(60f, 0.4f, 12f));
+		Ground("Grass", new Vector3(-20f, 0f, 1f), new Vector3(20f, 0.4f, 18f));
+		Ground("Grass", new Vector3(20f, 0f, 1f), new Vector3(20f, 0.4f, 18f));
+		Ground("Wood", new Vector3(0f, 0f, 1f), new Vector3(20f, 0.4f, 18f));
 		Ground("Road", new Vector3(0f, 0f, -25f), new Vector3(60f, 0.4f, 10f));
 		// The look-and-use ray takes a Wood2 thing for firewood: this floor is on Unity's "Ignore Raycast" layer.
 		Ground("Wood2", new Vector3(0f, 0f, 12f), new Vector3(20f, 0.4f, 4f)).layer = 2;
 		Ground("Wood", new Vector3(0f, 0f, 20f), new Vector3(20f, 0.4f, 12f));
 		Ground("Mat", new Vector3(0f, 0f, 28f), new Vector3(20f, 0.4f, 4f));
-		Trigger("PorchLight", new Vector3(0f, 1f, 11f), new Vector3(6f, 4f, 4f)).tag = "LightRadius";
+		Trigger("PorchLight", new Vector3(0f, 1f, -10f), new Vector3(6f, 4f, 4f)).tag = "LightRadius";
 		for (int i = 1; i <= 3; i++)
 		{
 			GameObject rustle = Obj("BushSound" + i);
@@ -71,7 +75,9 @@ public static partial class Scenes
 		}
 		Trigger("Bush", new Vector3(-10f, 0f, 0f), new Vector3(2f, 2f, 2f)).AddComponent<BushSound>();
 		GameObject area = Trigger("PlayArea", new Vector3(0f, 1f, 0f), new Vector3(100f, 6f, 100f));
-		area.AddComponent<AreaStay>().text1 = Add<Text>("GoBackText");
+		Text goBack = Add<Text>("GoBackText");
+		goBack.text = "Go back";
+		area.AddComponent<AreaStay>().text1 = goBack;
 
 		// The pause menu.
 		PauseMenu menu = Add<PauseMenu>("PauseMenu");
@@ -128,8 +134,9 @@ public static partial class Scenes
 		detect.Candle = heldCandle;
 		detect.anim ??= lightning;
 
-		// The house: its inside, the shed, the events, the fan and the candles.
-		AmbienceInside house = Trigger("HouseInside", new Vector3(0f, 1f, 21f), new Vector3(20f, 4f, 18f)).AddComponent<AmbienceInside>();
+		// The house: its inside (from the front door by the board's room to the back wall), the shed,
+		// the events, the fan and the candles.
+		AmbienceInside house = Trigger("HouseInside", new Vector3(0f, 1f, 11f), new Vector3(20f, 4f, 38f)).AddComponent<AmbienceInside>();
 		house.rumble = Add<AudioSource>("Rumble", house.transform);
 		house.rumble.volume = 0f;
 		house.OutsideNoise = new[] { weather.Wind, weather.Trees, weather.Night };
@@ -191,7 +198,7 @@ public static partial class Scenes
 			candle.tag = "CandleL";
 			candle.Anim = candle.gameObject.AddComponent<Animation>();
 		}
-		CandleLight porchCandle = Solid("PorchCandle", new Vector3(3f, 0.5f, 9f), new Vector3(0.2f, 0.3f, 0.2f)).AddComponent<CandleLight>();
+		CandleLight porchCandle = Solid("PorchCandle", new Vector3(3f, 0.5f, -9f), new Vector3(0.2f, 0.3f, 0.2f)).AddComponent<CandleLight>();
 		porchCandle.tag = "CandleL";
 		porchCandle.Anim = porchCandle.gameObject.AddComponent<Animation>();
 		porchCandle.isOutside = true;
@@ -254,8 +261,12 @@ public static partial class Scenes
 		BatteriesSpawn spawns = Add<BatteriesSpawn>("Spawns");
 		spawns.batteries = Enumerable.Range(0, 4).Select(i => Pickup<Battery>("Battery", new Vector3(-4f + i, 0.5f, 17f)).gameObject).ToArray();
 		spawns.rocks = Enumerable.Range(0, 6).Select(i => Pickup<Rockk>("Rockk", new Vector3(-6f + 2f * i, -0.7f, -12f)).gameObject).ToArray();
-		Pickup<Metal>("Metal1", new Vector3(-15f, -0.7f, -15f));
+		// Metal and wood enough for each recipe once (a trap, a light and the two statues), in a row.
+		for (int i = 0; i < 6; i++)
+			Pickup<Metal>("Metal1", new Vector3(-15f - i, -0.7f, -15f));
 		Pickup<WoodPick>("Wood2", new Vector3(-9f, 0.2f, 15f));
+		for (int i = 0; i < 13; i++)
+			Pickup<WoodPick>("Wood2", new Vector3(-21f - i, -0.7f, -15f));
 		GameObject basement = Obj("Basement", null, false);
 		basement.transform.position = new Vector3(40f, -10f, 20f);
 		Pickup<Artifact>("Artifact", new Vector3(41f, -10.5f, 22f), basement.transform);
@@ -309,6 +320,7 @@ public static partial class Scenes
 		// The debug keys choose the monster; tips; the hand's pickups play their clips.
 		DebugDebug debug = Add<DebugDebug>("Debug");
 		debug.Ui = Add<Text>("DebugText");
+		debug.Ui.text = "F1 Woman\nF2 Leather man\nF3 Mannequin\nF4 Girl\nF5 None";
 		debug.Woman = monsters[0];
 		debug.Leather = monsters[1];
 		debug.Man = monsters[2];
