@@ -40,8 +40,9 @@ public static class Program
 	public static void Start()
 	{
 		Scenes.Register();
-		Driver.TextShown += t => { if (t.gameObject.activeInHierarchy && t.text.Length > 0) { shown.Add(t); Console.WriteLine("[" + t.name + "] " + t.text); } };
-		Driver.SceneLoaded += s => Console.WriteLine("== scene " + s);
+		// A text in view that changes is printed at once; one that changes out of view, as it comes into view.
+		Driver.TextShown += t => { if (inView.Contains(t) && InView(t) && t.text.Length > 0) { shown.Add(t); Console.WriteLine("[" + t.name + "] " + t.text); } };
+		Driver.SceneLoaded += s => { loaded = true; Console.WriteLine("== scene " + s); };
 		Console.WriteLine(Help);
 		Driver.Load("MainMenu");
 		Wait(1f);
@@ -131,6 +132,7 @@ public static class Program
 	static readonly HashSet<Animation> playing = new HashSet<Animation>();
 	static readonly HashSet<Text> shown = new HashSet<Text>();
 	static HashSet<Text> inView = new HashSet<Text>();
+	static bool loaded;
 
 	/// <summary>
 	/// One frame; then a text that comes into view (its object shown, the text enabled, its alpha
@@ -139,21 +141,30 @@ public static class Program
 	/// </summary>
 	public static void Step()
 	{
+		loaded = false;
 		Driver.Step();
+		// A scene loaded at the frame's end comes into view in the next, once its scripts have started.
+		if (loaded)
+			return;
 		var now = new HashSet<Text>();
-		foreach (Text t in Driver.Objects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Text>()).Where(t => t != null && t.text.Length > 0))
+		foreach (Text t in Driver.Objects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Text>()).Where(t => t != null))
 		{
 			Animation a = t.GetComponent<Animation>();
 			bool cue = a != null && a.isPlaying && playing.Add(a);
 			if (a != null && !a.isPlaying)
 				playing.Remove(a);
-			if (a == null && t.enabled && t.alpha > 0f)
+			if (InView(t))
 				now.Add(t);
-			if ((cue || now.Contains(t) && !inView.Contains(t)) && !shown.Contains(t))
+			if ((cue || a == null && now.Contains(t) && !inView.Contains(t)) && t.text.Length > 0 && !shown.Contains(t))
 				Console.WriteLine("[" + t.name + "] " + t.text);
 		}
 		inView = now;
 		shown.Clear();
+	}
+
+	static bool InView(Text t)
+	{
+		return t.gameObject.activeInHierarchy && t.enabled && t.alpha > 0f;
 	}
 
 	/// <summary>True when the word names a key (a KeyCode, "enter", or a digit's key) rather than an input button.</summary>

@@ -513,7 +513,7 @@ public class BoardTests : GameTest
 		try
 		{
 			Program.Start();
-			foreach (string line in new[] { "click EquipCamera", "click IntroLoad", "press Fire1", "wait 1", "axis Mouse ScrollWheel 1", "hold W", "wait 0.4", "release W", "hold E", "wait 0.6", "release E",
+			foreach (string line in new[] { "click EquipCamera", "click IntroLoad", "press Fire1", "wait 1", "press G", "axis Mouse ScrollWheel 1", "hold W", "wait 0.4", "release W", "hold E", "wait 0.6", "release E",
 				"type hello", "press Return", "wait 30", "click Begin Will I have a crazy night?", "show Player",
 				"hold E", "wait 1", "release E", "hold S", "wait 9.4", "release S", "hold D", "wait 2", "release D", "hold E", "wait 1", "release E", "wait 6" })
 				Program.Run(line);
@@ -533,6 +533,8 @@ public class BoardTests : GameTest
 		Assert.Contains(shown, s => s.StartsWith("  Health: mentalHealth = "));
 		// One notch of the wheel switches from the candle to the camera once.
 		Assert.Single(shown, s => s == "[textt] Camera");
+		// G brings the debug text into view, which a scene that loads does not.
+		Assert.Single(shown, s => s == "[DebugText] F1 Woman");
 		// At the car the end screen comes into view with the score its text was given while hidden.
 		Assert.Contains("[EndScore] Collected evidence points: 0", shown);
 		Assert.Empty(Thrown());
