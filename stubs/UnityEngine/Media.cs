@@ -14,9 +14,9 @@ namespace UnityEngine
 		public float length = 1f;
 		public WrapMode wrapMode;
 		internal readonly List<(string path, Type type, string property, AnimationCurve curve)> curves = new List<(string, Type, string, AnimationCurve)>();
-		// A curve drives a member of a component under the animated object: "m_Enabled" switches a
-		// Behaviour or a Collider on and off, any other name a float field or property; a curve of
-		// the GameObject type ("m_IsActive") shows and hides the object.
+		// A curve drives a member of a component under the animated object: "m_Enabled" switches the
+		// component (a Behaviour, a Collider) on and off, any other name a float field or property; a
+		// curve of the GameObject type ("m_IsActive") shows and hides the object.
 		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { curves.Add((relativePath, type, propertyName, curve)); }
 	}
 
@@ -115,11 +115,13 @@ namespace UnityEngine
 				Component target = t != null ? t.GetComponent(c.type) : null;
 				if (target == null) continue;
 				float v = c.curve.Evaluate(s.time);
-				if (c.property == "m_Enabled" && target is Behaviour b) { b.enabled = v > 0.5f; continue; }
-				if (c.property == "m_Enabled" && target is Collider col) { col.enabled = v > 0.5f; continue; }
-				var f = c.type.GetField(c.property);
-				if (f != null) f.SetValue(target, v);
-				else c.type.GetProperty(c.property)?.SetValue(target, v);
+				// "m_Enabled" is the scene's name for any component's enabled flag.
+				bool enabling = c.property == "m_Enabled";
+				string member = enabling ? "enabled" : c.property;
+				object value = enabling ? v > 0.5f : v;
+				var f = c.type.GetField(member);
+				if (f != null) f.SetValue(target, value);
+				else c.type.GetProperty(member)?.SetValue(target, value);
 			}
 		}
 	}
