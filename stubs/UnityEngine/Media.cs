@@ -142,7 +142,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
+		float vol = 1f;
+		// Kept within 0 and 1, as Unity keeps it.
+		public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }
 		public float pitch = 1f;
 		public bool loop;
 		public float maxDistance = 500f;
