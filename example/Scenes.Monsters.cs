@@ -72,6 +72,8 @@ public static partial class Scenes
 		appearing.MonsterLeather = leather.gameObject;
 		appearing.MonsterMannequin = man.gameObject;
 		Find<TripodLook>().player = woman.transform;
+		// The rumble that swells as a hunter draws near.
+		AudioSource bass = Looping("BassRumble");
 		foreach (MonoBehaviour h in new MonoBehaviour[] { woman, leather, man })
 		{
 			GameObject g = h.gameObject;
@@ -81,7 +83,7 @@ public static partial class Scenes
 				("player", player), ("Rayc", g.transform.Find("Rayc")), ("myLayerMask", (LayerMask)~(1 << 9)), ("Animations", new[] { g.GetComponent<Animation>() }),
 				("allCheckpoints", checkpoints), ("Visited", new bool[checkpoints.Length]), ("LeaveLoc", leave), ("NavMesh", g.GetComponent<NavMeshAgent>()),
 				("door", front), ("doorC", back), ("Toilet", toilet), ("insideHouse", inside), ("ME", g), ("flash", flashlight),
-				("currentState", "Idle"), ("fpsController", Player), ("Inhale", new[] { new AudioClip { name = "Inhale" } }), ("footOne", g.transform.Find("Rayc")), ("footTwo", g.transform.Find("Rayc")), ("Cross", cross) };
+				("currentState", "Idle"), ("fpsController", Player), ("Inhale", new[] { new AudioClip { name = "Inhale" } }), ("footOne", g.transform.Find("Rayc")), ("footTwo", g.transform.Find("Rayc")), ("Cross", cross), ("BassRumble", bass) };
 			foreach (var (field, value) in values)
 				h.GetType().GetField(field)?.SetValue(h, value);
 		}
@@ -160,6 +162,8 @@ public static partial class Scenes
 
 		// Sanity and death: the area's centre, the end text, the killers seen at death.
 		Health health = Player.GetComponent<Health>();
+		health.heart = Looping("heart", player);
+		health.breath = Looping("breath", player);
 		health.ins = Obj("AreaCentre").transform;
 		health.FPSControl = Player;
 		health.cha1 = Player.GetComponent<CharacterController>();

@@ -103,8 +103,7 @@ public static partial class Scenes
 		float[] volumes = { 0.1f, 0f, 0f, 0.7f, 0.61f, 0f };
 		for (int i = 0; i < sounds.Length; i++)
 		{
-			AudioSource sound = Add<AudioSource>(sounds[i], weather.transform);
-			sound.volume = volumes[i];
+			AudioSource sound = Looping(sounds[i], weather.transform, volumes[i]);
 			typeof(Weather).GetField(sounds[i]).SetValue(weather, sound);
 		}
 		weather.Rain = Add<ParticleSystem>("Rain");
@@ -123,8 +122,7 @@ public static partial class Scenes
 		flashes.flashesAnimName = new[] { "Flash" };
 		flashes.randomMin = 5f;
 		flashes.randomMax = 30f;
-		AudioSource rainInside = Add<AudioSource>("RainInside");
-		rainInside.volume = 0f;
+		AudioSource rainInside = Looping("RainInside");
 		weather.RainInside = new[] { rainInside };
 		TimeGoesBy clock = Add<TimeGoesBy>("Clock");
 		clock.health = health;
@@ -137,15 +135,13 @@ public static partial class Scenes
 		// The house: its inside (from the front door by the board's room to the back wall), the shed,
 		// the events, the fan and the candles.
 		AmbienceInside house = Trigger("HouseInside", new Vector3(0f, 1f, 11f), new Vector3(20f, 4f, 38f)).AddComponent<AmbienceInside>();
-		house.rumble = Add<AudioSource>("Rumble", house.transform);
-		house.rumble.volume = 0f;
+		house.rumble = Looping("Rumble", house.transform);
 		house.OutsideNoise = new[] { weather.Wind, weather.Trees, weather.Night };
 		house.RainInside = rainInside;
 		rainInside.maxDistance = 2.5f;
 		house.Reverb1 = Add<AudioReverbZone>("HouseReverb", house.transform);
 		house.Reverb1.minDistance = house.Reverb1.maxDistance = 0f;
-		house.AdditionalSounds = new[] { Add<AudioSource>("Clock Ticking", house.transform), Add<AudioSource>("Fridge", house.transform) };
-		house.AdditionalSounds[0].volume = house.AdditionalSounds[1].volume = 0f;
+		house.AdditionalSounds = new[] { Looping("Clock Ticking", house.transform), Looping("Fridge", house.transform) };
 		house.WorkSounds = true;
 		house.Cabin = true;
 		house.volfog = View.gameObject;
@@ -212,6 +208,8 @@ public static partial class Scenes
 		fire.Lighty.range = 0f;
 		fire.CandleLight = Add<Light>("MantelCandleLight", fire.transform);
 		fire.CandleLight.range = 0f;
+		// The crackle, whose volume follows the fire's light.
+		fire.fajr = Looping("fajr", fire.transform);
 		// Sitting counts as lit only while the fire burns bright.
 		detect.lit = fire.Lighty;
 		fire.Rain = weather.Rain;
@@ -344,6 +342,17 @@ public static partial class Scenes
 		surface.FootstepsMat = Clips("Mat", 4);
 		surface.FootstepsRock = Clips("Rock", 10);
 		return steps;
+	}
+
+	/// <summary>A sound the scene plays on awake and loops, from the volume given: its script turns it up and down.</summary>
+	static AudioSource Looping(string name, Transform parent = null, float volume = 0f)
+	{
+		AudioSource sound = Add<AudioSource>(name, parent);
+		sound.clip = new AudioClip { name = name, length = 120f };
+		sound.loop = true;
+		sound.volume = volume;
+		sound.Play();
+		return sound;
 	}
 
 	static AudioClip[] Clips(string name, int count)

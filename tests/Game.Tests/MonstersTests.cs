@@ -338,6 +338,7 @@ public class MonstersTests : GameTest
 		Driver.Run(5f, 0.1f);
 		Assert.Equal(health.mentalHealth / 450f, health.heart.volume, 3);
 		Assert.Equal(health.mentalHealth / 500f, health.breath.volume, 3);
+		Assert.True(health.heart.isPlaying && health.breath.isPlaying);
 		Assert.True(Player.GetComponent<Health>().Mb.GetComponent<MotionBlur>().enabled);
 		Driver.Run(10f, 0.1f);
 		Assert.True(health.mentalHealth > 220f);
