@@ -89,6 +89,10 @@ public static partial class Scenes
 		menu.PC = Obj("PausePCPrompts", menu.MenuCanv.transform);
 		menu.XBOX = Obj("PauseXboxPrompts", menu.MenuCanv.transform, false);
 		menu.otherCanv = new[] { Obj("HUD") };
+		Transform hud = menu.otherCanv[0].transform;
+		// A death hides (Health) or destroys (the kill scripts) the HUD, so the end screen shows alone.
+		foreach (MonoBehaviour dies in new MonoBehaviour[] { health, player.GetComponent<KillScript>(), player.GetComponent<KillScript1>(), player.GetComponent<KillScript2>(), player.GetComponent<KillScript3>() })
+			dies.GetType().GetField("canvass").SetValue(dies, menu.otherCanv);
 		menu.camm = View.gameObject;
 		menu.VsyncSlider = Slider("PauseVsync", 1);
 		menu.detailDistanceSlider = Slider("PauseDetailDistance", 100);
@@ -126,6 +130,8 @@ public static partial class Scenes
 		weather.RainInside = new[] { rainInside };
 		TimeGoesBy clock = Add<TimeGoesBy>("Clock");
 		clock.health = health;
+		clock.hoursText = Add<Text>("hoursText", hud);
+		clock.minutesText = Add<Text>("minutesText", hud);
 		clock.creppyGirll = Find<CreepyGirl>().girl;
 		DetectLight detect = On<DetectLight>(player);
 		// The candle the player is seen by is the one in hand, which F also puts away.
@@ -324,7 +330,7 @@ public static partial class Scenes
 		debug.Man = monsters[2];
 		debug.Girl = monsters[3];
 		Tips tips = Add<Tips>("TipsScreen");
-		tips.tipText = Add<Text>("TipText", tips.transform);
+		tips.tipText = Add<Text>("TipText", hud);
 		tips.alltips = new[] { "Crouch to be heard less.", "Rain puts the fire out sooner.", "Record the house to earn points.", "Leave in the car before dawn." };
 	}
 
