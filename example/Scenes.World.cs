@@ -74,7 +74,8 @@ public static partial class Scenes
 			rustle.AddComponent<AudioSource>();
 		}
 		Trigger("Bush", new Vector3(-10f, 0f, 0f), new Vector3(2f, 2f, 2f)).AddComponent<BushSound>();
-		GameObject area = Trigger("PlayArea", new Vector3(0f, 1f, 0f), new Vector3(100f, 6f, 100f));
+		// The play area takes in the basement below the grounds.
+		GameObject area = Trigger("PlayArea", new Vector3(0f, -5f, 0f), new Vector3(100f, 18f, 100f));
 		Text goBack = Add<Text>("GoBackText");
 		goBack.text = "Go back";
 		area.AddComponent<AreaStay>().text1 = goBack;
