@@ -136,8 +136,9 @@ public static class Program
 
 	/// <summary>
 	/// One frame; then a text that comes into view (its object shown, the text enabled, its alpha
-	/// above 0) is shown, as a changed text is; a text that its own animation brings up (a cue such
-	/// as the board's "no answer") comes into view as the animation starts.
+	/// and its canvas groups' above 0) is shown, as a changed text is; a text that its own
+	/// animation brings up (a cue such as the board's "no answer") comes into view as the
+	/// animation starts.
 	/// </summary>
 	public static void Step()
 	{
@@ -164,6 +165,10 @@ public static class Program
 
 	static bool InView(Text t)
 	{
+		// A canvas group at alpha 0, such as the closed backpack's, hides the texts under it.
+		for (Transform p = t.transform; p != null; p = p.parent)
+			if (p.GetComponent<CanvasGroup>()?.alpha <= 0f)
+				return false;
 		return t.gameObject.activeInHierarchy && t.enabled && t.alpha > 0f;
 	}
 
