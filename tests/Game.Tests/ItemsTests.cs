@@ -722,29 +722,6 @@ public class ItemsTests : GameTest
 	}
 
 	[Fact]
-	public void TheControllersBCancelsAPlacementOnceAndALaterOnePlaces()
-	{
-		Load("Main");
-		Inventory inv = One<Inventory>();
-		SwitchItems sw = One<SwitchItems>();
-		inv.lightAm = 1;
-		OpenBackpack();
-		GameObject.Find("LightSlot").GetComponent<MouseOnItem>().PutLight();
-		Driver.Run(1.4f);
-		Assert.True(sw.hasLight);
-		Driver.PressButton("Fire2");
-		Driver.Step();
-		Assert.False(sw.hasLight);
-		OpenBackpack();
-		GameObject.Find("LightSlot").GetComponent<MouseOnItem>().PutLight();
-		Driver.Run(1.4f);
-		Assert.True(sw.hasLight);
-		Click();
-		Assert.Equal(0, inv.lightAm);
-		NoFaults();
-	}
-
-	[Fact]
 	public void APlacedTrapMakesArtifactsWhenAGhostWalksInAndTheLightIsSpent()
 	{
 		Load("Main");
@@ -781,9 +758,17 @@ public class ItemsTests : GameTest
 		Driver.Run(1f);
 		Assert.Equal(artifacts + made, UnityEngine.Object.FindObjectsOfType<Artifact>().Length);
 		Assert.True(trap.playOnce);
+		// The controller's B cancels the light's placement for one press; a later one places.
 		OpenBackpack();
 		GameObject.Find("LightSlot").GetComponent<MouseOnItem>().PutLight();
 		Driver.Run(1.4f);
+		Driver.PressButton("Fire2");
+		Driver.Step();
+		Assert.False(sw.hasLight);
+		OpenBackpack();
+		GameObject.Find("LightSlot").GetComponent<MouseOnItem>().PutLight();
+		Driver.Run(1.4f);
+		Assert.True(sw.hasLight);
 		Click();
 		Assert.Equal(0, inv.lightAm);
 		Assert.Equal(1, UnityEngine.Object.FindObjectsOfType<Light>().Count(l => l.name.StartsWith("PlacedLight")));

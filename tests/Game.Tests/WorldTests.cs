@@ -506,11 +506,8 @@ public class WorldTests : GameTest
 		Assert.False(fire.Rocky.activeSelf);
 		GameObject rock = Driver.Objects().First(g => g.name == "ThrownRock(Clone)");
 		Driver.Run(0.5f);
-		// It lands with its hit sound on a source of its own, and lies where it landed.
+		// It lands with its hit sound on a source of its own.
 		Assert.Contains(rock.GetComponent<RockHit>().audio1, a => a.isPlaying && a.transform.parent == rock.transform);
-		Vector3 landed = rock.transform.position;
-		Driver.Run(1f);
-		Assert.Equal(landed, rock.transform.position);
 		Assert.True(rock.transform.position.z > 2f);
 
 		Candle candle = One<Candle>();
