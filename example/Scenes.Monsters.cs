@@ -181,6 +181,8 @@ public static partial class Scenes
 		inv.texttt = Add<UnityEngine.UI.Text>("EndScore", endScreen.transform);
 		inv.texttt2 = Add<UnityEngine.UI.Text>("EndScore2", endScreen.transform);
 		health.textt = Add<UnityEngine.UI.Text>("LeavingText");
+		// A death hides (Health) or destroys (the kill scripts) the HUD, so the end screen shows alone.
+		health.canvass = new[] { Obj("HUD") };
 		// Each death scene's killer stands on the grass before the house, and its KillView, where
 		// the killing is seen from, on the ground a step before it, facing it.
 		float x = -6;
@@ -193,7 +195,7 @@ public static partial class Scenes
 			view.localRotation = Quaternion.LookRotation(Vector3.back);
 			var values = new (string field, object value)[] {
 				("animations", new[] { killer }), ("FPSControl", Player), ("object1", Player),
-				("cha1", Player.GetComponent<CharacterController>()), ("mainCam", View.transform), ("Anim", endText), ("adjustT", view) };
+				("cha1", Player.GetComponent<CharacterController>()), ("mainCam", View.transform), ("Anim", endText), ("adjustT", view), ("canvass", health.canvass) };
 			foreach (var (field, value) in values)
 				k.GetType().GetField(field).SetValue(k, value);
 		}

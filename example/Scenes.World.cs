@@ -89,11 +89,9 @@ public static partial class Scenes
 		menu.areYou = Obj("PauseAreYouSure", menu.MenuCanv.transform, false);
 		menu.PC = Obj("PausePCPrompts", menu.MenuCanv.transform);
 		menu.XBOX = Obj("PauseXboxPrompts", menu.MenuCanv.transform, false);
-		menu.otherCanv = new[] { Obj("HUD") };
+		// The HUD that a death hides.
+		menu.otherCanv = health.canvass;
 		Transform hud = menu.otherCanv[0].transform;
-		// A death hides (Health) or destroys (the kill scripts) the HUD, so the end screen shows alone.
-		foreach (MonoBehaviour dies in new MonoBehaviour[] { health, player.GetComponent<KillScript>(), player.GetComponent<KillScript1>(), player.GetComponent<KillScript2>(), player.GetComponent<KillScript3>() })
-			dies.GetType().GetField("canvass").SetValue(dies, menu.otherCanv);
 		menu.camm = View.gameObject;
 		menu.VsyncSlider = Slider("PauseVsync", 1);
 		menu.detailDistanceSlider = Slider("PauseDetailDistance", 100);
