@@ -105,6 +105,11 @@ public static partial class Scenes
 				sw.allBooks[i] = Add<PBook>(i == 0 ? "Journal" : "Book" + i, ui, false).gameObject;
 			sw.allBookScripts = sw.allBooks;
 			sw.pwBook = sw.allBooks[0];
+			// The journal's pages and the recorder close-up's words stand on their own screens.
+			foreach (Text t in new[] { inv.page1, inv.page2, inv.page3, inv.page3b })
+				t.transform.SetParent(sw.pwBook.transform, false);
+			foreach (Text t in new[] { inv.rectxt, inv.textext, inv.recTimeTxt, inv.leftMouseTxt, inv.rightMouseTxt })
+				t.transform.SetParent(inv.AudioR.transform, false);
 			sw.BackpackUI = pack.GetComponent<Animation>();
 
 			// The camera screens: the flame animation's clips switch them on while aiming and off after.
