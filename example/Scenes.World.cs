@@ -99,6 +99,7 @@ public static partial class Scenes
 		menu.terrain = Add<Terrain>("Terrain");
 		menu.canvG = Add<CanvasGroup>("ControllerCanvas");
 		menu.canvG.alpha = 0f;
+		menu.current = Add<Text>("current", menu.options.transform);
 
 		// Weather, rain and thunder, the clock, the light around the player.
 		Weather weather = Add<Weather>("Weather");
@@ -131,6 +132,10 @@ public static partial class Scenes
 		clock.health = health;
 		clock.hoursText = Add<Text>("hoursText", hud);
 		clock.minutesText = Add<Text>("minutesText", hud);
+		// The held items' counters stand beside the clock, in the HUD that gives way to the backpack and the books.
+		items.batteryAmountTxt = Add<Text>("batteryAmountTxt", hud);
+		items.rockAmountTxt = Add<Text>("rockAmountTxt", hud);
+		items.canvasGroup = On<CanvasGroup>(hud.gameObject);
 		clock.creppyGirll = Find<CreepyGirl>().girl;
 		DetectLight detect = On<DetectLight>(player);
 		// The candle the player is seen by is the one in hand, which F also puts away.
