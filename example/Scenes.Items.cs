@@ -52,7 +52,7 @@ public static partial class Scenes
 					f.SetValue(inv, Image(f.Name, pack.transform));
 				else if (f.FieldType == typeof(Text[]))
 					f.SetValue(inv, new[] { Add<Text>(f.Name + "0", pack.transform), Add<Text>(f.Name + "1", pack.transform) });
-				// Its texts are the backpack's, but for the points popup's (below) and the end screen's (with the deaths).
+				// Its texts are the backpack's, but for the points popup's, the journal's and the recorder's (below) and the end screen's (with the deaths).
 				else if (f.FieldType == typeof(Text) && f.Name != "WhatTxt" && !f.Name.StartsWith("texttt"))
 					f.SetValue(inv, Add<Text>(f.Name, pack.transform));
 			inv.MAIN = Obj("MAIN", pack.transform);
