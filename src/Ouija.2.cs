@@ -3140,10 +3140,10 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																				if ((!answered43k))
 																				{
 																					answered43k = true;
-																					// Range(1, 6) gives at most 5, so the test greater
-																					// than 5 is never met and ghost 4 always stays
-																					// silent here while marking the question answered.
-																					int randomAnswer22B = UnityEngine.Random.Range(1, 6);
+																					// Range(1, 7) gives 1 to 6, so ghost 4 says YES on
+																					// a 6 and stays silent otherwise; either way the
+																					// question is marked answered.
+																					int randomAnswer22B = UnityEngine.Random.Range(1, 7);
 																					if ((randomAnswer22B > 5))
 																					{
 																						WhatToSay[0] = "YES";

@@ -1117,7 +1117,7 @@ public partial class Ouija : MonoBehaviour
                 if (!answered43k)
                 {
                     answered43k = true;
-                    pick = Random.Range(1, 6);
+                    pick = Random.Range(1, 7);
                     if (pick > 5) Say("YES");
                     else StartCoroutine(NoAnswer());
                 }
