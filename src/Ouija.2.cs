@@ -3248,10 +3248,9 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																							array1 = 5;
 																							StartCoroutine(MovePendle());
 																						}
-																						// Ghost 2's NO leaves answered45k unset, so it can
-																						// answer again later.
 																						if ((randomAnswer24B == 3))
 																						{
+																							answered45k = true;
 																							WhatToSay[0] = "NO";
 																							array1 = 1;
 																							StartCoroutine(MovePendle());

@@ -1151,7 +1151,7 @@ public partial class Ouija : MonoBehaviour
                     pick = Random.Range(1, 5);
                     if (pick == 1) { answered45k = true; Say("YES"); }
                     if (pick == 2) { answered45k = true; Spell("MAYBE"); }
-                    if (pick == 3) Say("NO");
+                    if (pick == 3) { answered45k = true; Say("NO"); }
                     if (pick == 4) StartCoroutine(NoAnswer());
                 }
                 else StartCoroutine(NoAnswer());
