@@ -2598,10 +2598,8 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																	}
 																	if ((currentGhost == 2f))
 																	{
-																		// For ghost 2, value 5 gives silence even when not
-																		// yet answered. Once answered, a roll of 5 starts
-																		// NoAnswer twice: once from the else and once from
-																		// the check below it.
+																		// For ghost 2, value 5 gives silence and leaves the
+																		// question open.
 																		int randomAnswer11B = UnityEngine.Random.Range(1, 6);
 																		if ((!answered30k))
 																		{
@@ -2650,12 +2648,12 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																				array1 = 4;
 																				StartCoroutine(MovePendle());
 																			}
+																			if ((randomAnswer11B == 5))
+																			{
+																				StartCoroutine(NoAnswer());
+																			}
 																		}
 																		else
-																		{
-																			StartCoroutine(NoAnswer());
-																		}
-																		if ((randomAnswer11B == 5))
 																		{
 																			StartCoroutine(NoAnswer());
 																		}

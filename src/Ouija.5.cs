@@ -969,9 +969,9 @@ public partial class Ouija : MonoBehaviour
                     if (pick == 2) { answered30k = true; Spell("SAD", 7); }
                     if (pick == 3) { answered30k = true; Spell("VARY", 7); }
                     if (pick == 4) { answered30k = true; Spell("BOTH"); }
+                    if (pick == 5) StartCoroutine(NoAnswer());
                 }
                 else StartCoroutine(NoAnswer());
-                if (pick == 5) StartCoroutine(NoAnswer());
             }
             if (currentGhost == 3)
             {
