@@ -2130,9 +2130,8 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																if ((randomAnswer4B == 4))
 																{
 																	answered22k = true;
-																	// This year has only three digits, so the fourth
-																	// slot takes whatever the previous four-digit answer
-																	// left in ReadDateDeath[3], or its default value.
+																	// This year has only three digits, so three slots
+																	// are spelled.
 																	int randomYear4 = UnityEngine.Random.Range(100, 1000);
 																	DateDeath = (((string)(string.Empty)) + randomYear4);
 																	{
@@ -2144,8 +2143,7 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																	WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
 																	WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
 																	WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																	WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
-																	array1 = 4;
+																	array1 = 3;
 																	StartCoroutine(MovePendle());
 																}
 															}
