@@ -4822,9 +4822,8 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																												canAsk = false;
 																												standUpCanAsk = true;
 																												wordnr = 0;
-																												// At 6 characters or fewer nothing is spelled.
-																												// canAsk is already false, and no NoAnswer starts on
-																												// this path.
+																												// At 6 characters or fewer nothing is spelled and
+																												// the ghost stays silent.
 																												if ((questionStr.Length > 6f))
 																												{
 																													if ((currentGhost == 0f))
@@ -4976,6 +4975,10 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																															StartCoroutine(NoAnswer());
 																														}
 																													}
+																												}
+																												else
+																												{
+																													StartCoroutine(NoAnswer());
 																												}
 																												// Ends the coroutine so the catch-all below does not
 																												// answer again.
