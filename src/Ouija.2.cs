@@ -2130,9 +2130,8 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																if ((randomAnswer4B == 4))
 																{
 																	answered22k = true;
-																	// This year has only three digits, so the fourth
-																	// slot takes whatever the previous four-digit answer
-																	// left in ReadDateDeath[3], or its default value.
+																	// This year has only three digits, so three slots
+																	// are spelled.
 																	int randomYear4 = UnityEngine.Random.Range(100, 1000);
 																	DateDeath = (((string)(string.Empty)) + randomYear4);
 																	{
@@ -2144,8 +2143,7 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																	WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
 																	WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
 																	WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																	WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
-																	array1 = 4;
+																	array1 = 3;
 																	StartCoroutine(MovePendle());
 																}
 															}
@@ -2598,10 +2596,8 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																	}
 																	if ((currentGhost == 2f))
 																	{
-																		// For ghost 2, value 5 gives silence even when not
-																		// yet answered. Once answered, a roll of 5 starts
-																		// NoAnswer twice: once from the else and once from
-																		// the check below it.
+																		// For ghost 2, value 5 gives silence and leaves the
+																		// question open.
 																		int randomAnswer11B = UnityEngine.Random.Range(1, 6);
 																		if ((!answered30k))
 																		{
@@ -2650,12 +2646,12 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																				array1 = 4;
 																				StartCoroutine(MovePendle());
 																			}
+																			if ((randomAnswer11B == 5))
+																			{
+																				StartCoroutine(NoAnswer());
+																			}
 																		}
 																		else
-																		{
-																			StartCoroutine(NoAnswer());
-																		}
-																		if ((randomAnswer11B == 5))
 																		{
 																			StartCoroutine(NoAnswer());
 																		}
@@ -3140,10 +3136,10 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																				if ((!answered43k))
 																				{
 																					answered43k = true;
-																					// Range(1, 6) gives at most 5, so the test greater
-																					// than 5 is never met and ghost 4 always stays
-																					// silent here while marking the question answered.
-																					int randomAnswer22B = UnityEngine.Random.Range(1, 6);
+																					// Range(1, 7) gives 1 to 6, so ghost 4 says YES on
+																					// a 6 and stays silent otherwise; either way the
+																					// question is marked answered.
+																					int randomAnswer22B = UnityEngine.Random.Range(1, 7);
 																					if ((randomAnswer22B > 5))
 																					{
 																						WhatToSay[0] = "YES";
@@ -3248,10 +3244,9 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																							array1 = 5;
 																							StartCoroutine(MovePendle());
 																						}
-																						// Ghost 2's NO leaves answered45k unset, so it can
-																						// answer again later.
 																						if ((randomAnswer24B == 3))
 																						{
+																							answered45k = true;
 																							WhatToSay[0] = "NO";
 																							array1 = 1;
 																							StartCoroutine(MovePendle());
@@ -4827,9 +4822,8 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																												canAsk = false;
 																												standUpCanAsk = true;
 																												wordnr = 0;
-																												// At 6 characters or fewer nothing is spelled.
-																												// canAsk is already false, and no NoAnswer starts on
-																												// this path.
+																												// At 6 characters or fewer nothing is spelled and
+																												// the ghost stays silent.
 																												if ((questionStr.Length > 6f))
 																												{
 																													if ((currentGhost == 0f))
@@ -4981,6 +4975,10 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																															StartCoroutine(NoAnswer());
 																														}
 																													}
+																												}
+																												else
+																												{
+																													StartCoroutine(NoAnswer());
 																												}
 																												// Ends the coroutine so the catch-all below does not
 																												// answer again.

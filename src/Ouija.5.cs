@@ -969,9 +969,9 @@ public partial class Ouija : MonoBehaviour
                     if (pick == 2) { answered30k = true; Spell("SAD", 7); }
                     if (pick == 3) { answered30k = true; Spell("VARY", 7); }
                     if (pick == 4) { answered30k = true; Spell("BOTH"); }
+                    if (pick == 5) StartCoroutine(NoAnswer());
                 }
                 else StartCoroutine(NoAnswer());
-                if (pick == 5) StartCoroutine(NoAnswer());
             }
             if (currentGhost == 3)
             {
@@ -1117,7 +1117,7 @@ public partial class Ouija : MonoBehaviour
                 if (!answered43k)
                 {
                     answered43k = true;
-                    pick = Random.Range(1, 6);
+                    pick = Random.Range(1, 7);
                     if (pick > 5) Say("YES");
                     else StartCoroutine(NoAnswer());
                 }
@@ -1151,7 +1151,7 @@ public partial class Ouija : MonoBehaviour
                     pick = Random.Range(1, 5);
                     if (pick == 1) { answered45k = true; Say("YES"); }
                     if (pick == 2) { answered45k = true; Spell("MAYBE"); }
-                    if (pick == 3) Say("NO");
+                    if (pick == 3) { answered45k = true; Say("NO"); }
                     if (pick == 4) StartCoroutine(NoAnswer());
                 }
                 else StartCoroutine(NoAnswer());
