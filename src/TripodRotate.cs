@@ -12,6 +12,7 @@ public class TripodRotate : MonoBehaviour {
 	public GameObject playa;
 	
 	void  OnEnable (){
+		canDo = true;
 		pointL.color = Color.white;
 		pointL2.color = Color.white;
 	}

@@ -722,6 +722,37 @@ public class ItemsTests : GameTest
 	}
 
 	[Fact]
+	public void ATripodPutAwayWhereItMayNotStandIsPlacedWhenTakenOutElsewhere()
+	{
+		PlayerPrefs.SetInt("Tripod2Equipped", 1);
+		Load("Main");
+		SwitchItems sw = One<SwitchItems>();
+		OpenBackpack();
+		GameObject.Find("TripodSlot").GetComponent<MouseOnItem>().PutTripod();
+		Driver.Run(1.4f);
+		TripodRotate preview = sw.tripod1.GetComponent<TripodRotate>();
+		Scenes.Player.transform.position = GameObject.Find("AntiTripod").transform.position + new Vector3(0f, 0f, -2f);
+		Driver.Run(0.1f);
+		Assert.False(preview.canDo);
+		// The right button puts it away while it is red; out again elsewhere, it is white and stands.
+		Driver.Click(1);
+		Driver.Step();
+		Assert.False(sw.hasTripod);
+		Scenes.Player.transform.position = new Vector3(0f, 0f, 4f);
+		Driver.Step();
+		OpenBackpack();
+		GameObject.Find("TripodSlot").GetComponent<MouseOnItem>().PutTripod();
+		Driver.Run(1.4f);
+		Assert.True(sw.hasTripod);
+		Assert.Equal(Color.white, preview.pointL.color);
+		Assert.True(preview.canDo);
+		Click();
+		Assert.False(sw.hasTripod);
+		Assert.True(preview.tripN.activeSelf);
+		NoFaults();
+	}
+
+	[Fact]
 	public void APlacedTrapMakesArtifactsWhenAGhostWalksInAndTheLightIsSpent()
 	{
 		Load("Main");
