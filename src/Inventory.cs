@@ -902,9 +902,9 @@ public class Inventory : MonoBehaviour
         ((UnityEngine.UI.Text)BatteryAudioText).text = String.Empty + bC + "%";
 
         // Once the battery is empty, all recorder state is reset and the recorder UI reports a
-        // dead battery. This runs on every physics step while batteryA stays at or below 0, so
-        // butt.Play() is called repeatedly.
-        if (!(batteryA > 0))
+        // dead battery. This runs on the physics step that finds batteryA below 0; setting it to 0
+        // keeps it from running again until a new battery is drained.
+        if (batteryA < 0)
         {
             this.batteryA = 0;
             this.playing = false;

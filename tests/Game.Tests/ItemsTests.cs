@@ -408,6 +408,29 @@ public class ItemsTests : GameTest
 	}
 
 	[Fact]
+	public void ARecorderWhoseBatteryRunsOutStopsOnceAndClicksOnce()
+	{
+		PlayerPrefs.SetInt("Recorder1Equipped", 1);
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		OpenBackpack();
+		GameObject.Find("RecorderSlot").GetComponent<MouseOnItem>().OpenAudioRecorder1();
+		Driver.Run(1.6f);
+		// A nearly spent battery: 2 lasts about 3.3 s of recording.
+		inv.batteryA = 2f;
+		Driver.Press(KeyCode.R);
+		Driver.Run(4f, 0.1f);
+		Assert.False(inv.isRec);
+		Assert.Equal(0f, inv.batteryA);
+		Assert.Equal("Battery is dead.", inv.textext.text);
+		Assert.Equal("Record", inv.rectxt.text);
+		// The click sounds once, not again on every step after.
+		Driver.Run(1.5f, 0.1f);
+		Assert.False(inv.butt.isPlaying);
+		NoFaults();
+	}
+
+	[Fact]
 	public void HeldItemsSwitchByKeysWheelAndPadSkippingWhatIsNotOwned()
 	{
 		PlayerPrefs.SetInt("Camera1Equipped", 1);
