@@ -978,9 +978,7 @@ public class Inventory : MonoBehaviour
                 if (!randomizeOnce)
                 {
                     int k = default(int);
-                    // A score of exactly 1250 matches none of the branches, so k stays 0 and every
-                    // roll of 1 or more yields a sound.
-                    if (this.ouija.SCORE > 1250)
+                    if (this.ouija.SCORE >= 1250)
                         k = 50;
                     else if (this.ouija.SCORE < 500)
                         k = 85;
