@@ -314,8 +314,8 @@ public class Experience : MonoBehaviour
 	{
 		(textEx).text = "Experience points: " + PlayerPrefs.GetInt("Experience");
 		(spaceText).text = "(" + space + "/" + maxSpace + " used)";
-		// The "Max." label appears only when maxSpace is exactly 180.
-		if (maxSpace == 180) {
+		// The "Max." label appears only when maxSpace is exactly 240, the most AddSpace buys.
+		if (maxSpace == 240) {
 			(maxTxt).text = "Max.";
 			(maxTxt).color = Color.red;
 		}
