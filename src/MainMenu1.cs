@@ -276,6 +276,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 	public virtual void Page1()
 	{
 		click.Play();
+		page3.SetActive(false);
 		page2.SetActive(false);
 		page1.SetActive(true);
 	}
