@@ -308,8 +308,8 @@ public class MouseOnItem : MonoBehaviour
     {
         bool hovered = true;
         // The alpha is applied before clamping, so one frame can show a value slightly past the
-        // bounds.
-        this.outline.effectColor = new Color32(255, 255, 255, (byte)this.colorr);
+        // bounds, held within 0 to 255.
+        this.outline.effectColor = new Color32(255, 255, 255, (byte)Mathf.Clamp(this.colorr, 0, 255));
         // Lifts the 0.37 scale set by the click handlers straight back to 1.
         if (!(this.Slot.localScale.x >= 1))
         {
