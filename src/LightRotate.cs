@@ -30,6 +30,7 @@ public class LightRotate : UnityEngine.MonoBehaviour
 
 	public virtual void OnEnable()
 	{
+		canDo = true;
 		pointL.color = UnityEngine.Color.white;
 		pointL2.color = UnityEngine.Color.white;
 	}

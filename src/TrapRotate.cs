@@ -13,6 +13,7 @@ public class TrapRotate : MonoBehaviour {
 	public GameObject playa;
 	
 	void  OnEnable (){
+		canDo = true;
 		pointL.color = Color.white;
 		pointL2.color = Color.white;
 	}
