@@ -902,9 +902,9 @@ public class Inventory : MonoBehaviour
         ((UnityEngine.UI.Text)BatteryAudioText).text = String.Empty + bC + "%";
 
         // Once the battery is empty, all recorder state is reset and the recorder UI reports a
-        // dead battery. This runs on every physics step while batteryA stays at or below 0, so
-        // butt.Play() is called repeatedly.
-        if (!(batteryA > 0))
+        // dead battery. This runs on the physics step that finds batteryA below 0; setting it to 0
+        // keeps it from running again until a new battery is drained.
+        if (batteryA < 0)
         {
             this.batteryA = 0;
             this.playing = false;
@@ -978,9 +978,7 @@ public class Inventory : MonoBehaviour
                 if (!randomizeOnce)
                 {
                     int k = default(int);
-                    // A score of exactly 1250 matches none of the branches, so k stays 0 and every
-                    // roll of 1 or more yields a sound.
-                    if (this.ouija.SCORE > 1250)
+                    if (this.ouija.SCORE >= 1250)
                         k = 50;
                     else if (this.ouija.SCORE < 500)
                         k = 85;

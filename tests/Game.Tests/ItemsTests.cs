@@ -408,6 +408,29 @@ public class ItemsTests : GameTest
 	}
 
 	[Fact]
+	public void ARecorderWhoseBatteryRunsOutStopsOnceAndClicksOnce()
+	{
+		PlayerPrefs.SetInt("Recorder1Equipped", 1);
+		Load("Main");
+		Inventory inv = One<Inventory>();
+		OpenBackpack();
+		GameObject.Find("RecorderSlot").GetComponent<MouseOnItem>().OpenAudioRecorder1();
+		Driver.Run(1.6f);
+		// A nearly spent battery: 2 lasts about 3.3 s of recording.
+		inv.batteryA = 2f;
+		Driver.Press(KeyCode.R);
+		Driver.Run(4f, 0.1f);
+		Assert.False(inv.isRec);
+		Assert.Equal(0f, inv.batteryA);
+		Assert.Equal("Battery is dead.", inv.textext.text);
+		Assert.Equal("Record", inv.rectxt.text);
+		// The click sounds once, not again on every step after.
+		Driver.Run(1.5f, 0.1f);
+		Assert.False(inv.butt.isPlaying);
+		NoFaults();
+	}
+
+	[Fact]
 	public void HeldItemsSwitchByKeysWheelAndPadSkippingWhatIsNotOwned()
 	{
 		PlayerPrefs.SetInt("Camera1Equipped", 1);
@@ -718,6 +741,37 @@ public class ItemsTests : GameTest
 		HoldE(0.7f);
 		Assert.True(inv.tripod2);
 		Assert.False(tripod.activeSelf);
+		NoFaults();
+	}
+
+	[Fact]
+	public void ATripodPutAwayWhereItMayNotStandIsPlacedWhenTakenOutElsewhere()
+	{
+		PlayerPrefs.SetInt("Tripod2Equipped", 1);
+		Load("Main");
+		SwitchItems sw = One<SwitchItems>();
+		OpenBackpack();
+		GameObject.Find("TripodSlot").GetComponent<MouseOnItem>().PutTripod();
+		Driver.Run(1.4f);
+		TripodRotate preview = sw.tripod1.GetComponent<TripodRotate>();
+		Scenes.Player.transform.position = GameObject.Find("AntiTripod").transform.position + new Vector3(0f, 0f, -2f);
+		Driver.Run(0.1f);
+		Assert.False(preview.canDo);
+		// The right button puts it away while it is red; out again elsewhere, it is white and stands.
+		Driver.Click(1);
+		Driver.Step();
+		Assert.False(sw.hasTripod);
+		Scenes.Player.transform.position = new Vector3(0f, 0f, 4f);
+		Driver.Step();
+		OpenBackpack();
+		GameObject.Find("TripodSlot").GetComponent<MouseOnItem>().PutTripod();
+		Driver.Run(1.4f);
+		Assert.True(sw.hasTripod);
+		Assert.Equal(Color.white, preview.pointL.color);
+		Assert.True(preview.canDo);
+		Click();
+		Assert.False(sw.hasTripod);
+		Assert.True(preview.tripN.activeSelf);
 		NoFaults();
 	}
 
