@@ -71,6 +71,8 @@ public class CarLeave : MonoBehaviour
     if (other.tag == "Player")
         {
         isOn = false;
+        go1 = false;
+        mask.enabled = false;
         load1.GetComponent<Renderer>().enabled = false;
         Canvy.SetActive(true);
         }
@@ -179,7 +181,7 @@ public class CarLeave : MonoBehaviour
             StartCoroutine(Leavv());
         }
         
-      if (object1.GetComponent<ifPressed>().Click == true && checkInt == 1)
+      else if (object1.GetComponent<ifPressed>().Click == true && checkInt == 1)
       {
         object1.GetComponent<ifPressed>().Click = false;
         gett = false;
