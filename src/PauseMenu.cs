@@ -459,10 +459,10 @@ public class PauseMenu : MonoBehaviour
 	{
 		click.Play();
 		locky.lock1 = true;
-		// The wait uses scaled time, so it only finishes if timeScale is above 0; timeScale is
-		// reset before loading so the next scene is not frozen.
-		yield return new WaitForSeconds(0.2f);
+		// timeScale is reset before the wait, which uses scaled time and would never finish at the
+		// paused menu's 0; the next scene is not frozen either.
 		Time.timeScale = 1;
+		yield return new WaitForSeconds(0.2f);
 		Application.LoadLevel("MainMenu");
 	}
 
