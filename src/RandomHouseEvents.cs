@@ -131,8 +131,9 @@ public class RandomHouseEvents : MonoBehaviour
                     {
                         int eventIndex = default(int);
                         // Once the bottle is broken, index 4 is excluded so it cannot break again;
-                        // nothing excludes index 3, so the vase can be picked again.
+                        // once the vase is broken, index 3 is drawn again among the others.
                         if (broken2 == yes) eventIndex = UnityEngine.Random.Range(0, 4); else eventIndex = UnityEngine.Random.Range(0, 5);
+                        while (broken1 == yes && eventIndex == 3) eventIndex = UnityEngine.Random.Range(0, broken2 == yes ? 3 : 5);
                         canDo = false;
                         if (eventIndex == 0) StartCoroutine(Steps1());
                         if (eventIndex == 1) StartCoroutine(Steps2());
