@@ -177,6 +177,22 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
+	public void LeavingFromThePausedMenuLoadsTheMainMenuUnfrozen()
+	{
+		Load("Main");
+		PauseMenu menu = One<PauseMenu>();
+		Driver.Run(2f);
+		Driver.Press(KeyCode.Escape);
+		Driver.Step();
+		Assert.Equal(0f, Time.timeScale);
+		menu.StartCoroutine(menu.Leave());
+		Driver.Run(0.5f);
+		Assert.Equal("MainMenu", Driver.ActiveScene);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void EscapeClosesTheMenuAndOnlyOpensItAgainAfterAQuarterSecond()
 	{
 		Load("Main");
@@ -376,6 +392,31 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
+	public void TheBrokenVaseIsNotBrokenAgainByLaterEvents()
+	{
+		Load("Main");
+		RandomHouseEvents events = One<RandomHouseEvents>();
+		Fracture vase = events.vase1.GetComponent<Fracture>();
+		Player.position = new Vector3(0f, 0f, 16f);
+		Random.InitState(11);
+		int after = 0;
+		bool busy = false;
+		for (int i = 0; i < 9600 && after < 20; i++)
+		{
+			Driver.Step(0.25f);
+			if (events.broken1 && !events.vase1.gameObject.activeSelf)
+			{
+				Assert.False(vase.breakk);
+				if (!events.canDo && !busy)
+					after++;
+			}
+			busy = !events.canDo;
+		}
+		Assert.Equal(20, after);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void TheBottleIsPushedFromWhereItStandsAndABrokenVaseFallsOntoTheShelfWithItsSound()
 	{
 		Load("Main");
@@ -549,6 +590,26 @@ public class WorldTests : GameTest
 		Driver.Run(1f);
 		Assert.Equal("MainMenu", Driver.ActiveScene);
 		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void WalkingAwayFromTheCarWhileHoldingEDoesNotLeave()
+	{
+		Load("Main");
+		CarLeave car = One<CarLeave>();
+		Driver.Run(2f);
+		Player.position = new Vector3(6f, 0f, -22f);
+		Driver.Run(0.2f);
+		Driver.Hold(KeyCode.E);
+		Driver.Run(0.3f);
+		Player.position = new Vector3(6f, 0f, -18f);
+		Driver.Run(1f);
+		Driver.Release(KeyCode.E);
+		Driver.Step();
+		Assert.False(PlayerPrefs.HasKey("Experience"));
+		Assert.True(One<FirstPersonController>().enabled);
+		Assert.False(car.load1.GetComponent<Renderer>().enabled);
+		Assert.False(car.mask.enabled);
 	}
 
 	[Fact]
