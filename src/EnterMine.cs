@@ -32,7 +32,9 @@ public class EnterMine : MonoBehaviour {
 	public void OnTriggerExit(Collider other) {
 		if (other.tag == "Player") {
 			isOn = false;
-			// Leaving the trigger hides the progress bar, but an active hold keeps counting.
+			// Leaving the trigger cancels an active hold and hides the progress bar.
+			go1 = false;
+			mask.enabled = false;
 			load1.GetComponent<Renderer>().enabled = false;
 			Canvy.SetActive(true);
 		}

@@ -28,6 +28,8 @@ public class TakeLog : MonoBehaviour {
             if (other.tag == "Player")
             {
                 isOn = false;
+                go1 = false;
+                mask.enabled = false;
                 load1.GetComponent<Renderer>().enabled = false;
                 Canvy.SetActive(true);
             }
