@@ -22,6 +22,7 @@ public class TakeTripod : MonoBehaviour {
     public void StopLoad()
     {
         load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(0f));
+        load1.GetComponent<Renderer>().enabled = false;
         mask.enabled = false;
         go1 = false;
     }
@@ -85,7 +86,7 @@ public class TakeTripod : MonoBehaviour {
                     nr1 = -0.3f;
                     go1 = true;
                 }
-			}else pressE.SetActive(false);
+			}else { pressE.SetActive(false); StopLoad(); }
             else
             {
                 go1 = false;
