@@ -132,7 +132,7 @@ public class KillScript2 : MonoBehaviour
         this.getOut = false;
         this.StartCoroutine(this.Leavv());
       }
-      if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.object1.GetComponent("ifPressed"), "Click"), true))
+      else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.object1.GetComponent("ifPressed"), "Click"), true))
       {
         RuntimeServices.SetProperty(this.object1.GetComponent("ifPressed"), "Click", false);
         this.getOut = false;
