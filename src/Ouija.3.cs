@@ -257,14 +257,14 @@ public partial class Ouija : MonoBehaviour
         if (Canver.active)
         {
             ouijaqa.text = switchQues.ques;
-            // An empty prepared question is ignored and the picker stays open. letternr is raised
-            // by one only so that the Backspace and Return checks in Update see a non-empty
-            // question.
+            // letternr takes the prepared question's length, so Backspace, and Tab after the
+            // answer, find it in step with the text. An empty prepared question is ignored and
+            // the picker stays open.
+            letternr = ouijaqa.text.Length;
             if (RuntimeServices.EqualityOperator(ouijaqa.text, string.Empty))
             {
                 return;
             }
-            letternr++;
             Canver.SetActive(false);
             StartCoroutine(AskQuestion());
         }
@@ -1025,6 +1025,7 @@ public partial class Ouija : MonoBehaviour
                         return Yield(4, new WaitForSeconds(1f));
                     case 4:
                         owner.ouijaqa.text = string.Empty;
+                        owner.letternr = 0;
                         owner.Ouijatxt.text = string.Empty;
                         owner.addspace = false;
                         owner.anim.Play("TextNormal");

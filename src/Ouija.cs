@@ -629,6 +629,7 @@ public partial class Ouija : MonoBehaviour {
 		wordnr = 0;
 		standUpCanAsk = true;
 		ouijaqa.text = string.Empty;
+		letternr = 0;
 		canAsk = false;
 		yield return new WaitForSeconds(2);
 		canAsk = true;

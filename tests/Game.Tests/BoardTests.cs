@@ -161,6 +161,30 @@ public class BoardTests : GameTest
 	}
 
 	[Fact]
+	public void AQuestionTypedWhileTheLastAnswerFadesIsClearedWithItAndBackspaceHasNothingToDelete()
+	{
+		Ouija ouija = Sit();
+		UnityEngine.Random.InitState(3);
+		Ask("HELLO");
+		for (int i = 0; i < 400 && ouija.Ouijatxt.text != "HELLO"; i++)
+			Driver.Step(0.1f);
+		Assert.Equal("HELLO", ouija.Ouijatxt.text);
+		HoldE(0.7f);
+		Assert.False(Seat.isSitting);
+		Driver.Run(1.2f);
+		HoldE(0.7f);
+		Assert.True(Seat.isSitting);
+		Program.Type("AB");
+		Assert.Equal("AB", ouija.ouijaqa.text);
+		Driver.Run(3f);
+		Assert.Equal("", ouija.ouijaqa.text);
+		Press(KeyCode.Backspace);
+		Assert.Equal("", ouija.ouijaqa.text);
+		Assert.Equal(0, ouija.letternr);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void TheControllerSitsAndTypesWithTheOnScreenKeyboard()
 	{
 		PlayerPrefs.SetInt("Control", 1);
@@ -270,11 +294,17 @@ public class BoardTests : GameTest
 		Assert.False(ouija.Canver.activeSelf);
 		Walk(0.5f);
 		HoldE(0.7f);
+		Program.Type("AB");
 		Press(KeyCode.LeftControl);
 		Assert.True(ouija.Canver.activeSelf);
 		Press(KeyCode.Return);
 		Assert.True(ouija.Canver.activeSelf);
 		Assert.Equal(0, ouija.askedNumber);
+		// The empty pick leaves an empty question, with nothing for Backspace to delete.
+		Assert.Equal("", ouija.ouijaqa.text);
+		Press(KeyCode.Backspace);
+		Assert.Equal(0, ouija.letternr);
+		Assert.Empty(Thrown());
 		Press(KeyCode.LeftControl);
 		Assert.False(ouija.Canver.activeSelf);
 	}
