@@ -756,19 +756,21 @@ public partial class Ouija : MonoBehaviour
                 // Standing up and sitting back down within the wait avoids it.
                 if (!ouija.sit.isSitting)
                 {
-                    ouija.currentGhost = -1;
-                    if (ouija.currentGhost < 3)
+                    // The points go to the ghost that was there, if any (-1 is no ghost); it
+                    // leaves after they are added.
+                    if (ouija.currentGhost >= 0 && ouija.currentGhost < 3)
                     {
                         ouija.GhostPoints[ouija.currentGhost] =
                             ouija.GhostPoints[ouija.currentGhost] +
                             UnityEngine.Random.Range(50, 150);
                     }
-                    else
+                    else if (ouija.currentGhost >= 3)
                     {
                         ouija.GhostPoints[ouija.currentGhost] =
                             ouija.GhostPoints[ouija.currentGhost] +
                             UnityEngine.Random.Range(75, 300);
                     }
+                    ouija.currentGhost = -1;
 
                     // BlowFire runs after the anger points are added, and only on the not-seated
                     // path.
