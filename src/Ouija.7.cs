@@ -14,7 +14,7 @@ public class Ouija2 : MonoBehaviour {
 	string[] ArrowWriting;
 	
 	
-	string WhatToSay;
+	string WhatToSay = "";
 	string[] WhatToSay2;
 	int wordnr =0;
 	
@@ -148,12 +148,14 @@ public class Ouija2 : MonoBehaviour {
     
     /// <summary>
     /// A question is accepted only while canAsk is true. On acceptance, the question is shown, the
-    /// answer text is cleared, and the timer is set to 2e8 so the timeout cannot end the answer
-    /// early. canAsk is dropped so a second question cannot start mid-answer.
+    /// answer text is cleared, the answer is read again from its first character, and the timer
+    /// is set to 2e8 so the timeout cannot end the answer early. canAsk is dropped so a second
+    /// question cannot start mid-answer.
     /// </summary>
     public void Begin(string Quest){
 		if(canAsk == true){
 	    	determinewhattowrite(Quest);
+	        wordnr = 0;
 	        Ouijatxt.text ="";
 	        ouijaqa.text = Quest;
 	        Gogogo = true;
@@ -275,13 +277,14 @@ public class Ouija2 : MonoBehaviour {
     /// <summary>
     /// Each run handles one character, WhatToSay[wordnr]. It waits 0.75 s, starts the scrape sound,
     /// snaps the planchette to that symbol's local x,y, and then lets pendle() glide it. wordnr is
-    /// bounded by array1, the CircleWriting length of 27, not by the length of WhatToSay.
+    /// bounded by array1, the CircleWriting length of 27, and by the length of WhatToSay, and is
+    /// checked after the wait, since the runs that resumed before this one have moved it on.
     /// </summary>
     IEnumerator underInterfering()
     {
-        if (wordnr < array1)
+        yield return new WaitForSeconds(0.75f);
+        if (wordnr < array1 && wordnr < WhatToSay.Length)
         {
-            yield return new WaitForSeconds(0.75f);
             Scrape.Play();
             // Every symbol branch below follows the same pattern. x and y are written into
             // localPosition separately, and z is left untouched. movesX and movesY keep the target
@@ -823,6 +826,9 @@ public class Ouija2 : MonoBehaviour {
         }
         else
         {
+            // The answer has ended: no more steps are started, and the timeout in Update and the
+            // clearing below free the board for the next question.
+            Gogogo = false;
             yield return new WaitForSeconds(2.5f);
             Ouijatxt.CrossFadeAlpha(0,1f,true);
             yield return new WaitForSeconds(1);

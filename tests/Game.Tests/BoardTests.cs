@@ -492,6 +492,42 @@ public class BoardTests : GameTest
 		Assert.Empty(Thrown());
 	}
 
+	[Fact]
+	public void TheSecondBoardFreesItselfAfterAQuestionItDoesNotKnowAndSpellsItsLastAnswerThen()
+	{
+		Load("Main");
+		Ouija2 board = One<Ouija2>();
+		Driver.Step();
+		// Asked first, a question it does not know has nothing to spell.
+		board.Begin("Is anyone here?");
+		Driver.Run(6f);
+		Assert.True(board.canAsk);
+		board.Begin("Will my partner cheat behind my back?");
+		Driver.Step();
+		Assert.Equal("NO", board.Ouijatxt.text);
+		Driver.Run(3f);
+		Assert.True(board.canAsk);
+		// Later ones spell its last answer, N and O, each time from the start.
+		for (int i = 0; i < 2; i++)
+		{
+			board.Begin("Is anyone here?");
+			Assert.False(board.canAsk);
+			bool atO = false;
+			for (int f = 0; f < 60; f++)
+			{
+				Driver.Step();
+				atO |= board.moveth.transform.localPosition.x == 0.1046f;
+			}
+			Assert.True(atO);
+			Driver.Run(6f);
+			Assert.True(board.canAsk);
+		}
+		board.Begin("Will I have a crazy night?");
+		Driver.Step();
+		Assert.Equal("YES", board.Ouijatxt.text);
+		Assert.Empty(Thrown());
+	}
+
 	// Gaps: the fire and the jump scare
 	[Fact]
 	public void AGhostPastItsMaximumBlowsTheFireDownOnce()
