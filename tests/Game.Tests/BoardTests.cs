@@ -352,6 +352,8 @@ public class BoardTests : GameTest
 		Assert.Equal(5, ouija.GhostNames.Distinct().Count());
 		Assert.Equal(5, ouija.GhostLocations.Distinct().Count());
 		var seen = new List<int>();
+		// This seed's second roll hits the ghost already used.
+		UnityEngine.Random.InitState(4);
 		for (int i = 1; i <= 5; i++)
 		{
 			ouija.RandomizeGhost();
