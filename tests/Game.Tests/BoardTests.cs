@@ -161,6 +161,30 @@ public class BoardTests : GameTest
 	}
 
 	[Fact]
+	public void AQuestionTypedWhileTheLastAnswerFadesIsClearedWithItAndBackspaceHasNothingToDelete()
+	{
+		Ouija ouija = Sit();
+		UnityEngine.Random.InitState(3);
+		Ask("HELLO");
+		for (int i = 0; i < 400 && ouija.Ouijatxt.text != "HELLO"; i++)
+			Driver.Step(0.1f);
+		Assert.Equal("HELLO", ouija.Ouijatxt.text);
+		HoldE(0.7f);
+		Assert.False(Seat.isSitting);
+		Driver.Run(1.2f);
+		HoldE(0.7f);
+		Assert.True(Seat.isSitting);
+		Program.Type("AB");
+		Assert.Equal("AB", ouija.ouijaqa.text);
+		Driver.Run(3f);
+		Assert.Equal("", ouija.ouijaqa.text);
+		Press(KeyCode.Backspace);
+		Assert.Equal("", ouija.ouijaqa.text);
+		Assert.Equal(0, ouija.letternr);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void TheControllerSitsAndTypesWithTheOnScreenKeyboard()
 	{
 		PlayerPrefs.SetInt("Control", 1);
@@ -270,11 +294,17 @@ public class BoardTests : GameTest
 		Assert.False(ouija.Canver.activeSelf);
 		Walk(0.5f);
 		HoldE(0.7f);
+		Program.Type("AB");
 		Press(KeyCode.LeftControl);
 		Assert.True(ouija.Canver.activeSelf);
 		Press(KeyCode.Return);
 		Assert.True(ouija.Canver.activeSelf);
 		Assert.Equal(0, ouija.askedNumber);
+		// The empty pick leaves an empty question, with nothing for Backspace to delete.
+		Assert.Equal("", ouija.ouijaqa.text);
+		Press(KeyCode.Backspace);
+		Assert.Equal(0, ouija.letternr);
+		Assert.Empty(Thrown());
 		Press(KeyCode.LeftControl);
 		Assert.False(ouija.Canver.activeSelf);
 	}
@@ -322,6 +352,8 @@ public class BoardTests : GameTest
 		Assert.Equal(5, ouija.GhostNames.Distinct().Count());
 		Assert.Equal(5, ouija.GhostLocations.Distinct().Count());
 		var seen = new List<int>();
+		// This seed's second roll hits the ghost already used.
+		UnityEngine.Random.InitState(4);
 		for (int i = 1; i <= 5; i++)
 		{
 			ouija.RandomizeGhost();
@@ -456,6 +488,42 @@ public class BoardTests : GameTest
 		Assert.Equal(0f, board.moveth.transform.localPosition.x, 0.011f);
 		Assert.True(board.canAsk);
 		Assert.Equal("", board.Ouijatxt.text);
+		board.Begin("Will I have a crazy night?");
+		Driver.Step();
+		Assert.Equal("YES", board.Ouijatxt.text);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void TheSecondBoardFreesItselfAfterAQuestionItDoesNotKnowAndSpellsItsLastAnswerThen()
+	{
+		Load("Main");
+		Ouija2 board = One<Ouija2>();
+		Driver.Step();
+		// Asked first, a question it does not know has nothing to spell.
+		board.Begin("Is anyone here?");
+		Driver.Run(6f);
+		Assert.True(board.canAsk);
+		board.Begin("Will my partner cheat behind my back?");
+		Driver.Step();
+		Assert.Equal("NO", board.Ouijatxt.text);
+		Driver.Run(3f);
+		Assert.True(board.canAsk);
+		// Later ones spell its last answer, N and O, each time from the start.
+		for (int i = 0; i < 2; i++)
+		{
+			board.Begin("Is anyone here?");
+			Assert.False(board.canAsk);
+			bool atO = false;
+			for (int f = 0; f < 60; f++)
+			{
+				Driver.Step();
+				atO |= board.moveth.transform.localPosition.x == 0.1046f;
+			}
+			Assert.True(atO);
+			Driver.Run(6f);
+			Assert.True(board.canAsk);
+		}
 		board.Begin("Will I have a crazy night?");
 		Driver.Step();
 		Assert.Equal("YES", board.Ouijatxt.text);
