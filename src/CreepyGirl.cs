@@ -74,8 +74,10 @@ public class CreepyGirl : MonoBehaviour {
 					}
 				}
 			} else {
+				// The budget is used up: the outdoor cycle ends, so a new one is rolled.
 				girl.SetActive (false);
 				testObj.gameObject.SetActive (false);
+				isOut = false;
 				rand = false;
 				check = false;
 			}
@@ -99,6 +101,7 @@ public class CreepyGirl : MonoBehaviour {
 				if (isOut == false) {
 					rand = true;
 					appearAmount = UnityEngine.Random.Range (5, 22);
+					appeared = 0;
 					tim = UnityEngine.Random.Range (15, 360);
 				}
 			}

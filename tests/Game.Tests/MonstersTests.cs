@@ -225,6 +225,29 @@ public class MonstersTests : GameTest
 	}
 
 	[Fact]
+	public void TheCreepyGirlHauntsANewOutdoorCycleOnceTheLastOnesAppearancesAreUsedUp()
+	{
+		Load("Main");
+		Player.transform.position = new Vector3(0, 0, -45);
+		CreepyGirl creepy = One<CreepyGirl>();
+		creepy.Ouja.SCORE = 300;
+		Until(() => creepy.isOut, 400f, 0.5f);
+		creepy.appeared = creepy.appearAmount;
+		creepy.check = true;
+		Driver.Step(0.1f);
+		Assert.False(creepy.girl.activeSelf);
+		// The player keeps stepping 15 units aside from the mark, out of view of it.
+		for (float t = 0; t < 800 && !creepy.girl.activeSelf; t += 0.5f)
+		{
+			Player.transform.position = new Vector3(creepy.testObj.position.x < 7 ? 15 : 0, 0, -45);
+			Driver.Step(0.5f);
+		}
+		Assert.True(creepy.girl.activeSelf);
+		Assert.Equal(1, creepy.appeared);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void TheShadowAppearsUnseenFarAwayAndRunsPastRaisingFear()
 	{
 		Load("Main");
