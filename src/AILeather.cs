@@ -1077,6 +1077,7 @@ public class AILeather : MonoBehaviour
         if (random1 == true)
         {
             random1 = false;
+            randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
             lookfor = true;
         }
 

@@ -1349,6 +1349,7 @@ public class AIMan : MonoBehaviour
 		if (random1 == amk)
 		{
 			random1 = false;
+			randomPoint = UnityEngine.Random.Range(0, ((Array)allCheckpoints).Length);
 			lookfor = true;
 		}
 		if (state1 == amk)

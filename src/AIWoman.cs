@@ -1132,6 +1132,7 @@ public class AIWoman : MonoBehaviour
 			if (this.random1 == flag)
 			{
 				this.random1 = false;
+				this.randomPoint = UnityEngine.Random.Range(0, (this.allCheckpoints).Length);
 				this.lookfor = true;
 			}
 			if (this.state1 == flag)

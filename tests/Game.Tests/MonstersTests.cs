@@ -123,6 +123,27 @@ public class MonstersTests : GameTest
 	}
 
 	[Fact]
+	public void AtOneCampfireAHunterRollsPastTheOtherCampfireToANewCheckpoint()
+	{
+		Func<MonoBehaviour>[] hunters = { () => Out<AIMan>(new Vector3(0, 0, 45), Vector3.back),
+			() => Out<AILeather>(new Vector3(0, 0, 45), Vector3.back), () => Out<AIWoman>(new Vector3(0, 0, 45), Vector3.back) };
+		foreach (Func<MonoBehaviour> send in hunters)
+		{
+			Load("Main");
+			Player.transform.position = new Vector3(0, 0, -100);
+			dynamic hunter = send();
+			hunter.currentPoint = "Checkpoint Campfire1";
+			hunter.Visited[1] = true;
+			hunter.randomPoint = 2;
+			Driver.Run(1f, 0.1f);
+			Assert.DoesNotContain("Campfire", (string)hunter.currentPoint);
+			Driver.Run(10f, 0.1f);
+			Assert.False((bool)hunter.Visited[2]);
+		}
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void AChasingHunterBreaksTheFrontDoorAndOpensTheToilet()
 	{
 		Load("Main");
