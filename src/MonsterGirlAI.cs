@@ -124,7 +124,8 @@ public class MonsterGirlAI : MonoBehaviour
 		bool flag = true;
 		var i = Vector3.Distance(player.position, transform.position);
 		distFloat = i;
-		// Inside 8 units, oneStep lets only one extra fast step start until the current step ends.
+		// Inside 8 units a fast step takes the place of the current one, and oneStep lets only one
+		// start until it ends.
 		if (!(distFloat >= 8))
 		{
 			if (!amb.isIn && !oneStep && canJump == flag)
@@ -132,6 +133,7 @@ public class MonsterGirlAI : MonoBehaviour
 				speedfl = 16;
 				speedfl1 = 20;
 				oneStep = true;
+				StopAllCoroutines();
 				StartCoroutine(Delay());
 				canDo = true;
 				StartCoroutine(StepIt());

@@ -213,6 +213,27 @@ public class MonstersTests : GameTest
 	}
 
 	[Fact]
+	public void CloseByOutsideTheGirlLungesOnlyAsOftenAsOneLineOfStepsAllows()
+	{
+		Load("Main");
+		Player.transform.position = new Vector3(0, 0, -60);
+		MonsterGirlAI girl = Out<MonsterGirlAI>(new Vector3(0, 0, -66), Vector3.forward);
+		// The player stays 6 units ahead of her, looking away, while she lunges and is put back.
+		int moving = 0;
+		for (int i = 0; i < 600; i++)
+		{
+			girl.transform.position = new Vector3(0, 0, -66);
+			Driver.Step(0.1f);
+			if (i >= 300 && girl.navMesh.speed > 0)
+				moving++;
+		}
+		Assert.True(girl.enabled);
+		// One line of steps moves for 0.4 s in at least 1.4 s: at most 90 frames in the last 30 s.
+		Assert.InRange(moving, 1, 90);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void TheCreepyGirlAppearsOffScreenWhereThePlayerWasHidesWhenApproachedAndAPhotoMakesHerDisappear()
 	{
 		Load("Main");
