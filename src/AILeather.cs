@@ -496,7 +496,7 @@ public class AILeather : MonoBehaviour
         if (distFloat < 2 && currentState != "AttackDoor" && canSeeYou == true && killed == false && alive == true)
         {
             NavMesh.speed = 0;
-            StartCoroutine(Kill.KillMe());
+            Kill.StartCoroutine(Kill.KillMe());
             killed = true;
             // The object deactivates itself after starting KillMe, which runs on Kill, so this
             // script's own coroutines stop with it.

@@ -675,7 +675,7 @@ public class AIMan : MonoBehaviour
 		if (distFloat < 2.5f && canSeeYou == amk && !killed && alive == amk)
 		{
 			NavMesh.speed = 0;
-			StartCoroutine( Kill.KillMe() );
+			Kill.StartCoroutine( Kill.KillMe() );
 			killed = true;
 			gameObject.SetActive(false);
 		}
