@@ -186,7 +186,7 @@ public class AIWoman : MonoBehaviour
 			}
 			else if (!(this.hearMeter >= (float)26))
 			{
-				float chance = UnityEngine.Random.Range(1, 10);
+				float chance = UnityEngine.Random.Range(1, 11);
 				if (!(chance <= (float)9))
 				{
 					this.currentState = "Explore";
