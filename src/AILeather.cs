@@ -1135,6 +1135,7 @@ public class AILeather : MonoBehaviour
                     canChase2 = false;
                 }
         }
+        else canSeeYou = false;
     }
 
     public virtual void Main()

@@ -1491,7 +1491,7 @@ public class AIMan : MonoBehaviour
 		}
 		// Vector3.Angle returns an unsigned angle from 0 to 180, so only the upper bound of 80
 		// degrees limits this view cone. A player more than 80 degrees off the facing direction is
-		// never raycast, and canSeeYou keeps its last value.
+		// never raycast, and is not seen.
 		if (!(angle < -80) && !(angle > 80))
 		{
 			Rayc.LookAt(player);
@@ -1524,6 +1524,10 @@ public class AIMan : MonoBehaviour
 				canSeeYou = false;
 				canChase2 = false;
 			}
+		}
+		else
+		{
+			canSeeYou = false;
 		}
 	}
 }
