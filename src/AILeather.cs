@@ -496,7 +496,7 @@ public class AILeather : MonoBehaviour
         if (distFloat < 2 && currentState != "AttackDoor" && canSeeYou == true && killed == false && alive == true)
         {
             NavMesh.speed = 0;
-            StartCoroutine(Kill.KillMe());
+            Kill.StartCoroutine(Kill.KillMe());
             killed = true;
             // The object deactivates itself after starting KillMe, which runs on Kill, so this
             // script's own coroutines stop with it.
@@ -1077,6 +1077,7 @@ public class AILeather : MonoBehaviour
         if (random1 == true)
         {
             random1 = false;
+            randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
             lookfor = true;
         }
 
@@ -1134,6 +1135,7 @@ public class AILeather : MonoBehaviour
                     canChase2 = false;
                 }
         }
+        else canSeeYou = false;
     }
 
     public virtual void Main()

@@ -186,7 +186,7 @@ public class AIWoman : MonoBehaviour
 			}
 			else if (!(this.hearMeter >= (float)26))
 			{
-				float chance = UnityEngine.Random.Range(1, 10);
+				float chance = UnityEngine.Random.Range(1, 11);
 				if (!(chance <= (float)9))
 				{
 					this.currentState = "Explore";
@@ -1132,6 +1132,7 @@ public class AIWoman : MonoBehaviour
 			if (this.random1 == flag)
 			{
 				this.random1 = false;
+				this.randomPoint = UnityEngine.Random.Range(0, (this.allCheckpoints).Length);
 				this.lookfor = true;
 			}
 			if (this.state1 == flag)

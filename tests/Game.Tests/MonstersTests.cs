@@ -123,6 +123,27 @@ public class MonstersTests : GameTest
 	}
 
 	[Fact]
+	public void AtOneCampfireAHunterRollsPastTheOtherCampfireToANewCheckpoint()
+	{
+		Func<MonoBehaviour>[] hunters = { () => Out<AIMan>(new Vector3(0, 0, 45), Vector3.back),
+			() => Out<AILeather>(new Vector3(0, 0, 45), Vector3.back), () => Out<AIWoman>(new Vector3(0, 0, 45), Vector3.back) };
+		foreach (Func<MonoBehaviour> send in hunters)
+		{
+			Load("Main");
+			Player.transform.position = new Vector3(0, 0, -100);
+			dynamic hunter = send();
+			hunter.currentPoint = "Checkpoint Campfire1";
+			hunter.Visited[1] = true;
+			hunter.randomPoint = 2;
+			Driver.Run(1f, 0.1f);
+			Assert.DoesNotContain("Campfire", (string)hunter.currentPoint);
+			Driver.Run(10f, 0.1f);
+			Assert.False((bool)hunter.Visited[2]);
+		}
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void AChasingHunterBreaksTheFrontDoorAndOpensTheToilet()
 	{
 		Load("Main");
@@ -192,6 +213,27 @@ public class MonstersTests : GameTest
 	}
 
 	[Fact]
+	public void CloseByOutsideTheGirlLungesOnlyAsOftenAsOneLineOfStepsAllows()
+	{
+		Load("Main");
+		Player.transform.position = new Vector3(0, 0, -60);
+		MonsterGirlAI girl = Out<MonsterGirlAI>(new Vector3(0, 0, -66), Vector3.forward);
+		// The player stays 6 units ahead of her, looking away, while she lunges and is put back.
+		int moving = 0;
+		for (int i = 0; i < 600; i++)
+		{
+			girl.transform.position = new Vector3(0, 0, -66);
+			Driver.Step(0.1f);
+			if (i >= 300 && girl.navMesh.speed > 0)
+				moving++;
+		}
+		Assert.True(girl.enabled);
+		// One line of steps moves for 0.4 s in at least 1.4 s: at most 90 frames in the last 30 s.
+		Assert.InRange(moving, 1, 90);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
 	public void TheCreepyGirlAppearsOffScreenWhereThePlayerWasHidesWhenApproachedAndAPhotoMakesHerDisappear()
 	{
 		Load("Main");
@@ -221,6 +263,29 @@ public class MonstersTests : GameTest
 		Driver.Step(0.1f);
 		Assert.False(creepy.girl.activeSelf);
 		Assert.Equal(0, creepy.appeared);
+		Assert.Empty(Thrown());
+	}
+
+	[Fact]
+	public void TheCreepyGirlHauntsANewOutdoorCycleOnceTheLastOnesAppearancesAreUsedUp()
+	{
+		Load("Main");
+		Player.transform.position = new Vector3(0, 0, -45);
+		CreepyGirl creepy = One<CreepyGirl>();
+		creepy.Ouja.SCORE = 300;
+		Until(() => creepy.isOut, 400f, 0.5f);
+		creepy.appeared = creepy.appearAmount;
+		creepy.check = true;
+		Driver.Step(0.1f);
+		Assert.False(creepy.girl.activeSelf);
+		// The player keeps stepping 15 units aside from the mark, out of view of it.
+		for (float t = 0; t < 800 && !creepy.girl.activeSelf; t += 0.5f)
+		{
+			Player.transform.position = new Vector3(creepy.testObj.position.x < 7 ? 15 : 0, 0, -45);
+			Driver.Step(0.5f);
+		}
+		Assert.True(creepy.girl.activeSelf);
+		Assert.Equal(1, creepy.appeared);
 		Assert.Empty(Thrown());
 	}
 
