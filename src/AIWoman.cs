@@ -1210,6 +1210,10 @@ public class AIWoman : MonoBehaviour
 					this.canChase2 = false;
 				}
 			}
+			else
+			{
+				this.canSeeYou = false;
+			}
 		}
 	}
 

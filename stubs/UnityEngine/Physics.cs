@@ -268,7 +268,7 @@ namespace UnityEngine.AI
 			if (!enabled || !hasDest) return;
 			Vector3 to = Flat(dest) - Flat(transform.position);
 			float step = speed * Time.deltaTime, d = to.magnitude;
-			if (d <= stoppingDistance || d < 1e-4f) return;
+			if (d <= stoppingDistance || d < 1e-4f || step <= 0f) return;
 			Vector3 move = to / d * Mathf.Min(step, d - stoppingDistance > 0f ? d - stoppingDistance : d);
 			transform.position += move;
 			transform.rotation = Quaternion.LookRotation(to);

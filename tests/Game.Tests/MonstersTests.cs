@@ -495,7 +495,7 @@ public class MonstersTests : GameTest
 		Assert.False(woman.chasing);
 		woman.crouch.isCrouched = false;
 		woman.StartCoroutine(woman.Stepped());
-		Driver.Run(0.3f, 0.1f);
+		Driver.Run(0.1f, 0.1f);
 		Assert.Equal(4.8f, woman.hearMeter, 1);
 		Assert.True(woman.chasing);
 		Load("Main");
