@@ -308,7 +308,7 @@ public class MouseOnItem : MonoBehaviour
     {
         bool hovered = true;
         // The alpha is applied before clamping, so one frame can show a value slightly past the
-        // bounds, held within 0 to 255.
+        // bounds; the byte itself is held within 0 to 255.
         this.outline.effectColor = new Color32(255, 255, 255, (byte)Mathf.Clamp(this.colorr, 0, 255));
         // Lifts the 0.37 scale set by the click handlers straight back to 1.
         if (!(this.Slot.localScale.x >= 1))
