@@ -6,22 +6,22 @@ using UnityEngine;
 public partial class Ouija : MonoBehaviour
 {
     [Serializable]
-    internal sealed class ek : GenericGenerator<WaitForSeconds>
+    internal sealed class HelloGenerator : GenericGenerator<WaitForSeconds>
     {
         internal Ouija ouija;
 
-        public ek(Ouija self_)
+        public HelloGenerator(Ouija self_)
         {
             ouija = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new ek.el(ouija);
+            return new HelloGenerator.HelloEnumerator(ouija);
         }
 
         [Serializable]
-        internal sealed class el : GenericGeneratorEnumerator<WaitForSeconds>,
+        internal sealed class HelloEnumerator : GenericGeneratorEnumerator<WaitForSeconds>,
                                                                 System.Collections.IEnumerator
         {
             internal float delay;
@@ -38,7 +38,7 @@ public partial class Ouija : MonoBehaviour
 
             internal Ouija ouija;
 
-            public el(Ouija self_)
+            public HelloEnumerator(Ouija self_)
             {
                 ouija = self_;
             }
@@ -505,22 +505,22 @@ public partial class Ouija : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class em : GenericGenerator<WaitForSeconds>
+    internal sealed class AmIAloneGenerator : GenericGenerator<WaitForSeconds>
     {
         internal Ouija ouija;
 
-        public em(Ouija self_)
+        public AmIAloneGenerator(Ouija self_)
         {
             ouija = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new em.en(ouija);
+            return new AmIAloneGenerator.AmIAloneEnumerator(ouija);
         }
 
         [Serializable]
-        internal sealed class en : GenericGeneratorEnumerator<WaitForSeconds>,
+        internal sealed class AmIAloneEnumerator : GenericGeneratorEnumerator<WaitForSeconds>,
                                                                 System.Collections.IEnumerator
         {
             internal float delay;
@@ -535,7 +535,7 @@ public partial class Ouija : MonoBehaviour
 
             internal Ouija ouija;
 
-            public en(Ouija self_)
+            public AmIAloneEnumerator(Ouija self_)
             {
                 ouija = self_;
             }
@@ -710,29 +710,29 @@ public partial class Ouija : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class eo : GenericGenerator<WaitForSeconds>
+    internal sealed class WaityGenerator : GenericGenerator<WaitForSeconds>
     {
         internal Ouija ouija;
 
-        public eo(Ouija self_)
+        public WaityGenerator(Ouija self_)
         {
             ouija = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new eo.ep(ouija);
+            return new WaityGenerator.WaityEnumerator(ouija);
         }
 
         [Serializable]
-        internal sealed class ep : GenericGeneratorEnumerator<WaitForSeconds>,
+        internal sealed class WaityEnumerator : GenericGeneratorEnumerator<WaitForSeconds>,
                                                                 System.Collections.IEnumerator
         {
             internal float delay;
 
             internal Ouija ouija;
 
-            public ep(Ouija self_)
+            public WaityEnumerator(Ouija self_)
             {
                 ouija = self_;
             }
