@@ -940,16 +940,16 @@ public partial class Ouija : MonoBehaviour
     [Serializable]
     internal sealed partial class MovePendleGenerator : GenericGenerator<WaitForSeconds>
     {
-        internal Ouija self;
+        internal Ouija owner;
 
-        public MovePendleGenerator(Ouija self_)
+        public MovePendleGenerator(Ouija owner)
         {
-            self = self_;
+            this.owner = owner;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new Ouija.MovePendleGenerator.MovePendleEnumerator(self);
+            return new Ouija.MovePendleGenerator.MovePendleEnumerator(owner);
         }
 
         [Serializable]
@@ -995,9 +995,9 @@ public partial class Ouija : MonoBehaviour
                 { 0.0426f, 0.0639f }, { -0.0921f, 0.0637f }, { -0.0382f, -0.1501f }
             };
 
-            public MovePendleEnumerator(Ouija self_)
+            public MovePendleEnumerator(Ouija owner)
             {
-                owner = self_;
+                this.owner = owner;
             }
 
             /// <summary>

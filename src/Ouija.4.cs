@@ -10,9 +10,9 @@ public partial class Ouija : MonoBehaviour
     {
         internal Ouija ouija;
 
-        public HelloGenerator(Ouija self_)
+        public HelloGenerator(Ouija ouija)
         {
-            ouija = self_;
+            this.ouija = ouija;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
@@ -38,9 +38,9 @@ public partial class Ouija : MonoBehaviour
 
             internal Ouija ouija;
 
-            public HelloEnumerator(Ouija self_)
+            public HelloEnumerator(Ouija ouija)
             {
-                ouija = self_;
+                this.ouija = ouija;
             }
 
             public override bool MoveNext()
@@ -509,9 +509,9 @@ public partial class Ouija : MonoBehaviour
     {
         internal Ouija ouija;
 
-        public AmIAloneGenerator(Ouija self_)
+        public AmIAloneGenerator(Ouija ouija)
         {
-            ouija = self_;
+            this.ouija = ouija;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
@@ -535,9 +535,9 @@ public partial class Ouija : MonoBehaviour
 
             internal Ouija ouija;
 
-            public AmIAloneEnumerator(Ouija self_)
+            public AmIAloneEnumerator(Ouija ouija)
             {
-                ouija = self_;
+                this.ouija = ouija;
             }
 
             public override bool MoveNext()
@@ -714,9 +714,9 @@ public partial class Ouija : MonoBehaviour
     {
         internal Ouija ouija;
 
-        public WaityGenerator(Ouija self_)
+        public WaityGenerator(Ouija ouija)
         {
-            ouija = self_;
+            this.ouija = ouija;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
@@ -732,9 +732,9 @@ public partial class Ouija : MonoBehaviour
 
             internal Ouija ouija;
 
-            public WaityEnumerator(Ouija self_)
+            public WaityEnumerator(Ouija ouija)
             {
-                ouija = self_;
+                this.ouija = ouija;
             }
 
             public override bool MoveNext()

@@ -14,9 +14,9 @@ public partial class Ouija : MonoBehaviour
 	{
 		internal Ouija owner;
 
-		public AskGenerator(Ouija self_)
+		public AskGenerator(Ouija owner)
 		{
-			owner = self_;
+			this.owner = owner;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
@@ -31,9 +31,9 @@ public partial class Ouija : MonoBehaviour
 
 			internal Ouija ouija;
 
-			public AskEnumerator(Ouija self_)
+			public AskEnumerator(Ouija ouija)
 			{
-				ouija = self_;
+				this.ouija = ouija;
 			}
 
 			/// <summary>
