@@ -17,8 +17,7 @@ public partial class Ouija : MonoBehaviour
     {
         // Each call creates a new enumerator over this component. Callers start it with
         // StartCoroutine, and the enumerator reads and writes the owner's fields.
-        IEnumerator enumerator = new Ouija.MovePendleGenerator(this).GetEnumerator();
-        return enumerator;
+        return new Ouija.MovePendleGenerator(this).GetEnumerator();
     }
 
     public virtual void JumpScare()
@@ -272,7 +271,6 @@ public partial class Ouija : MonoBehaviour
 
     public virtual void Update()
     {
-        bool rd = true;
         // Skipping the whole frame while paused also freezes the planchette, the music fades and
         // the jump-scare timer.
         if (Time.timeScale <= 0)
@@ -314,7 +312,7 @@ public partial class Ouija : MonoBehaviour
                 }
             }
         }
-        pointsTxt.text = RuntimeServices.op_Addition(string.Empty, (object)SCORE);
+        pointsTxt.text = RuntimeServices.op_Addition(string.Empty, SCORE);
         // While no answer is being shown, this clears both texts and the spelling position on
         // every frame and stops the planchette. Any typed question is wiped each frame unless
         // AnswerStill is true.
@@ -348,8 +346,7 @@ public partial class Ouija : MonoBehaviour
                 // text length, or Substring would be given a negative length on empty text.
                 if (Input.GetKeyUp(KeyCode.Backspace) && letternr > 0)
                 {
-                    string origin = null;
-                    origin = ouijaqa.text;
+                    string origin = ouijaqa.text;
                     origin = origin.Substring(0, origin.Length - 1);
                     ouijaqa.text = origin;
                     letternr--;
@@ -651,14 +648,12 @@ public partial class Ouija : MonoBehaviour
                     }
                     if (Input.GetKeyUp(KeyCode.Period))
                     {
-                        string origin1 = null;
-                        string tempVar = null;
-                        tempVar = ouijaqa.text;
-                        origin1 = tempVar.Length > 0 ? tempVar.Substring(tempVar.Length - 1) : string.Empty;
+                        string text = ouijaqa.text;
+                        string lastChar = text.Length > 0 ? text.Substring(text.Length - 1) : string.Empty;
                         // Punctuation is not repeated. A second full stop right after one is
                         // ignored, and the same rule holds for commas, question marks, spaces and
                         // apostrophes.
-                        if (RuntimeServices.op_Inequality(origin1, "."))
+                        if (RuntimeServices.op_Inequality(lastChar, "."))
                         {
                             if (RuntimeServices.EqualityOperator(letternr, 0))
                             {
@@ -673,11 +668,9 @@ public partial class Ouija : MonoBehaviour
                     }
                     if (Input.GetKeyUp(KeyCode.Comma))
                     {
-                        string origin2 = null;
-                        string tempVar1 = null;
-                        tempVar1 = ouijaqa.text;
-                        origin2 = tempVar1.Length > 0 ? tempVar1.Substring(tempVar1.Length - 1) : string.Empty;
-                        if (RuntimeServices.op_Inequality(origin2, ","))
+                        string text = ouijaqa.text;
+                        string lastChar = text.Length > 0 ? text.Substring(text.Length - 1) : string.Empty;
+                        if (RuntimeServices.op_Inequality(lastChar, ","))
                         {
                             if (RuntimeServices.EqualityOperator(letternr, 0))
                             {
@@ -692,11 +685,9 @@ public partial class Ouija : MonoBehaviour
                     }
                     if (Input.GetKey(KeyCode.LeftShift) && Input.GetKeyUp(KeyCode.Slash))
                     {
-                        string origin3 = null;
-                        string tempVar2 = null;
-                        tempVar2 = ouijaqa.text;
-                        origin3 = tempVar2.Length > 0 ? tempVar2.Substring(tempVar2.Length - 1) : string.Empty;
-                        if (RuntimeServices.op_Inequality(origin3, "?"))
+                        string text = ouijaqa.text;
+                        string lastChar = text.Length > 0 ? text.Substring(text.Length - 1) : string.Empty;
+                        if (RuntimeServices.op_Inequality(lastChar, "?"))
                         {
                             if (RuntimeServices.EqualityOperator(letternr, 0))
                             {
@@ -759,11 +750,9 @@ public partial class Ouija : MonoBehaviour
                     }
                     if (Input.GetKeyUp(KeyCode.Space))
                     {
-                        string origin4 = null;
-                        string tempVar3 = null;
-                        tempVar3 = ouijaqa.text;
-                        origin4 = tempVar3.Length > 0 ? tempVar3.Substring(tempVar3.Length - 1) : string.Empty;
-                        if (RuntimeServices.op_Inequality(origin4, " "))
+                        string text = ouijaqa.text;
+                        string lastChar = text.Length > 0 ? text.Substring(text.Length - 1) : string.Empty;
+                        if (RuntimeServices.op_Inequality(lastChar, " "))
                         {
                             // A space or apostrophe cannot start the question, so the text never
                             // begins with whitespace.
@@ -776,11 +765,9 @@ public partial class Ouija : MonoBehaviour
                     }
                     if (Input.GetKeyUp(KeyCode.Quote))
                     {
-                        string origin5 = null;
-                        string tempVar4 = null;
-                        tempVar4 = ouijaqa.text;
-                        origin5 = tempVar4.Length > 0 ? tempVar4.Substring(tempVar4.Length - 1) : string.Empty;
-                        if (RuntimeServices.op_Inequality(origin5, "'"))
+                        string text = ouijaqa.text;
+                        string lastChar = text.Length > 0 ? text.Substring(text.Length - 1) : string.Empty;
+                        if (RuntimeServices.op_Inequality(lastChar, "'"))
                         {
                             if (!RuntimeServices.EqualityOperator(letternr, 0))
                             {
@@ -847,10 +834,8 @@ public partial class Ouija : MonoBehaviour
                 soundLowBoom.Play();
                 int cameraTripodUpgrade = PlayerPrefs.GetInt("CameraTripodUpgrade");
                 int goProUpgrade = PlayerPrefs.GetInt("GoProUpgrade");
-                int camTripodP;
-                camTripodP = 0;
-                int goProP;
-                goProP = 0;
+                int camTripodP = 0;
+                int goProP = 0;
                 // An upgrade level outside 0 to 2 leaves camTripodP at 0, and a GoPro level
                 // outside 0 to 1 leaves goProP at 0, so those levels earn nothing from that item.
                 if (cameraTripodUpgrade == 0)
@@ -879,7 +864,7 @@ public partial class Ouija : MonoBehaviour
                 if (RuntimeServices.EqualityOperator(hasTripod, true) && RuntimeServices.EqualityOperator(Inv.gopro1, true))
                 {
                     camTripodP += goProP;
-                    pointsAdd.GetComponent<Text>().text = RuntimeServices.op_Addition("+", (object)camTripodP);
+                    pointsAdd.GetComponent<Text>().text = RuntimeServices.op_Addition("+", camTripodP);
                     WhatTxt.text = "Answer";
                     pointsAdd.GetComponent<Animation>().Stop();
                     pointsAdd.GetComponent<Animation>().CrossFade("addpoints", 0.1f);
@@ -887,7 +872,7 @@ public partial class Ouija : MonoBehaviour
                 }
                 else if (RuntimeServices.EqualityOperator(hasTripod, true))
                 {
-                    pointsAdd.GetComponent<Text>().text = RuntimeServices.op_Addition("+", (object)camTripodP);
+                    pointsAdd.GetComponent<Text>().text = RuntimeServices.op_Addition("+", camTripodP);
                     WhatTxt.text = "Answer";
                     pointsAdd.GetComponent<Animation>().Stop();
                     pointsAdd.GetComponent<Animation>().CrossFade("addpoints", 0.1f);
@@ -895,7 +880,7 @@ public partial class Ouija : MonoBehaviour
                 }
                 else if (RuntimeServices.EqualityOperator(Inv.gopro1, true))
                 {
-                    pointsAdd.GetComponent<Text>().text = RuntimeServices.op_Addition("+", (object)goProP);
+                    pointsAdd.GetComponent<Text>().text = RuntimeServices.op_Addition("+", goProP);
                     WhatTxt.text = "Answer";
                     pointsAdd.GetComponent<Animation>().Stop();
                     pointsAdd.GetComponent<Animation>().CrossFade("addpoints", 0.1f);
