@@ -16,29 +16,25 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 		letternr = 0;
 		wordnr = 0;
 		// Shows the board text at full opacity at once; a zero duration makes the fade immediate.
-		Ouijatxt.CrossFadeAlpha(1f, default(float), true);
+		Ouijatxt.CrossFadeAlpha(1f, 0f, true);
 		// Snapshot of the ghost at entry; the branches below read the field currentGhost, which
 		// RandomizeGhost or a farewell can change.
 		int current = currentGhost;
 		// First pass clears every slot so letters left over from a longer previous answer cannot
 		// trail the new one.
-		int num = 0;
-		var array = WhatToSay;
-		int num2 = array.Length;
-		while (num < num2)
+		int i = 0;
+		while (i < WhatToSay.Length)
 		{
-			array[num] = string.Empty;
-			num++;
+			WhatToSay[i] = string.Empty;
+			i++;
 		}
 		// Second pass strips spaces. Since every slot was just emptied, this runs on empty strings
 		// and changes nothing.
-		int num3 = 0;
-		var array2 = WhatToSay;
-		int num4 = array2.Length;
-		while (num3 < num4)
+		int j = 0;
+		while (j < WhatToSay.Length)
 		{
-			array2[num3] = array2[num3].Replace(" ", string.Empty);
-			num3++;
+			WhatToSay[j] = WhatToSay[j].Replace(" ", string.Empty);
+			j++;
 		}
 		Boom.Play();
 		// Int overload of Random.Range excludes the maximum, so the delay before answering is 1 to
@@ -1892,7 +1888,7 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																// becomes DateDeath "1873" and is spelled 1, 8, 7,
 																// 3.
 																int randomYear = UnityEngine.Random.Range(1500, 1995);
-																DateDeath = (((string)(string.Empty)) + randomYear);
+																DateDeath = string.Empty + randomYear;
 																{
 																	// Copies the digits into ReadDateDeath, which must
 																	// hold at least four entries.
@@ -1903,10 +1899,10 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																}
 																// ReadDateDeath stores characters, so each is turned
 																// back into a one-character string for the slot.
-																WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																array1 = 4;
 																StartCoroutine(MovePendle());
 															}
@@ -1925,17 +1921,17 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																	answered17k = true;
 																	// Ghost 1's year is 1990 to 2002.
 																	int randomYear1 = UnityEngine.Random.Range(1990, 2003);
-																	DateDeath = (((string)(string.Empty)) + randomYear1);
+																	DateDeath = string.Empty + randomYear1;
 																	{
 																		for (int ijkl = 0; (ijkl < DateDeath.Length); ijkl += 1)
 																		{
 																			ReadDateDeath[ijkl] = DateDeath[ijkl];
 																		}
 																	}
-																	WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																	WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																	WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																	WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																	WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																	WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																	WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																	WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																	array1 = 4;
 																	StartCoroutine(MovePendle());
 																}
@@ -1986,17 +1982,17 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																	// Ghost 2's year is 2005 to 2016; the NEVER outcome
 																	// shares answered19k with it.
 																	int randomYear2 = UnityEngine.Random.Range(2005, 2017);
-																	DateDeath = (((string)(string.Empty)) + randomYear2);
+																	DateDeath = string.Empty + randomYear2;
 																	{
 																		for (int ijklm = 0; (ijklm < DateDeath.Length); ijklm += 1)
 																		{
 																			ReadDateDeath[ijklm] = DateDeath[ijklm];
 																		}
 																	}
-																	WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																	WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																	WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																	WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																	WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																	WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																	WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																	WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																	array1 = 4;
 																	StartCoroutine(MovePendle());
 																}
@@ -2078,17 +2074,17 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																{
 																	answered21k = true;
 																	int randomYear3 = UnityEngine.Random.Range(2005, 2050);
-																	DateDeath = (((string)(string.Empty)) + randomYear3);
+																	DateDeath = string.Empty + randomYear3;
 																	{
 																		for (int ijklmn = 0; (ijklmn < DateDeath.Length); ijklmn += 1)
 																		{
 																			ReadDateDeath[ijklmn] = DateDeath[ijklmn];
 																		}
 																	}
-																	WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																	WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																	WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																	WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																	WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																	WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																	WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																	WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																	array1 = 4;
 																	StartCoroutine(MovePendle());
 																}
@@ -2133,16 +2129,16 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																	// This year has only three digits, so three slots
 																	// are spelled.
 																	int randomYear4 = UnityEngine.Random.Range(100, 1000);
-																	DateDeath = (((string)(string.Empty)) + randomYear4);
+																	DateDeath = string.Empty + randomYear4;
 																	{
 																		for (int ijklmno = 0; (ijklmno < DateDeath.Length); ijklmno += 1)
 																		{
 																			ReadDateDeath[ijklmno] = DateDeath[ijklmno];
 																		}
 																	}
-																	WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																	WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																	WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
+																	WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																	WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																	WhatToSay[2] = string.Empty + ReadDateDeath[2];
 																	array1 = 3;
 																	StartCoroutine(MovePendle());
 																}
@@ -3343,15 +3339,15 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																							// Always two digits from 10 to 39; two slots are
 																							// spelled. For example 27 is spelled 2, 7.
 																							int randomAge1 = UnityEngine.Random.Range(10, 40);
-																							DateDeath = (((string)(string.Empty)) + randomAge1);
+																							DateDeath = string.Empty + randomAge1;
 																							{
 																								for (int a = 0; (a < DateDeath.Length); a += 1)
 																								{
 																									ReadDateDeath[a] = DateDeath[a];
 																								}
 																							}
-																							WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																							WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
+																							WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																							WhatToSay[1] = string.Empty + ReadDateDeath[1];
 																							array1 = 2;
 																							StartCoroutine(MovePendle());
 																						}
@@ -3366,15 +3362,15 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																						{
 																							answered49k = true;
 																							int randomAge2 = UnityEngine.Random.Range(15, 60);
-																							DateDeath = (((string)(string.Empty)) + randomAge2);
+																							DateDeath = string.Empty + randomAge2;
 																							{
 																								for (int aa = 0; (aa < DateDeath.Length); aa += 1)
 																								{
 																									ReadDateDeath[aa] = DateDeath[aa];
 																								}
 																							}
-																							WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																							WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
+																							WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																							WhatToSay[1] = string.Empty + ReadDateDeath[1];
 																							array1 = 2;
 																							StartCoroutine(MovePendle());
 																						}
@@ -3394,15 +3390,15 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																								// Age from 12 to 19; the other outcomes are AS YOU,
 																								// YOURS and YOUR AGE.
 																								int randomAge3 = UnityEngine.Random.Range(12, 20);
-																								DateDeath = (((string)(string.Empty)) + randomAge3);
+																								DateDeath = string.Empty + randomAge3;
 																								{
 																									for (int ab = 0; (ab < DateDeath.Length); ab += 1)
 																									{
 																										ReadDateDeath[ab] = DateDeath[ab];
 																									}
 																								}
-																								WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																								WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
+																								WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																								WhatToSay[1] = string.Empty + ReadDateDeath[1];
 																								array1 = 2;
 																								StartCoroutine(MovePendle());
 																							}
@@ -3464,15 +3460,15 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																								// Ages 25 to 74 and 40 to 79 keep the two-digit
 																								// assumption the fixed two slots rely on.
 																								int randomAge4 = UnityEngine.Random.Range(25, 75);
-																								DateDeath = (((string)(string.Empty)) + randomAge4);
+																								DateDeath = string.Empty + randomAge4;
 																								{
 																									for (int ac = 0; (ac < DateDeath.Length); ac += 1)
 																									{
 																										ReadDateDeath[ac] = DateDeath[ac];
 																									}
 																								}
-																								WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																								WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
+																								WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																								WhatToSay[1] = string.Empty + ReadDateDeath[1];
 																								array1 = 2;
 																								StartCoroutine(MovePendle());
 																							}
@@ -3495,15 +3491,15 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																							{
 																								answered52k = true;
 																								int randomAge5 = UnityEngine.Random.Range(40, 80);
-																								DateDeath = (((string)(string.Empty)) + randomAge5);
+																								DateDeath = string.Empty + randomAge5;
 																								{
 																									for (int ad = 0; (ad < DateDeath.Length); ad += 1)
 																									{
 																										ReadDateDeath[ad] = DateDeath[ad];
 																									}
 																								}
-																								WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																								WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
+																								WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																								WhatToSay[1] = string.Empty + ReadDateDeath[1];
 																								array1 = 2;
 																								StartCoroutine(MovePendle());
 																							}
@@ -3672,17 +3668,17 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																									answered78k = true;
 																									// Future year from 2030 to 2099, always four digits.
 																									int randomDeathDate = UnityEngine.Random.Range(2030, 2100);
-																									DateDeath = (((string)(string.Empty)) + randomDeathDate);
+																									DateDeath = string.Empty + randomDeathDate;
 																									{
 																										for (int ae = 0; (ae < DateDeath.Length); ae += 1)
 																										{
 																											ReadDateDeath[ae] = DateDeath[ae];
 																										}
 																									}
-																									WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																									WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																									WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																									WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																									WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																									WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																									WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																									WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																									array1 = 4;
 																									StartCoroutine(MovePendle());
 																								}
@@ -3697,17 +3693,17 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																								{
 																									answered79k = true;
 																									int randomDeathDate1 = UnityEngine.Random.Range(2030, 2100);
-																									DateDeath = (((string)(string.Empty)) + randomDeathDate1);
+																									DateDeath = string.Empty + randomDeathDate1;
 																									{
 																										for (int af = 0; (af < DateDeath.Length); af += 1)
 																										{
 																											ReadDateDeath[af] = DateDeath[af];
 																										}
 																									}
-																									WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																									WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																									WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																									WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																									WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																									WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																									WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																									WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																									array1 = 4;
 																									StartCoroutine(MovePendle());
 																								}
@@ -3727,17 +3723,17 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																									{
 																										answered80k = true;
 																										int randomDeathDate2 = UnityEngine.Random.Range(2020, 2060);
-																										DateDeath = (((string)(string.Empty)) + randomDeathDate2);
+																										DateDeath = string.Empty + randomDeathDate2;
 																										{
 																											for (int ag = 0; (ag < DateDeath.Length); ag += 1)
 																											{
 																												ReadDateDeath[ag] = DateDeath[ag];
 																											}
 																										}
-																										WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																										WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																										WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																										WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																										WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																										WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																										WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																										WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																										array1 = 4;
 																										StartCoroutine(MovePendle());
 																									}
@@ -3781,17 +3777,17 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																									{
 																										answered81k = true;
 																										int randomDeathDate3 = UnityEngine.Random.Range(2020, 2040);
-																										DateDeath = (((string)(string.Empty)) + randomDeathDate3);
+																										DateDeath = string.Empty + randomDeathDate3;
 																										{
 																											for (int ah = 0; (ah < DateDeath.Length); ah += 1)
 																											{
 																												ReadDateDeath[ah] = DateDeath[ah];
 																											}
 																										}
-																										WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																										WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																										WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																										WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																										WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																										WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																										WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																										WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																										array1 = 4;
 																										StartCoroutine(MovePendle());
 																									}
@@ -3826,17 +3822,17 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 																										answered82k = true;
 																										// Year from 2018 to 2024.
 																										int randomDeathDate4 = UnityEngine.Random.Range(2018, 2025);
-																										DateDeath = (((string)(string.Empty)) + randomDeathDate4);
+																										DateDeath = string.Empty + randomDeathDate4;
 																										{
 																											for (int ai = 0; (ai < DateDeath.Length); ai += 1)
 																											{
 																												ReadDateDeath[ai] = DateDeath[ai];
 																											}
 																										}
-																										WhatToSay[0] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[0]));
-																										WhatToSay[1] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[1]));
-																										WhatToSay[2] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[2]));
-																										WhatToSay[3] = (((string)(string.Empty)) + System.Convert.ToChar(ReadDateDeath[3]));
+																										WhatToSay[0] = string.Empty + ReadDateDeath[0];
+																										WhatToSay[1] = string.Empty + ReadDateDeath[1];
+																										WhatToSay[2] = string.Empty + ReadDateDeath[2];
+																										WhatToSay[3] = string.Empty + ReadDateDeath[3];
 																										array1 = 4;
 																										StartCoroutine(MovePendle());
 																									}
