@@ -19,8 +19,8 @@ public class SwitchQuestions : MonoBehaviour {
 	/// Appends at the next free slot; the array never grows, so more adds than its length throw.
 	/// The value indexes listOfQuestions, and 0 also marks an empty slot.
 	/// </summary>
-	public void  AddX ( object ass  ){
-		collectedItems[collectedAmount] = System.Convert.ToInt32(ass);
+	public void  AddX ( object item  ){
+		collectedItems[collectedAmount] = System.Convert.ToInt32(item);
 		collectedAmount++;
 	}
 	
