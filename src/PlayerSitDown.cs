@@ -254,9 +254,7 @@ public class PlayerSitDown : MonoBehaviour
 				if (rotateTo == cc)
 			if(camera1.rotation.x != 75)
 			{
-			Quaternion to;
-			to = Quaternion.Euler( 75, 0, 0 );
-			camera1.transform.rotation = Quaternion.Slerp(camera1.transform.rotation, to, Time.deltaTime*3);
+			camera1.transform.rotation = Quaternion.Slerp(camera1.transform.rotation, Quaternion.Euler( 75, 0, 0 ), Time.deltaTime*3);
 			}
 			if(Player.transform.position != target.position)
 				Player.transform.position = Vector3.Lerp (Player.transform.position, target.position, Time.deltaTime*3);
@@ -328,11 +326,10 @@ public class PlayerSitDown : MonoBehaviour
 		if (isRight == np)
 		righttrn = np;
 		yield return new WaitForSeconds (0.1f);
-		int rot = 0;
 		Quaternion temp = camera1.rotation;
 		// Setting a raw quaternion component, not an Euler angle, then assigning it back; Unity
 		// normalises it on assignment.
-		temp.y = rot; 
+		temp.y = 0; 
 		camera1.rotation = temp; 
 		switch1.enabled = false;
 		currentAngle = Player.transform.eulerAngles;
