@@ -29,9 +29,8 @@ public class PickQuestion : MonoBehaviour
 		// notes share one saved flag.
 		if (PlayerPrefs.GetInt(stringAdd) == 1)
 		{
-			int x = -1000;
 			Vector3 noteY = Note.transform.position;
-			noteY.y = x;
+			noteY.y = -1000;
 			Note.transform.position = noteY;
 			switchh.AddX(nrAdd);
 		}
@@ -40,9 +39,8 @@ public class PickQuestion : MonoBehaviour
 	public IEnumerator ReadNote()
 	{
 		Sound1.Play();
-		int x = -1000;
 		Vector3 noteY = Note.transform.position;
-		noteY.y = x;
+		noteY.y = -1000;
 		Note.transform.position = noteY;
 		text.enabled = true;
 		text.text = string.Empty;
