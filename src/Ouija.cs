@@ -378,8 +378,7 @@ public partial class Ouija : MonoBehaviour {
 	/// the text is empty.
 	/// </summary>
 	public virtual void AddLetter(){
-		int letterNum;
-		letterNum = (int)(XboxButtons.GetComponent("XboxControls") as XboxControls).Nt;
+		int letterNum = (int)(XboxButtons.GetComponent("XboxControls") as XboxControls).Nt;
 		ouijaqa.text = ouijaqa.text + allLetters[letterNum];
 		letternr +=1;
 	}
