@@ -92,10 +92,9 @@ public class PlayerSitDown : MonoBehaviour
 	
 	public void onIt()
 	{
-	bool cc = true;
 
 	if(isSitting == false)
-	if(switch1.canInteract == cc) {
+	if(switch1.canInteract == true) {
 		isOn = true;
 		pressE.SetActive(true);
 	}
@@ -123,24 +122,23 @@ public class PlayerSitDown : MonoBehaviour
 	// Update is called once per frame
 	public void Update ()
 	{
-		bool cc = true;
 		// Controller toggle needs the list canvas closed and the board able to accept a stand-up,
 		// and the game not paused.
-		if (isOn == cc)
+		if (isOn == true)
 		if (canver.active == false)
-		if (xboxB == cc)
-		if (object1.GetComponent<ifPressed>().Click == cc && checkInt == 1)
-		if (ouija.standUpCanAsk == cc)
+		if (xboxB == true)
+		if (object1.GetComponent<ifPressed>().Click == true && checkInt == 1)
+		if (ouija.standUpCanAsk == true)
 		if (Time.timeScale > 0)
 		{
-		object1.GetComponent<ifPressed>().Click = !cc;
+		object1.GetComponent<ifPressed>().Click = false;
 		StartCoroutine(SitDown());
 		StartCoroutine(xboxBX());
 		}
 	
-		if (isOn == cc)
+		if (isOn == true)
 		{
-			if (isSitting == cc)
+			if (isSitting == true)
 			{
 				if (Input.GetKeyDown("e"))
 				{
@@ -189,9 +187,9 @@ public class PlayerSitDown : MonoBehaviour
 			nr1 = -0.5f;
 			}
 
-			if (switch1.canInteract == cc)
+			if (switch1.canInteract == true)
 			{
-			if (switch1.enabled == cc)
+			if (switch1.enabled == true)
 			{
 			canvy.SetActive(false);
 			pressE.SetActive(true);
@@ -228,7 +226,7 @@ public class PlayerSitDown : MonoBehaviour
 
 		// Same hold timing as placing: from -0.3 at 2.5 per second the toggle fires after about
 		// 0.52 s.
-		if (go1== cc)
+		if (go1== true)
 			{
 				nr1 += Time.deltaTime*2.5f;
 			if(nr1 > 0)
@@ -249,9 +247,9 @@ public class PlayerSitDown : MonoBehaviour
 			}
 			}
 
-		if(sitDown == cc) 
+		if(sitDown == true) 
 		{
-				if (rotateTo == cc)
+				if (rotateTo == true)
 			if(camera1.rotation.x != 75)
 			{
 			camera1.transform.rotation = Quaternion.Slerp(camera1.transform.rotation, Quaternion.Euler( 75, 0, 0 ), Time.deltaTime*3);
@@ -266,20 +264,20 @@ public class PlayerSitDown : MonoBehaviour
 
 		// The turn flags are set for only about 0.2 s in SitDown, and the fast slerp at 15 turns
 		// the player toward the seat facing in that window.
-		if(trn == cc) 
+		if(trn == true) 
 		{
 				Player.transform.rotation = Quaternion.Slerp (Player.transform.rotation, target.rotation, Time.deltaTime*15);
 		}
-		if(lefttrn == cc) 
+		if(lefttrn == true) 
 		{
 				Player.transform.rotation = Quaternion.Slerp (Player.transform.rotation, TrnLeft.rotation, Time.deltaTime*15);
 		}
-		if(righttrn == cc) 
+		if(righttrn == true) 
 		{
 				Player.transform.rotation = Quaternion.Slerp (Player.transform.rotation, TrnRight.rotation, Time.deltaTime*15);
 		}
 		
-		if(standUp == cc) 
+		if(standUp == true) 
 		{
 			if(camera1.transform.rotation != camRot.rotation)
 				camera1.transform.rotation = Quaternion.Slerp (camera1.transform.rotation, camRot.rotation, Time.deltaTime*15);
@@ -307,11 +305,10 @@ public class PlayerSitDown : MonoBehaviour
 	
 	public IEnumerator SitDown()
 	{
-		bool np = true;
 		if (standUp == false)
 		if(isSitting == false)
 		{
-			if(switch1.canInteract == np) {
+			if(switch1.canInteract == true) {
 		ouija.Sat();
 		OpenList.SetActive(true);
 		// Stores the pre-seat camera rotation so standing up can ease back to it.
@@ -319,12 +316,12 @@ public class PlayerSitDown : MonoBehaviour
 		switch1.DisableItem();
 		rotateTo = true;
 		((FirstPersonController)fpsc1).RotateIt = false;
-		if (this.isInfront == np)
-		trn = np;
-		if (isLeft == np)
-		lefttrn = np;
-		if (isRight == np)
-		righttrn = np;
+		if (this.isInfront == true)
+		trn = true;
+		if (isLeft == true)
+		lefttrn = true;
+		if (isRight == true)
+		righttrn = true;
 		yield return new WaitForSeconds (0.1f);
 		Quaternion temp = camera1.rotation;
 		// Setting a raw quaternion component, not an Euler angle, then assigning it back; Unity
@@ -353,7 +350,7 @@ public class PlayerSitDown : MonoBehaviour
 
 		// A crouched player is uncrouched before sitting, and the sit sound plays only when not
 		// crouched.
-		if (Crouch1.isCrouched == np)
+		if (Crouch1.isCrouched == true)
 			{
 			Crouch1.Crouch();
 			Crouch1.isCrouched = false;
