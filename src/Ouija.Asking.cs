@@ -235,10 +235,9 @@ public partial class Ouija : MonoBehaviour
 
     public virtual void OpenQ()
     {
-        bool a = true;
         // The question picker only toggles while the player is seated and both flags allow asking.
         // AskQuestion clears standUpCanAsk, so the picker stays shut while an answer is under way.
-        if (standUpCanAsk == a && canAsk == a && sit.isSitting == a)
+        if (standUpCanAsk == true && canAsk == true && sit.isSitting == true)
         {
             if (!Canver.active)
             {

@@ -572,13 +572,12 @@ public partial class Ouija : MonoBehaviour {
 	/// every entry is already true, nothing triggers a reroll and a repeat ghost is kept.
 	/// </summary>
 	public virtual void RandomizeGhost(){
-		bool spawnTrue = true;
 		currentGhost = UnityEngine.Random.Range(0, 5);
 		foreach(bool spawn in wasGhost){
-			if(spawn == spawnTrue){
+			if(spawn == true){
 				continue;
 			}
-			if(wasGhost[currentGhost] == spawnTrue){ RandomizeGhost(); return; }
+			if(wasGhost[currentGhost] == true){ RandomizeGhost(); return; }
 		}
 		if(currentGhost < 0)return;
 		wasGhost[currentGhost] = true;
