@@ -9,17 +9,14 @@ public partial class Ouija : UnityEngine.MonoBehaviour
 	{
 		// Declared at method scope rather than inside their branches because later checks read
 		// them outside the block that assigns them.
-		int randomAnswer46B = default(int);
-		int randomAnswer75B = default(int);
+		int randomAnswer46B = 0;
+		int randomAnswer75B = 0;
 		// Resets the spelling position so MovePendle starts from the first letter of the new
 		// answer.
 		letternr = 0;
 		wordnr = 0;
 		// Shows the board text at full opacity at once; a zero duration makes the fade immediate.
 		Ouijatxt.CrossFadeAlpha(1f, 0f, true);
-		// Snapshot of the ghost at entry; the branches below read the field currentGhost, which
-		// RandomizeGhost or a farewell can change.
-		int current = currentGhost;
 		// First pass clears every slot so letters left over from a longer previous answer cannot
 		// trail the new one.
 		int i = 0;
