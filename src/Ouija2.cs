@@ -293,12 +293,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0514f;
                 movesY = 0.0033f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 // Setting pendleMove hands the motion to Update, which calls pendle() every frame
                 // until the planchette settles.
@@ -308,12 +306,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0766f;
                 movesY = 0.0113f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -321,12 +317,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.026f;
                 movesY = 0.0071f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -334,12 +328,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.1299f;
                 movesY = -0.0333f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -347,12 +339,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.1035f;
                 movesY = -0.0181f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -360,12 +350,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0783f;
                 movesY = -0.0068f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -373,12 +361,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0023f;
                 movesY = 0.0129f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -386,12 +372,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0246f;
                 movesY = 0.0134f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -399,12 +383,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0538f;
                 movesY = 0.0122f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -412,12 +394,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0976f;
                 movesY = 0.0061f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -425,12 +405,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1245f;
                 movesY = -0.0004f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -438,12 +416,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1518f;
                 movesY = -0.0109f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -451,12 +427,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1811f;
                 movesY = -0.0246f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -464,12 +438,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.127f;
                 movesY = -0.0875f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -477,12 +449,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.1046f;
                 movesY = -0.0713f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -490,12 +460,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0799f;
                 movesY = -0.0572f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -503,12 +471,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0556f;
                 movesY = -0.0457f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -516,12 +482,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.029f;
                 movesY = -0.0373f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -529,12 +493,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.003f;
                 movesY = -0.0312f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -542,12 +504,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0225f;
                 movesY = -0.0279f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -555,12 +515,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0477f;
                 movesY = -0.0292f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -568,12 +526,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0766f;
                 movesY = -0.0323f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -581,12 +537,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1061f;
                 movesY = -0.0402f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -594,12 +548,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1336f;
                 movesY = -0.0537f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -607,12 +559,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1581f;
                 movesY = -0.0656f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -620,12 +570,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1812f;
                 movesY = -0.0847f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -633,12 +581,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0838f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -646,12 +592,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0635f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -659,12 +603,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0412f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -672,12 +614,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0146f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -685,12 +625,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0091f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -698,12 +636,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0385f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -711,12 +647,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0624f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -724,12 +658,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0863f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -737,12 +669,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1107f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -750,12 +680,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.1369f;
                 movesY = -0.1104f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -763,12 +691,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = 0.0426f;
                 movesY = 0.0639f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -776,12 +702,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0921f;
                 movesY = 0.0637f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
@@ -789,12 +713,10 @@ public class Ouija2 : MonoBehaviour {
             {
                 movesX = -0.0382f;
                 movesY = -0.1501f;
-                float newX = movesX;
                 Vector3 posX = moveth.transform.localPosition;
-                posX.x = newX; moveth.transform.localPosition = posX;
-                float newY = movesY;
+                posX.x = movesX; moveth.transform.localPosition = posX;
                 Vector3 posY = moveth.transform.localPosition;
-                posY.y = newY; moveth.transform.localPosition = posY;
+                posY.y = movesY; moveth.transform.localPosition = posY;
 
                 pendleMove = true;
             }
