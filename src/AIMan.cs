@@ -594,10 +594,9 @@ public class AIMan : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate (  )
 	{
-		bool a = true;
-		if (lookfor == a)
+		if (lookfor)
 		{
-			if (Visited[randomPoint] == a)
+			if (Visited[randomPoint])
 			{
 				randomPoint = UnityEngine.Random.Range(0, ((Array)allCheckpoints).Length);
 			}
@@ -628,12 +627,11 @@ public class AIMan : MonoBehaviour
 
 	public virtual void Update (  )
 	{
-		bool amk = true;
 		// The creature despawns only after it was sent to leave, has arrived within 4 units, is
 		// more than 50 units from the player, and the chase music has almost faded. Visited and
 		// nrVisited reset so the next appearance patrols afresh. ChangeState is started before
 		// SetActive(false), and deactivating the object stops that coroutine.
-		if (isLeaving == amk && currentState !=  "Looking" && distB != Mathf.Infinity && !(NavMesh.remainingDistance > 4) && !(distFloat <= 50) && !(chase.volume > 0.01f))
+		if (isLeaving && currentState !=  "Looking" && distB != Mathf.Infinity && !(NavMesh.remainingDistance > 4) && !(distFloat <= 50) && !(chase.volume > 0.01f))
 		{
 			isLeaving = false;
 			nrVisited = 0;
@@ -647,7 +645,7 @@ public class AIMan : MonoBehaviour
 			StartCoroutine( ChangeState() );
 			ME.SetActive( false );
 		}
-		if (sitDown.isSitting == amk)
+		if (sitDown.isSitting)
 		{
 			actualRange = range / 1.5f;
 		}
@@ -662,7 +660,7 @@ public class AIMan : MonoBehaviour
 				actualRange = range;
 			}
 		}
-		if (closet.inCloset == amk)
+		if (closet.inCloset)
 		{
 			rem = 2;
 		}
@@ -672,7 +670,7 @@ public class AIMan : MonoBehaviour
 		}
 		// A kill needs all of these: closer than 2.5 units, line of sight and not already killed.
 		// killed is set before deactivation so this can never fire twice.
-		if (distFloat < 2.5f && canSeeYou == amk && !killed && alive == amk)
+		if (distFloat < 2.5f && canSeeYou && !killed && alive)
 		{
 			NavMesh.speed = 0;
 			Kill.StartCoroutine( Kill.KillMe() );
@@ -717,7 +715,7 @@ public class AIMan : MonoBehaviour
 		// sends the creature to the player's current position and resets to zero. Example: under
 		// 15 units it gains 2 per second, since the int Range(2, 3) always returns 2, so it takes
 		// about 10 s.
-		if (Weath.WeatherWindy1 == amk || Weath.WeatherWindy2 == amk || Weath.WeatherRainy1 == amk)
+		if (Weath.WeatherWindy1 || Weath.WeatherWindy2 || Weath.WeatherRainy1)
 		{
 			if (!Ouijaa.isInside)
 			{
@@ -782,7 +780,7 @@ public class AIMan : MonoBehaviour
 		{
 			Healt.enemyClose = true;
 			Healt.enemytake = 4;
-			if (raycast.makesNoise == amk)
+			if (raycast.makesNoise)
 			{
 				raycast.makesNoise = false;
 				currentState = "Explore";
@@ -862,7 +860,7 @@ public class AIMan : MonoBehaviour
 		// check, so it stays true for one frame at most.
 		if (currentState !=  "Chase")
 		{
-			if (canInhale == amk)
+			if (canInhale)
 			{
 				canInhale = false;
 			}
@@ -892,7 +890,7 @@ public class AIMan : MonoBehaviour
 			{
 				softGround = Road;
 			}
-			if (softGround == amk)
+			if (softGround)
 			{
 				if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 				{
@@ -929,7 +927,7 @@ public class AIMan : MonoBehaviour
 				{
 					woodGround = Wood2;
 				}
-				if (woodGround == amk)
+				if (woodGround)
 				{
 					if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 					{
@@ -961,7 +959,7 @@ public class AIMan : MonoBehaviour
 				}
 				else
 				{
-					if (Mat == amk)
+					if (Mat)
 					{
 						if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 						{
@@ -993,7 +991,7 @@ public class AIMan : MonoBehaviour
 					}
 					else
 					{
-						if (Rock == amk)
+						if (Rock)
 						{
 							if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 							{
@@ -1029,14 +1027,14 @@ public class AIMan : MonoBehaviour
 		}
 		else
 		{
-			if (currentState ==  "Chase" || chasing == amk)
+			if (currentState ==  "Chase" || chasing)
 			{
 				bool softGroundRun = Grass;
 				if (!softGroundRun)
 				{
 					softGroundRun = Road;
 				}
-				if (softGroundRun == amk)
+				if (softGroundRun)
 				{
 					if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 					{
@@ -1073,7 +1071,7 @@ public class AIMan : MonoBehaviour
 					{
 						woodGroundRun = Wood2;
 					}
-					if (woodGroundRun == amk)
+					if (woodGroundRun)
 					{
 						if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 						{
@@ -1105,7 +1103,7 @@ public class AIMan : MonoBehaviour
 					}
 					else
 					{
-						if (Mat == amk)
+						if (Mat)
 						{
 							if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 							{
@@ -1137,7 +1135,7 @@ public class AIMan : MonoBehaviour
 						}
 						else
 						{
-							if (Rock == amk)
+							if (Rock)
 							{
 								if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 								{
@@ -1174,7 +1172,7 @@ public class AIMan : MonoBehaviour
 		}
 		// Each DoubleSlap cycle hits the door twice, at 25% and 75% of the clip. The flags stop a
 		// repeat within a cycle, and the time is rewound to 0 at the end so the clip loops.
-		if (attackingDoor == amk)
+		if (attackingDoor)
 		{
 			int slapIndex = 0;
 			Animation[] slapAnims = Animations;
@@ -1245,7 +1243,7 @@ public class AIMan : MonoBehaviour
 		}
 		// timerchase drains only when canChase is set and no chase is running. Example: after a
 		// chase it gives 15 s in which a fresh sighting restarts the chase directly.
-		if (canChase == amk && !chasing)
+		if (canChase && !chasing)
 		{
 			timerchase -= Time.deltaTime;
 			if (!(timerchase >= 0))
@@ -1254,7 +1252,7 @@ public class AIMan : MonoBehaviour
 				timerchase = 0;
 			}
 		}
-		if (canSeeYou == amk && !chasing && canChase == amk)
+		if (canSeeYou && !chasing && canChase)
 		{
 			if (!attackingDoor)
 			{
@@ -1271,9 +1269,9 @@ public class AIMan : MonoBehaviour
 		// and reapplies the run animation. LoseTimer counts down only while the player is unseen
 		// and refills up to 3 while seen. Example: 2 s without sight loses the creature in the
 		// 2-second cross case.
-		if (chasing == amk)
+		if (chasing)
 		{
-			if (alive == amk)
+			if (alive)
 			{
 				currentState = "Chase";
 				timerchase = 15;
@@ -1329,7 +1327,7 @@ public class AIMan : MonoBehaviour
 				}
 			}
 		}
-		if (reaching == amk)
+		if (reaching)
 		{
 			// remainingDistance can be Infinity while a path is still being computed. The Infinity
 			// check stops that frame from counting as arrival.
@@ -1346,13 +1344,13 @@ public class AIMan : MonoBehaviour
 				nrVisited++;
 			}
 		}
-		if (random1 == amk)
+		if (random1)
 		{
 			random1 = false;
 			randomPoint = UnityEngine.Random.Range(0, ((Array)allCheckpoints).Length);
 			lookfor = true;
 		}
-		if (state1 == amk)
+		if (state1)
 		{
 			state1 = false;
 			StartCoroutine( ChangeState() );
@@ -1364,7 +1362,7 @@ public class AIMan : MonoBehaviour
 		// Crouching overrides reaching and chasing every frame. It creeps toward the player while
 		// seen and stands to chase within 15 units, or 27 without canDo. If the player is unseen
 		// beyond 50 units, it gives up and walks to the last position.
-		if (isCrouching == amk)
+		if (isCrouching)
 		{
 			int crouchIndex = 0;
 			Animation[] crouchAnims = Animations;
@@ -1375,9 +1373,9 @@ public class AIMan : MonoBehaviour
 			}
 			reaching = false;
 			chasing = false;
-			if (canSeeYou == amk)
+			if (canSeeYou)
 			{
-				if (canDo == amk)
+				if (canDo)
 				{
 					reaching = false;
 					chasing = false;
@@ -1388,7 +1386,7 @@ public class AIMan : MonoBehaviour
 				{
 					NavMesh.speed = 0;
 				}
-				if (canDo == amk)
+				if (canDo)
 				{
 					if (!(distFloat >= 15))
 					{
@@ -1415,7 +1413,7 @@ public class AIMan : MonoBehaviour
 				}
 				else
 				{
-					if (canDo == amk)
+					if (canDo)
 					{
 						reaching = false;
 						chasing = false;
@@ -1435,7 +1433,7 @@ public class AIMan : MonoBehaviour
 		}
 		// Speed during a chase: 2.1 without canDo, otherwise it ramps by 1 per second up to 7.
 		// Within 0.1 s of a photo it becomes 15.
-		if (chasing == amk)
+		if (chasing)
 		{
 			if (!tookPic)
 			{
@@ -1464,7 +1462,7 @@ public class AIMan : MonoBehaviour
 		{
 			if (!detectlight.isInLight && !detectlight.hasCandle && !detectlight.lightning)
 			{
-				if (crouch.isCrouched == amk)
+				if (crouch.isCrouched)
 				{
 					range = 20;
 				}
@@ -1475,7 +1473,7 @@ public class AIMan : MonoBehaviour
 			}
 			else
 			{
-				if (crouch.isCrouched == amk)
+				if (crouch.isCrouched)
 				{
 					range = 55;
 				}

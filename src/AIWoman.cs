@@ -447,13 +447,11 @@ public class AIWoman : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = default(bool);
-		flag = true;
-		if (this.lookfor == flag)
+		if (this.lookfor)
 		{
 			// Rerolls randomPoint one FixedUpdate at a time until an unvisited checkpoint turns
 			// up. If every entry in Visited is true, this keeps rolling and never hands off.
-			if (this.Visited[this.randomPoint] == flag)
+			if (this.Visited[this.randomPoint])
 			{
 				this.randomPoint = UnityEngine.Random.Range(0, (this.allCheckpoints).Length);
 			}
@@ -467,12 +465,10 @@ public class AIWoman : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = default(bool);
-		flag = true;
 		// She vanishes only when leaving, within 4 units of the goal, more than 50 units from the
 		// player, and with the chase music almost silent. This keeps her from disappearing in view
 		// or mid-chase.
-		if (this.isLeaving == flag && !RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > (float)4) && !(this.distFloat <= (float)50) && !(this.chase.volume > 0.01f))
+		if (this.isLeaving && !RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > (float)4) && !(this.distFloat <= (float)50) && !(this.chase.volume > 0.01f))
 		{
 			this.isLeaving = false;
 			this.nrVisited = 0;
@@ -491,7 +487,7 @@ public class AIWoman : MonoBehaviour
 			this.StartCoroutine(this.ChangeState());
 			this.ME.SetActive(false);
 		}
-		if (this.closet.inCloset == flag)
+		if (this.closet.inCloset)
 		{
 			this.rem = 2;
 		}
@@ -501,7 +497,7 @@ public class AIWoman : MonoBehaviour
 		}
 		// Contact kill at under 2 units needs canSeeYou too. killed stops it firing twice before
 		// deactivation takes effect.
-		if (!(this.distFloat >= (float)2) && this.canSeeYou == flag && !bool.Parse(this.killed.ToString()) && this.alive == flag)
+		if (!(this.distFloat >= (float)2) && this.canSeeYou && !bool.Parse(this.killed.ToString()) && this.alive)
 		{
 			this.NavMesh.speed = 0f;
 			this.Kill.KillMe();
@@ -534,7 +530,7 @@ public class AIWoman : MonoBehaviour
 			}
 			// Sitting or an active cross shrinks sight by a third, so range 30 becomes 20 and
 			// range 75 becomes 50.
-			if (this.sitDown.isSitting == flag)
+			if (this.sitDown.isSitting)
 			{
 				this.actualRange = this.range / 1.5f;
 			}
@@ -553,7 +549,7 @@ public class AIWoman : MonoBehaviour
 			{
 				this.Healt.enemyClose = true;
 				this.Healt.enemytake = 4;
-				if (this.raycast.makesNoise == flag)
+				if (this.raycast.makesNoise)
 				{
 					this.raycast.makesNoise = false;
 					this.currentState = "Explore";
@@ -623,7 +619,7 @@ public class AIWoman : MonoBehaviour
 			// canInhale is false.
 			if (this.currentState == "Spot" || this.currentState != "Chase")
 			{
-				if (this.canInhale == flag)
+				if (this.canInhale)
 				{
 					this.canInhale = false;
 					int numb1 = UnityEngine.Random.Range(0, (this.Inhale).Length);
@@ -659,7 +655,7 @@ public class AIWoman : MonoBehaviour
 				}
 				// Grass and Road share the grass clips. Wood2 shares the wood clips, and
 				// FootstepsWood2 is not used here. With no surface flag set there are no steps.
-				if (flag1 == flag)
+				if (flag1)
 				{
 					// Footstep 1 fires at 30% of the walk cycle and footstep 2 at 80%. The stepOne
 					// and stepTwo latches stop repeats until the cycle hits 1 and is rewound by
@@ -703,7 +699,7 @@ public class AIWoman : MonoBehaviour
 					{
 						flag2 = this.Wood2;
 					}
-					if (flag2 == flag)
+					if (flag2)
 					{
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
 						{
@@ -735,7 +731,7 @@ public class AIWoman : MonoBehaviour
 							this.stepTwo = false;
 						}
 					}
-					else if (this.Mat == flag)
+					else if (this.Mat)
 					{
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
 						{
@@ -767,7 +763,7 @@ public class AIWoman : MonoBehaviour
 							this.stepTwo = false;
 						}
 					}
-					else if (this.Rock == flag)
+					else if (this.Rock)
 					{
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
 						{
@@ -801,7 +797,7 @@ public class AIWoman : MonoBehaviour
 					}
 				}
 			}
-			else if (this.currentState == "Chase" || this.chasing == flag)
+			else if (this.currentState == "Chase" || this.chasing)
 			{
 				bool flag3 = default(bool);
 				flag3 = this.Grass;
@@ -809,7 +805,7 @@ public class AIWoman : MonoBehaviour
 				{
 					flag3 = this.Road;
 				}
-				if (flag3 == flag)
+				if (flag3)
 				{
 					// Run steps fire at 46% and 95% on grass, and at 46% and 96% on other
 					// surfaces, of the RunFemale cycle.
@@ -851,7 +847,7 @@ public class AIWoman : MonoBehaviour
 					{
 						flag4 = this.Wood2;
 					}
-					if (flag4 == flag)
+					if (flag4)
 					{
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
 						{
@@ -883,7 +879,7 @@ public class AIWoman : MonoBehaviour
 							this.stepTwo = false;
 						}
 					}
-					else if (this.Mat == flag)
+					else if (this.Mat)
 					{
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
 						{
@@ -915,7 +911,7 @@ public class AIWoman : MonoBehaviour
 							this.stepTwo = false;
 						}
 					}
-					else if (this.Rock == flag)
+					else if (this.Rock)
 					{
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
 						{
@@ -949,7 +945,7 @@ public class AIWoman : MonoBehaviour
 					}
 				}
 			}
-			if (this.attackingDoor == flag)
+			if (this.attackingDoor)
 			{
 				int i = 0;
 				Animation[] anims = this.Animations;
@@ -1025,7 +1021,7 @@ public class AIWoman : MonoBehaviour
 			}
 			// After a Spot, canChase lasts while timerchase runs. Each chasing frame resets it to
 			// 15 s, so a chase may restart for 15 s after one ends.
-			if (this.canChase == flag && !bool.Parse(this.chasing.ToString()))
+			if (this.canChase && !bool.Parse(this.chasing.ToString()))
 			{
 				this.timerchase -= Time.deltaTime;
 				if (!(this.timerchase >= (float)0))
@@ -1034,7 +1030,7 @@ public class AIWoman : MonoBehaviour
 					this.timerchase = (float)0;
 				}
 			}
-			if (this.canSeeYou == flag && !bool.Parse(this.chasing.ToString()) && this.canChase == flag)
+			if (this.canSeeYou && !bool.Parse(this.chasing.ToString()) && this.canChase)
 			{
 				if (!bool.Parse(this.attackingDoor.ToString()))
 				{
@@ -1050,9 +1046,9 @@ public class AIWoman : MonoBehaviour
 			// Chasing re-targets the player each frame at speed 3.75. While unseen, LoseTimer (2 s
 			// with the cross, else 3 s) runs down to 0 and she switches to Looking. While seen, it
 			// climbs back toward 3.
-			if (this.chasing == flag)
+			if (this.chasing)
 			{
-				if (this.alive == flag)
+				if (this.alive)
 				{
 					this.currentState = "Chase";
 					this.timerchase = (float)15;
@@ -1109,7 +1105,7 @@ public class AIWoman : MonoBehaviour
 					}
 				}
 			}
-			if (this.reaching == flag)
+			if (this.reaching)
 			{
 				this.distB = this.NavMesh.remainingDistance;
 				// rem is the arrival tolerance. It is 2 while the player is in the closet and 0
@@ -1129,13 +1125,13 @@ public class AIWoman : MonoBehaviour
 			}
 			// random1 and state1 defer work to the next Update. PickRandomPoint and the Idle
 			// coroutine set them instead of acting directly.
-			if (this.random1 == flag)
+			if (this.random1)
 			{
 				this.random1 = false;
 				this.randomPoint = UnityEngine.Random.Range(0, (this.allCheckpoints).Length);
 				this.lookfor = true;
 			}
-			if (this.state1 == flag)
+			if (this.state1)
 			{
 				this.state1 = false;
 				this.StartCoroutine(this.ChangeState());
@@ -1152,7 +1148,7 @@ public class AIWoman : MonoBehaviour
 				// lightning it is 45 crouched and 75 standing. With the flash on it is always 75.
 				if (!bool.Parse(this.detectlight.isInLight.ToString()) && !this.detectlight.hasCandle && !this.detectlight.lightning)
 				{
-					if (this.crouch.isCrouched == flag)
+					if (this.crouch.isCrouched)
 					{
 						this.range = (float)12;
 					}
@@ -1161,7 +1157,7 @@ public class AIWoman : MonoBehaviour
 						this.range = (float)30;
 					}
 				}
-				else if (this.crouch.isCrouched == flag)
+				else if (this.crouch.isCrouched)
 				{
 					this.range = (float)45;
 				}

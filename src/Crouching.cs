@@ -75,16 +75,15 @@ public class Crouching : MonoBehaviour {
 	}
 
 	public void Update()  {
-		var num = true;
 		// Holding statue2 puts runSpeed back to 7 every frame.
-		if (invent.statue2 == num) runSpeed = 7;
+		if (invent.statue2) runSpeed = 7;
 		// Stamina budget in seconds of running: 25 when no enemy chases, 40 while any one of the
 		// three does.
 		if (!(woman.chasing) && !(man.chasing) && !(man1.chasing)) maxRun = 25; else maxRun = 40;
 		// Running is read as m_IsWalking being false. Running time builds only while standing and
 		// allowed to run.
 		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(com, "m_IsWalking"), false)) {
-			if (!(isCrouched)) if (CanRun == num) tm += Time.deltaTime;
+			if (!(isCrouched)) if (CanRun) tm += Time.deltaTime;
 			// Past the budget the player is winded: the breath sound plays and run speed drops to
 			// 2.5 until rested.
 			if (!(tm <= maxRun)) {
@@ -102,16 +101,16 @@ public class Crouching : MonoBehaviour {
 			rest += Time.deltaTime;
 			if (!(rest <= 8)) {
 				CanRun = true;
-				if (invent.statue2 == num) runSpeed = 7; else runSpeed = 5.5f;
+				if (invent.statue2) runSpeed = 7; else runSpeed = 5.5f;
 				if (!(isCrouched)) RuntimeServices.SetProperty(com, "m_RunSpeed", runSpeed);
 				rest = 0;
 			}
 		}
-		if (canCrouch1 == num) {
+		if (canCrouch1) {
 			// Crouch input is ignored while the game is paused.
 			if (Time.timeScale <= 0) return;
 			// Starting to run while crouched stands the player up.
-			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Player.GetComponent("FirstPersonController"), "Moves"), true) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Player.GetComponent("FirstPersonController"), "m_IsWalking"), false) && isCrouched == num && !(crouchAnim.isPlaying)) {
+			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Player.GetComponent("FirstPersonController"), "Moves"), true) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Player.GetComponent("FirstPersonController"), "m_IsWalking"), false) && isCrouched && !(crouchAnim.isPlaying)) {
 				Crouch();
 				isCrouched = false;
 			}

@@ -26,10 +26,9 @@ public class DebugDebug : MonoBehaviour {
 	}
 
 	public void Update()  {
-		var num = true;
 		// G shows or hides the debug text.
 		if (Input.GetKeyDown("g")) show = !(show);
-		if (show == num) Ui.enabled = true; else Ui.enabled = false;
+		if (show) Ui.enabled = true; else Ui.enabled = false;
 		// F1 to F5 store the choice and reload "Main", so Start applies it on the next load.
 		if (Input.GetKeyDown("f1")) {
 			PlayerPrefs.SetInt("Shit", 1);

@@ -29,7 +29,6 @@ public class DetectLight : MonoBehaviour {
 	}
 
 	public void Update()  {
-		var num = true;
 		// Within 13 units of Car body1 is shown, and beyond that body2, so exactly one is visible.
 		float num2 = Vector3.Distance(this.transform.position, this.Car.transform.position);
 		this.distFloat = num2;
@@ -41,8 +40,8 @@ public class DetectLight : MonoBehaviour {
 			this.body2.enabled = false;
 		}
 		// While sitting, a light with range under 6 does not count as lighting the player.
-		if (sitting.isSitting == num && !(lit.range >= 6)) isInLight = false;
-		if (anim.isPlaying == num) lightning = true; else lightning = false;
+		if (sitting.isSitting && !(lit.range >= 6)) isInLight = false;
+		if (anim.isPlaying) lightning = true; else lightning = false;
 		if (Candle.active) hasCandle = true; else hasCandle = false;
 	}
 

@@ -113,7 +113,6 @@ public class Health : MonoBehaviour
 	{
 		// once makes the death sequence run a single time even though Update calls this every
 		// frame above 220.
-		bool z = true;
 		if (!once)
 		{
 			MainM.work = false;
@@ -127,7 +126,7 @@ public class Health : MonoBehaviour
 			disableCam.enabled = true;
 			switch1.isZooming = false;
 			cameraAnim.CrossFade("Collapse1", 0.3f);
-			if (sitdown.isSitting == z)
+			if (sitdown.isSitting)
 			{
 				sitdown.sitDown = false;
 				sitdown.trn = false;
@@ -137,7 +136,7 @@ public class Health : MonoBehaviour
 				sitdown.enabled = false;
 			}
 			StartCoroutine(WaitShow());
-			if (crouch.isCrouched == z)
+			if (crouch.isCrouched)
 			{
 				crouch.Crouch();
 			}
@@ -153,7 +152,7 @@ public class Health : MonoBehaviour
 			RuntimeServices.SetProperty(FPSComp, "enabled", false);
 			cameraM.enabled = false;
 			cha1.enabled = false;
-			if (switch1.countdown == z)
+			if (switch1.countdown)
 			{
 				slots.Play("SlotDisappear");
 			}
@@ -185,17 +184,15 @@ public class Health : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag;
-		flag = true;
 		// Distance from ins drives the leave-the-area penalty; at 90 units sanity rises 15 per
 		// second.
 		float num = Vector3.Distance(transform.position, ins.transform.position);
 		distFloat = num;
-		if (invent.statue2 == flag)
+		if (invent.statue2)
 		{
 			mentalHealth = mentalHealth - Time.deltaTime * relaxspeed;
 		}
-		if (getOut == flag)
+		if (getOut)
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))
 			{
@@ -209,7 +206,7 @@ public class Health : MonoBehaviour
 				StartCoroutine(Leavv());
 			}
 		}
-		if (aud == flag)
+		if (aud)
 		{
 			if (!((double)AudioListener.volume <= 0.0))
 			{
@@ -302,11 +299,11 @@ public class Health : MonoBehaviour
 				flashes[num2].Play(flashesAnimName[num2]);
 			}
 		}
-		if (isChased != flag)
+		if (!isChased)
 		{
-			if (detect.isInLight == flag)
+			if (detect.isInLight)
 			{
-				if (detect.hasCandle == flag)
+				if (detect.hasCandle)
 				{
 					relaxspeed = 5f;
 				}
@@ -315,7 +312,7 @@ public class Health : MonoBehaviour
 					relaxspeed = 3.5f;
 				}
 			}
-			else if (detect.hasCandle == flag)
+			else if (detect.hasCandle)
 			{
 				relaxspeed = 1f;
 			}
@@ -324,7 +321,7 @@ public class Health : MonoBehaviour
 				relaxspeed = 0.5f;
 			}
 		}
-		if (isChased == flag)
+		if (isChased)
 		{
 			// Chase and enemy pressure only push sanity up to 100; passing 220 needs distance or
 			// the six o'clock state.
@@ -337,7 +334,7 @@ public class Health : MonoBehaviour
 				escapeAchiev = true;
 			}
 		}
-		if (escapeAchiev == flag)
+		if (escapeAchiev)
 		{
 			// The chase achievement fires on the first frame after a chase ends; while
 			// escapeAchiev is set, the enemy and relax branches are skipped.
@@ -347,7 +344,7 @@ public class Health : MonoBehaviour
 				UnityRuntimeServices.Invoke(FPSControl.GetComponent("GetSteamAchiev1"), "GetAchievChase", new object[0] { }, typeof(MonoBehaviour));
 			}
 		}
-		else if (enemyClose == flag)
+		else if (enemyClose)
 		{
 			if (mentalHealth < 100f)
 			{

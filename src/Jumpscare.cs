@@ -42,7 +42,6 @@ public class Jumpscare : MonoBehaviour
 
   public virtual void Update()
   {
-    bool isTrue = true;
     // Puts the spawn point back to a local height of 2 whenever it drops below -5.
     if (this.spawnLoc.localPosition.y < -5f)
     {
@@ -59,7 +58,7 @@ public class Jumpscare : MonoBehaviour
       {
         // The scare only fires when the player is outside, not sitting, spawn detection allows it,
         // the basement flag is clear and the canvas group is mostly hidden.
-        if (!this.ouijaa.isInside && !this.sit.isSitting && this.ys.canDo == isTrue && !this.mental.basement && this.inv.alpha < 0.3f)
+        if (!this.ouijaa.isInside && !this.sit.isSitting && this.ys.canDo && !this.mental.basement && this.inv.alpha < 0.3f)
         {
           this.scareTim = 0.0f;
           this.ReloadScare();

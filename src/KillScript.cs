@@ -82,7 +82,6 @@ public class KillScript : MonoBehaviour
   /// </summary>
   public virtual void KillMe()
   {
-    bool isTrue = true;
     this.Ouij.Dead1();
     this.Menu.work = false;
     this.inv.killed = true;
@@ -96,7 +95,7 @@ public class KillScript : MonoBehaviour
     this.cameraAnim.CrossFade("IdleCamera1", 0.3f);
     // A sitting player is taken off the board, its letter index reset, and the hands pulled back,
     // before the sit script is turned off.
-    if (this.sitdown.isSitting == isTrue)
+    if (this.sitdown.isSitting)
     {
       this.sitdown.sitDown = false;
       this.sitdown.trn = false;
@@ -110,14 +109,14 @@ public class KillScript : MonoBehaviour
     for (int length = canvass.Length; index < length; ++index)
       UnityEngine.Object.Destroy(canvass[index]);
     // Crouch is called while crouched, so the player stands again before the camera animation.
-    if (this.crouch.isCrouched == isTrue)
+    if (this.crouch.isCrouched)
       this.crouch.Crouch();
     // The controller is found by type name and disabled through the runtime's dynamic setter.
     this.FPSComp = this.FPSControl.GetComponent("FirstPersonController");
     RuntimeServices.SetProperty(this.FPSComp, "enabled", false);
     this.cameraM.enabled = false;
     this.cha1.enabled = false;
-    if (this.switch1.countdown == isTrue)
+    if (this.switch1.countdown)
       this.slots.Play("SlotDisappear");
     this.items.Play("HideItemsAll");
     // Int range 1 to 3 gives 1 or 2, an even choice between PlayAnim1 and the fixed AttackKill2.
@@ -153,8 +152,7 @@ public class KillScript : MonoBehaviour
 
   public virtual void Update()
   {
-    bool isTrue = true;
-    if (this.getOut == isTrue)
+    if (this.getOut)
     {
       if (Input.GetKeyDown(KeyCode.Escape))
       {
@@ -172,9 +170,9 @@ public class KillScript : MonoBehaviour
     }
     // The global AudioListener volume falls by one eighth per second, reaching silence after about
     // 8 seconds from full volume.
-    if (this.aud == isTrue && !(AudioListener.volume <= 0f))
+    if (this.aud && !(AudioListener.volume <= 0f))
       AudioListener.volume -= Time.deltaTime / 8f;
-    if (this.adjust == isTrue)
+    if (this.adjust)
     {
       // Eases the player and camera toward adjustT with a frame-rate based factor of 3 per second;
       // the position is only moved when the player is outside.
@@ -183,7 +181,7 @@ public class KillScript : MonoBehaviour
       if (!this.Ouij.isInside)
         this.FPSControl.transform.position = Vector3.Lerp(this.FPSControl.transform.position, this.adjustT.position, Time.deltaTime * 3f);
     }
-    if (this.work != isTrue)
+    if (!this.work)
       return;
     // Only the first animation is checked, so all of them switch to PlayAnim2 when that one stops.
     if (this.animations[0].isPlaying)

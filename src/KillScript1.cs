@@ -77,7 +77,6 @@ public class KillScript1 : MonoBehaviour
   /// </summary>
   public virtual void KillMe()
   {
-    bool isTrue = true;
     this.Ouij.Dead1();
     this.Menu.work = false;
     this.inv.killed = true;
@@ -91,7 +90,7 @@ public class KillScript1 : MonoBehaviour
     this.adjust = true;
     this.switch1.isZooming = false;
     this.cameraAnim.CrossFade("IdleCamera1", 0.3f);
-    if (this.sitdown.isSitting == isTrue)
+    if (this.sitdown.isSitting)
     {
       this.sitdown.sitDown = false;
       this.sitdown.trn = false;
@@ -101,7 +100,7 @@ public class KillScript1 : MonoBehaviour
       this.sitdown.enabled = false;
     }
     // Standing up happens before the canvases are destroyed here, unlike in KillScript.
-    if (this.crouch.isCrouched == isTrue)
+    if (this.crouch.isCrouched)
       this.crouch.Crouch();
     int index = 0;
     GameObject[] canvass = this.canvass;
@@ -111,7 +110,7 @@ public class KillScript1 : MonoBehaviour
     RuntimeServices.SetProperty(this.FPSComp, "enabled", false);
     this.cameraM.enabled = false;
     this.cha1.enabled = false;
-    if (this.switch1.countdown == isTrue)
+    if (this.switch1.countdown)
       this.slots.Play("SlotDisappear");
     this.items.Play("HideItemsAll");
     this.switch1.enabled = false;
@@ -121,9 +120,8 @@ public class KillScript1 : MonoBehaviour
 
   public virtual void Update()
   {
-    bool isTrue = true;
     // Escape or the button's Click flag starts the scene change once, because getOut is cleared.
-    if (this.getOut == isTrue)
+    if (this.getOut)
     {
       if (Input.GetKeyDown(KeyCode.Escape))
       {
@@ -138,11 +136,11 @@ public class KillScript1 : MonoBehaviour
       }
     }
     // The global volume fades by one eighth per second until it reaches zero.
-    if (this.aud == isTrue && !(AudioListener.volume <= 0f))
+    if (this.aud && !(AudioListener.volume <= 0f))
       AudioListener.volume -= Time.deltaTime / 8f;
     // The crossfade is repeated every frame so that PlayAnim1 stays the target until KillDrop
     // clears xd.
-    if (this.xd == isTrue)
+    if (this.xd)
     {
       int index = 0;
       Animation[] animations = this.animations;
@@ -152,7 +150,7 @@ public class KillScript1 : MonoBehaviour
         animations[index][this.PlayAnim1].speed = 1f;
       }
     }
-    if (this.adjust == isTrue)
+    if (this.adjust)
     {
       // Turns the player and camera toward adjustT; the body only moves when the player is
       // outside.
@@ -161,7 +159,7 @@ public class KillScript1 : MonoBehaviour
       if (!this.Ouij.isInside)
         this.FPSControl.transform.position = Vector3.Lerp(this.FPSControl.transform.position, this.adjustT.position, Time.deltaTime * 3f);
     }
-    if (this.work != isTrue)
+    if (!this.work)
       return;
     // Only the first animation decides when PlayAnim2 begins.
     if (this.animations[0].isPlaying)

@@ -76,7 +76,6 @@ public class KillScript2 : MonoBehaviour
   /// </summary>
   public virtual IEnumerator KillMe()
   {
-    bool isTrue = true;
     this.Ouij.Dead1();
     this.Menu.work = false;
     this.inv.killed = true;
@@ -90,7 +89,7 @@ public class KillScript2 : MonoBehaviour
     this.adjust = true;
     this.switch1.isZooming = false;
     this.cameraAnim.CrossFade("IdleCamera1", 0.3f);
-    if (this.sitdown.isSitting == isTrue)
+    if (this.sitdown.isSitting)
     {
       this.sitdown.sitDown = false;
       this.sitdown.trn = false;
@@ -100,7 +99,7 @@ public class KillScript2 : MonoBehaviour
       this.sitdown.enabled = false;
     }
     // The player is stood up before the interface is destroyed.
-    if (this.crouch.isCrouched == isTrue)
+    if (this.crouch.isCrouched)
       this.crouch.Crouch();
     int index = 0;
     GameObject[] canvass = this.canvass;
@@ -110,7 +109,7 @@ public class KillScript2 : MonoBehaviour
     RuntimeServices.SetProperty(this.FPSComp, "enabled", false);
     this.cameraM.enabled = false;
     this.cha1.enabled = false;
-    if (this.switch1.countdown == isTrue)
+    if (this.switch1.countdown)
       this.slots.Play("SlotDisappear");
     this.items.Play("HideItemsAll");
     this.switch1.enabled = false;
@@ -123,9 +122,8 @@ public class KillScript2 : MonoBehaviour
 
   public virtual void Update()
   {
-    bool isTrue = true;
     // Clearing getOut stops the menu load from starting twice.
-    if (this.getOut == isTrue)
+    if (this.getOut)
     {
       if (Input.GetKeyDown(KeyCode.Escape))
       {
@@ -140,9 +138,9 @@ public class KillScript2 : MonoBehaviour
       }
     }
     // The global volume drops by one eighth per second, about 8 seconds from full to silent.
-    if (this.aud == isTrue && !(AudioListener.volume <= 0f))
+    if (this.aud && !(AudioListener.volume <= 0f))
       AudioListener.volume -= Time.deltaTime / 8f;
-    if (this.xd == isTrue)
+    if (this.xd)
     {
       int index = 0;
       Animation[] animations = this.animations;
@@ -154,14 +152,14 @@ public class KillScript2 : MonoBehaviour
     }
     // Turns the player toward adjustT until KillDrop clears adjust; the body only moves when the
     // player is outside.
-    if (this.adjust == isTrue)
+    if (this.adjust)
     {
       this.FPSControl.transform.rotation = Quaternion.Slerp(this.FPSControl.transform.rotation, this.adjustT.rotation, Time.deltaTime * 3f);
       this.mainCam.transform.rotation = Quaternion.Slerp(this.mainCam.transform.rotation, this.adjustT.rotation, Time.deltaTime * 3f);
       if (!this.Ouij.isInside)
         this.FPSControl.transform.position = Vector3.Lerp(this.FPSControl.transform.position, this.adjustT.position, Time.deltaTime * 3f);
     }
-    if (this.work != isTrue)
+    if (!this.work)
       return;
     // The first entry in animations decides when all of them move on to PlayAnim2.
     if (this.animations[0].isPlaying)

@@ -92,8 +92,6 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator KillMe()
 	{
-		// Comparisons against z are plain bool tests; z is always true.
-		bool z = true;
 		Ouij.Dead1();
 		Menu.work = false;
 		inv.killed = true;
@@ -108,7 +106,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 		cameraAnim.CrossFade("IdleCamera1", 0.3f);
 		// A seated player is stood up and the sit-down script disabled, so it cannot override the
 		// death camera.
-		if (sitdown.isSitting == z)
+		if (sitdown.isSitting)
 		{
 			sitdown.sitDown = false;
 			sitdown.trn = false;
@@ -117,7 +115,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 			sitdown.handBack.CrossFade("handtakeback", 0.1f);
 			sitdown.enabled = false;
 		}
-		if (crouch.isCrouched == z)
+		if (crouch.isCrouched)
 		{
 			crouch.Crouch();
 		}
@@ -136,7 +134,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 		cameraM.enabled = false;
 		cha1.enabled = false;
 		// The slot bar is only hidden when a countdown is running; items are always hidden.
-		if (switch1.countdown == z)
+		if (switch1.countdown)
 		{
 			slots.Play("SlotDisappear");
 		}
@@ -158,8 +156,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool cc = true;
-		if (getOut == cc)
+		if (getOut)
 		{
 			if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 			{
@@ -176,7 +173,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 				StartCoroutine(Leavv());
 			}
 		}
-		if (aud == cc && !(UnityEngine.AudioListener.volume <= (float)0))
+		if (aud && !(UnityEngine.AudioListener.volume <= (float)0))
 		{
 			// Volume drops by 1/8 per second, so full volume reaches 0 in about 8 s; it may
 			// overshoot slightly below 0 on the last frame.
@@ -184,7 +181,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.Animation uaa;
 		UnityEngine.Animation uab;
-		if (xd == cc)
+		if (xd)
 		{
 			int a = 0;
 			UnityEngine.Animation[] x = animations;
@@ -196,7 +193,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 				uab[PlayAnim1].speed = (float)1;
 			}
 		}
-		if (adjust == cc)
+		if (adjust)
 		{
 			// Slerp with a factor of deltaTime*3 eases toward adjustT rather than reaching it in
 			// fixed time; at 60 fps each frame closes about 5% of the gap.
@@ -208,7 +205,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 				FPSControl.transform.position = UnityEngine.Vector3.Lerp(FPSControl.transform.position, adjustT.position, UnityEngine.Time.deltaTime * (float)3);
 			}
 		}
-		if (work == cc)
+		if (work)
 		{
 			// Waits for the first animation only; the others are assumed to finish with it. The
 			// array must not be empty.

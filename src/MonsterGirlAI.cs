@@ -121,14 +121,13 @@ public class MonsterGirlAI : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
 		var i = Vector3.Distance(player.position, transform.position);
 		distFloat = i;
 		// Inside 8 units a fast step takes the place of the current one, and oneStep lets only one
 		// start until it ends.
 		if (!(distFloat >= 8))
 		{
-			if (!amb.isIn && !oneStep && canJump == flag)
+			if (!amb.isIn && !oneStep && canJump)
 			{
 				speedfl = 16;
 				speedfl1 = 20;
@@ -149,7 +148,7 @@ public class MonsterGirlAI : MonoBehaviour
 			canDo = false;
 		}
 		navMesh.destination = player.position;
-		if (stepBool == flag)
+		if (stepBool)
 		{
 			stepBool = false;
 			oneStep = false;

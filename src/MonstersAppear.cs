@@ -42,7 +42,6 @@ public class MonstersAppear : MonoBehaviour
 	public virtual void Update()
 	{
 		// Holding statue1 makes both timers run four times as fast, so a 40 s wait takes 10 s.
-		bool flag = true;
 		if (!Invent.statue1)
 		{
 			multipl = 1f;
@@ -51,7 +50,7 @@ public class MonstersAppear : MonoBehaviour
 		{
 			multipl = 4f;
 		}
-		if (workk == flag)
+		if (workk)
 		{
 			// A higher combined score gives shorter waits. At 100 or less no new timer is armed,
 			// so nothing new appears.
@@ -101,7 +100,7 @@ public class MonstersAppear : MonoBehaviour
 			}
 			// ghostOut and GirlOut are never cleared in this class, so each spawn happens only
 			// once unless they are reset outside it.
-			if (randomm == flag)
+			if (randomm)
 			{
 				timerTwo += Time.deltaTime * multipl;
 				if (!(timerTwo <= timerr))
@@ -112,7 +111,7 @@ public class MonstersAppear : MonoBehaviour
 					randomm = false;
 				}
 			}
-			if (randomm2 == flag)
+			if (randomm2)
 			{
 				timerThree += Time.deltaTime * multipl;
 				if (!(timerThree <= timerr2))
@@ -128,7 +127,6 @@ public class MonstersAppear : MonoBehaviour
 	
 	public virtual void RandomGhost()
 	{
-		bool flag = true;
 		int num;
 		// At 450 or less only monsters 1 and 2 are drawn, and the mannequin only appears above
 		// that.
@@ -143,21 +141,21 @@ public class MonstersAppear : MonoBehaviour
 		var i = UnityEngine.Random.Range(0, randomAppear.Length);
 		// Skips forward past a monster already used, so the order is woman, then leather, then
 		// mannequin.
-		if (monster1 == flag && num == 1)
+		if (monster1 && num == 1)
 		{
 			num++;
 		}
-		if (monster2 == flag && num == 2)
+		if (monster2 && num == 2)
 		{
 			num++;
 		}
-		if (monster3 == flag && num == 3)
+		if (monster3 && num == 3)
 		{
 			num = UnityEngine.Random.Range(1, 3);
 		}
 		// Once all three have appeared, the flags reset and the draw restarts between the first
 		// two.
-		if (monster1 == flag && monster2 == flag && monster3 == flag)
+		if (monster1 && monster2 && monster3)
 		{
 			monster1 = false;
 			monster2 = false;

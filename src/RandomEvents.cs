@@ -31,8 +31,7 @@ public class RandomEvents : MonoBehaviour
     
     public virtual void Update()
     {
-        bool yes = true;
-        if (workk == yes)
+        if (workk)
         {
             timm += Time.deltaTime;
             timm2 += Time.deltaTime;

@@ -15,14 +15,13 @@ public class isInfront : MonoBehaviour
 
   public virtual void OnTriggerEnter(Collider other)
   {
-    bool isTrue = true;
     if (!(other.tag == "Player"))
       return;
-    if (this.inf == isTrue)
+    if (this.inf)
       this.Pp.isInfront = true;
-    else if (this.left == isTrue)
+    else if (this.left)
       this.Pp.isLeft = true;
-    else if (this.right == isTrue)
+    else if (this.right)
       this.Pp.isRight = true;
   }
 
@@ -32,14 +31,13 @@ public class isInfront : MonoBehaviour
   /// </summary>
   public virtual void OnTriggerExit(Collider other)
   {
-    bool isTrue = true;
     if (!(other.tag == "Player"))
       return;
-    if (this.inf == isTrue)
+    if (this.inf)
       this.Pp.isInfront = false;
-    else if (this.left == isTrue)
+    else if (this.left)
       this.Pp.isLeft = false;
-    else if (this.right == isTrue)
+    else if (this.right)
       this.Pp.isRight = false;
   }
 }
