@@ -193,7 +193,7 @@ public class AIMan : MonoBehaviour
 	/// </summary>
 	public virtual void PickRandomLeave (  )
 	{
-		RandomLeave = UnityEngine.Random.Range(0, ((Array)LeaveLoc).Length);
+		RandomLeave = UnityEngine.Random.Range(0, LeaveLoc.Length);
 		NavMesh.destination = LeaveLoc[RandomLeave].position;
 	}
 
@@ -458,7 +458,7 @@ public class AIMan : MonoBehaviour
 			float randomWait = UnityEngine.Random.Range(2, 8);
 			int animIndex = 0;
 			Animation[] anims = Animations;
-			for( ; animIndex < ((Array)anims).Length; ++animIndex )
+			for( ; animIndex < anims.Length; ++animIndex )
 			{
 				anims[animIndex].CrossFade("IdleLeather", 0.7f);
 			}
@@ -491,7 +491,7 @@ public class AIMan : MonoBehaviour
 			{
 				int animIndex = 0;
 				Animation[] anims = Animations;
-				for( ; animIndex < ((Array)anims).Length; ++animIndex )
+				for( ; animIndex < anims.Length; ++animIndex )
 				{
 					anims[animIndex].CrossFade("WalkLeather", 0.5f);
 				}
@@ -504,7 +504,7 @@ public class AIMan : MonoBehaviour
 				{
 					int animIndex = 0;
 					Animation[] anims = Animations;
-					for( ; animIndex < ((Array)anims).Length; ++animIndex )
+					for( ; animIndex < anims.Length; ++animIndex )
 					{
 						anims[animIndex].CrossFade("Crouch", 0.3f);
 					}
@@ -559,7 +559,7 @@ public class AIMan : MonoBehaviour
 								reaching = true;
 								int animIndex = 0;
 								Animation[] anims = Animations;
-								for( ; animIndex < ((Array)anims).Length; ++animIndex )
+								for( ; animIndex < anims.Length; ++animIndex )
 								{
 									anims[animIndex].CrossFade("WalkLeather", 0.5f);
 								}
@@ -575,7 +575,7 @@ public class AIMan : MonoBehaviour
 									attackingDoor = true;
 									int animIndex = 0;
 									Animation[] anims = Animations;
-									for( ; animIndex < ((Array)anims).Length; ++animIndex )
+									for( ; animIndex < anims.Length; ++animIndex )
 									{
 										anims[animIndex].CrossFade("DoubleSlap", 0.2f);
 									}
@@ -598,7 +598,7 @@ public class AIMan : MonoBehaviour
 		{
 			if (Visited[randomPoint])
 			{
-				randomPoint = UnityEngine.Random.Range(0, ((Array)allCheckpoints).Length);
+				randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
 			}
 			else
 			{
@@ -616,7 +616,7 @@ public class AIMan : MonoBehaviour
 		isCrouching = false;
 		int animIndex = 0;
 		Animation[] anims = Animations;
-		for( ; animIndex < ((Array)anims).Length; ++animIndex )
+		for( ; animIndex < anims.Length; ++animIndex )
 		{
 			anims[animIndex].CrossFade("Idle", 1f);
 		}
@@ -637,7 +637,7 @@ public class AIMan : MonoBehaviour
 			nrVisited = 0;
 			int visitIndex = 0;
 			bool[] visited = Visited;
-			for( ; visitIndex < ((Array)visited).Length; ++visitIndex )
+			for( ; visitIndex < visited.Length; ++visitIndex )
 			{
 				visited[visitIndex] = false;
 			}
@@ -881,7 +881,7 @@ public class AIMan : MonoBehaviour
 		{
 			int animIndex = 0;
 			Animation[] anims = Animations;
-			for( ; animIndex < ((Array)anims).Length; ++animIndex )
+			for( ; animIndex < anims.Length; ++animIndex )
 			{
 				anims[animIndex].CrossFade("WalkLeather", 0.5f);
 			}
@@ -894,7 +894,7 @@ public class AIMan : MonoBehaviour
 			{
 				if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 				{
-					int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsGrass).Length);
+					int clipIndex = UnityEngine.Random.Range(0, FootstepsGrass.Length);
 					stepOne = true;
 					Instantiate(sandPrefab, footOne.position, footOne.rotation);
 					Footsteps.clip = FootstepsGrass[clipIndex];
@@ -902,7 +902,7 @@ public class AIMan : MonoBehaviour
 				}
 				if (!(Animations[0]["WalkLeather"].normalizedTime < 0.8f) && !stepTwo)
 				{
-					int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsGrass).Length);
+					int clipIndex = UnityEngine.Random.Range(0, FootstepsGrass.Length);
 					stepTwo = true;
 					Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 					Footsteps.clip = FootstepsGrass[clipIndex];
@@ -912,7 +912,7 @@ public class AIMan : MonoBehaviour
 				{
 					int resetIndex = 0;
 					Animation[] resetAnims = Animations;
-					for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+					for( ; resetIndex < resetAnims.Length; ++resetIndex )
 					{
 						resetAnims[resetIndex]["WalkLeather"].normalizedTime = 0;
 					}
@@ -931,7 +931,7 @@ public class AIMan : MonoBehaviour
 				{
 					if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 					{
-						int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsWood).Length);
+						int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
 						stepOne = true;
 						Instantiate(sandPrefab, footOne.position, footOne.rotation);
 						Footsteps.clip = FootstepsWood[clipIndex];
@@ -939,7 +939,7 @@ public class AIMan : MonoBehaviour
 					}
 					if (!(Animations[0]["WalkLeather"].normalizedTime < 0.8f) && !stepTwo)
 					{
-						int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsWood).Length);
+						int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
 						stepTwo = true;
 						Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 						Footsteps.clip = FootstepsWood[clipIndex];
@@ -949,7 +949,7 @@ public class AIMan : MonoBehaviour
 					{
 						int resetIndex = 0;
 						Animation[] resetAnims = Animations;
-						for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+						for( ; resetIndex < resetAnims.Length; ++resetIndex )
 						{
 							resetAnims[resetIndex]["WalkLeather"].normalizedTime = 0;
 						}
@@ -963,7 +963,7 @@ public class AIMan : MonoBehaviour
 					{
 						if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 						{
-							int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
 							stepOne = true;
 							Instantiate(sandPrefab, footOne.position, footOne.rotation);
 							Footsteps.clip = FootstepsMat[clipIndex];
@@ -971,7 +971,7 @@ public class AIMan : MonoBehaviour
 						}
 						if (!(Animations[0]["WalkLeather"].normalizedTime < 0.8f) && !stepTwo)
 						{
-							int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
 							stepTwo = true;
 							Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 							Footsteps.clip = FootstepsMat[clipIndex];
@@ -981,7 +981,7 @@ public class AIMan : MonoBehaviour
 						{
 							int resetIndex = 0;
 							Animation[] resetAnims = Animations;
-							for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+							for( ; resetIndex < resetAnims.Length; ++resetIndex )
 							{
 								resetAnims[resetIndex]["WalkLeather"].normalizedTime = 0;
 							}
@@ -995,7 +995,7 @@ public class AIMan : MonoBehaviour
 						{
 							if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 							{
-								int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsRock).Length);
+								int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
 								stepOne = true;
 								Instantiate(sandPrefab, footOne.position, footOne.rotation);
 								Footsteps.clip = FootstepsRock[clipIndex];
@@ -1003,7 +1003,7 @@ public class AIMan : MonoBehaviour
 							}
 							if (!(Animations[0]["WalkLeather"].normalizedTime < 0.8f) && !stepTwo)
 							{
-								int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsRock).Length);
+								int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
 								stepTwo = true;
 								Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 								Footsteps.clip = FootstepsRock[clipIndex];
@@ -1013,7 +1013,7 @@ public class AIMan : MonoBehaviour
 							{
 								int resetIndex = 0;
 								Animation[] resetAnims = Animations;
-								for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+								for( ; resetIndex < resetAnims.Length; ++resetIndex )
 								{
 									resetAnims[resetIndex]["WalkLeather"].normalizedTime = 0;
 								}
@@ -1038,7 +1038,7 @@ public class AIMan : MonoBehaviour
 				{
 					if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 					{
-						int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsGrassRun).Length);
+						int clipIndex = UnityEngine.Random.Range(0, FootstepsGrassRun.Length);
 						stepOne = true;
 						Instantiate(sandPrefab, footOne.position, footOne.rotation);
 						Footsteps.clip = FootstepsGrassRun[clipIndex];
@@ -1046,7 +1046,7 @@ public class AIMan : MonoBehaviour
 					}
 					if (!(Animations[0]["RunLeather"].normalizedTime < 0.95f) && !stepTwo)
 					{
-						int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsGrassRun).Length);
+						int clipIndex = UnityEngine.Random.Range(0, FootstepsGrassRun.Length);
 						stepTwo = true;
 						Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 						Footsteps.clip = FootstepsGrassRun[clipIndex];
@@ -1056,7 +1056,7 @@ public class AIMan : MonoBehaviour
 					{
 						int resetIndex = 0;
 						Animation[] resetAnims = Animations;
-						for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+						for( ; resetIndex < resetAnims.Length; ++resetIndex )
 						{
 							resetAnims[resetIndex]["RunLeather"].normalizedTime = 0;
 						}
@@ -1075,7 +1075,7 @@ public class AIMan : MonoBehaviour
 					{
 						if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 						{
-							int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
 							stepOne = true;
 							Instantiate(sandPrefab, footOne.position, footOne.rotation);
 							Footsteps.clip = FootstepsWood[clipIndex];
@@ -1083,7 +1083,7 @@ public class AIMan : MonoBehaviour
 						}
 						if (!(Animations[0]["RunLeather"].normalizedTime < 0.96f) && !stepTwo)
 						{
-							int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
 							stepTwo = true;
 							Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 							Footsteps.clip = FootstepsWood[clipIndex];
@@ -1093,7 +1093,7 @@ public class AIMan : MonoBehaviour
 						{
 							int resetIndex = 0;
 							Animation[] resetAnims = Animations;
-							for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+							for( ; resetIndex < resetAnims.Length; ++resetIndex )
 							{
 								resetAnims[resetIndex]["RunLeather"].normalizedTime = 0;
 							}
@@ -1107,7 +1107,7 @@ public class AIMan : MonoBehaviour
 						{
 							if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 							{
-								int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsMat).Length);
+								int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
 								stepOne = true;
 								Instantiate(sandPrefab, footOne.position, footOne.rotation);
 								Footsteps.clip = FootstepsMat[clipIndex];
@@ -1115,7 +1115,7 @@ public class AIMan : MonoBehaviour
 							}
 							if (!(Animations[0]["RunLeather"].normalizedTime < 0.96f) && !stepTwo)
 							{
-								int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsMat).Length);
+								int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
 								stepTwo = true;
 								Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 								Footsteps.clip = FootstepsMat[clipIndex];
@@ -1125,7 +1125,7 @@ public class AIMan : MonoBehaviour
 							{
 								int resetIndex = 0;
 								Animation[] resetAnims = Animations;
-								for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+								for( ; resetIndex < resetAnims.Length; ++resetIndex )
 								{
 									resetAnims[resetIndex]["RunLeather"].normalizedTime = 0;
 								}
@@ -1139,7 +1139,7 @@ public class AIMan : MonoBehaviour
 							{
 								if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 								{
-									int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsRock).Length);
+									int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
 									stepOne = true;
 									Instantiate(sandPrefab, footOne.position, footOne.rotation);
 									Footsteps.clip = FootstepsRock[clipIndex];
@@ -1147,7 +1147,7 @@ public class AIMan : MonoBehaviour
 								}
 								if (!(Animations[0]["RunLeather"].normalizedTime < 0.96f) && !stepTwo)
 								{
-									int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsRock).Length);
+									int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
 									stepTwo = true;
 									Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 									Footsteps.clip = FootstepsRock[clipIndex];
@@ -1157,7 +1157,7 @@ public class AIMan : MonoBehaviour
 								{
 									int resetIndex = 0;
 									Animation[] resetAnims = Animations;
-									for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+									for( ; resetIndex < resetAnims.Length; ++resetIndex )
 									{
 										resetAnims[resetIndex]["RunLeather"].normalizedTime = 0;
 									}
@@ -1176,7 +1176,7 @@ public class AIMan : MonoBehaviour
 		{
 			int slapIndex = 0;
 			Animation[] slapAnims = Animations;
-			for( ; slapIndex < ((Array)slapAnims).Length; ++slapIndex )
+			for( ; slapIndex < slapAnims.Length; ++slapIndex )
 			{
 				slapAnims[slapIndex].CrossFade("DoubleSlap", 0.2f);
 			}
@@ -1196,7 +1196,7 @@ public class AIMan : MonoBehaviour
 				{
 					int resetIndex = 0;
 					Animation[] resetAnims = Animations;
-					for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+					for( ; resetIndex < resetAnims.Length; ++resetIndex )
 					{
 						resetAnims[resetIndex]["DoubleSlap"].normalizedTime = 0;
 					}
@@ -1211,7 +1211,7 @@ public class AIMan : MonoBehaviour
 			{
 				int idleIndex = 0;
 				Animation[] idleAnims = Animations;
-				for( ; idleIndex < ((Array)idleAnims).Length; ++idleIndex )
+				for( ; idleIndex < idleAnims.Length; ++idleIndex )
 				{
 					idleAnims[idleIndex].CrossFade("IdleLeather", 0.5f);
 				}
@@ -1229,7 +1229,7 @@ public class AIMan : MonoBehaviour
 					StartCoroutine( ChangeState() );
 					int walkIndex = 0;
 					Animation[] walkAnims = Animations;
-					for( ; walkIndex < ((Array)walkAnims).Length; ++walkIndex )
+					for( ; walkIndex < walkAnims.Length; ++walkIndex )
 					{
 						walkAnims[walkIndex].CrossFade("WalkLeather", 0.3f);
 					}
@@ -1281,7 +1281,7 @@ public class AIMan : MonoBehaviour
 				NavMesh.speed = speedy;
 				int runIndex = 0;
 				Animation[] runAnims = Animations;
-				for( ; runIndex < ((Array)runAnims).Length; ++runIndex )
+				for( ; runIndex < runAnims.Length; ++runIndex )
 				{
 					runAnims[runIndex].CrossFade("RunLeather", 0.3f);
 				}
@@ -1312,7 +1312,7 @@ public class AIMan : MonoBehaviour
 				reaching = true;
 				int walkIndex = 0;
 				Animation[] walkAnims = Animations;
-				for( ; walkIndex < ((Array)walkAnims).Length; ++walkIndex )
+				for( ; walkIndex < walkAnims.Length; ++walkIndex )
 				{
 					walkAnims[walkIndex].CrossFade("WalkLeather", 0.6f);
 				}
@@ -1347,7 +1347,7 @@ public class AIMan : MonoBehaviour
 		if (random1)
 		{
 			random1 = false;
-			randomPoint = UnityEngine.Random.Range(0, ((Array)allCheckpoints).Length);
+			randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
 			lookfor = true;
 		}
 		if (state1)
@@ -1366,7 +1366,7 @@ public class AIMan : MonoBehaviour
 		{
 			int crouchIndex = 0;
 			Animation[] crouchAnims = Animations;
-			for( ; crouchIndex < ((Array)crouchAnims).Length; ++crouchIndex )
+			for( ; crouchIndex < crouchAnims.Length; ++crouchIndex )
 			{
 				crouchAnims[crouchIndex].CrossFade("Crouch", 0.6f);
 				Footsteps.volume = 0;
