@@ -127,7 +127,7 @@ public class AIWoman : MonoBehaviour
 		// hearMeter is cleared first and rebuilt after 0.1 s from distFloat as it stands at that
 		// moment, not at the time of the step.
 		yield return new WaitForSeconds(0.1f);
-		if (!bool.Parse(this.crouch.isCrouched.ToString()))
+		if (!this.crouch.isCrouched)
 		{
 			// Worked example at distFloat 10: standing adds 6 and crouching adds 12.5. Crouching
 			// gives the larger value here.
@@ -137,14 +137,14 @@ public class AIWoman : MonoBehaviour
 		{
 			this.hearMeter = this.hearMeter + this.distFloat * 1.25f;
 		}
-		if (!bool.Parse(this.chasing.ToString()))
+		if (!this.chasing)
 		{
-			if (!(this.hearMeter >= (float)5))
+			if (!(this.hearMeter >= 5))
 			{
 				this.currentState = "Chase";
 				this.StartCoroutine(this.ChangeState());
 			}
-			else if (!(this.hearMeter >= (float)10))
+			else if (!(this.hearMeter >= 10))
 			{
 				int chance = 0;
 				if (this.Cross.active)
@@ -164,7 +164,7 @@ public class AIWoman : MonoBehaviour
 					this.StartCoroutine(this.ChangeState());
 				}
 			}
-			else if (!(this.hearMeter >= (float)15))
+			else if (!(this.hearMeter >= 15))
 			{
 				int chance = 0;
 				if (this.Cross.active)
@@ -184,10 +184,10 @@ public class AIWoman : MonoBehaviour
 					this.StartCoroutine(this.ChangeState());
 				}
 			}
-			else if (!(this.hearMeter >= (float)26))
+			else if (!(this.hearMeter >= 26))
 			{
 				float chance = UnityEngine.Random.Range(1, 11);
-				if (!(chance <= (float)9))
+				if (!(chance <= 9))
 				{
 					this.currentState = "Explore";
 					this.NavMesh.destination = this.player.position;
@@ -213,7 +213,7 @@ public class AIWoman : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		// Sound triggers pull her to the noise source unless she is already chasing.
-		if (other.tag == "SoundR" && !bool.Parse(this.chasing.ToString()))
+		if (other.tag == "SoundR" && !this.chasing)
 		{
 			this.currentState = "Explore";
 			this.NavMesh.destination = other.transform.position;
@@ -363,7 +363,7 @@ public class AIWoman : MonoBehaviour
 				this.reaching = true;
 				this.currentState = "Explore";
 				this.state1 = true;
-				yield return new WaitForSeconds((float)5);
+				yield return new WaitForSeconds(5);
 				this.isLeaving = true;
 			}
 		}
@@ -385,11 +385,11 @@ public class AIWoman : MonoBehaviour
 			// A shorter lose timer with the cross makes her give up sooner when she loses sight.
 			if (this.Cross.active)
 			{
-				this.LoseTimer = (float)2;
+				this.LoseTimer = 2;
 			}
 			else
 			{
-				this.LoseTimer = (float)3;
+				this.LoseTimer = 3;
 			}
 			this.reaching = false;
 			this.chasing = true;
@@ -455,7 +455,7 @@ public class AIWoman : MonoBehaviour
 			{
 				this.randomPoint = UnityEngine.Random.Range(0, (this.allCheckpoints).Length);
 			}
-			else if (!bool.Parse(this.Visited[this.randomPoint].ToString()))
+			else if (!this.Visited[this.randomPoint])
 			{
 				this.lookfor = false;
 				this.PickRandomPoint();
@@ -468,7 +468,7 @@ public class AIWoman : MonoBehaviour
 		// She vanishes only when leaving, within 4 units of the goal, more than 50 units from the
 		// player, and with the chase music almost silent. This keeps her from disappearing in view
 		// or mid-chase.
-		if (this.isLeaving && !RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > (float)4) && !(this.distFloat <= (float)50) && !(this.chase.volume > 0.01f))
+		if (this.isLeaving && !RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > 4) && !(this.distFloat <= 50) && !(this.chase.volume > 0.01f))
 		{
 			this.isLeaving = false;
 			this.nrVisited = 0;
@@ -497,7 +497,7 @@ public class AIWoman : MonoBehaviour
 		}
 		// Contact kill at under 2 units needs canSeeYou too. killed stops it firing twice before
 		// deactivation takes effect.
-		if (!(this.distFloat >= (float)2) && this.canSeeYou && !bool.Parse(this.killed.ToString()) && this.alive)
+		if (!(this.distFloat >= 2) && this.canSeeYou && !this.killed && this.alive)
 		{
 			this.NavMesh.speed = 0f;
 			this.Kill.KillMe();
@@ -509,7 +509,7 @@ public class AIWoman : MonoBehaviour
 			this.NavMesh.speed = 0f;
 		}
 		// Everything below runs only while she has not killed the player.
-		if (!bool.Parse(this.killed.ToString()))
+		if (!this.killed)
 		{
 			if (this.currentState == "Chase")
 			{
@@ -521,12 +521,12 @@ public class AIWoman : MonoBehaviour
 				{
 					// Chase music fades in over about 1.2 s up to 0.4 (0.4 × 3 s) and fades out at
 					// 1/20 per second, so from 0.4 it takes about 8 s.
-					this.chase.volume = this.chase.volume + Time.deltaTime / (float)3;
+					this.chase.volume = this.chase.volume + Time.deltaTime / 3;
 				}
 			}
-			else if (!(this.chase.volume <= (float)0))
+			else if (!(this.chase.volume <= 0))
 			{
-				this.chase.volume = this.chase.volume - Time.deltaTime / (float)20;
+				this.chase.volume = this.chase.volume - Time.deltaTime / 20;
 			}
 			// Sitting or an active cross shrinks sight by a third, so range 30 becomes 20 and
 			// range 75 becomes 50.
@@ -545,7 +545,7 @@ public class AIWoman : MonoBehaviour
 			// Distance bands feed Health: under 7 units enemytake is 4, under 18 it is 2,
 			// otherwise 0. Within 7 units, noise flagged on the raycast also sends her to the
 			// player's position.
-			if (!(this.distFloat >= (float)7))
+			if (!(this.distFloat >= 7))
 			{
 				this.Healt.enemyClose = true;
 				this.Healt.enemytake = 4;
@@ -557,7 +557,7 @@ public class AIWoman : MonoBehaviour
 					this.StartCoroutine(this.ChangeState());
 				}
 			}
-			else if (!(this.distFloat >= (float)18))
+			else if (!(this.distFloat >= 18))
 			{
 				this.Healt.enemyClose = true;
 				this.Healt.enemytake = 2;
@@ -571,48 +571,48 @@ public class AIWoman : MonoBehaviour
 			// 0.4 under 15. It moves 0.1 per second toward the target. The paired up/down checks
 			// can flicker around the target by one step. Exact distances of 15, 20 and 30 fall in
 			// no band and hold the volume.
-			if (!(this.distFloat <= (float)30))
+			if (!(this.distFloat <= 30))
 			{
-				if (!(this.BassRumble.volume <= (float)0))
+				if (!(this.BassRumble.volume <= 0))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 				if (!(this.BassRumble.volume <= 0.1f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 			}
-			else if (!(this.distFloat <= (float)20) && !(this.distFloat >= (float)30))
+			else if (!(this.distFloat <= 20) && !(this.distFloat >= 30))
 			{
 				if (!(this.BassRumble.volume >= 0.1f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / 10;
 				}
 				if (!(this.BassRumble.volume <= 0.1f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 			}
-			else if (!(this.distFloat <= (float)15) && !(this.distFloat >= (float)20))
+			else if (!(this.distFloat <= 15) && !(this.distFloat >= 20))
 			{
 				if (!(this.BassRumble.volume >= 0.25f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / 10;
 				}
 				if (!(this.BassRumble.volume <= 0.25f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 			}
-			else if (!(this.distFloat >= (float)15))
+			else if (!(this.distFloat >= 15))
 			{
 				if (!(this.BassRumble.volume >= 0.4f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / 10;
 				}
 				if (!(this.BassRumble.volume <= 0.4f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 			}
 			// Inhale sounds play every 8..27 s outside a chase. The timer counts down only while
@@ -631,7 +631,7 @@ public class AIWoman : MonoBehaviour
 				if (!this.canInhale)
 				{
 					this.timerInhale -= Time.deltaTime;
-					if (!(this.timerInhale >= (float)0))
+					if (!(this.timerInhale >= 0))
 					{
 						this.canInhale = true;
 					}
@@ -649,7 +649,7 @@ public class AIWoman : MonoBehaviour
 				}
 				bool flag1 = default(bool);
 				flag1 = this.Grass;
-				if (!bool.Parse(flag1.ToString()))
+				if (!flag1)
 				{
 					flag1 = this.Road;
 				}
@@ -660,7 +660,7 @@ public class AIWoman : MonoBehaviour
 					// Footstep 1 fires at 30% of the walk cycle and footstep 2 at 80%. The stepOne
 					// and stepTwo latches stop repeats until the cycle hits 1 and is rewound by
 					// hand on every Animation.
-					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
+					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 					{
 						int numb2 = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
 						this.stepOne = true;
@@ -669,7 +669,7 @@ public class AIWoman : MonoBehaviour
 						this.Footsteps.clip = this.FootstepsGrass[numb2];
 						this.Footsteps.Play();
 					}
-					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !bool.Parse(this.stepTwo.ToString()))
+					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 					{
 						int numb3 = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
 						this.stepTwo = true;
@@ -695,13 +695,13 @@ public class AIWoman : MonoBehaviour
 				{
 					bool flag2 = default(bool);
 					flag2 = this.Wood;
-					if (!bool.Parse(flag2.ToString()))
+					if (!flag2)
 					{
 						flag2 = this.Wood2;
 					}
 					if (flag2)
 					{
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
 							int numb4 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepOne = true;
@@ -709,7 +709,7 @@ public class AIWoman : MonoBehaviour
 							this.Footsteps.clip = this.FootstepsWood[numb4];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
 							int numb5 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepTwo = true;
@@ -733,7 +733,7 @@ public class AIWoman : MonoBehaviour
 					}
 					else if (this.Mat)
 					{
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
 							int numb6 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepOne = true;
@@ -741,7 +741,7 @@ public class AIWoman : MonoBehaviour
 							this.Footsteps.clip = this.FootstepsMat[numb6];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
 							int numb7 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepTwo = true;
@@ -765,7 +765,7 @@ public class AIWoman : MonoBehaviour
 					}
 					else if (this.Rock)
 					{
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
 							int numb8 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepOne = true;
@@ -773,7 +773,7 @@ public class AIWoman : MonoBehaviour
 							this.Footsteps.clip = this.FootstepsRock[numb8];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
 							int numb9 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepTwo = true;
@@ -801,7 +801,7 @@ public class AIWoman : MonoBehaviour
 			{
 				bool flag3 = default(bool);
 				flag3 = this.Grass;
-				if (!bool.Parse(flag3.ToString()))
+				if (!flag3)
 				{
 					flag3 = this.Road;
 				}
@@ -809,7 +809,7 @@ public class AIWoman : MonoBehaviour
 				{
 					// Run steps fire at 46% and 95% on grass, and at 46% and 96% on other
 					// surfaces, of the RunFemale cycle.
-					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
+					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 					{
 						int numb10 = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
 						this.stepOne = true;
@@ -817,7 +817,7 @@ public class AIWoman : MonoBehaviour
 						this.Footsteps.clip = this.FootstepsGrassRun[numb10];
 						this.Footsteps.Play();
 					}
-					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.95f) && !bool.Parse(this.stepTwo.ToString()))
+					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.95f) && !this.stepTwo)
 					{
 						int numb11 = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
 						this.stepTwo = true;
@@ -843,13 +843,13 @@ public class AIWoman : MonoBehaviour
 				{
 					bool flag4 = default(bool);
 					flag4 = this.Wood;
-					if (!bool.Parse(flag4.ToString()))
+					if (!flag4)
 					{
 						flag4 = this.Wood2;
 					}
 					if (flag4)
 					{
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
 							int numb12 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepOne = true;
@@ -857,7 +857,7 @@ public class AIWoman : MonoBehaviour
 							this.Footsteps.clip = this.FootstepsWood[numb12];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
 							int numb13 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepTwo = true;
@@ -881,7 +881,7 @@ public class AIWoman : MonoBehaviour
 					}
 					else if (this.Mat)
 					{
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
 							int numb14 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepOne = true;
@@ -889,7 +889,7 @@ public class AIWoman : MonoBehaviour
 							this.Footsteps.clip = this.FootstepsMat[numb14];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
 							int numb15 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepTwo = true;
@@ -913,7 +913,7 @@ public class AIWoman : MonoBehaviour
 					}
 					else if (this.Rock)
 					{
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
 							int numb16 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepOne = true;
@@ -921,7 +921,7 @@ public class AIWoman : MonoBehaviour
 							this.Footsteps.clip = this.FootstepsRock[numb16];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
 							int numb17 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepTwo = true;
@@ -959,7 +959,7 @@ public class AIWoman : MonoBehaviour
 				{
 					// One DoorHitB per scratch cycle, at 25% of the clip. DoorGotHit resets when
 					// the clip is rewound.
-					if (!(this.Animations[0]["ScratchFemale"].normalizedTime <= 0.25f) && !bool.Parse(this.DoorGotHit.ToString()))
+					if (!(this.Animations[0]["ScratchFemale"].normalizedTime <= 0.25f) && !this.DoorGotHit)
 					{
 						this.DoorGotHit = true;
 						this.door.DoorHitB();
@@ -996,7 +996,7 @@ public class AIWoman : MonoBehaviour
 				// into the house if the player is unseen, otherwise into a chase.
 				if (!(this.door.health >= -1000))
 				{
-					if (!bool.Parse(this.canSeeYou.ToString()))
+					if (!this.canSeeYou)
 					{
 						this.attackingDoor = false;
 						this.reaching = true;
@@ -1021,18 +1021,18 @@ public class AIWoman : MonoBehaviour
 			}
 			// After a Spot, canChase lasts while timerchase runs. Each chasing frame resets it to
 			// 15 s, so a chase may restart for 15 s after one ends.
-			if (this.canChase && !bool.Parse(this.chasing.ToString()))
+			if (this.canChase && !this.chasing)
 			{
 				this.timerchase -= Time.deltaTime;
-				if (!(this.timerchase >= (float)0))
+				if (!(this.timerchase >= 0))
 				{
 					this.canChase = false;
-					this.timerchase = (float)0;
+					this.timerchase = 0;
 				}
 			}
-			if (this.canSeeYou && !bool.Parse(this.chasing.ToString()) && this.canChase)
+			if (this.canSeeYou && !this.chasing && this.canChase)
 			{
-				if (!bool.Parse(this.attackingDoor.ToString()))
+				if (!this.attackingDoor)
 				{
 					this.currentState = "Chase";
 					this.StartCoroutine(this.ChangeState());
@@ -1051,7 +1051,7 @@ public class AIWoman : MonoBehaviour
 				if (this.alive)
 				{
 					this.currentState = "Chase";
-					this.timerchase = (float)15;
+					this.timerchase = 15;
 					this.Healt.isChased = true;
 					this.reaching = false;
 					this.NavMesh.destination = this.player.position;
@@ -1064,18 +1064,18 @@ public class AIWoman : MonoBehaviour
 						anims[i].CrossFade("RunFemale", 0.6f);
 						i++;
 					}
-					if (!bool.Parse(this.canSeeYou.ToString()))
+					if (!this.canSeeYou)
 					{
 						this.LoseTimer -= Time.deltaTime;
-						if (!(this.LoseTimer >= (float)0))
+						if (!(this.LoseTimer >= 0))
 						{
 							this.chasing = false;
-							this.LoseTimer = (float)3;
+							this.LoseTimer = 3;
 							this.currentState = "Looking";
 							this.StartCoroutine(this.ChangeState());
 						}
 					}
-					else if (!(this.LoseTimer >= (float)3))
+					else if (!(this.LoseTimer >= 3))
 					{
 						this.LoseTimer += Time.deltaTime;
 					}
@@ -1095,7 +1095,7 @@ public class AIWoman : MonoBehaviour
 						i++;
 					}
 					this.NavMesh.speed = 1.1f;
-					if (!RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > (float)4))
+					if (!RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > 4))
 					{
 						this.currentState = "Idle";
 						this.StartCoroutine(this.ChangeState());
@@ -1146,40 +1146,40 @@ public class AIWoman : MonoBehaviour
 			{
 				// Range table. In the dark it is 12 crouched and 30 standing. In light, candle or
 				// lightning it is 45 crouched and 75 standing. With the flash on it is always 75.
-				if (!bool.Parse(this.detectlight.isInLight.ToString()) && !this.detectlight.hasCandle && !this.detectlight.lightning)
+				if (!this.detectlight.isInLight && !this.detectlight.hasCandle && !this.detectlight.lightning)
 				{
 					if (this.crouch.isCrouched)
 					{
-						this.range = (float)12;
+						this.range = 12;
 					}
 					else
 					{
-						this.range = (float)30;
+						this.range = 30;
 					}
 				}
 				else if (this.crouch.isCrouched)
 				{
-					this.range = (float)45;
+					this.range = 45;
 				}
 				else
 				{
-					this.range = (float)75;
+					this.range = 75;
 				}
 			}
 			else
 			{
-				this.range = (float)75;
+				this.range = 75;
 			}
 			// The player counts as seen only inside ±80 degrees of her forward vector.
 			// Vector3.Angle returns 0..180, so the negative bound never applies.
-			if (!(nconv < (float)(-80) || nconv > (float)80))
+			if (!(nconv < -80 || nconv > 80))
 			{
 				this.Rayc.LookAt(this.player);
 				RaycastHit hitInfo = default (RaycastHit);
 				Debug.DrawRay(this.Rayc.transform.position, this.Rayc.transform.forward * this.actualRange, Color.green);
 				// Sight needs both a hit within actualRange on the layer mask and a first collider
 				// tagged "Player". Any wall or prop in between blocks sight.
-				if (Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hitInfo, this.actualRange, (int) this.myLayerMask) && hitInfo.collider.gameObject.tag == "Player")
+				if (Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hitInfo, this.actualRange, this.myLayerMask) && hitInfo.collider.gameObject.tag == "Player")
 				{
 					// A player in the closet is never seen, even when the ray reaches them.
 					if (!this.closet.inCloset)
