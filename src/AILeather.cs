@@ -1112,7 +1112,7 @@ public class AILeather : MonoBehaviour
             // The ray length is actualRange, copied from range at the top of the frame, so a range
             // change below takes effect on the next frame's raycast.
             if (Physics.Raycast(Rayc.transform.position, Rayc.transform.forward, out hit, actualRange,
-                    (int) myLayerMask) && hit.collider.gameObject.tag == "Player")
+                    myLayerMask) && hit.collider.gameObject.tag == "Player")
                 {
                     if (closet.inCloset == false)
                     {

@@ -208,7 +208,7 @@ public class Health : MonoBehaviour
 		}
 		if (aud)
 		{
-			if (!((double)AudioListener.volume <= 0.0))
+			if (!(AudioListener.volume <= 0.0))
 			{
 				AudioListener.volume = AudioListener.volume - Time.deltaTime / 8f;
 			}

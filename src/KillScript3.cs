@@ -85,7 +85,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 	{
 		// Duplicates the six-second wait at the end of KillMe; both set getOut and play AppearText
 		// at about the same moment.
-		yield return new UnityEngine.WaitForSeconds((float)6);
+		yield return new UnityEngine.WaitForSeconds(6);
 		Anim.Play("AppearText");
 		getOut = true;
 	}
@@ -142,7 +142,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 		switch1.enabled = false;
 		work = true;
 		// Leave input is accepted only after six seconds, once getOut is set.
-		yield return new UnityEngine.WaitForSeconds((float)6);
+		yield return new UnityEngine.WaitForSeconds(6);
 		getOut = true;
 		Anim.Play("AppearText");
 	}
@@ -173,11 +173,11 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 				StartCoroutine(Leavv());
 			}
 		}
-		if (aud && !(UnityEngine.AudioListener.volume <= (float)0))
+		if (aud && !(UnityEngine.AudioListener.volume <= 0))
 		{
 			// Volume drops by 1/8 per second, so full volume reaches 0 in about 8 s; it may
 			// overshoot slightly below 0 on the last frame.
-			UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / (float)8;
+			UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / 8;
 		}
 		UnityEngine.Animation uaa;
 		UnityEngine.Animation uab;
@@ -190,19 +190,19 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 				uaa = x[a];
 				uaa.CrossFade(PlayAnim1, 0.5f);
 				uab = uaa;
-				uab[PlayAnim1].speed = (float)1;
+				uab[PlayAnim1].speed = 1;
 			}
 		}
 		if (adjust)
 		{
 			// Slerp with a factor of deltaTime*3 eases toward adjustT rather than reaching it in
 			// fixed time; at 60 fps each frame closes about 5% of the gap.
-			FPSControl.transform.rotation = UnityEngine.Quaternion.Slerp(FPSControl.transform.rotation, adjustT.rotation, UnityEngine.Time.deltaTime * (float)3);
-			mainCam.transform.rotation = UnityEngine.Quaternion.Slerp(mainCam.transform.rotation, adjustT.rotation, UnityEngine.Time.deltaTime * (float)3);
+			FPSControl.transform.rotation = UnityEngine.Quaternion.Slerp(FPSControl.transform.rotation, adjustT.rotation, UnityEngine.Time.deltaTime * 3);
+			mainCam.transform.rotation = UnityEngine.Quaternion.Slerp(mainCam.transform.rotation, adjustT.rotation, UnityEngine.Time.deltaTime * 3);
 			// Position is left alone while Ouij reports isInside, and only rotation is adjusted.
 			if (!Ouij.isInside)
 			{
-				FPSControl.transform.position = UnityEngine.Vector3.Lerp(FPSControl.transform.position, adjustT.position, UnityEngine.Time.deltaTime * (float)3);
+				FPSControl.transform.position = UnityEngine.Vector3.Lerp(FPSControl.transform.position, adjustT.position, UnityEngine.Time.deltaTime * 3);
 			}
 		}
 		if (work)

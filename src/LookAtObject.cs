@@ -40,7 +40,7 @@ public class LookAtObject : UnityEngine.MonoBehaviour
 		{
 			// Blocked only when the first hit in myLayerMask carries tag1; any nearer obstruction
 			// lets the AI act.
-			if (UnityEngine.Physics.Raycast(transform.position, a, out x, (float)10000, myLayerMask) && (x.collider as UnityEngine.Collider).gameObject.tag == tag1)
+			if (UnityEngine.Physics.Raycast(transform.position, a, out x, 10000, myLayerMask) && x.collider.gameObject.tag == tag1)
 			{
 				Monstergrl.canDo = false;
 			}
