@@ -231,8 +231,7 @@ public class AILeather : MonoBehaviour
         // Range's int overload excludes the upper bound, so 2..8 checkpoints are visited before
         // leaving; the inhale timer is 8..27 seconds.
         nrToVisit = UnityEngine.Random.Range(2, 9);
-        var a = UnityEngine.Random.Range(8, 28);
-        timerInhale = a;
+        timerInhale = UnityEngine.Random.Range(8, 28);
         StartCoroutine(ChangeState());
     }
 
@@ -618,8 +617,7 @@ public class AILeather : MonoBehaviour
                 var rr1 = UnityEngine.Random.Range(0, Inhale.Length);
                 InhaleS.clip = Inhale[rr1];
                 InhaleS.Play();
-                var a = UnityEngine.Random.Range(8, 28);
-                timerInhale = a;
+                timerInhale = UnityEngine.Random.Range(8, 28);
             }
 
             if (canInhale == false)
@@ -1091,8 +1089,7 @@ public class AILeather : MonoBehaviour
 
         Vector3 to = player.position - transform.position;
         float xd = Vector3.Angle(to, transform.forward);
-        float ys = Vector3.Distance(player.position, transform.position);
-        distFloat = ys;
+        distFloat = Vector3.Distance(player.position, transform.position);
 
         // Sight range depends on light and posture: 2 crouched in darkness, 5 standing in darkness
         // or crouched in light, 7 standing in light, candle or lightning.

@@ -326,8 +326,7 @@ public class AIMan : MonoBehaviour
 	{
 		currentPoint = "GameObject";
 		nrToVisit = UnityEngine.Random.Range(2, 9);
-		float a = UnityEngine.Random.Range(8, 28);
-		timerInhale = a;
+		timerInhale = UnityEngine.Random.Range(8, 28);
 		StartCoroutine( ChangeState() );
 	}
 
@@ -1357,8 +1356,7 @@ public class AIMan : MonoBehaviour
 		}
 		Vector3 target = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, player.position.z - transform.position.z);
 		float angle = Vector3.Angle(target, transform.forward);
-		float distance = Vector3.Distance(player.position, transform.position);
-		distFloat = distance;
+		distFloat = Vector3.Distance(player.position, transform.position);
 		// Crouching overrides reaching and chasing every frame. It creeps toward the player while
 		// seen and stands to chase within 15 units, or 27 without canDo. If the player is unseen
 		// beyond 50 units, it gives up and walks to the last position.

@@ -205,8 +205,7 @@ public class AIWoman : MonoBehaviour
 		// After this many checkpoints, Idle sends her to a leave location instead of another
 		// checkpoint.
 		this.nrToVisit = UnityEngine.Random.Range(2, 9);
-		float interv1 = UnityEngine.Random.Range(8, 28);
-		this.timerInhale = interv1;
+		this.timerInhale = UnityEngine.Random.Range(8, 28);
 		this.StartCoroutine(this.ChangeState());
 	}
 
@@ -625,8 +624,7 @@ public class AIWoman : MonoBehaviour
 					int numb1 = UnityEngine.Random.Range(0, (this.Inhale).Length);
 					this.InhaleS.clip = this.Inhale[numb1];
 					this.InhaleS.Play();
-					float interv1 = UnityEngine.Random.Range(8, 28);
-					this.timerInhale = interv1;
+					this.timerInhale = UnityEngine.Random.Range(8, 28);
 				}
 				if (!this.canInhale)
 				{
@@ -1138,8 +1136,7 @@ public class AIWoman : MonoBehaviour
 			}
 			Vector3 to = this.player.position - this.transform.position;
 			float nconv = Vector3.Angle(to, this.transform.forward);
-			float distConv = Vector3.Distance(this.player.position, this.transform.position);
-			this.distFloat = distConv;
+			this.distFloat = Vector3.Distance(this.player.position, this.transform.position);
 			// The range is worked out here after the sight test has already used actualRange,
 			// which was set earlier this frame. Changes reach the raycast one frame late.
 			if (!this.flash.enabled)

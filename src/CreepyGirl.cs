@@ -37,11 +37,9 @@ public class CreepyGirl : MonoBehaviour {
 	}
 
 	public void FixedUpdate () {
-		float d = Vector3.Distance (testObj.transform.position, player.transform.position);
-		distFloat = d;
+		distFloat = Vector3.Distance (testObj.transform.position, player.transform.position);
 
-		float a = Vector3.Distance (girl.transform.position, player.transform.position);
-		distFloat2 = a;
+		distFloat2 = Vector3.Distance (girl.transform.position, player.transform.position);
 
 		// Coming within 6 units hides the girl and gives back one appearance, so an encounter the
 		// player walks into does not use up the budget.

@@ -30,8 +30,7 @@ public class DetectLight : MonoBehaviour {
 
 	public void Update()  {
 		// Within 13 units of Car body1 is shown, and beyond that body2, so exactly one is visible.
-		float num2 = Vector3.Distance(this.transform.position, this.Car.transform.position);
-		this.distFloat = num2;
+		this.distFloat = Vector3.Distance(this.transform.position, this.Car.transform.position);
 		if (!(this.distFloat <= 13)) {
 			this.body1.enabled = false;
 			this.body2.enabled = true;

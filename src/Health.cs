@@ -186,8 +186,7 @@ public class Health : MonoBehaviour
 	{
 		// Distance from ins drives the leave-the-area penalty; at 90 units sanity rises 15 per
 		// second.
-		float num = Vector3.Distance(transform.position, ins.transform.position);
-		distFloat = num;
+		distFloat = Vector3.Distance(transform.position, ins.transform.position);
 		if (invent.statue2)
 		{
 			mentalHealth = mentalHealth - Time.deltaTime * relaxspeed;

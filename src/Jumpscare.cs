@@ -45,9 +45,8 @@ public class Jumpscare : MonoBehaviour
     // Puts the spawn point back to a local height of 2 whenever it drops below -5.
     if (this.spawnLoc.localPosition.y < -5f)
     {
-      int resetHeight = 2;
       Vector3 localPosition = this.spawnLoc.localPosition;
-      localPosition.y = resetHeight;
+      localPosition.y = 2;
       this.spawnLoc.localPosition = localPosition;
     }
     if (!this.shit)

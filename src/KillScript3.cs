@@ -119,13 +119,12 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 		{
 			crouch.Crouch();
 		}
-		int a = 0;
+		int index = 0;
 		// Destroys every listed canvas; an empty array destroys nothing.
-		UnityEngine.GameObject[] x = canvass;
-		for (int y = x.Length; a < y; a++)
+		UnityEngine.GameObject[] canvases = canvass;
+		for (int length = canvases.Length; index < length; index++)
 		{
-			UnityEngine.GameObject gameObject = x[a];
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(canvases[index]);
 		}
 		// Looks up the component by name string, so a rename of FirstPersonController gives null
 		// and the cast line throws.
@@ -179,18 +178,15 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 			// overshoot slightly below 0 on the last frame.
 			UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / 8;
 		}
-		UnityEngine.Animation uaa;
-		UnityEngine.Animation uab;
 		if (xd)
 		{
-			int a = 0;
-			UnityEngine.Animation[] x = animations;
-			for (int y = x.Length; a < y; a++)
+			int index = 0;
+			UnityEngine.Animation[] anims = animations;
+			for (int length = anims.Length; index < length; index++)
 			{
-				uaa = x[a];
-				uaa.CrossFade(PlayAnim1, 0.5f);
-				uab = uaa;
-				uab[PlayAnim1].speed = 1;
+				UnityEngine.Animation animation = anims[index];
+				animation.CrossFade(PlayAnim1, 0.5f);
+				animation[PlayAnim1].speed = 1;
 			}
 		}
 		if (adjust)
@@ -214,11 +210,11 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 				return;
 			}
 			work = false;
-			int z = 0;
-			UnityEngine.Animation[] @as = animations;
-			for (int by = @as.Length; z < by; z++)
+			int index = 0;
+			UnityEngine.Animation[] anims = animations;
+			for (int length = anims.Length; index < length; index++)
 			{
-				UnityEngine.Animation animation = @as[z];
+				UnityEngine.Animation animation = anims[index];
 				animation.CrossFade(PlayAnim2, 0.6f);
 			}
 		}

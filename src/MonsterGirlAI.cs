@@ -93,8 +93,7 @@ public class MonsterGirlAI : MonoBehaviour
 				Step.clip = randomSteps[stepIndex];
 				Step.Play();
 				// Int overload: 16 to 19 after a close-range trigger, otherwise 9 to 15.
-				float speed = UnityEngine.Random.Range(speedfl, speedfl1);
-				navMesh.speed = speed;
+				navMesh.speed = UnityEngine.Random.Range(speedfl, speedfl1);
 				foreach (AnimationState state in animation1)
 				{
 					state.speed = 1.75f;
@@ -121,8 +120,7 @@ public class MonsterGirlAI : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		var i = Vector3.Distance(player.position, transform.position);
-		distFloat = i;
+		distFloat = Vector3.Distance(player.position, transform.position);
 		// Inside 8 units a fast step takes the place of the current one, and oneStep lets only one
 		// start until it ends.
 		if (!(distFloat >= 8))

@@ -138,15 +138,13 @@ public class ShadowAI : MonoBehaviour
             int ranSpot = UnityEngine.Random.Range(0, this.appearLocations.Length);
             int ranCheck = UnityEngine.Random.Range(0, this.allCheckpoints.Length);
             testRenderer.transform.position = appearLocations[ranSpot].position;
-            var dist = Vector3.Distance(this.Player.position, appearLocations[ranSpot].transform.position);
-            float dist2 = dist;
+            float dist = Vector3.Distance(this.Player.position, appearLocations[ranSpot].transform.position);
             int tries = 0;
-            while ((Equals(allCheckpoints[ranCheck].name, appearLocations[ranSpot].name) || dist2 < 6 || render.GetComponent<Renderer>().isVisible) && tries++ < this.appearLocations.Length * 4)
+            while ((Equals(allCheckpoints[ranCheck].name, appearLocations[ranSpot].name) || dist < 6 || render.GetComponent<Renderer>().isVisible) && tries++ < this.appearLocations.Length * 4)
             {
                 ranSpot = UnityEngine.Random.Range(0, this.appearLocations.Length);
                 ranCheck = UnityEngine.Random.Range(0, this.allCheckpoints.Length);
                 dist = Vector3.Distance(this.Player.position, appearLocations[ranSpot].transform.position);
-                dist2 = dist;
                 testRenderer.transform.position = appearLocations[ranSpot].position;
             }
             testRenderer.transform.position = appearLocations[ranSpot].position;
@@ -161,7 +159,7 @@ public class ShadowAI : MonoBehaviour
             }
             else
             {
-                if (dist2 < 6)
+                if (dist < 6)
                 {
                     isrun = false;
                     pickLoc = true;
@@ -187,14 +185,11 @@ public class ShadowAI : MonoBehaviour
     {
         // distFloat is the player's distance from the spot recorded when the first wait ended; it
         // gates Run.
-        float distF = Vector3.Distance(this.Player.position, appearLoc.transform.position);
-        var dist = Vector3.Distance(this.Player.position, transform.position);
-        float distC = dist;
-        distFloat = distF;
+        distFloat = Vector3.Distance(this.Player.position, appearLoc.transform.position);
+        float distC = Vector3.Distance(this.Player.position, transform.position);
         if (isrun == true)
         {
-            var distance = Vector3.Distance(shadowRun.transform.position, allCheckpoints[randomLoc].transform.position);
-            distX = distance;
+            distX = Vector3.Distance(shadowRun.transform.position, allCheckpoints[randomLoc].transform.position);
             // Fear bands: 14–20 units +4/s, 10–14 +6/s, under 10 +15/s, 20 or more nothing. Two
             // seconds at 12 units adds 12. The run ends below 6, so the top band mostly covers
             // 6–10.
