@@ -621,8 +621,8 @@ public class AIWoman : MonoBehaviour
 				if (this.canInhale)
 				{
 					this.canInhale = false;
-					int numb1 = UnityEngine.Random.Range(0, (this.Inhale).Length);
-					this.InhaleS.clip = this.Inhale[numb1];
+					int clipIndex = UnityEngine.Random.Range(0, (this.Inhale).Length);
+					this.InhaleS.clip = this.Inhale[clipIndex];
 					this.InhaleS.Play();
 					this.timerInhale = UnityEngine.Random.Range(8, 28);
 				}
@@ -645,34 +645,33 @@ public class AIWoman : MonoBehaviour
 					anims[i].CrossFade("WalkFemale", 1f);
 					i++;
 				}
-				bool flag1 = default(bool);
-				flag1 = this.Grass;
-				if (!flag1)
+				bool softGround = this.Grass;
+				if (!softGround)
 				{
-					flag1 = this.Road;
+					softGround = this.Road;
 				}
 				// Grass and Road share the grass clips. Wood2 shares the wood clips, and
 				// FootstepsWood2 is not used here. With no surface flag set there are no steps.
-				if (flag1)
+				if (softGround)
 				{
 					// Footstep 1 fires at 30% of the walk cycle and footstep 2 at 80%. The stepOne
 					// and stepTwo latches stop repeats until the cycle hits 1 and is rewound by
 					// hand on every Animation.
 					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 					{
-						int numb2 = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
+						int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
 						this.stepOne = true;
 						// The same sandPrefab is spawned under the foot on every surface.
 						UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-						this.Footsteps.clip = this.FootstepsGrass[numb2];
+						this.Footsteps.clip = this.FootstepsGrass[clipIndex];
 						this.Footsteps.Play();
 					}
 					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 					{
-						int numb3 = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
+						int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
 						this.stepTwo = true;
 						UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-						this.Footsteps.clip = this.FootstepsGrass[numb3];
+						this.Footsteps.clip = this.FootstepsGrass[clipIndex];
 						this.Footsteps.Play();
 					}
 					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 1f))
@@ -691,28 +690,27 @@ public class AIWoman : MonoBehaviour
 				}
 				else
 				{
-					bool flag2 = default(bool);
-					flag2 = this.Wood;
-					if (!flag2)
+					bool woodGround = this.Wood;
+					if (!woodGround)
 					{
-						flag2 = this.Wood2;
+						woodGround = this.Wood2;
 					}
-					if (flag2)
+					if (woodGround)
 					{
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
-							int numb4 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsWood[numb4];
+							this.Footsteps.clip = this.FootstepsWood[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
-							int numb5 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsWood[numb5];
+							this.Footsteps.clip = this.FootstepsWood[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 1f))
@@ -733,18 +731,18 @@ public class AIWoman : MonoBehaviour
 					{
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
-							int numb6 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsMat[numb6];
+							this.Footsteps.clip = this.FootstepsMat[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
-							int numb7 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsMat[numb7];
+							this.Footsteps.clip = this.FootstepsMat[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 1f))
@@ -765,18 +763,18 @@ public class AIWoman : MonoBehaviour
 					{
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
-							int numb8 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsRock[numb8];
+							this.Footsteps.clip = this.FootstepsRock[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
-							int numb9 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsRock[numb9];
+							this.Footsteps.clip = this.FootstepsRock[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 1f))
@@ -797,30 +795,29 @@ public class AIWoman : MonoBehaviour
 			}
 			else if (this.currentState == "Chase" || this.chasing)
 			{
-				bool flag3 = default(bool);
-				flag3 = this.Grass;
-				if (!flag3)
+				bool softGroundRun = this.Grass;
+				if (!softGroundRun)
 				{
-					flag3 = this.Road;
+					softGroundRun = this.Road;
 				}
-				if (flag3)
+				if (softGroundRun)
 				{
 					// Run steps fire at 46% and 95% on grass, and at 46% and 96% on other
 					// surfaces, of the RunFemale cycle.
 					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 					{
-						int numb10 = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
+						int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
 						this.stepOne = true;
 						UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-						this.Footsteps.clip = this.FootstepsGrassRun[numb10];
+						this.Footsteps.clip = this.FootstepsGrassRun[clipIndex];
 						this.Footsteps.Play();
 					}
 					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.95f) && !this.stepTwo)
 					{
-						int numb11 = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
+						int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
 						this.stepTwo = true;
 						UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-						this.Footsteps.clip = this.FootstepsGrassRun[numb11];
+						this.Footsteps.clip = this.FootstepsGrassRun[clipIndex];
 						this.Footsteps.Play();
 					}
 					if (!(this.Animations[0]["RunFemale"].normalizedTime < 1f))
@@ -839,28 +836,27 @@ public class AIWoman : MonoBehaviour
 				}
 				else
 				{
-					bool flag4 = default(bool);
-					flag4 = this.Wood;
-					if (!flag4)
+					bool woodGroundRun = this.Wood;
+					if (!woodGroundRun)
 					{
-						flag4 = this.Wood2;
+						woodGroundRun = this.Wood2;
 					}
-					if (flag4)
+					if (woodGroundRun)
 					{
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
-							int numb12 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsWood[numb12];
+							this.Footsteps.clip = this.FootstepsWood[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
-							int numb13 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsWood[numb13];
+							this.Footsteps.clip = this.FootstepsWood[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 1f))
@@ -881,18 +877,18 @@ public class AIWoman : MonoBehaviour
 					{
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
-							int numb14 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsMat[numb14];
+							this.Footsteps.clip = this.FootstepsMat[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
-							int numb15 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsMat[numb15];
+							this.Footsteps.clip = this.FootstepsMat[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 1f))
@@ -913,18 +909,18 @@ public class AIWoman : MonoBehaviour
 					{
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
-							int numb16 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsRock[numb16];
+							this.Footsteps.clip = this.FootstepsRock[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
-							int numb17 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsRock[numb17];
+							this.Footsteps.clip = this.FootstepsRock[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 1f))
