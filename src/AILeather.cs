@@ -1088,7 +1088,7 @@ public class AILeather : MonoBehaviour
         }
 
         Vector3 to = player.position - transform.position;
-        float xd = Vector3.Angle(to, transform.forward);
+        float angle = Vector3.Angle(to, transform.forward);
         distFloat = Vector3.Distance(player.position, transform.position);
 
         // Sight range depends on light and posture: 2 crouched in darkness, 5 standing in darkness
@@ -1100,7 +1100,7 @@ public class AILeather : MonoBehaviour
         else range = 7;
         // Vector3.Angle returns 0..180, so only the upper bound matters: the player is in view
         // when within 80 degrees of forward, a 160 degree cone.
-        if (!(xd < -80) && !(xd > 80)) // inside 160 degree cone pf vision
+        if (!(angle < -80) && !(angle > 80)) // inside 160 degree cone of vision
         {
             Rayc.LookAt(player);
             RaycastHit hit;

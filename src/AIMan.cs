@@ -1491,12 +1491,12 @@ public class AIMan : MonoBehaviour
 		if (!(angle < -80) && !(angle > 80))
 		{
 			Rayc.LookAt(player);
-			RaycastHit raycast = default(RaycastHit);
+			RaycastHit hit = default(RaycastHit);
 			Debug.DrawRay(Rayc.transform.position, Rayc.transform.forward * actualRange, Color.green);
 			// The ray must reach actualRange and hit a collider tagged Player through myLayerMask.
 			// A wall that myLayerMask does not include is ignored, so the player can be seen
 			// through it.
-			if (Physics.Raycast(Rayc.transform.position, Rayc.transform.forward, out raycast, actualRange, myLayerMask) && raycast.collider.gameObject.tag ==  "Player")
+			if (Physics.Raycast(Rayc.transform.position, Rayc.transform.forward, out hit, actualRange, myLayerMask) && hit.collider.gameObject.tag ==  "Player")
 			{
 				if (!closet.inCloset)
 				{

@@ -1131,7 +1131,7 @@ public class AIWoman : MonoBehaviour
 				this.StartCoroutine(this.ChangeState());
 			}
 			Vector3 to = this.player.position - this.transform.position;
-			float nconv = Vector3.Angle(to, this.transform.forward);
+			float angle = Vector3.Angle(to, this.transform.forward);
 			this.distFloat = Vector3.Distance(this.player.position, this.transform.position);
 			// The range is worked out here after the sight test has already used actualRange,
 			// which was set earlier this frame. Changes reach the raycast one frame late.
@@ -1165,7 +1165,7 @@ public class AIWoman : MonoBehaviour
 			}
 			// The player counts as seen only inside ±80 degrees of her forward vector.
 			// Vector3.Angle returns 0..180, so the negative bound never applies.
-			if (!(nconv < -80 || nconv > 80))
+			if (!(angle < -80 || angle > 80))
 			{
 				this.Rayc.LookAt(this.player);
 				RaycastHit hitInfo = default (RaycastHit);

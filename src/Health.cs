@@ -293,9 +293,9 @@ public class Health : MonoBehaviour
 			{
 				randomer = UnityEngine.Random.Range(50, 400);
 				randomTim = 0f;
-				int num2;
-				num2 = UnityEngine.Random.Range(0, flashes.Length);
-				flashes[num2].Play(flashesAnimName[num2]);
+				int index;
+				index = UnityEngine.Random.Range(0, flashes.Length);
+				flashes[index].Play(flashesAnimName[index]);
 			}
 		}
 		if (!isChased)

@@ -28,11 +28,11 @@ public class LookAtObject : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		UnityEngine.Vector3 a = transform.TransformDirection(UnityEngine.Vector3.forward);
+		UnityEngine.Vector3 forward = transform.TransformDirection(UnityEngine.Vector3.forward);
 		ray = new UnityEngine.Ray(transform.position, transform.forward);
-		UnityEngine.RaycastHit x;
-		x = default(UnityEngine.RaycastHit);
-		// Aim at obj before the raycast; the direction a was taken before this turn, so it lags
+		UnityEngine.RaycastHit hit;
+		hit = default(UnityEngine.RaycastHit);
+		// Aim at obj before the raycast; the direction forward was taken before this turn, so it lags
 		// one frame.
 		transform.LookAt(obj);
 		// isVisible is true if any camera renders it, including the scene view in the editor.
@@ -40,7 +40,7 @@ public class LookAtObject : UnityEngine.MonoBehaviour
 		{
 			// Blocked only when the first hit in myLayerMask carries tag1; any nearer obstruction
 			// lets the AI act.
-			if (UnityEngine.Physics.Raycast(transform.position, a, out x, 10000, myLayerMask) && x.collider.gameObject.tag == tag1)
+			if (UnityEngine.Physics.Raycast(transform.position, forward, out hit, 10000, myLayerMask) && hit.collider.gameObject.tag == tag1)
 			{
 				Monstergrl.canDo = false;
 			}

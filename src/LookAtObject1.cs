@@ -25,10 +25,7 @@ public class LookAtObject1 : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		UnityEngine.Vector3 a = transform.TransformDirection(UnityEngine.Vector3.forward);
 		ray = new UnityEngine.Ray(transform.position, transform.forward);
-		UnityEngine.RaycastHit x;
-		x = default(UnityEngine.RaycastHit);
 		transform.LookAt(obj);
 		// Unlike LookAtObject, no line-of-sight raycast: any visibility freezes aiMan, even behind
 		// walls.
