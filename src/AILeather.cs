@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
 using Object = UnityEngine.Object;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Random = System.Random;
 
 [Serializable]
 public class AILeather : MonoBehaviour
