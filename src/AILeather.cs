@@ -25,8 +25,8 @@ public class AILeather : MonoBehaviour
     public Transform[] allCheckpoints;
 
     public string currentPoint;
-    private bool random1;
-    private bool state1;
+    private bool rerollPoint;
+    private bool restartState;
 
     public UnityEngine.AI.NavMeshAgent NavMesh;
     public bool reaching = false;
@@ -315,10 +315,10 @@ public class AILeather : MonoBehaviour
     public virtual void PickRandomPoint()
     {
         lookfor = false;
-        // Any two Campfire checkpoints count as the same place; a repeat sets random1 so Update
+        // Any two Campfire checkpoints count as the same place; a repeat sets rerollPoint so Update
         // re-arms lookfor and another point is drawn.
-        if (currentPoint.Contains("Campfire") && allCheckpoints[randomPoint].name.Contains("Campfire")) random1 = true;
-        else if (currentPoint == allCheckpoints[randomPoint].name) random1 = true;
+        if (currentPoint.Contains("Campfire") && allCheckpoints[randomPoint].name.Contains("Campfire")) rerollPoint = true;
+        else if (currentPoint == allCheckpoints[randomPoint].name) rerollPoint = true;
         else
         {
             currentPoint = allCheckpoints[randomPoint].name;
@@ -344,7 +344,7 @@ public class AILeather : MonoBehaviour
         NavMesh.speed = 1.1f;
         reaching = true;
         currentState = "Explore";
-        state1 = true;
+        restartState = true;
     }
 
     /// <summary>
@@ -374,7 +374,7 @@ public class AILeather : MonoBehaviour
                 yield return new WaitForSeconds(randomWait);
                 reaching = true;
                 currentState = "Explore";
-                state1 = true;
+                restartState = true;
             }
             else
             {
@@ -382,7 +382,7 @@ public class AILeather : MonoBehaviour
                 yield return new WaitForSeconds(randomWait);
                 reaching = true;
                 currentState = "Explore";
-                state1 = true;
+                restartState = true;
 
                 // isLeaving is raised only after this delay, and Update then waits until the
                 // monster is close to the leave point, the player is over 50 away and the chase
@@ -1070,18 +1070,18 @@ public class AILeather : MonoBehaviour
             }
         }
 
-        if (random1 == true)
+        if (rerollPoint == true)
         {
-            random1 = false;
+            rerollPoint = false;
             randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
             lookfor = true;
         }
 
-        // state1 defers ChangeState to Update, letting GoAfterMe and the Idle branch queue a state
-        // change from inside a coroutine.
-        if (state1 == true)
+        // restartState defers ChangeState to Update, letting GoAfterMe and the Idle branch queue a
+        // state change from inside a coroutine.
+        if (restartState == true)
         {
-            state1 = false;
+            restartState = false;
             StartCoroutine(ChangeState());
         }
 

@@ -28,9 +28,9 @@ public class AIMan : MonoBehaviour
 	;
 	public string currentPoint
 	;
-	private bool random1
+	private bool rerollPoint
 	;
-	private bool state1
+	private bool restartState
 	;
 	public NavMeshAgent NavMesh
 	;
@@ -421,20 +421,20 @@ public class AIMan : MonoBehaviour
 
 	/// <summary>
 	/// This avoids choosing the checkpoint it is already at, and treats all Campfire checkpoints as
-	/// one. Rejection sets random1, and Update turns that back into a new search.
+	/// one. Rejection sets rerollPoint, and Update turns that back into a new search.
 	/// </summary>
 	public virtual void PickRandomPoint (  )
 	{
 		lookfor = false;
 		if (currentPoint.Contains("Campfire") && allCheckpoints[randomPoint].name.Contains("Campfire"))
 		{
-			random1 = true;
+			rerollPoint = true;
 		}
 		else
 		{
 			if (currentPoint == allCheckpoints[randomPoint].name)
 			{
-				random1 = true;
+				rerollPoint = true;
 			}
 			else
 			{
@@ -471,7 +471,7 @@ public class AIMan : MonoBehaviour
 				yield return new WaitForSeconds(randomWait);
 				reaching = true;
 				currentState = "Explore";
-				state1 = true;
+				restartState = true;
 			}
 			else
 			{
@@ -479,7 +479,7 @@ public class AIMan : MonoBehaviour
 				yield return new WaitForSeconds(randomWait);
 				reaching = true;
 				currentState = "Explore";
-				state1 = true;
+				restartState = true;
 				yield return new WaitForSeconds(5);
 				isLeaving = true;
 			}
@@ -547,7 +547,7 @@ public class AIMan : MonoBehaviour
 									chasing = false;
 									NavMesh.speed = 0;
 									currentState = "Crouch";
-									state1 = true;
+									restartState = true;
 								}
 							}
 						}
@@ -1343,15 +1343,15 @@ public class AIMan : MonoBehaviour
 				nrVisited++;
 			}
 		}
-		if (random1)
+		if (rerollPoint)
 		{
-			random1 = false;
+			rerollPoint = false;
 			randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
 			lookfor = true;
 		}
-		if (state1)
+		if (restartState)
 		{
-			state1 = false;
+			restartState = false;
 			StartCoroutine( ChangeState() );
 		}
 		Vector3 target = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, player.position.z - transform.position.z);

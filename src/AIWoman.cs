@@ -19,8 +19,8 @@ public class AIWoman : MonoBehaviour
 	public string currentState;
 	public Transform[] allCheckpoints;
 	public string currentPoint;
-	private bool random1;
-	private bool state1;
+	private bool rerollPoint;
+	private bool restartState;
 	public UnityEngine.AI.NavMeshAgent NavMesh;
 	public bool reaching;
 	public bool chasing;
@@ -308,14 +308,14 @@ public class AIWoman : MonoBehaviour
 	{
 		this.lookfor = false;
 		// Any two checkpoints whose names contain "Campfire" count as the same place. Picking one
-		// while standing at another sets random1, which restarts the search on the next Update.
+		// while standing at another sets rerollPoint, which restarts the search on the next Update.
 		if (this.currentPoint.Contains("Campfire") && (this.allCheckpoints[this.randomPoint].name).Contains("Campfire"))
 		{
-			this.random1 = true;
+			this.rerollPoint = true;
 		}
 		else if (this.currentPoint == this.allCheckpoints[this.randomPoint].name)
 		{
-			this.random1 = true;
+			this.rerollPoint = true;
 		}
 		else
 		{
@@ -353,7 +353,7 @@ public class AIWoman : MonoBehaviour
 				yield return new WaitForSeconds(randomWait);
 				this.reaching = true;
 				this.currentState = "Explore";
-				this.state1 = true;
+				this.restartState = true;
 			}
 			else
 			{
@@ -361,7 +361,7 @@ public class AIWoman : MonoBehaviour
 				yield return new WaitForSeconds(randomWait);
 				this.reaching = true;
 				this.currentState = "Explore";
-				this.state1 = true;
+				this.restartState = true;
 				yield return new WaitForSeconds(5);
 				this.isLeaving = true;
 			}
@@ -1117,17 +1117,17 @@ public class AIWoman : MonoBehaviour
 			{
 				this.NavMesh.speed = 0f;
 			}
-			// random1 and state1 defer work to the next Update. PickRandomPoint and the Idle
-			// coroutine set them instead of acting directly.
-			if (this.random1)
+			// rerollPoint and restartState defer work to the next Update. PickRandomPoint and the
+			// Idle coroutine set them instead of acting directly.
+			if (this.rerollPoint)
 			{
-				this.random1 = false;
+				this.rerollPoint = false;
 				this.randomPoint = UnityEngine.Random.Range(0, (this.allCheckpoints).Length);
 				this.lookfor = true;
 			}
-			if (this.state1)
+			if (this.restartState)
 			{
-				this.state1 = false;
+				this.restartState = false;
 				this.StartCoroutine(this.ChangeState());
 			}
 			Vector3 to = this.player.position - this.transform.position;
