@@ -32,8 +32,8 @@ public class LookAtObject : UnityEngine.MonoBehaviour
 		ray = new UnityEngine.Ray(transform.position, transform.forward);
 		UnityEngine.RaycastHit hit;
 		hit = default(UnityEngine.RaycastHit);
-		// Aim at obj before the raycast; the direction forward was taken before this turn, so it lags
-		// one frame.
+		// Aim at obj before the raycast; the direction forward was taken before this turn, so it
+		// lags one frame.
 		transform.LookAt(obj);
 		// isVisible is true if any camera renders it, including the scene view in the editor.
 		if (render.GetComponent<UnityEngine.Renderer>().isVisible)
