@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
 using Object = UnityEngine.Object;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Random = System.Random;
 
 [Serializable]
 public class AILeather : MonoBehaviour
@@ -27,8 +25,8 @@ public class AILeather : MonoBehaviour
     public Transform[] allCheckpoints;
 
     public string currentPoint;
-    private bool random1;
-    private bool state1;
+    private bool rerollPoint;
+    private bool restartState;
 
     public UnityEngine.AI.NavMeshAgent NavMesh;
     public bool reaching = false;
@@ -231,8 +229,7 @@ public class AILeather : MonoBehaviour
         // Range's int overload excludes the upper bound, so 2..8 checkpoints are visited before
         // leaving; the inhale timer is 8..27 seconds.
         nrToVisit = UnityEngine.Random.Range(2, 9);
-        var a = UnityEngine.Random.Range(8, 28);
-        timerInhale = a;
+        timerInhale = UnityEngine.Random.Range(8, 28);
         StartCoroutine(ChangeState());
     }
 
@@ -318,10 +315,10 @@ public class AILeather : MonoBehaviour
     public virtual void PickRandomPoint()
     {
         lookfor = false;
-        // Any two Campfire checkpoints count as the same place; a repeat sets random1 so Update
+        // Any two Campfire checkpoints count as the same place; a repeat sets rerollPoint so Update
         // re-arms lookfor and another point is drawn.
-        if (currentPoint.Contains("Campfire") && allCheckpoints[randomPoint].name.Contains("Campfire")) random1 = true;
-        else if (currentPoint == allCheckpoints[randomPoint].name) random1 = true;
+        if (currentPoint.Contains("Campfire") && allCheckpoints[randomPoint].name.Contains("Campfire")) rerollPoint = true;
+        else if (currentPoint == allCheckpoints[randomPoint].name) rerollPoint = true;
         else
         {
             currentPoint = allCheckpoints[randomPoint].name;
@@ -347,7 +344,7 @@ public class AILeather : MonoBehaviour
         NavMesh.speed = 1.1f;
         reaching = true;
         currentState = "Explore";
-        state1 = true;
+        restartState = true;
     }
 
     /// <summary>
@@ -377,7 +374,7 @@ public class AILeather : MonoBehaviour
                 yield return new WaitForSeconds(randomWait);
                 reaching = true;
                 currentState = "Explore";
-                state1 = true;
+                restartState = true;
             }
             else
             {
@@ -385,7 +382,7 @@ public class AILeather : MonoBehaviour
                 yield return new WaitForSeconds(randomWait);
                 reaching = true;
                 currentState = "Explore";
-                state1 = true;
+                restartState = true;
 
                 // isLeaving is raised only after this delay, and Update then waits until the
                 // monster is close to the leave point, the player is over 50 away and the chase
@@ -618,8 +615,7 @@ public class AILeather : MonoBehaviour
                 var rr1 = UnityEngine.Random.Range(0, Inhale.Length);
                 InhaleS.clip = Inhale[rr1];
                 InhaleS.Play();
-                var a = UnityEngine.Random.Range(8, 28);
-                timerInhale = a;
+                timerInhale = UnityEngine.Random.Range(8, 28);
             }
 
             if (canInhale == false)
@@ -1074,25 +1070,24 @@ public class AILeather : MonoBehaviour
             }
         }
 
-        if (random1 == true)
+        if (rerollPoint == true)
         {
-            random1 = false;
+            rerollPoint = false;
             randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
             lookfor = true;
         }
 
-        // state1 defers ChangeState to Update, letting GoAfterMe and the Idle branch queue a state
-        // change from inside a coroutine.
-        if (state1 == true)
+        // restartState defers ChangeState to Update, letting GoAfterMe and the Idle branch queue a
+        // state change from inside a coroutine.
+        if (restartState == true)
         {
-            state1 = false;
+            restartState = false;
             StartCoroutine(ChangeState());
         }
 
         Vector3 to = player.position - transform.position;
-        float xd = Vector3.Angle(to, transform.forward);
-        float ys = Vector3.Distance(player.position, transform.position);
-        distFloat = ys;
+        float angle = Vector3.Angle(to, transform.forward);
+        distFloat = Vector3.Distance(player.position, transform.position);
 
         // Sight range depends on light and posture: 2 crouched in darkness, 5 standing in darkness
         // or crouched in light, 7 standing in light, candle or lightning.
@@ -1103,7 +1098,7 @@ public class AILeather : MonoBehaviour
         else range = 7;
         // Vector3.Angle returns 0..180, so only the upper bound matters: the player is in view
         // when within 80 degrees of forward, a 160 degree cone.
-        if (!(xd < -80) && !(xd > 80)) // inside 160 degree cone pf vision
+        if (!(angle < -80) && !(angle > 80)) // inside 160 degree cone of vision
         {
             Rayc.LookAt(player);
             RaycastHit hit;
@@ -1112,7 +1107,7 @@ public class AILeather : MonoBehaviour
             // The ray length is actualRange, copied from range at the top of the frame, so a range
             // change below takes effect on the next frame's raycast.
             if (Physics.Raycast(Rayc.transform.position, Rayc.transform.forward, out hit, actualRange,
-                    (int) myLayerMask) && hit.collider.gameObject.tag == "Player")
+                    myLayerMask) && hit.collider.gameObject.tag == "Player")
                 {
                     if (closet.inCloset == false)
                     {

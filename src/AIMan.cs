@@ -28,9 +28,9 @@ public class AIMan : MonoBehaviour
 	;
 	public string currentPoint
 	;
-	private bool random1
+	private bool rerollPoint
 	;
-	private bool state1
+	private bool restartState
 	;
 	public NavMeshAgent NavMesh
 	;
@@ -193,7 +193,7 @@ public class AIMan : MonoBehaviour
 	/// </summary>
 	public virtual void PickRandomLeave (  )
 	{
-		RandomLeave = UnityEngine.Random.Range(0, ((Array)LeaveLoc).Length);
+		RandomLeave = UnityEngine.Random.Range(0, LeaveLoc.Length);
 		NavMesh.destination = LeaveLoc[RandomLeave].position;
 	}
 
@@ -326,8 +326,7 @@ public class AIMan : MonoBehaviour
 	{
 		currentPoint = "GameObject";
 		nrToVisit = UnityEngine.Random.Range(2, 9);
-		float a = UnityEngine.Random.Range(8, 28);
-		timerInhale = a;
+		timerInhale = UnityEngine.Random.Range(8, 28);
 		StartCoroutine( ChangeState() );
 	}
 
@@ -422,20 +421,20 @@ public class AIMan : MonoBehaviour
 
 	/// <summary>
 	/// This avoids choosing the checkpoint it is already at, and treats all Campfire checkpoints as
-	/// one. Rejection sets random1, and Update turns that back into a new search.
+	/// one. Rejection sets rerollPoint, and Update turns that back into a new search.
 	/// </summary>
 	public virtual void PickRandomPoint (  )
 	{
 		lookfor = false;
 		if (currentPoint.Contains("Campfire") && allCheckpoints[randomPoint].name.Contains("Campfire"))
 		{
-			random1 = true;
+			rerollPoint = true;
 		}
 		else
 		{
 			if (currentPoint == allCheckpoints[randomPoint].name)
 			{
-				random1 = true;
+				rerollPoint = true;
 			}
 			else
 			{
@@ -458,7 +457,7 @@ public class AIMan : MonoBehaviour
 			float randomWait = UnityEngine.Random.Range(2, 8);
 			int animIndex = 0;
 			Animation[] anims = Animations;
-			for( ; animIndex < ((Array)anims).Length; ++animIndex )
+			for( ; animIndex < anims.Length; ++animIndex )
 			{
 				anims[animIndex].CrossFade("IdleLeather", 0.7f);
 			}
@@ -472,7 +471,7 @@ public class AIMan : MonoBehaviour
 				yield return new WaitForSeconds(randomWait);
 				reaching = true;
 				currentState = "Explore";
-				state1 = true;
+				restartState = true;
 			}
 			else
 			{
@@ -480,7 +479,7 @@ public class AIMan : MonoBehaviour
 				yield return new WaitForSeconds(randomWait);
 				reaching = true;
 				currentState = "Explore";
-				state1 = true;
+				restartState = true;
 				yield return new WaitForSeconds(5);
 				isLeaving = true;
 			}
@@ -491,7 +490,7 @@ public class AIMan : MonoBehaviour
 			{
 				int animIndex = 0;
 				Animation[] anims = Animations;
-				for( ; animIndex < ((Array)anims).Length; ++animIndex )
+				for( ; animIndex < anims.Length; ++animIndex )
 				{
 					anims[animIndex].CrossFade("WalkLeather", 0.5f);
 				}
@@ -504,7 +503,7 @@ public class AIMan : MonoBehaviour
 				{
 					int animIndex = 0;
 					Animation[] anims = Animations;
-					for( ; animIndex < ((Array)anims).Length; ++animIndex )
+					for( ; animIndex < anims.Length; ++animIndex )
 					{
 						anims[animIndex].CrossFade("Crouch", 0.3f);
 					}
@@ -548,7 +547,7 @@ public class AIMan : MonoBehaviour
 									chasing = false;
 									NavMesh.speed = 0;
 									currentState = "Crouch";
-									state1 = true;
+									restartState = true;
 								}
 							}
 						}
@@ -559,7 +558,7 @@ public class AIMan : MonoBehaviour
 								reaching = true;
 								int animIndex = 0;
 								Animation[] anims = Animations;
-								for( ; animIndex < ((Array)anims).Length; ++animIndex )
+								for( ; animIndex < anims.Length; ++animIndex )
 								{
 									anims[animIndex].CrossFade("WalkLeather", 0.5f);
 								}
@@ -575,7 +574,7 @@ public class AIMan : MonoBehaviour
 									attackingDoor = true;
 									int animIndex = 0;
 									Animation[] anims = Animations;
-									for( ; animIndex < ((Array)anims).Length; ++animIndex )
+									for( ; animIndex < anims.Length; ++animIndex )
 									{
 										anims[animIndex].CrossFade("DoubleSlap", 0.2f);
 									}
@@ -594,12 +593,11 @@ public class AIMan : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate (  )
 	{
-		bool a = true;
-		if (lookfor == a)
+		if (lookfor)
 		{
-			if (Visited[randomPoint] == a)
+			if (Visited[randomPoint])
 			{
-				randomPoint = UnityEngine.Random.Range(0, ((Array)allCheckpoints).Length);
+				randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
 			}
 			else
 			{
@@ -617,7 +615,7 @@ public class AIMan : MonoBehaviour
 		isCrouching = false;
 		int animIndex = 0;
 		Animation[] anims = Animations;
-		for( ; animIndex < ((Array)anims).Length; ++animIndex )
+		for( ; animIndex < anims.Length; ++animIndex )
 		{
 			anims[animIndex].CrossFade("Idle", 1f);
 		}
@@ -628,18 +626,17 @@ public class AIMan : MonoBehaviour
 
 	public virtual void Update (  )
 	{
-		bool amk = true;
 		// The creature despawns only after it was sent to leave, has arrived within 4 units, is
 		// more than 50 units from the player, and the chase music has almost faded. Visited and
 		// nrVisited reset so the next appearance patrols afresh. ChangeState is started before
 		// SetActive(false), and deactivating the object stops that coroutine.
-		if (isLeaving == amk && currentState !=  "Looking" && distB != Mathf.Infinity && !(NavMesh.remainingDistance > 4) && !(distFloat <= 50) && !(chase.volume > 0.01f))
+		if (isLeaving && currentState !=  "Looking" && distB != Mathf.Infinity && !(NavMesh.remainingDistance > 4) && !(distFloat <= 50) && !(chase.volume > 0.01f))
 		{
 			isLeaving = false;
 			nrVisited = 0;
 			int visitIndex = 0;
 			bool[] visited = Visited;
-			for( ; visitIndex < ((Array)visited).Length; ++visitIndex )
+			for( ; visitIndex < visited.Length; ++visitIndex )
 			{
 				visited[visitIndex] = false;
 			}
@@ -647,7 +644,7 @@ public class AIMan : MonoBehaviour
 			StartCoroutine( ChangeState() );
 			ME.SetActive( false );
 		}
-		if (sitDown.isSitting == amk)
+		if (sitDown.isSitting)
 		{
 			actualRange = range / 1.5f;
 		}
@@ -662,7 +659,7 @@ public class AIMan : MonoBehaviour
 				actualRange = range;
 			}
 		}
-		if (closet.inCloset == amk)
+		if (closet.inCloset)
 		{
 			rem = 2;
 		}
@@ -672,7 +669,7 @@ public class AIMan : MonoBehaviour
 		}
 		// A kill needs all of these: closer than 2.5 units, line of sight and not already killed.
 		// killed is set before deactivation so this can never fire twice.
-		if (distFloat < 2.5f && canSeeYou == amk && !killed && alive == amk)
+		if (distFloat < 2.5f && canSeeYou && !killed && alive)
 		{
 			NavMesh.speed = 0;
 			Kill.StartCoroutine( Kill.KillMe() );
@@ -717,7 +714,7 @@ public class AIMan : MonoBehaviour
 		// sends the creature to the player's current position and resets to zero. Example: under
 		// 15 units it gains 2 per second, since the int Range(2, 3) always returns 2, so it takes
 		// about 10 s.
-		if (Weath.WeatherWindy1 == amk || Weath.WeatherWindy2 == amk || Weath.WeatherRainy1 == amk)
+		if (Weath.WeatherWindy1 || Weath.WeatherWindy2 || Weath.WeatherRainy1)
 		{
 			if (!Ouijaa.isInside)
 			{
@@ -782,7 +779,7 @@ public class AIMan : MonoBehaviour
 		{
 			Healt.enemyClose = true;
 			Healt.enemytake = 4;
-			if (raycast.makesNoise == amk)
+			if (raycast.makesNoise)
 			{
 				raycast.makesNoise = false;
 				currentState = "Explore";
@@ -862,7 +859,7 @@ public class AIMan : MonoBehaviour
 		// check, so it stays true for one frame at most.
 		if (currentState !=  "Chase")
 		{
-			if (canInhale == amk)
+			if (canInhale)
 			{
 				canInhale = false;
 			}
@@ -883,7 +880,7 @@ public class AIMan : MonoBehaviour
 		{
 			int animIndex = 0;
 			Animation[] anims = Animations;
-			for( ; animIndex < ((Array)anims).Length; ++animIndex )
+			for( ; animIndex < anims.Length; ++animIndex )
 			{
 				anims[animIndex].CrossFade("WalkLeather", 0.5f);
 			}
@@ -892,11 +889,11 @@ public class AIMan : MonoBehaviour
 			{
 				softGround = Road;
 			}
-			if (softGround == amk)
+			if (softGround)
 			{
 				if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 				{
-					int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsGrass).Length);
+					int clipIndex = UnityEngine.Random.Range(0, FootstepsGrass.Length);
 					stepOne = true;
 					Instantiate(sandPrefab, footOne.position, footOne.rotation);
 					Footsteps.clip = FootstepsGrass[clipIndex];
@@ -904,7 +901,7 @@ public class AIMan : MonoBehaviour
 				}
 				if (!(Animations[0]["WalkLeather"].normalizedTime < 0.8f) && !stepTwo)
 				{
-					int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsGrass).Length);
+					int clipIndex = UnityEngine.Random.Range(0, FootstepsGrass.Length);
 					stepTwo = true;
 					Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 					Footsteps.clip = FootstepsGrass[clipIndex];
@@ -914,7 +911,7 @@ public class AIMan : MonoBehaviour
 				{
 					int resetIndex = 0;
 					Animation[] resetAnims = Animations;
-					for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+					for( ; resetIndex < resetAnims.Length; ++resetIndex )
 					{
 						resetAnims[resetIndex]["WalkLeather"].normalizedTime = 0;
 					}
@@ -929,11 +926,11 @@ public class AIMan : MonoBehaviour
 				{
 					woodGround = Wood2;
 				}
-				if (woodGround == amk)
+				if (woodGround)
 				{
 					if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 					{
-						int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsWood).Length);
+						int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
 						stepOne = true;
 						Instantiate(sandPrefab, footOne.position, footOne.rotation);
 						Footsteps.clip = FootstepsWood[clipIndex];
@@ -941,7 +938,7 @@ public class AIMan : MonoBehaviour
 					}
 					if (!(Animations[0]["WalkLeather"].normalizedTime < 0.8f) && !stepTwo)
 					{
-						int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsWood).Length);
+						int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
 						stepTwo = true;
 						Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 						Footsteps.clip = FootstepsWood[clipIndex];
@@ -951,7 +948,7 @@ public class AIMan : MonoBehaviour
 					{
 						int resetIndex = 0;
 						Animation[] resetAnims = Animations;
-						for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+						for( ; resetIndex < resetAnims.Length; ++resetIndex )
 						{
 							resetAnims[resetIndex]["WalkLeather"].normalizedTime = 0;
 						}
@@ -961,11 +958,11 @@ public class AIMan : MonoBehaviour
 				}
 				else
 				{
-					if (Mat == amk)
+					if (Mat)
 					{
 						if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 						{
-							int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
 							stepOne = true;
 							Instantiate(sandPrefab, footOne.position, footOne.rotation);
 							Footsteps.clip = FootstepsMat[clipIndex];
@@ -973,7 +970,7 @@ public class AIMan : MonoBehaviour
 						}
 						if (!(Animations[0]["WalkLeather"].normalizedTime < 0.8f) && !stepTwo)
 						{
-							int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
 							stepTwo = true;
 							Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 							Footsteps.clip = FootstepsMat[clipIndex];
@@ -983,7 +980,7 @@ public class AIMan : MonoBehaviour
 						{
 							int resetIndex = 0;
 							Animation[] resetAnims = Animations;
-							for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+							for( ; resetIndex < resetAnims.Length; ++resetIndex )
 							{
 								resetAnims[resetIndex]["WalkLeather"].normalizedTime = 0;
 							}
@@ -993,11 +990,11 @@ public class AIMan : MonoBehaviour
 					}
 					else
 					{
-						if (Rock == amk)
+						if (Rock)
 						{
 							if (!(Animations[0]["WalkLeather"].normalizedTime < 0.3f) && !stepOne)
 							{
-								int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsRock).Length);
+								int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
 								stepOne = true;
 								Instantiate(sandPrefab, footOne.position, footOne.rotation);
 								Footsteps.clip = FootstepsRock[clipIndex];
@@ -1005,7 +1002,7 @@ public class AIMan : MonoBehaviour
 							}
 							if (!(Animations[0]["WalkLeather"].normalizedTime < 0.8f) && !stepTwo)
 							{
-								int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsRock).Length);
+								int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
 								stepTwo = true;
 								Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 								Footsteps.clip = FootstepsRock[clipIndex];
@@ -1015,7 +1012,7 @@ public class AIMan : MonoBehaviour
 							{
 								int resetIndex = 0;
 								Animation[] resetAnims = Animations;
-								for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+								for( ; resetIndex < resetAnims.Length; ++resetIndex )
 								{
 									resetAnims[resetIndex]["WalkLeather"].normalizedTime = 0;
 								}
@@ -1029,18 +1026,18 @@ public class AIMan : MonoBehaviour
 		}
 		else
 		{
-			if (currentState ==  "Chase" || chasing == amk)
+			if (currentState ==  "Chase" || chasing)
 			{
 				bool softGroundRun = Grass;
 				if (!softGroundRun)
 				{
 					softGroundRun = Road;
 				}
-				if (softGroundRun == amk)
+				if (softGroundRun)
 				{
 					if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 					{
-						int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsGrassRun).Length);
+						int clipIndex = UnityEngine.Random.Range(0, FootstepsGrassRun.Length);
 						stepOne = true;
 						Instantiate(sandPrefab, footOne.position, footOne.rotation);
 						Footsteps.clip = FootstepsGrassRun[clipIndex];
@@ -1048,7 +1045,7 @@ public class AIMan : MonoBehaviour
 					}
 					if (!(Animations[0]["RunLeather"].normalizedTime < 0.95f) && !stepTwo)
 					{
-						int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsGrassRun).Length);
+						int clipIndex = UnityEngine.Random.Range(0, FootstepsGrassRun.Length);
 						stepTwo = true;
 						Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 						Footsteps.clip = FootstepsGrassRun[clipIndex];
@@ -1058,7 +1055,7 @@ public class AIMan : MonoBehaviour
 					{
 						int resetIndex = 0;
 						Animation[] resetAnims = Animations;
-						for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+						for( ; resetIndex < resetAnims.Length; ++resetIndex )
 						{
 							resetAnims[resetIndex]["RunLeather"].normalizedTime = 0;
 						}
@@ -1073,11 +1070,11 @@ public class AIMan : MonoBehaviour
 					{
 						woodGroundRun = Wood2;
 					}
-					if (woodGroundRun == amk)
+					if (woodGroundRun)
 					{
 						if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 						{
-							int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
 							stepOne = true;
 							Instantiate(sandPrefab, footOne.position, footOne.rotation);
 							Footsteps.clip = FootstepsWood[clipIndex];
@@ -1085,7 +1082,7 @@ public class AIMan : MonoBehaviour
 						}
 						if (!(Animations[0]["RunLeather"].normalizedTime < 0.96f) && !stepTwo)
 						{
-							int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
 							stepTwo = true;
 							Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 							Footsteps.clip = FootstepsWood[clipIndex];
@@ -1095,7 +1092,7 @@ public class AIMan : MonoBehaviour
 						{
 							int resetIndex = 0;
 							Animation[] resetAnims = Animations;
-							for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+							for( ; resetIndex < resetAnims.Length; ++resetIndex )
 							{
 								resetAnims[resetIndex]["RunLeather"].normalizedTime = 0;
 							}
@@ -1105,11 +1102,11 @@ public class AIMan : MonoBehaviour
 					}
 					else
 					{
-						if (Mat == amk)
+						if (Mat)
 						{
 							if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 							{
-								int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsMat).Length);
+								int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
 								stepOne = true;
 								Instantiate(sandPrefab, footOne.position, footOne.rotation);
 								Footsteps.clip = FootstepsMat[clipIndex];
@@ -1117,7 +1114,7 @@ public class AIMan : MonoBehaviour
 							}
 							if (!(Animations[0]["RunLeather"].normalizedTime < 0.96f) && !stepTwo)
 							{
-								int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsMat).Length);
+								int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
 								stepTwo = true;
 								Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 								Footsteps.clip = FootstepsMat[clipIndex];
@@ -1127,7 +1124,7 @@ public class AIMan : MonoBehaviour
 							{
 								int resetIndex = 0;
 								Animation[] resetAnims = Animations;
-								for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+								for( ; resetIndex < resetAnims.Length; ++resetIndex )
 								{
 									resetAnims[resetIndex]["RunLeather"].normalizedTime = 0;
 								}
@@ -1137,11 +1134,11 @@ public class AIMan : MonoBehaviour
 						}
 						else
 						{
-							if (Rock == amk)
+							if (Rock)
 							{
 								if (!(Animations[0]["RunLeather"].normalizedTime < 0.46f) && !stepOne)
 								{
-									int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsRock).Length);
+									int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
 									stepOne = true;
 									Instantiate(sandPrefab, footOne.position, footOne.rotation);
 									Footsteps.clip = FootstepsRock[clipIndex];
@@ -1149,7 +1146,7 @@ public class AIMan : MonoBehaviour
 								}
 								if (!(Animations[0]["RunLeather"].normalizedTime < 0.96f) && !stepTwo)
 								{
-									int clipIndex = UnityEngine.Random.Range(0, ((Array)FootstepsRock).Length);
+									int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
 									stepTwo = true;
 									Instantiate(sandPrefab, footTwo.position, footTwo.rotation);
 									Footsteps.clip = FootstepsRock[clipIndex];
@@ -1159,7 +1156,7 @@ public class AIMan : MonoBehaviour
 								{
 									int resetIndex = 0;
 									Animation[] resetAnims = Animations;
-									for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+									for( ; resetIndex < resetAnims.Length; ++resetIndex )
 									{
 										resetAnims[resetIndex]["RunLeather"].normalizedTime = 0;
 									}
@@ -1174,11 +1171,11 @@ public class AIMan : MonoBehaviour
 		}
 		// Each DoubleSlap cycle hits the door twice, at 25% and 75% of the clip. The flags stop a
 		// repeat within a cycle, and the time is rewound to 0 at the end so the clip loops.
-		if (attackingDoor == amk)
+		if (attackingDoor)
 		{
 			int slapIndex = 0;
 			Animation[] slapAnims = Animations;
-			for( ; slapIndex < ((Array)slapAnims).Length; ++slapIndex )
+			for( ; slapIndex < slapAnims.Length; ++slapIndex )
 			{
 				slapAnims[slapIndex].CrossFade("DoubleSlap", 0.2f);
 			}
@@ -1198,7 +1195,7 @@ public class AIMan : MonoBehaviour
 				{
 					int resetIndex = 0;
 					Animation[] resetAnims = Animations;
-					for( ; resetIndex < ((Array)resetAnims).Length; ++resetIndex )
+					for( ; resetIndex < resetAnims.Length; ++resetIndex )
 					{
 						resetAnims[resetIndex]["DoubleSlap"].normalizedTime = 0;
 					}
@@ -1213,7 +1210,7 @@ public class AIMan : MonoBehaviour
 			{
 				int idleIndex = 0;
 				Animation[] idleAnims = Animations;
-				for( ; idleIndex < ((Array)idleAnims).Length; ++idleIndex )
+				for( ; idleIndex < idleAnims.Length; ++idleIndex )
 				{
 					idleAnims[idleIndex].CrossFade("IdleLeather", 0.5f);
 				}
@@ -1231,7 +1228,7 @@ public class AIMan : MonoBehaviour
 					StartCoroutine( ChangeState() );
 					int walkIndex = 0;
 					Animation[] walkAnims = Animations;
-					for( ; walkIndex < ((Array)walkAnims).Length; ++walkIndex )
+					for( ; walkIndex < walkAnims.Length; ++walkIndex )
 					{
 						walkAnims[walkIndex].CrossFade("WalkLeather", 0.3f);
 					}
@@ -1245,7 +1242,7 @@ public class AIMan : MonoBehaviour
 		}
 		// timerchase drains only when canChase is set and no chase is running. Example: after a
 		// chase it gives 15 s in which a fresh sighting restarts the chase directly.
-		if (canChase == amk && !chasing)
+		if (canChase && !chasing)
 		{
 			timerchase -= Time.deltaTime;
 			if (!(timerchase >= 0))
@@ -1254,7 +1251,7 @@ public class AIMan : MonoBehaviour
 				timerchase = 0;
 			}
 		}
-		if (canSeeYou == amk && !chasing && canChase == amk)
+		if (canSeeYou && !chasing && canChase)
 		{
 			if (!attackingDoor)
 			{
@@ -1271,9 +1268,9 @@ public class AIMan : MonoBehaviour
 		// and reapplies the run animation. LoseTimer counts down only while the player is unseen
 		// and refills up to 3 while seen. Example: 2 s without sight loses the creature in the
 		// 2-second cross case.
-		if (chasing == amk)
+		if (chasing)
 		{
-			if (alive == amk)
+			if (alive)
 			{
 				currentState = "Chase";
 				timerchase = 15;
@@ -1283,7 +1280,7 @@ public class AIMan : MonoBehaviour
 				NavMesh.speed = speedy;
 				int runIndex = 0;
 				Animation[] runAnims = Animations;
-				for( ; runIndex < ((Array)runAnims).Length; ++runIndex )
+				for( ; runIndex < runAnims.Length; ++runIndex )
 				{
 					runAnims[runIndex].CrossFade("RunLeather", 0.3f);
 				}
@@ -1314,7 +1311,7 @@ public class AIMan : MonoBehaviour
 				reaching = true;
 				int walkIndex = 0;
 				Animation[] walkAnims = Animations;
-				for( ; walkIndex < ((Array)walkAnims).Length; ++walkIndex )
+				for( ; walkIndex < walkAnims.Length; ++walkIndex )
 				{
 					walkAnims[walkIndex].CrossFade("WalkLeather", 0.6f);
 				}
@@ -1329,7 +1326,7 @@ public class AIMan : MonoBehaviour
 				}
 			}
 		}
-		if (reaching == amk)
+		if (reaching)
 		{
 			// remainingDistance can be Infinity while a path is still being computed. The Infinity
 			// check stops that frame from counting as arrival.
@@ -1346,38 +1343,37 @@ public class AIMan : MonoBehaviour
 				nrVisited++;
 			}
 		}
-		if (random1 == amk)
+		if (rerollPoint)
 		{
-			random1 = false;
-			randomPoint = UnityEngine.Random.Range(0, ((Array)allCheckpoints).Length);
+			rerollPoint = false;
+			randomPoint = UnityEngine.Random.Range(0, allCheckpoints.Length);
 			lookfor = true;
 		}
-		if (state1 == amk)
+		if (restartState)
 		{
-			state1 = false;
+			restartState = false;
 			StartCoroutine( ChangeState() );
 		}
 		Vector3 target = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, player.position.z - transform.position.z);
 		float angle = Vector3.Angle(target, transform.forward);
-		float distance = Vector3.Distance(player.position, transform.position);
-		distFloat = distance;
+		distFloat = Vector3.Distance(player.position, transform.position);
 		// Crouching overrides reaching and chasing every frame. It creeps toward the player while
 		// seen and stands to chase within 15 units, or 27 without canDo. If the player is unseen
 		// beyond 50 units, it gives up and walks to the last position.
-		if (isCrouching == amk)
+		if (isCrouching)
 		{
 			int crouchIndex = 0;
 			Animation[] crouchAnims = Animations;
-			for( ; crouchIndex < ((Array)crouchAnims).Length; ++crouchIndex )
+			for( ; crouchIndex < crouchAnims.Length; ++crouchIndex )
 			{
 				crouchAnims[crouchIndex].CrossFade("Crouch", 0.6f);
 				Footsteps.volume = 0;
 			}
 			reaching = false;
 			chasing = false;
-			if (canSeeYou == amk)
+			if (canSeeYou)
 			{
-				if (canDo == amk)
+				if (canDo)
 				{
 					reaching = false;
 					chasing = false;
@@ -1388,7 +1384,7 @@ public class AIMan : MonoBehaviour
 				{
 					NavMesh.speed = 0;
 				}
-				if (canDo == amk)
+				if (canDo)
 				{
 					if (!(distFloat >= 15))
 					{
@@ -1415,7 +1411,7 @@ public class AIMan : MonoBehaviour
 				}
 				else
 				{
-					if (canDo == amk)
+					if (canDo)
 					{
 						reaching = false;
 						chasing = false;
@@ -1435,7 +1431,7 @@ public class AIMan : MonoBehaviour
 		}
 		// Speed during a chase: 2.1 without canDo, otherwise it ramps by 1 per second up to 7.
 		// Within 0.1 s of a photo it becomes 15.
-		if (chasing == amk)
+		if (chasing)
 		{
 			if (!tookPic)
 			{
@@ -1464,7 +1460,7 @@ public class AIMan : MonoBehaviour
 		{
 			if (!detectlight.isInLight && !detectlight.hasCandle && !detectlight.lightning)
 			{
-				if (crouch.isCrouched == amk)
+				if (crouch.isCrouched)
 				{
 					range = 20;
 				}
@@ -1475,7 +1471,7 @@ public class AIMan : MonoBehaviour
 			}
 			else
 			{
-				if (crouch.isCrouched == amk)
+				if (crouch.isCrouched)
 				{
 					range = 55;
 				}
@@ -1495,12 +1491,12 @@ public class AIMan : MonoBehaviour
 		if (!(angle < -80) && !(angle > 80))
 		{
 			Rayc.LookAt(player);
-			RaycastHit raycast = default(RaycastHit);
+			RaycastHit hit = default(RaycastHit);
 			Debug.DrawRay(Rayc.transform.position, Rayc.transform.forward * actualRange, Color.green);
 			// The ray must reach actualRange and hit a collider tagged Player through myLayerMask.
 			// A wall that myLayerMask does not include is ignored, so the player can be seen
 			// through it.
-			if (Physics.Raycast(Rayc.transform.position, Rayc.transform.forward, out raycast, actualRange, myLayerMask) && raycast.collider.gameObject.tag ==  "Player")
+			if (Physics.Raycast(Rayc.transform.position, Rayc.transform.forward, out hit, actualRange, myLayerMask) && hit.collider.gameObject.tag ==  "Player")
 			{
 				if (!closet.inCloset)
 				{

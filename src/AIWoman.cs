@@ -19,8 +19,8 @@ public class AIWoman : MonoBehaviour
 	public string currentState;
 	public Transform[] allCheckpoints;
 	public string currentPoint;
-	private bool random1;
-	private bool state1;
+	private bool rerollPoint;
+	private bool restartState;
 	public UnityEngine.AI.NavMeshAgent NavMesh;
 	public bool reaching;
 	public bool chasing;
@@ -127,7 +127,7 @@ public class AIWoman : MonoBehaviour
 		// hearMeter is cleared first and rebuilt after 0.1 s from distFloat as it stands at that
 		// moment, not at the time of the step.
 		yield return new WaitForSeconds(0.1f);
-		if (!bool.Parse(this.crouch.isCrouched.ToString()))
+		if (!this.crouch.isCrouched)
 		{
 			// Worked example at distFloat 10: standing adds 6 and crouching adds 12.5. Crouching
 			// gives the larger value here.
@@ -137,14 +137,14 @@ public class AIWoman : MonoBehaviour
 		{
 			this.hearMeter = this.hearMeter + this.distFloat * 1.25f;
 		}
-		if (!bool.Parse(this.chasing.ToString()))
+		if (!this.chasing)
 		{
-			if (!(this.hearMeter >= (float)5))
+			if (!(this.hearMeter >= 5))
 			{
 				this.currentState = "Chase";
 				this.StartCoroutine(this.ChangeState());
 			}
-			else if (!(this.hearMeter >= (float)10))
+			else if (!(this.hearMeter >= 10))
 			{
 				int chance = 0;
 				if (this.Cross.active)
@@ -164,7 +164,7 @@ public class AIWoman : MonoBehaviour
 					this.StartCoroutine(this.ChangeState());
 				}
 			}
-			else if (!(this.hearMeter >= (float)15))
+			else if (!(this.hearMeter >= 15))
 			{
 				int chance = 0;
 				if (this.Cross.active)
@@ -184,10 +184,10 @@ public class AIWoman : MonoBehaviour
 					this.StartCoroutine(this.ChangeState());
 				}
 			}
-			else if (!(this.hearMeter >= (float)26))
+			else if (!(this.hearMeter >= 26))
 			{
 				float chance = UnityEngine.Random.Range(1, 11);
-				if (!(chance <= (float)9))
+				if (!(chance <= 9))
 				{
 					this.currentState = "Explore";
 					this.NavMesh.destination = this.player.position;
@@ -205,15 +205,14 @@ public class AIWoman : MonoBehaviour
 		// After this many checkpoints, Idle sends her to a leave location instead of another
 		// checkpoint.
 		this.nrToVisit = UnityEngine.Random.Range(2, 9);
-		float interv1 = UnityEngine.Random.Range(8, 28);
-		this.timerInhale = interv1;
+		this.timerInhale = UnityEngine.Random.Range(8, 28);
 		this.StartCoroutine(this.ChangeState());
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		// Sound triggers pull her to the noise source unless she is already chasing.
-		if (other.tag == "SoundR" && !bool.Parse(this.chasing.ToString()))
+		if (other.tag == "SoundR" && !this.chasing)
 		{
 			this.currentState = "Explore";
 			this.NavMesh.destination = other.transform.position;
@@ -309,14 +308,14 @@ public class AIWoman : MonoBehaviour
 	{
 		this.lookfor = false;
 		// Any two checkpoints whose names contain "Campfire" count as the same place. Picking one
-		// while standing at another sets random1, which restarts the search on the next Update.
+		// while standing at another sets rerollPoint, which restarts the search on the next Update.
 		if (this.currentPoint.Contains("Campfire") && (this.allCheckpoints[this.randomPoint].name).Contains("Campfire"))
 		{
-			this.random1 = true;
+			this.rerollPoint = true;
 		}
 		else if (this.currentPoint == this.allCheckpoints[this.randomPoint].name)
 		{
-			this.random1 = true;
+			this.rerollPoint = true;
 		}
 		else
 		{
@@ -354,7 +353,7 @@ public class AIWoman : MonoBehaviour
 				yield return new WaitForSeconds(randomWait);
 				this.reaching = true;
 				this.currentState = "Explore";
-				this.state1 = true;
+				this.restartState = true;
 			}
 			else
 			{
@@ -362,8 +361,8 @@ public class AIWoman : MonoBehaviour
 				yield return new WaitForSeconds(randomWait);
 				this.reaching = true;
 				this.currentState = "Explore";
-				this.state1 = true;
-				yield return new WaitForSeconds((float)5);
+				this.restartState = true;
+				yield return new WaitForSeconds(5);
 				this.isLeaving = true;
 			}
 		}
@@ -385,11 +384,11 @@ public class AIWoman : MonoBehaviour
 			// A shorter lose timer with the cross makes her give up sooner when she loses sight.
 			if (this.Cross.active)
 			{
-				this.LoseTimer = (float)2;
+				this.LoseTimer = 2;
 			}
 			else
 			{
-				this.LoseTimer = (float)3;
+				this.LoseTimer = 3;
 			}
 			this.reaching = false;
 			this.chasing = true;
@@ -447,17 +446,15 @@ public class AIWoman : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = default(bool);
-		flag = true;
-		if (this.lookfor == flag)
+		if (this.lookfor)
 		{
 			// Rerolls randomPoint one FixedUpdate at a time until an unvisited checkpoint turns
 			// up. If every entry in Visited is true, this keeps rolling and never hands off.
-			if (this.Visited[this.randomPoint] == flag)
+			if (this.Visited[this.randomPoint])
 			{
 				this.randomPoint = UnityEngine.Random.Range(0, (this.allCheckpoints).Length);
 			}
-			else if (!bool.Parse(this.Visited[this.randomPoint].ToString()))
+			else if (!this.Visited[this.randomPoint])
 			{
 				this.lookfor = false;
 				this.PickRandomPoint();
@@ -467,12 +464,10 @@ public class AIWoman : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = default(bool);
-		flag = true;
 		// She vanishes only when leaving, within 4 units of the goal, more than 50 units from the
 		// player, and with the chase music almost silent. This keeps her from disappearing in view
 		// or mid-chase.
-		if (this.isLeaving == flag && !RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > (float)4) && !(this.distFloat <= (float)50) && !(this.chase.volume > 0.01f))
+		if (this.isLeaving && !RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > 4) && !(this.distFloat <= 50) && !(this.chase.volume > 0.01f))
 		{
 			this.isLeaving = false;
 			this.nrVisited = 0;
@@ -491,7 +486,7 @@ public class AIWoman : MonoBehaviour
 			this.StartCoroutine(this.ChangeState());
 			this.ME.SetActive(false);
 		}
-		if (this.closet.inCloset == flag)
+		if (this.closet.inCloset)
 		{
 			this.rem = 2;
 		}
@@ -501,7 +496,7 @@ public class AIWoman : MonoBehaviour
 		}
 		// Contact kill at under 2 units needs canSeeYou too. killed stops it firing twice before
 		// deactivation takes effect.
-		if (!(this.distFloat >= (float)2) && this.canSeeYou == flag && !bool.Parse(this.killed.ToString()) && this.alive == flag)
+		if (!(this.distFloat >= 2) && this.canSeeYou && !this.killed && this.alive)
 		{
 			this.NavMesh.speed = 0f;
 			this.Kill.KillMe();
@@ -513,7 +508,7 @@ public class AIWoman : MonoBehaviour
 			this.NavMesh.speed = 0f;
 		}
 		// Everything below runs only while she has not killed the player.
-		if (!bool.Parse(this.killed.ToString()))
+		if (!this.killed)
 		{
 			if (this.currentState == "Chase")
 			{
@@ -525,16 +520,16 @@ public class AIWoman : MonoBehaviour
 				{
 					// Chase music fades in over about 1.2 s up to 0.4 (0.4 × 3 s) and fades out at
 					// 1/20 per second, so from 0.4 it takes about 8 s.
-					this.chase.volume = this.chase.volume + Time.deltaTime / (float)3;
+					this.chase.volume = this.chase.volume + Time.deltaTime / 3;
 				}
 			}
-			else if (!(this.chase.volume <= (float)0))
+			else if (!(this.chase.volume <= 0))
 			{
-				this.chase.volume = this.chase.volume - Time.deltaTime / (float)20;
+				this.chase.volume = this.chase.volume - Time.deltaTime / 20;
 			}
 			// Sitting or an active cross shrinks sight by a third, so range 30 becomes 20 and
 			// range 75 becomes 50.
-			if (this.sitDown.isSitting == flag)
+			if (this.sitDown.isSitting)
 			{
 				this.actualRange = this.range / 1.5f;
 			}
@@ -549,11 +544,11 @@ public class AIWoman : MonoBehaviour
 			// Distance bands feed Health: under 7 units enemytake is 4, under 18 it is 2,
 			// otherwise 0. Within 7 units, noise flagged on the raycast also sends her to the
 			// player's position.
-			if (!(this.distFloat >= (float)7))
+			if (!(this.distFloat >= 7))
 			{
 				this.Healt.enemyClose = true;
 				this.Healt.enemytake = 4;
-				if (this.raycast.makesNoise == flag)
+				if (this.raycast.makesNoise)
 				{
 					this.raycast.makesNoise = false;
 					this.currentState = "Explore";
@@ -561,7 +556,7 @@ public class AIWoman : MonoBehaviour
 					this.StartCoroutine(this.ChangeState());
 				}
 			}
-			else if (!(this.distFloat >= (float)18))
+			else if (!(this.distFloat >= 18))
 			{
 				this.Healt.enemyClose = true;
 				this.Healt.enemytake = 2;
@@ -575,67 +570,66 @@ public class AIWoman : MonoBehaviour
 			// 0.4 under 15. It moves 0.1 per second toward the target. The paired up/down checks
 			// can flicker around the target by one step. Exact distances of 15, 20 and 30 fall in
 			// no band and hold the volume.
-			if (!(this.distFloat <= (float)30))
+			if (!(this.distFloat <= 30))
 			{
-				if (!(this.BassRumble.volume <= (float)0))
+				if (!(this.BassRumble.volume <= 0))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 				if (!(this.BassRumble.volume <= 0.1f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 			}
-			else if (!(this.distFloat <= (float)20) && !(this.distFloat >= (float)30))
+			else if (!(this.distFloat <= 20) && !(this.distFloat >= 30))
 			{
 				if (!(this.BassRumble.volume >= 0.1f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / 10;
 				}
 				if (!(this.BassRumble.volume <= 0.1f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 			}
-			else if (!(this.distFloat <= (float)15) && !(this.distFloat >= (float)20))
+			else if (!(this.distFloat <= 15) && !(this.distFloat >= 20))
 			{
 				if (!(this.BassRumble.volume >= 0.25f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / 10;
 				}
 				if (!(this.BassRumble.volume <= 0.25f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 			}
-			else if (!(this.distFloat >= (float)15))
+			else if (!(this.distFloat >= 15))
 			{
 				if (!(this.BassRumble.volume >= 0.4f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume + Time.deltaTime / 10;
 				}
 				if (!(this.BassRumble.volume <= 0.4f))
 				{
-					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / (float)10;
+					this.BassRumble.volume = this.BassRumble.volume - Time.deltaTime / 10;
 				}
 			}
 			// Inhale sounds play every 8..27 s outside a chase. The timer counts down only while
 			// canInhale is false.
 			if (this.currentState == "Spot" || this.currentState != "Chase")
 			{
-				if (this.canInhale == flag)
+				if (this.canInhale)
 				{
 					this.canInhale = false;
-					int numb1 = UnityEngine.Random.Range(0, (this.Inhale).Length);
-					this.InhaleS.clip = this.Inhale[numb1];
+					int clipIndex = UnityEngine.Random.Range(0, (this.Inhale).Length);
+					this.InhaleS.clip = this.Inhale[clipIndex];
 					this.InhaleS.Play();
-					float interv1 = UnityEngine.Random.Range(8, 28);
-					this.timerInhale = interv1;
+					this.timerInhale = UnityEngine.Random.Range(8, 28);
 				}
 				if (!this.canInhale)
 				{
 					this.timerInhale -= Time.deltaTime;
-					if (!(this.timerInhale >= (float)0))
+					if (!(this.timerInhale >= 0))
 					{
 						this.canInhale = true;
 					}
@@ -651,34 +645,33 @@ public class AIWoman : MonoBehaviour
 					anims[i].CrossFade("WalkFemale", 1f);
 					i++;
 				}
-				bool flag1 = default(bool);
-				flag1 = this.Grass;
-				if (!bool.Parse(flag1.ToString()))
+				bool softGround = this.Grass;
+				if (!softGround)
 				{
-					flag1 = this.Road;
+					softGround = this.Road;
 				}
 				// Grass and Road share the grass clips. Wood2 shares the wood clips, and
 				// FootstepsWood2 is not used here. With no surface flag set there are no steps.
-				if (flag1 == flag)
+				if (softGround)
 				{
 					// Footstep 1 fires at 30% of the walk cycle and footstep 2 at 80%. The stepOne
 					// and stepTwo latches stop repeats until the cycle hits 1 and is rewound by
 					// hand on every Animation.
-					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
+					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 					{
-						int numb2 = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
+						int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
 						this.stepOne = true;
 						// The same sandPrefab is spawned under the foot on every surface.
 						UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-						this.Footsteps.clip = this.FootstepsGrass[numb2];
+						this.Footsteps.clip = this.FootstepsGrass[clipIndex];
 						this.Footsteps.Play();
 					}
-					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !bool.Parse(this.stepTwo.ToString()))
+					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 					{
-						int numb3 = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
+						int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsGrass).Length);
 						this.stepTwo = true;
 						UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-						this.Footsteps.clip = this.FootstepsGrass[numb3];
+						this.Footsteps.clip = this.FootstepsGrass[clipIndex];
 						this.Footsteps.Play();
 					}
 					if (!(this.Animations[0]["WalkFemale"].normalizedTime < 1f))
@@ -697,28 +690,27 @@ public class AIWoman : MonoBehaviour
 				}
 				else
 				{
-					bool flag2 = default(bool);
-					flag2 = this.Wood;
-					if (!bool.Parse(flag2.ToString()))
+					bool woodGround = this.Wood;
+					if (!woodGround)
 					{
-						flag2 = this.Wood2;
+						woodGround = this.Wood2;
 					}
-					if (flag2 == flag)
+					if (woodGround)
 					{
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
-							int numb4 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsWood[numb4];
+							this.Footsteps.clip = this.FootstepsWood[clipIndex];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
-							int numb5 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsWood[numb5];
+							this.Footsteps.clip = this.FootstepsWood[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 1f))
@@ -735,22 +727,22 @@ public class AIWoman : MonoBehaviour
 							this.stepTwo = false;
 						}
 					}
-					else if (this.Mat == flag)
+					else if (this.Mat)
 					{
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
-							int numb6 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsMat[numb6];
+							this.Footsteps.clip = this.FootstepsMat[clipIndex];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
-							int numb7 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsMat[numb7];
+							this.Footsteps.clip = this.FootstepsMat[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 1f))
@@ -767,22 +759,22 @@ public class AIWoman : MonoBehaviour
 							this.stepTwo = false;
 						}
 					}
-					else if (this.Rock == flag)
+					else if (this.Rock)
 					{
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.3f) && !this.stepOne)
 						{
-							int numb8 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsRock[numb8];
+							this.Footsteps.clip = this.FootstepsRock[clipIndex];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 0.8f) && !this.stepTwo)
 						{
-							int numb9 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsRock[numb9];
+							this.Footsteps.clip = this.FootstepsRock[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["WalkFemale"].normalizedTime < 1f))
@@ -801,32 +793,31 @@ public class AIWoman : MonoBehaviour
 					}
 				}
 			}
-			else if (this.currentState == "Chase" || this.chasing == flag)
+			else if (this.currentState == "Chase" || this.chasing)
 			{
-				bool flag3 = default(bool);
-				flag3 = this.Grass;
-				if (!bool.Parse(flag3.ToString()))
+				bool softGroundRun = this.Grass;
+				if (!softGroundRun)
 				{
-					flag3 = this.Road;
+					softGroundRun = this.Road;
 				}
-				if (flag3 == flag)
+				if (softGroundRun)
 				{
 					// Run steps fire at 46% and 95% on grass, and at 46% and 96% on other
 					// surfaces, of the RunFemale cycle.
-					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
+					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 					{
-						int numb10 = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
+						int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
 						this.stepOne = true;
 						UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-						this.Footsteps.clip = this.FootstepsGrassRun[numb10];
+						this.Footsteps.clip = this.FootstepsGrassRun[clipIndex];
 						this.Footsteps.Play();
 					}
-					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.95f) && !bool.Parse(this.stepTwo.ToString()))
+					if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.95f) && !this.stepTwo)
 					{
-						int numb11 = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
+						int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsGrassRun).Length);
 						this.stepTwo = true;
 						UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-						this.Footsteps.clip = this.FootstepsGrassRun[numb11];
+						this.Footsteps.clip = this.FootstepsGrassRun[clipIndex];
 						this.Footsteps.Play();
 					}
 					if (!(this.Animations[0]["RunFemale"].normalizedTime < 1f))
@@ -845,28 +836,27 @@ public class AIWoman : MonoBehaviour
 				}
 				else
 				{
-					bool flag4 = default(bool);
-					flag4 = this.Wood;
-					if (!bool.Parse(flag4.ToString()))
+					bool woodGroundRun = this.Wood;
+					if (!woodGroundRun)
 					{
-						flag4 = this.Wood2;
+						woodGroundRun = this.Wood2;
 					}
-					if (flag4 == flag)
+					if (woodGroundRun)
 					{
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
-							int numb12 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsWood[numb12];
+							this.Footsteps.clip = this.FootstepsWood[clipIndex];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
-							int numb13 = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsWood).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsWood[numb13];
+							this.Footsteps.clip = this.FootstepsWood[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 1f))
@@ -883,22 +873,22 @@ public class AIWoman : MonoBehaviour
 							this.stepTwo = false;
 						}
 					}
-					else if (this.Mat == flag)
+					else if (this.Mat)
 					{
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
-							int numb14 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsMat[numb14];
+							this.Footsteps.clip = this.FootstepsMat[clipIndex];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
-							int numb15 = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsMat).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsMat[numb15];
+							this.Footsteps.clip = this.FootstepsMat[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 1f))
@@ -915,22 +905,22 @@ public class AIWoman : MonoBehaviour
 							this.stepTwo = false;
 						}
 					}
-					else if (this.Rock == flag)
+					else if (this.Rock)
 					{
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !bool.Parse(this.stepOne.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.46f) && !this.stepOne)
 						{
-							int numb16 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepOne = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footOne.transform.position, this.footOne.transform.rotation);
-							this.Footsteps.clip = this.FootstepsRock[numb16];
+							this.Footsteps.clip = this.FootstepsRock[clipIndex];
 							this.Footsteps.Play();
 						}
-						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !bool.Parse(this.stepTwo.ToString()))
+						if (!(this.Animations[0]["RunFemale"].normalizedTime < 0.96f) && !this.stepTwo)
 						{
-							int numb17 = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
+							int clipIndex = UnityEngine.Random.Range(0, (this.FootstepsRock).Length);
 							this.stepTwo = true;
 							UnityEngine.Object.Instantiate(this.sandPrefab, this.footTwo.transform.position, this.footTwo.transform.rotation);
-							this.Footsteps.clip = this.FootstepsRock[numb17];
+							this.Footsteps.clip = this.FootstepsRock[clipIndex];
 							this.Footsteps.Play();
 						}
 						if (!(this.Animations[0]["RunFemale"].normalizedTime < 1f))
@@ -949,7 +939,7 @@ public class AIWoman : MonoBehaviour
 					}
 				}
 			}
-			if (this.attackingDoor == flag)
+			if (this.attackingDoor)
 			{
 				int i = 0;
 				Animation[] anims = this.Animations;
@@ -963,7 +953,7 @@ public class AIWoman : MonoBehaviour
 				{
 					// One DoorHitB per scratch cycle, at 25% of the clip. DoorGotHit resets when
 					// the clip is rewound.
-					if (!(this.Animations[0]["ScratchFemale"].normalizedTime <= 0.25f) && !bool.Parse(this.DoorGotHit.ToString()))
+					if (!(this.Animations[0]["ScratchFemale"].normalizedTime <= 0.25f) && !this.DoorGotHit)
 					{
 						this.DoorGotHit = true;
 						this.door.DoorHitB();
@@ -1000,7 +990,7 @@ public class AIWoman : MonoBehaviour
 				// into the house if the player is unseen, otherwise into a chase.
 				if (!(this.door.health >= -1000))
 				{
-					if (!bool.Parse(this.canSeeYou.ToString()))
+					if (!this.canSeeYou)
 					{
 						this.attackingDoor = false;
 						this.reaching = true;
@@ -1025,18 +1015,18 @@ public class AIWoman : MonoBehaviour
 			}
 			// After a Spot, canChase lasts while timerchase runs. Each chasing frame resets it to
 			// 15 s, so a chase may restart for 15 s after one ends.
-			if (this.canChase == flag && !bool.Parse(this.chasing.ToString()))
+			if (this.canChase && !this.chasing)
 			{
 				this.timerchase -= Time.deltaTime;
-				if (!(this.timerchase >= (float)0))
+				if (!(this.timerchase >= 0))
 				{
 					this.canChase = false;
-					this.timerchase = (float)0;
+					this.timerchase = 0;
 				}
 			}
-			if (this.canSeeYou == flag && !bool.Parse(this.chasing.ToString()) && this.canChase == flag)
+			if (this.canSeeYou && !this.chasing && this.canChase)
 			{
-				if (!bool.Parse(this.attackingDoor.ToString()))
+				if (!this.attackingDoor)
 				{
 					this.currentState = "Chase";
 					this.StartCoroutine(this.ChangeState());
@@ -1050,12 +1040,12 @@ public class AIWoman : MonoBehaviour
 			// Chasing re-targets the player each frame at speed 3.75. While unseen, LoseTimer (2 s
 			// with the cross, else 3 s) runs down to 0 and she switches to Looking. While seen, it
 			// climbs back toward 3.
-			if (this.chasing == flag)
+			if (this.chasing)
 			{
-				if (this.alive == flag)
+				if (this.alive)
 				{
 					this.currentState = "Chase";
-					this.timerchase = (float)15;
+					this.timerchase = 15;
 					this.Healt.isChased = true;
 					this.reaching = false;
 					this.NavMesh.destination = this.player.position;
@@ -1068,18 +1058,18 @@ public class AIWoman : MonoBehaviour
 						anims[i].CrossFade("RunFemale", 0.6f);
 						i++;
 					}
-					if (!bool.Parse(this.canSeeYou.ToString()))
+					if (!this.canSeeYou)
 					{
 						this.LoseTimer -= Time.deltaTime;
-						if (!(this.LoseTimer >= (float)0))
+						if (!(this.LoseTimer >= 0))
 						{
 							this.chasing = false;
-							this.LoseTimer = (float)3;
+							this.LoseTimer = 3;
 							this.currentState = "Looking";
 							this.StartCoroutine(this.ChangeState());
 						}
 					}
-					else if (!(this.LoseTimer >= (float)3))
+					else if (!(this.LoseTimer >= 3))
 					{
 						this.LoseTimer += Time.deltaTime;
 					}
@@ -1099,7 +1089,7 @@ public class AIWoman : MonoBehaviour
 						i++;
 					}
 					this.NavMesh.speed = 1.1f;
-					if (!RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > (float)4))
+					if (!RuntimeServices.EqualityOperator(this.distB, UnityRuntimeServices.GetProperty(typeof(Mathf), "Infinity")) && !(this.NavMesh.remainingDistance > 4))
 					{
 						this.currentState = "Idle";
 						this.StartCoroutine(this.ChangeState());
@@ -1109,7 +1099,7 @@ public class AIWoman : MonoBehaviour
 					}
 				}
 			}
-			if (this.reaching == flag)
+			if (this.reaching)
 			{
 				this.distB = this.NavMesh.remainingDistance;
 				// rem is the arrival tolerance. It is 2 while the player is in the closet and 0
@@ -1127,63 +1117,62 @@ public class AIWoman : MonoBehaviour
 			{
 				this.NavMesh.speed = 0f;
 			}
-			// random1 and state1 defer work to the next Update. PickRandomPoint and the Idle
-			// coroutine set them instead of acting directly.
-			if (this.random1 == flag)
+			// rerollPoint and restartState defer work to the next Update. PickRandomPoint and the
+			// Idle coroutine set them instead of acting directly.
+			if (this.rerollPoint)
 			{
-				this.random1 = false;
+				this.rerollPoint = false;
 				this.randomPoint = UnityEngine.Random.Range(0, (this.allCheckpoints).Length);
 				this.lookfor = true;
 			}
-			if (this.state1 == flag)
+			if (this.restartState)
 			{
-				this.state1 = false;
+				this.restartState = false;
 				this.StartCoroutine(this.ChangeState());
 			}
 			Vector3 to = this.player.position - this.transform.position;
-			float nconv = Vector3.Angle(to, this.transform.forward);
-			float distConv = Vector3.Distance(this.player.position, this.transform.position);
-			this.distFloat = distConv;
+			float angle = Vector3.Angle(to, this.transform.forward);
+			this.distFloat = Vector3.Distance(this.player.position, this.transform.position);
 			// The range is worked out here after the sight test has already used actualRange,
 			// which was set earlier this frame. Changes reach the raycast one frame late.
 			if (!this.flash.enabled)
 			{
 				// Range table. In the dark it is 12 crouched and 30 standing. In light, candle or
 				// lightning it is 45 crouched and 75 standing. With the flash on it is always 75.
-				if (!bool.Parse(this.detectlight.isInLight.ToString()) && !this.detectlight.hasCandle && !this.detectlight.lightning)
+				if (!this.detectlight.isInLight && !this.detectlight.hasCandle && !this.detectlight.lightning)
 				{
-					if (this.crouch.isCrouched == flag)
+					if (this.crouch.isCrouched)
 					{
-						this.range = (float)12;
+						this.range = 12;
 					}
 					else
 					{
-						this.range = (float)30;
+						this.range = 30;
 					}
 				}
-				else if (this.crouch.isCrouched == flag)
+				else if (this.crouch.isCrouched)
 				{
-					this.range = (float)45;
+					this.range = 45;
 				}
 				else
 				{
-					this.range = (float)75;
+					this.range = 75;
 				}
 			}
 			else
 			{
-				this.range = (float)75;
+				this.range = 75;
 			}
 			// The player counts as seen only inside ±80 degrees of her forward vector.
 			// Vector3.Angle returns 0..180, so the negative bound never applies.
-			if (!(nconv < (float)(-80) || nconv > (float)80))
+			if (!(angle < -80 || angle > 80))
 			{
 				this.Rayc.LookAt(this.player);
 				RaycastHit hitInfo = default (RaycastHit);
 				Debug.DrawRay(this.Rayc.transform.position, this.Rayc.transform.forward * this.actualRange, Color.green);
 				// Sight needs both a hit within actualRange on the layer mask and a first collider
 				// tagged "Player". Any wall or prop in between blocks sight.
-				if (Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hitInfo, this.actualRange, (int) this.myLayerMask) && hitInfo.collider.gameObject.tag == "Player")
+				if (Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hitInfo, this.actualRange, this.myLayerMask) && hitInfo.collider.gameObject.tag == "Player")
 				{
 					// A player in the closet is never seen, even when the ray reaches them.
 					if (!this.closet.inCloset)

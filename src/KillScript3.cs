@@ -85,15 +85,13 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 	{
 		// Duplicates the six-second wait at the end of KillMe; both set getOut and play AppearText
 		// at about the same moment.
-		yield return new UnityEngine.WaitForSeconds((float)6);
+		yield return new UnityEngine.WaitForSeconds(6);
 		Anim.Play("AppearText");
 		getOut = true;
 	}
 
 	public virtual System.Collections.IEnumerator KillMe()
 	{
-		// Comparisons against z are plain bool tests; z is always true.
-		bool z = true;
 		Ouij.Dead1();
 		Menu.work = false;
 		inv.killed = true;
@@ -108,7 +106,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 		cameraAnim.CrossFade("IdleCamera1", 0.3f);
 		// A seated player is stood up and the sit-down script disabled, so it cannot override the
 		// death camera.
-		if (sitdown.isSitting == z)
+		if (sitdown.isSitting)
 		{
 			sitdown.sitDown = false;
 			sitdown.trn = false;
@@ -117,17 +115,16 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 			sitdown.handBack.CrossFade("handtakeback", 0.1f);
 			sitdown.enabled = false;
 		}
-		if (crouch.isCrouched == z)
+		if (crouch.isCrouched)
 		{
 			crouch.Crouch();
 		}
-		int a = 0;
+		int index = 0;
 		// Destroys every listed canvas; an empty array destroys nothing.
-		UnityEngine.GameObject[] x = canvass;
-		for (int y = x.Length; a < y; a++)
+		UnityEngine.GameObject[] canvases = canvass;
+		for (int length = canvases.Length; index < length; index++)
 		{
-			UnityEngine.GameObject gameObject = x[a];
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(canvases[index]);
 		}
 		// Looks up the component by name string, so a rename of FirstPersonController gives null
 		// and the cast line throws.
@@ -136,7 +133,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 		cameraM.enabled = false;
 		cha1.enabled = false;
 		// The slot bar is only hidden when a countdown is running; items are always hidden.
-		if (switch1.countdown == z)
+		if (switch1.countdown)
 		{
 			slots.Play("SlotDisappear");
 		}
@@ -144,7 +141,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 		switch1.enabled = false;
 		work = true;
 		// Leave input is accepted only after six seconds, once getOut is set.
-		yield return new UnityEngine.WaitForSeconds((float)6);
+		yield return new UnityEngine.WaitForSeconds(6);
 		getOut = true;
 		Anim.Play("AppearText");
 	}
@@ -158,8 +155,7 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool cc = true;
-		if (getOut == cc)
+		if (getOut)
 		{
 			if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 			{
@@ -176,39 +172,36 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 				StartCoroutine(Leavv());
 			}
 		}
-		if (aud == cc && !(UnityEngine.AudioListener.volume <= (float)0))
+		if (aud && !(UnityEngine.AudioListener.volume <= 0))
 		{
 			// Volume drops by 1/8 per second, so full volume reaches 0 in about 8 s; it may
 			// overshoot slightly below 0 on the last frame.
-			UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / (float)8;
+			UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / 8;
 		}
-		UnityEngine.Animation uaa;
-		UnityEngine.Animation uab;
-		if (xd == cc)
+		if (xd)
 		{
-			int a = 0;
-			UnityEngine.Animation[] x = animations;
-			for (int y = x.Length; a < y; a++)
+			int index = 0;
+			UnityEngine.Animation[] anims = animations;
+			for (int length = anims.Length; index < length; index++)
 			{
-				uaa = x[a];
-				uaa.CrossFade(PlayAnim1, 0.5f);
-				uab = uaa;
-				uab[PlayAnim1].speed = (float)1;
+				UnityEngine.Animation animation = anims[index];
+				animation.CrossFade(PlayAnim1, 0.5f);
+				animation[PlayAnim1].speed = 1;
 			}
 		}
-		if (adjust == cc)
+		if (adjust)
 		{
 			// Slerp with a factor of deltaTime*3 eases toward adjustT rather than reaching it in
 			// fixed time; at 60 fps each frame closes about 5% of the gap.
-			FPSControl.transform.rotation = UnityEngine.Quaternion.Slerp(FPSControl.transform.rotation, adjustT.rotation, UnityEngine.Time.deltaTime * (float)3);
-			mainCam.transform.rotation = UnityEngine.Quaternion.Slerp(mainCam.transform.rotation, adjustT.rotation, UnityEngine.Time.deltaTime * (float)3);
+			FPSControl.transform.rotation = UnityEngine.Quaternion.Slerp(FPSControl.transform.rotation, adjustT.rotation, UnityEngine.Time.deltaTime * 3);
+			mainCam.transform.rotation = UnityEngine.Quaternion.Slerp(mainCam.transform.rotation, adjustT.rotation, UnityEngine.Time.deltaTime * 3);
 			// Position is left alone while Ouij reports isInside, and only rotation is adjusted.
 			if (!Ouij.isInside)
 			{
-				FPSControl.transform.position = UnityEngine.Vector3.Lerp(FPSControl.transform.position, adjustT.position, UnityEngine.Time.deltaTime * (float)3);
+				FPSControl.transform.position = UnityEngine.Vector3.Lerp(FPSControl.transform.position, adjustT.position, UnityEngine.Time.deltaTime * 3);
 			}
 		}
-		if (work == cc)
+		if (work)
 		{
 			// Waits for the first animation only; the others are assumed to finish with it. The
 			// array must not be empty.
@@ -217,11 +210,11 @@ public class KillScript3 : UnityEngine.MonoBehaviour
 				return;
 			}
 			work = false;
-			int z = 0;
-			UnityEngine.Animation[] @as = animations;
-			for (int by = @as.Length; z < by; z++)
+			int index = 0;
+			UnityEngine.Animation[] anims = animations;
+			for (int length = anims.Length; index < length; index++)
 			{
-				UnityEngine.Animation animation = @as[z];
+				UnityEngine.Animation animation = anims[index];
 				animation.CrossFade(PlayAnim2, 0.6f);
 			}
 		}

@@ -93,8 +93,7 @@ public class MonsterGirlAI : MonoBehaviour
 				Step.clip = randomSteps[stepIndex];
 				Step.Play();
 				// Int overload: 16 to 19 after a close-range trigger, otherwise 9 to 15.
-				float speed = UnityEngine.Random.Range(speedfl, speedfl1);
-				navMesh.speed = speed;
+				navMesh.speed = UnityEngine.Random.Range(speedfl, speedfl1);
 				foreach (AnimationState state in animation1)
 				{
 					state.speed = 1.75f;
@@ -121,14 +120,12 @@ public class MonsterGirlAI : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
-		var i = Vector3.Distance(player.position, transform.position);
-		distFloat = i;
+		distFloat = Vector3.Distance(player.position, transform.position);
 		// Inside 8 units a fast step takes the place of the current one, and oneStep lets only one
 		// start until it ends.
 		if (!(distFloat >= 8))
 		{
-			if (!amb.isIn && !oneStep && canJump == flag)
+			if (!amb.isIn && !oneStep && canJump)
 			{
 				speedfl = 16;
 				speedfl1 = 20;
@@ -149,7 +146,7 @@ public class MonsterGirlAI : MonoBehaviour
 			canDo = false;
 		}
 		navMesh.destination = player.position;
-		if (stepBool == flag)
+		if (stepBool)
 		{
 			stepBool = false;
 			oneStep = false;

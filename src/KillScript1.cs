@@ -5,10 +5,11 @@ using UnityEngine;
 using UnityScript.Lang;
 
 /// <summary>
-/// Death sequence played through the LookDie camera animation.
+/// Neck-bite death sequence, the same as KillScript but with a fixed camera animation and PlayAnim1
+/// held until xd is cleared.
 /// </summary>
 [Serializable]
-public class KillScript2 : MonoBehaviour
+public class KillScript1 : MonoBehaviour
 {
   public Animation[] animations;
   public string PlayAnim1;
@@ -35,23 +36,24 @@ public class KillScript2 : MonoBehaviour
   public bool aud;
   public bool xd;
   public Ouija Ouij;
-  public Animation Anim;
   public bool getOut;
+  public Animation Anim;
   public Inventory inv;
   public PauseMenu Menu;
   public GameObject object1;
 
   /// <summary>
-  /// The sound fade starts, the adjustment stops and PlayAnim1 is released all together, 1.35
-  /// seconds in.
+  /// The adjustment stops and the sound fades 2.05 seconds in; PlayAnim1 is held for 0.6 seconds
+  /// more.
   /// </summary>
   public virtual IEnumerator KillDrop()
   {
     yield return new WaitForSeconds(0.05f);
-    this.cameraAnim.Play("LookDie");
-    yield return new WaitForSeconds(1.3f);
+    this.cameraAnim.Play("NeckBite1");
+    yield return new WaitForSeconds(2f);
     this.adjust = false;
     this.aud = true;
+    yield return new WaitForSeconds(0.6f);
     this.xd = false;
   }
 
@@ -70,13 +72,11 @@ public class KillScript2 : MonoBehaviour
   }
 
   /// <summary>
-  /// KillMe is a coroutine here, so it only runs when it is started with StartCoroutine. It also
-  /// waits 6 seconds itself after starting WaitShow, so the text and getOut are set twice at about
-  /// the same moment.
+  /// Same order as KillScript.KillMe: coroutines first, then the player is frozen and the interface
+  /// torn down.
   /// </summary>
-  public virtual IEnumerator KillMe()
+  public virtual void KillMe()
   {
-    bool isTrue = true;
     this.Ouij.Dead1();
     this.Menu.work = false;
     this.inv.killed = true;
@@ -84,13 +84,13 @@ public class KillScript2 : MonoBehaviour
     this.StartCoroutine(this.WaitShow());
     this.death1.Play();
     this.StartCoroutine(this.KillDrop());
-    // Holds PlayAnim1 each frame until KillDrop clears xd.
+    // While xd is true, Update crossfades PlayAnim1 again every frame at normal speed.
     this.xd = true;
     this.disableCam.enabled = true;
     this.adjust = true;
     this.switch1.isZooming = false;
     this.cameraAnim.CrossFade("IdleCamera1", 0.3f);
-    if (this.sitdown.isSitting == isTrue)
+    if (this.sitdown.isSitting)
     {
       this.sitdown.sitDown = false;
       this.sitdown.trn = false;
@@ -99,8 +99,8 @@ public class KillScript2 : MonoBehaviour
       this.sitdown.handBack.CrossFade("handtakeback", 0.1f);
       this.sitdown.enabled = false;
     }
-    // The player is stood up before the interface is destroyed.
-    if (this.crouch.isCrouched == isTrue)
+    // Standing up happens before the canvases are destroyed here, unlike in KillScript.
+    if (this.crouch.isCrouched)
       this.crouch.Crouch();
     int index = 0;
     GameObject[] canvass = this.canvass;
@@ -110,39 +110,37 @@ public class KillScript2 : MonoBehaviour
     RuntimeServices.SetProperty(this.FPSComp, "enabled", false);
     this.cameraM.enabled = false;
     this.cha1.enabled = false;
-    if (this.switch1.countdown == isTrue)
+    if (this.switch1.countdown)
       this.slots.Play("SlotDisappear");
     this.items.Play("HideItemsAll");
     this.switch1.enabled = false;
-    // Update switches to PlayAnim2 once the first animation has stopped.
+    // Update waits for the first animation to stop before switching to PlayAnim2.
     this.work = true;
-    yield return new WaitForSeconds(6f);
-    this.getOut = true;
-    this.Anim.Play("AppearText");
   }
 
   public virtual void Update()
   {
-    bool isTrue = true;
-    // Clearing getOut stops the menu load from starting twice.
-    if (this.getOut == isTrue)
+    // Escape or the button's Click flag starts the scene change once, because getOut is cleared.
+    if (this.getOut)
     {
       if (Input.GetKeyDown(KeyCode.Escape))
       {
         this.getOut = false;
         this.StartCoroutine(this.Leavv());
       }
-      else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.object1.GetComponent("ifPressed"), "Click"), true))
+      if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.object1.GetComponent("ifPressed"), "Click"), true))
       {
         RuntimeServices.SetProperty(this.object1.GetComponent("ifPressed"), "Click", false);
         this.getOut = false;
         this.StartCoroutine(this.Leavv());
       }
     }
-    // The global volume drops by one eighth per second, about 8 seconds from full to silent.
-    if (this.aud == isTrue && !(AudioListener.volume <= 0f))
+    // The global volume fades by one eighth per second until it reaches zero.
+    if (this.aud && !(AudioListener.volume <= 0f))
       AudioListener.volume -= Time.deltaTime / 8f;
-    if (this.xd == isTrue)
+    // The crossfade is repeated every frame so that PlayAnim1 stays the target until KillDrop
+    // clears xd.
+    if (this.xd)
     {
       int index = 0;
       Animation[] animations = this.animations;
@@ -152,18 +150,18 @@ public class KillScript2 : MonoBehaviour
         animations[index][this.PlayAnim1].speed = 1f;
       }
     }
-    // Turns the player toward adjustT until KillDrop clears adjust; the body only moves when the
-    // player is outside.
-    if (this.adjust == isTrue)
+    if (this.adjust)
     {
+      // Turns the player and camera toward adjustT; the body only moves when the player is
+      // outside.
       this.FPSControl.transform.rotation = Quaternion.Slerp(this.FPSControl.transform.rotation, this.adjustT.rotation, Time.deltaTime * 3f);
       this.mainCam.transform.rotation = Quaternion.Slerp(this.mainCam.transform.rotation, this.adjustT.rotation, Time.deltaTime * 3f);
       if (!this.Ouij.isInside)
         this.FPSControl.transform.position = Vector3.Lerp(this.FPSControl.transform.position, this.adjustT.position, Time.deltaTime * 3f);
     }
-    if (this.work != isTrue)
+    if (!this.work)
       return;
-    // The first entry in animations decides when all of them move on to PlayAnim2.
+    // Only the first animation decides when PlayAnim2 begins.
     if (this.animations[0].isPlaying)
       return;
     this.work = false;
