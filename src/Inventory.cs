@@ -519,15 +519,15 @@ public class Inventory : MonoBehaviour
         InvObj.SetActive(false);
         if (!camera1)
         {
-            ((UnityEngine.UI.Text)camera1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)camera1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)camera1desc[0]).fontSize = 19;
+            camera1desc[0].text = "You don't have this item.";
+            camera1desc[1].enabled = false;
+            camera1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)camera1image).color = new Color32(10, 10, 10, 200);
-            ((UnityEngine.UI.Graphic)camera1imageB).color = new Color32(10, 10, 10, 150);
+            camera1image.color = new Color32(10, 10, 10, 200);
+            camera1imageB.color = new Color32(10, 10, 10, 150);
 
-            ((UnityEngine.Behaviour)camera1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
-            ((UnityEngine.Behaviour)camera1imageB.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            camera1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
+            camera1imageB.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             camera1ask.SetActive(false);
         }
         else
@@ -540,21 +540,21 @@ public class Inventory : MonoBehaviour
         }
         if (!eyes1)
         {
-            ((UnityEngine.UI.Text)eyes1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)eyes1desc).fontSize = 19;
+            eyes1desc.text = "You don't have this item.";
+            eyes1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)eyes1image).color = new Color32(10, 10, 10, 200);
+            eyes1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)eyes1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            eyes1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
         }
         if (!videocamera1)
         {
-            ((UnityEngine.UI.Text)videocamera1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)videocamera1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)videocamera1desc[0]).fontSize = 19;
+            videocamera1desc[0].text = "You don't have this item.";
+            videocamera1desc[1].enabled = false;
+            videocamera1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)videocamera1image).color = new Color32(10, 10, 10, 200);
-            ((UnityEngine.UI.Graphic)videocamera1imageB).color = new Color32(10, 10, 10, 150);
+            videocamera1image.color = new Color32(10, 10, 10, 200);
+            videocamera1imageB.color = new Color32(10, 10, 10, 150);
 
             videocamera1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             videocamera1imageB.GetComponent<UnityEngine.UI.Shadow >().enabled = false;
@@ -566,41 +566,41 @@ public class Inventory : MonoBehaviour
         }
         if (!gopro1)
         {
-            ((UnityEngine.UI.Text)gopro1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)gopro1desc).fontSize = 19;
+            gopro1desc.text = "You don't have this item.";
+            gopro1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)gopro1image).color = new Color32(10, 10, 10, 200);
+            gopro1image.color = new Color32(10, 10, 10, 200);
 
             gopro1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             gopro1ask.SetActive(false);
         }
         if (!statue1)
         {
-            ((UnityEngine.UI.Text)statue1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)statue1desc).fontSize = 19;
+            statue1desc.text = "You don't have this item.";
+            statue1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)statue1image).color = new Color32(10, 10, 10, 200);
+            statue1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)statue1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            statue1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
         }
         if (!statue2)
         {
-            ((UnityEngine.UI.Text)statue2desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)statue2desc).fontSize = 19;
+            statue2desc.text = "You don't have this item.";
+            statue2desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)statue2image).color = new Color32(10, 10, 10, 200);
+            statue2image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)statue2image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            statue2image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
         }
         if (!audiorecorder1)
         {
-            ((UnityEngine.UI.Text)audiorecorder1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)audiorecorder1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)audiorecorder1desc[0]).fontSize = 19;
+            audiorecorder1desc[0].text = "You don't have this item.";
+            audiorecorder1desc[1].enabled = false;
+            audiorecorder1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)audiorecorder1image).color = new Color32(10, 10, 10, 200);
+            audiorecorder1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)audiorecorder1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            audiorecorder1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             audiorecorder1ask.SetActive(false);
         }
         else
@@ -609,14 +609,14 @@ public class Inventory : MonoBehaviour
         }
         if (!cross1)
         {
-            ((UnityEngine.UI.Text)cross1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)cross1desc).fontSize = 19;
+            cross1desc.text = "You don't have this item.";
+            cross1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)cross1image).color = new Color32(10, 10, 10, 200);
-            ((UnityEngine.UI.Graphic)cross1imageB).color = new Color32(10, 10, 10, 150);
+            cross1image.color = new Color32(10, 10, 10, 200);
+            cross1imageB.color = new Color32(10, 10, 10, 150);
 
-            ((UnityEngine.Behaviour)cross1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
-            ((UnityEngine.Behaviour)cross1imageB.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            cross1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
+            cross1imageB.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             cross1ask.SetActive(false);
         }
         else
@@ -625,13 +625,13 @@ public class Inventory : MonoBehaviour
         }
         if (!book1)
         {
-            ((UnityEngine.UI.Text)book1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)book1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)book1desc[0]).fontSize = 19;
+            book1desc[0].text = "You don't have this item.";
+            book1desc[1].enabled = false;
+            book1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)book1image).color = new Color32(10, 10, 10, 200);
+            book1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)book1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            book1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             book1ask.SetActive(false);
         }
         else
@@ -640,12 +640,12 @@ public class Inventory : MonoBehaviour
         }
         if (!lockpick1)
         {
-            ((UnityEngine.UI.Text)lockpick1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)lockpick1desc[0]).fontSize = 19;
+            lockpick1desc[0].text = "You don't have this item.";
+            lockpick1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)lockpick1image).color = new Color32(10, 10, 10, 200);
+            lockpick1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)lockpick1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            lockpick1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
         }
         else
         {
@@ -653,13 +653,13 @@ public class Inventory : MonoBehaviour
         }
         if (!book2)
         {
-            ((UnityEngine.UI.Text)book2desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)book2desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)book2desc[0]).fontSize = 19;
+            book2desc[0].text = "You don't have this item.";
+            book2desc[1].enabled = false;
+            book2desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)book2image).color = new Color32(10, 10, 10, 200);
+            book2image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)book2image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            book2image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             book2ask.SetActive(false);
         }
         else
@@ -668,19 +668,19 @@ public class Inventory : MonoBehaviour
         }
         if (!book3)
         {
-            ((UnityEngine.UI.Text)book3desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)book3desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)book3desc[0]).fontSize = 19;
+            book3desc[0].text = "You don't have this item.";
+            book3desc[1].enabled = false;
+            book3desc[0].fontSize = 19;
             // Without its second description line, the remaining text is moved to a fixed local y
             // of -73.8 so it sits in the freed space.
             float a = -73.8f;
-            Vector3 x = ((UnityEngine.UI.Text)book3desc[0]).transform.localPosition;
+            Vector3 x = book3desc[0].transform.localPosition;
             x.y = a;
-            ((UnityEngine.UI.Text)book3desc[0]).transform.localPosition = x;
+            book3desc[0].transform.localPosition = x;
 
-            ((UnityEngine.UI.Graphic)book3image).color = new Color32(10, 10, 10, 200);
+            book3image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)book3image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            book3image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             book3ask.SetActive(false);
         }
         else
@@ -689,17 +689,17 @@ public class Inventory : MonoBehaviour
         }
         if (!lighter1)
         {
-            ((UnityEngine.UI.Text)lighter1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)lighter1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)lighter1desc[0]).fontSize = 19;
+            lighter1desc[0].text = "You don't have this item.";
+            lighter1desc[1].enabled = false;
+            lighter1desc[0].fontSize = 19;
             float b = -73.8f;
-            Vector3 y = ((UnityEngine.UI.Text)lighter1desc[0]).transform.localPosition;
+            Vector3 y = lighter1desc[0].transform.localPosition;
             y.y = b;
-            ((UnityEngine.UI.Text)lighter1desc[0]).transform.localPosition = y;
+            lighter1desc[0].transform.localPosition = y;
 
-            ((UnityEngine.UI.Graphic)lighter1image).color = new Color32(10, 10, 10, 200);
+            lighter1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)lighter1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            lighter1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             lighter1ask.SetActive(false);
         }
         else
@@ -708,12 +708,12 @@ public class Inventory : MonoBehaviour
         }
         if (!map1)
         {
-            ((UnityEngine.UI.Text)map1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)map1desc).fontSize = 19;
+            map1desc.text = "You don't have this item.";
+            map1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)map1image).color = new Color32(10, 10, 10, 200);
+            map1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)map1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            map1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             map1ask.SetActive(false);
         }
         else
@@ -722,12 +722,12 @@ public class Inventory : MonoBehaviour
         }
         if (!tripod1)
         {
-            ((UnityEngine.UI.Text)tripod1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)tripod1desc).fontSize = 19;
+            tripod1desc.text = "You don't have this item.";
+            tripod1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)tripod1image).color = new Color32(10, 10, 10, 200);
+            tripod1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)tripod1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            tripod1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             tripod1ask.SetActive(false);
         }
         else
@@ -738,53 +738,53 @@ public class Inventory : MonoBehaviour
         // text. CheckStuff can therefore switch them back on as well as off.
         if (!tripod2)
         {
-            ((UnityEngine.Behaviour)tripod2desc).enabled = false;
-            ((UnityEngine.Behaviour)tripod2noitem).enabled = true;
+            tripod2desc.enabled = false;
+            tripod2noitem.enabled = true;
 
-            ((UnityEngine.UI.Graphic)tripod2image).color = new Color32(10, 10, 10, 200);
+            tripod2image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)tripod2image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            tripod2image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             tripod2ask.SetActive(false);
         }
         else
         {
-            ((UnityEngine.Behaviour)tripod2desc).enabled = true;
-            ((UnityEngine.Behaviour)tripod2noitem).enabled = false;
+            tripod2desc.enabled = true;
+            tripod2noitem.enabled = false;
 
-            ((UnityEngine.UI.Graphic)tripod2image).color = new Color32(255, 255, 255, 255);
+            tripod2image.color = new Color32(255, 255, 255, 255);
 
-            ((UnityEngine.Behaviour)tripod2image.GetComponent<UnityEngine.UI.Shadow>()).enabled = true;
+            tripod2image.GetComponent<UnityEngine.UI.Shadow>().enabled = true;
             tripod2ask.SetActive(true);
             backpackSpace += 50;
         }
         if (!ouija1)
         {
-            ((UnityEngine.Behaviour)ouija1desc).enabled = false;
-            ((UnityEngine.Behaviour)ouija1noitem).enabled = true;
+            ouija1desc.enabled = false;
+            ouija1noitem.enabled = true;
 
-            ((UnityEngine.UI.Graphic)ouija1image).color = new Color32(10, 10, 10, 200);
+            ouija1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)ouija1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            ouija1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             ouija1ask.SetActive(false);
         }
         else
         {
-            ((UnityEngine.Behaviour)ouija1desc).enabled = true;
-            ((UnityEngine.Behaviour)ouija1noitem).enabled = false;
+            ouija1desc.enabled = true;
+            ouija1noitem.enabled = false;
 
-            ((UnityEngine.UI.Graphic)ouija1image).color = new Color32(255, 255, 255, 255);
+            ouija1image.color = new Color32(255, 255, 255, 255);
 
-            ((UnityEngine.Behaviour)ouija1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = true;
+            ouija1image.GetComponent<UnityEngine.UI.Shadow>().enabled = true;
             ouija1ask.SetActive(true);
         }
         if (!crowbar1)
         {
-            ((UnityEngine.UI.Text)crowbar1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)crowbar1desc).fontSize = 19;
+            crowbar1desc.text = "You don't have this item.";
+            crowbar1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)crowbar1image).color = new Color32(10, 10, 10, 200);
+            crowbar1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)crowbar1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            crowbar1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             crowbar1ask.SetActive(false);
         }
         else
@@ -792,7 +792,7 @@ public class Inventory : MonoBehaviour
             backpackSpace += 40;
         }
 
-        ((UnityEngine.UI.Text)space).text = "(" + backpackSpace + "/" + maxSpace + " used)";
+        space.text = "(" + backpackSpace + "/" + maxSpace + " used)";
     }
 
     public virtual IEnumerator Points()
@@ -821,9 +821,9 @@ public class Inventory : MonoBehaviour
                 mult = 300;
 
             pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + mult;
-            ((UnityEngine.UI.Text)WhatTxt).text = "Sounds";
-            ((Animation)pointsAdd.GetComponent<Animation>()).Stop();
-            ((Animation)pointsAdd.GetComponent<Animation>()).CrossFade("addpoints", 0.1f);
+            WhatTxt.text = "Sounds";
+            pointsAdd.GetComponent<Animation>().Stop();
+            pointsAdd.GetComponent<Animation>().CrossFade("addpoints", 0.1f);
             ouija.SCORE = ouija.SCORE + mult;
         }
     }
@@ -854,7 +854,7 @@ public class Inventory : MonoBehaviour
         // Recorded footage is rounded to whole seconds for display only.
         int rec = Mathf.RoundToInt(ouija.Recorded);
 
-        ((UnityEngine.UI.Text)page1).text = "Evidence points: " + ouija.SCORE + "\n" + "Paranormal photos taken: " + ouija.TakenPictures + "\n" + "Paranormal footage recorded: " + rec + " sec." + "\n" + "\n" + "Crafting resources" + "\n" + "Metal pieces: " + metalP + "\n" + "Wood pieces: " + woodyP + "\n" + "Artifacts: " + artifactA + "\n" + "\n" + "Upgrades" + "\n" + "Camera upgrades: " + (PlayerPrefs.GetInt("CameraUpgrade") + 1) + "/5" + "\n" + "Video Camera upgrades: " + (PlayerPrefs.GetInt("VideoCameraUpgrade") + 1) + "/5" + "\n" + "Head-mount Camera upgrades: " + (PlayerPrefs.GetInt("GoProUpgrade") + 1) + "/2" + "\n" + "Audio Recorder upgrades: " + (PlayerPrefs.GetInt("AudioRecorderUpgrade") + 1) + "/5" + "\n" + "Camera & Tripod upgrades: " + (PlayerPrefs.GetInt("CameraTripodUpgrade") + 1) + "/3" + "\n" + "M. Sensor Camera & Tr. upgrades: " + (PlayerPrefs.GetInt("MotionCameraTripodUpgrade") + 1) + "/3" + "\n" + "Backpack upgrades: " + (PlayerPrefs.GetInt("BackpackUpgrade") + 1) + "/6";
+        page1.text = "Evidence points: " + ouija.SCORE + "\n" + "Paranormal photos taken: " + ouija.TakenPictures + "\n" + "Paranormal footage recorded: " + rec + " sec." + "\n" + "\n" + "Crafting resources" + "\n" + "Metal pieces: " + metalP + "\n" + "Wood pieces: " + woodyP + "\n" + "Artifacts: " + artifactA + "\n" + "\n" + "Upgrades" + "\n" + "Camera upgrades: " + (PlayerPrefs.GetInt("CameraUpgrade") + 1) + "/5" + "\n" + "Video Camera upgrades: " + (PlayerPrefs.GetInt("VideoCameraUpgrade") + 1) + "/5" + "\n" + "Head-mount Camera upgrades: " + (PlayerPrefs.GetInt("GoProUpgrade") + 1) + "/2" + "\n" + "Audio Recorder upgrades: " + (PlayerPrefs.GetInt("AudioRecorderUpgrade") + 1) + "/5" + "\n" + "Camera & Tripod upgrades: " + (PlayerPrefs.GetInt("CameraTripodUpgrade") + 1) + "/3" + "\n" + "M. Sensor Camera & Tr. upgrades: " + (PlayerPrefs.GetInt("MotionCameraTripodUpgrade") + 1) + "/3" + "\n" + "Backpack upgrades: " + (PlayerPrefs.GetInt("BackpackUpgrade") + 1) + "/6";
     }
 
     public virtual void FixedUpdate()
@@ -891,15 +891,15 @@ public class Inventory : MonoBehaviour
         trapAmText.text = String.Empty + trapAm + " left";
         lightAmText.text = String.Empty + lightAm + " left";
 
-        ((UnityEngine.UI.Text)batterytxt1).text = "Battery: " + rr + "%";
-        ((UnityEngine.UI.Text)batterytxt2).text = "Battery: " + bb + "%";
-        ((UnityEngine.UI.Text)LighterText).text = "Gas left: " + LG + "%";
-        ((UnityEngine.UI.Text)audiorecorder1desc[1]).text = "Battery: " + bC + "%";
+        batterytxt1.text = "Battery: " + rr + "%";
+        batterytxt2.text = "Battery: " + bb + "%";
+        LighterText.text = "Gas left: " + LG + "%";
+        audiorecorder1desc[1].text = "Battery: " + bC + "%";
 
 
-        ((UnityEngine.UI.Text)BatteryCameraText).text = String.Empty + rr + "%";
-        ((UnityEngine.UI.Text)BatteryVideoCameraText).text = String.Empty + bb + "%";
-        ((UnityEngine.UI.Text)BatteryAudioText).text = String.Empty + bC + "%";
+        BatteryCameraText.text = String.Empty + rr + "%";
+        BatteryVideoCameraText.text = String.Empty + bb + "%";
+        BatteryAudioText.text = String.Empty + bC + "%";
 
         // Once the battery is empty, all recorder state is reset and the recorder UI reports a
         // dead battery. This runs on the physics step that finds batteryA below 0; setting it to 0
@@ -910,17 +910,17 @@ public class Inventory : MonoBehaviour
             this.playing = false;
             this.isRec = false;
             this.Noise.Stop();
-            ((UnityEngine.UI.Text)this.rectxt).text = "Record";
+            this.rectxt.text = "Record";
             this.butt.Play();
             this.floatt = 0;
             this.playing = false;
             this.recordedTime = 0;
-            ((UnityEngine.Behaviour)this.readn).enabled = true;
+            this.readn.enabled = true;
             RuntimeServices.SetProperty(this.rotateobj, "workk", true);
-            ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Rotate";
-            ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Go back";
-            ((UnityEngine.UI.Text)this.recTimeTxt).text = string.Empty;
-            ((UnityEngine.UI.Text)this.textext).text = "Battery is dead.";
+            this.leftMouseTxt.text = "Rotate";
+            this.rightMouseTxt.text = "Go back";
+            this.recTimeTxt.text = string.Empty;
+            this.textext.text = "Battery is dead.";
             this.recObj.SetActive(true);
         }
     }
@@ -943,11 +943,11 @@ public class Inventory : MonoBehaviour
             {
                 this.recordedTime = 0;
 
-                if (((UnityEngine.UI.Text)this.rightMouseTxt).text == "Delete")
+                if (this.rightMouseTxt.text == "Delete")
                 {
-                    ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Rotate";
-                    ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Go back";
-                    ((UnityEngine.Behaviour)this.readn).enabled = true;
+                    this.leftMouseTxt.text = "Rotate";
+                    this.rightMouseTxt.text = "Go back";
+                    this.readn.enabled = true;
                     RuntimeServices.SetProperty(this.rotateobj, "workk", true);
                 }
 
@@ -1028,10 +1028,10 @@ public class Inventory : MonoBehaviour
                     this.floatt = 0;
                     this.playing = false;
                     this.recordedTime = 0;
-                    ((UnityEngine.Behaviour)this.readn).enabled = true;
+                    this.readn.enabled = true;
                     RuntimeServices.SetProperty(this.rotateobj, "workk", true);
-                    ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Rotate";
-                    ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Go back";
+                    this.leftMouseTxt.text = "Rotate";
+                    this.rightMouseTxt.text = "Go back";
                     this.recObj.SetActive(false);
                     // This assumes randomS is still a valid index from the last roll.
                     this.allSounds[randomS].Stop();
@@ -1055,8 +1055,8 @@ public class Inventory : MonoBehaviour
                 // second, so a full 100 lasts about 167 seconds of recording or 80 seconds of
                 // playback.
                 this.batteryA = (this.batteryA - (Time.deltaTime * 0.6f));
-                ((UnityEngine.UI.Text)this.rectxt).text = "Stop rec.";
-                ((UnityEngine.UI.Text)this.textext).text = "Recording...";
+                this.rectxt.text = "Stop rec.";
+                this.textext.text = "Recording...";
                 this.recObj.SetActive(true);
                 this.recTime = (this.recTime - Time.deltaTime);
                 this.recordedTime = (this.recordedTime + Time.deltaTime);
@@ -1064,9 +1064,9 @@ public class Inventory : MonoBehaviour
                 // show "0:05" instead of "0:5". The same threshold keeps the two formats in step
                 // with RoundToInt.
                 if (!(this.recTime < 9.5))
-                    ((UnityEngine.UI.Text)this.recTimeTxt).text = ("0:" + Mathf.RoundToInt(this.recTime));
+                    this.recTimeTxt.text = ("0:" + Mathf.RoundToInt(this.recTime));
                 else
-                    ((UnityEngine.UI.Text)this.recTimeTxt).text = "0:0" + Mathf.RoundToInt(recTime);
+                    this.recTimeTxt.text = "0:0" + Mathf.RoundToInt(recTime);
                 if (this.recTime < 0)
                 {
                     this.isRec = false;
@@ -1083,8 +1083,8 @@ public class Inventory : MonoBehaviour
                     {
                         if (this.Noise.isPlaying)
                             this.Noise.Stop();
-                        ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Play";
-                        ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Delete";
+                        this.leftMouseTxt.text = "Play";
+                        this.rightMouseTxt.text = "Delete";
                         this.recObj.SetActive(false);
                     }
                     else
@@ -1121,24 +1121,24 @@ public class Inventory : MonoBehaviour
                         }
                         this.batteryA = (this.batteryA - (Time.deltaTime * 1.25f));
                         this.recObj.SetActive(true);
-                        ((UnityEngine.UI.Text)this.textext).text = "Playing...";
+                        this.textext.text = "Playing...";
                         this.floatt = (this.floatt + Time.deltaTime);
                         // Playback stops once the elapsed time reaches the recorded length, which
                         // cuts off any random sound still playing.
                         if (!(floatt >= recordedTime))
                             if (!(this.floatt < 9.5))
-                                ((UnityEngine.UI.Text)this.recTimeTxt).text = ("0:" + Mathf.RoundToInt(this.floatt));
+                                this.recTimeTxt.text = ("0:" + Mathf.RoundToInt(this.floatt));
                             else
-                                ((UnityEngine.UI.Text)this.recTimeTxt).text = "0:0" + Mathf.RoundToInt(floatt);
+                                this.recTimeTxt.text = "0:0" + Mathf.RoundToInt(floatt);
                         else
                         {
                             this.playing = false;
                             this.allSounds[randomS].Stop();
                         }
-                        ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Stop";
-                        ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Delete";
+                        this.leftMouseTxt.text = "Stop";
+                        this.rightMouseTxt.text = "Delete";
                     }
-                    ((UnityEngine.Behaviour)this.readn).enabled = false;
+                    this.readn.enabled = false;
                     // While a recording exists, the note reader and object rotation are disabled
                     // so the mouse buttons act as play and delete instead. DeleteRec and the
                     // dead-battery path turn them back on.
@@ -1154,7 +1154,7 @@ public class Inventory : MonoBehaviour
                 // recTime is restored to the full ten seconds on every frame that is not
                 // recording. That way each new take always gets the whole countdown.
                 this.recTime = 10;
-                ((UnityEngine.UI.Text)this.rectxt).text = "Record";
+                this.rectxt.text = "Record";
             }
         }
     }
@@ -1169,9 +1169,9 @@ public class Inventory : MonoBehaviour
         this.MAIN.SetActive(true);
         this.BOOKS.SetActive(false);
         this.OTHER.SetActive(false);
-        ((UnityEngine.UI.Graphic)this.MainUI).color = new Color32(255, 255, 255, 255);
-        ((UnityEngine.UI.Graphic)this.BooksUI).color = new Color32(105, 105, 105, 255);
-        ((UnityEngine.UI.Graphic)this.OtherUI).color = new Color32(105, 105, 105, 255);
+        this.MainUI.color = new Color32(255, 255, 255, 255);
+        this.BooksUI.color = new Color32(105, 105, 105, 255);
+        this.OtherUI.color = new Color32(105, 105, 105, 255);
         this.Check();
     }
 
@@ -1181,9 +1181,9 @@ public class Inventory : MonoBehaviour
         this.MAIN.SetActive(false);
         this.BOOKS.SetActive(true);
         this.OTHER.SetActive(false);
-        ((UnityEngine.UI.Graphic)this.MainUI).color = new Color32(105, 105, 105, 255);
-        ((UnityEngine.UI.Graphic)this.BooksUI).color = new Color32(255, 255, 255, 255);
-        ((UnityEngine.UI.Graphic)this.OtherUI).color = new Color32(105, 105, 105, 255);
+        this.MainUI.color = new Color32(105, 105, 105, 255);
+        this.BooksUI.color = new Color32(255, 255, 255, 255);
+        this.OtherUI.color = new Color32(105, 105, 105, 255);
         this.Check();
     }
 
@@ -1193,9 +1193,9 @@ public class Inventory : MonoBehaviour
         this.MAIN.SetActive(false);
         this.BOOKS.SetActive(false);
         this.OTHER.SetActive(true);
-        ((UnityEngine.UI.Graphic)this.MainUI).color = new Color32(105, 105, 105, 255);
-        ((UnityEngine.UI.Graphic)this.BooksUI).color = new Color32(105, 105, 105, 255);
-        ((UnityEngine.UI.Graphic)this.OtherUI).color = new Color32(255, 255, 255, 255);
+        this.MainUI.color = new Color32(105, 105, 105, 255);
+        this.BooksUI.color = new Color32(105, 105, 105, 255);
+        this.OtherUI.color = new Color32(255, 255, 255, 255);
         this.Check();
     }
     public virtual void Main()
