@@ -86,7 +86,6 @@ public class ArrowUse : MonoBehaviour
 
     public new virtual void Update()
     {
-        bool flag = true;
         Vector3 scale;
 
         // Clamps scale into 0.37 to 0.43 before animating; both axes are set from x so they stay
@@ -111,7 +110,7 @@ public class ArrowUse : MonoBehaviour
             Slot.localScale = scale;
         }
 
-        if (isOn == flag)
+        if (isOn)
         {
             if (!(Slot.localScale.x >= 0.43f))
             {

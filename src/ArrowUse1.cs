@@ -85,7 +85,6 @@ public class ArrowUse1 : MonoBehaviour
 
     public new virtual void Update()
     {
-        bool flag = true;
         Vector3 scale;
 
         // Clamps scale into 0.37 to 0.43 before animating; both axes are set from x so they stay
@@ -110,7 +109,7 @@ public class ArrowUse1 : MonoBehaviour
             Slot.localScale = scale;
         }
 
-        if (isOn == flag)
+        if (isOn)
         {
             if (!(Slot.localScale.x >= 0.43f))
             {

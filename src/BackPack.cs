@@ -77,9 +77,7 @@ public class BackPack : MonoBehaviour
 
     public new virtual void Update()
     {
-        bool flag = true;
-
-        if (ison == flag)
+        if (ison)
         {
             if (!(onel >= 0.075f))
                 onel += Time.deltaTime * 0.7f;

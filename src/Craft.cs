@@ -105,8 +105,7 @@ public class Craft : MonoBehaviour
 
 	public virtual IEnumerator GetOut()
 	{
-		bool a = true;
-		if (isON == a)
+		if (isON)
 		{
 			Craft1.Play("craftOff");
 			locc.lock1 = true;
@@ -128,8 +127,7 @@ public class Craft : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (isON == a)
+		if (isON)
 		{
 			// While the button stays held, a new GetOut starts each frame, but only the first
 			// passes the isON check because it clears isON before yielding.
@@ -143,7 +141,7 @@ public class Craft : MonoBehaviour
 		}
 		else
 		{
-			if (blure == a)
+			if (blure)
 			{
 				// Closing fades blur out at twice the opening speed and disables the effect only
 				// once the size is no longer above zero.
@@ -156,7 +154,7 @@ public class Craft : MonoBehaviour
 				}
 			}
 		}
-		if (gett == a)
+		if (gett)
 		{
 			if (!(AudioListener.volume <= 0))
 				AudioListener.volume -= Time.deltaTime / 3;
@@ -177,7 +175,7 @@ public class Craft : MonoBehaviour
 			load1.GetComponent<Renderer>().material.SetFloat("_Progress", nr1);
 			pressE.SetActive(false);
 		}
-		if (go1 == a)
+		if (go1)
 		{
 			// Hold-to-open progress rises at 2.5 per second; starting at -0.3 it reaches 1 after
 			// (1 - (-0.3)) / 2.5 = 0.52 s, and nothing is drawn for the first 0.12 s while nr1 is
@@ -201,9 +199,9 @@ public class Craft : MonoBehaviour
 				load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0);
 			}
 		}
-		if (isOn == a)
+		if (isOn)
 		{
-			if (switch1.canInteract == a)
+			if (switch1.canInteract)
 			{
 				pressE.SetActive(true);
 			}
@@ -218,7 +216,7 @@ public class Craft : MonoBehaviour
 			// and only while the game is not paused.
 			if (numm == 1)
 			{
-				if (swith.canInteract == a)
+				if (swith.canInteract)
 				{
 					if (!(Time.timeScale <= 0))
 					{

@@ -392,7 +392,6 @@ public class Inventory : MonoBehaviour
     }
     public virtual void Start()
     {
-        bool call = true;
         Check();
         if (PlayerPrefs.GetInt("Control") == 1)
         {
@@ -446,7 +445,7 @@ public class Inventory : MonoBehaviour
         // left out of the space total.
         CheckStuff();
         // Owning the crowbar removes the hatch trigger.
-        if (crowbar1 == call)
+        if (crowbar1)
         {
             TriggerHatch.SetActive(false);
         }
@@ -797,11 +796,10 @@ public class Inventory : MonoBehaviour
 
     public virtual IEnumerator Points()
     {
-        bool call = true;
         // The one-second wait lets the sound start before scoring. If playback was stopped in that
         // second, playing is false and no points are added.
         yield return (new WaitForSeconds(1));
-        if (playing == call)
+        if (playing)
         {
             int upgr = PlayerPrefs.GetInt("AudioRecorderUpgrade");
             int mult = default(int);
@@ -859,13 +857,12 @@ public class Inventory : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        bool call = true;
         int rr = default(int);
         int bb = default(int);
 
         // After the player is killed, this inventory call is made on every physics step while
         // switchh.bB is true.
-        if (killed == call && switchh.bB == call)
+        if (killed && switchh.bB)
             switchh.Inventoryy();
         // Gas is clamped from below only. The upper bound is left to whoever adds gas.
         if (!(LighterGas >= 0))
@@ -1042,14 +1039,13 @@ public class Inventory : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool call = true;
         if (!(this.batteryA <= 0) && (this.AudioR.active))
         {
             if (Input.GetKeyDown(KeyCode.R))
             {
                 this.Record();
             }
-            if (isRec == call)
+            if (isRec)
             {
                 // Recording drains 0.6 battery per second. Playback further down drains 1.25 per
                 // second, so a full 100 lasts about 167 seconds of recording or 80 seconds of
@@ -1091,7 +1087,7 @@ public class Inventory : MonoBehaviour
                     {
                         if (!this.Noise.isPlaying)
                             this.Noise.Play();
-                        if (delayy == call)
+                        if (delayy)
                         {
                             this.delayF = this.delayF + Time.deltaTime;
                             // The random sound starts only after delayA seconds of playback, with

@@ -72,8 +72,7 @@ public class MouseOnItem : MonoBehaviour
     /// </summary>
     public virtual void OpenJournal()
     {
-        bool required = true;
-        if (!(groupp.GetComponent<CanvasGroup>().alpha < 1) && Switch.bB == required && !Switch.BackpackUI.isPlaying)
+        if (!(groupp.GetComponent<CanvasGroup>().alpha < 1) && Switch.bB && !Switch.BackpackUI.isPlaying)
         {
             // Clears hover and drops the slot to 0.37 scale so it is small when the panel next
             // opens. Update clamps anything under 1 back to 1 on the next frame.
@@ -95,10 +94,9 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void PutTripod()
     {
-        bool required = true;
         // Inventory is read by property name at runtime, so renaming tripod2 in Inventory makes
         // this lookup fail when it runs, not at compile time.
-        if (!(groupp.GetComponent<CanvasGroup>().alpha < 1) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "tripod2"), true) && Switch.bB == required && !Switch.BackpackUI.isPlaying)
+        if (!(groupp.GetComponent<CanvasGroup>().alpha < 1) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "tripod2"), true) && Switch.bB && !Switch.BackpackUI.isPlaying)
         {
             this.isOn = false;
             Vector3 scale = this.Slot.localScale;
@@ -114,9 +112,8 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void PutTrap()
     {
-        bool required = true;
         // Needs at least one trap in stock. A count of zero or less keeps the slot inert.
-        if (!(groupp.GetComponent<CanvasGroup>().alpha < 1) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "trapAm"), 0)) && Switch.bB == required && !Switch.BackpackUI.isPlaying)
+        if (!(groupp.GetComponent<CanvasGroup>().alpha < 1) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "trapAm"), 0)) && Switch.bB && !Switch.BackpackUI.isPlaying)
         {
             this.isOn = false;
             Vector3 scale = this.Slot.localScale;
@@ -132,8 +129,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void PutLight()
     {
-        bool required = true;
-        if (!(groupp.GetComponent<CanvasGroup>().alpha < 1) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "lightAm"), 0)) && Switch.bB == required && !Switch.BackpackUI.isPlaying)
+        if (!(groupp.GetComponent<CanvasGroup>().alpha < 1) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "lightAm"), 0)) && Switch.bB && !Switch.BackpackUI.isPlaying)
         {
             this.isOn = false;
             Vector3 scale = this.Slot.localScale;
@@ -149,8 +145,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenBook1()
     {
-        bool required = true;
-        if (Switch.bB == required && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "book1"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
+        if (Switch.bB && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "book1"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
         {
             this.isOn = false;
             Vector3 scale = this.Slot.localScale;
@@ -167,8 +162,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenBook2()
     {
-        bool required = true;
-        if (Switch.bB == required && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "book2"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
+        if (Switch.bB && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "book2"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
         {
             this.isOn = false;
             Vector3 scale = this.Slot.localScale;
@@ -185,8 +179,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenBook3()
     {
-        bool required = true;
-        if (Switch.bB == required && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "book3"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
+        if (Switch.bB && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "book3"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
         {
             this.isOn = false;
             Vector3 scale = this.Slot.localScale;
@@ -203,8 +196,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenMap1()
     {
-        bool required = true;
-        if (Switch.bB == required && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "map1"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
+        if (Switch.bB && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "map1"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
         {
             this.isOn = false;
             Vector3 scale = this.Slot.localScale;
@@ -221,9 +213,8 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenAudioRecorder1()
     {
-        bool required = true;
         // The recorder needs both the item and a battery count above zero.
-        if (Switch.bB == required && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "audiorecorder1"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "batteryA"), 0)) && !Switch.BackpackUI.isPlaying)
+        if (Switch.bB && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "audiorecorder1"), true) && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "batteryA"), 0)) && !Switch.BackpackUI.isPlaying)
         {
             this.isOn = false;
             Vector3 scale = this.Slot.localScale;
@@ -251,8 +242,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenCamera()
     {
-        bool required = true;
-        if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "camera1"), true) && Switch.bB == required && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
+        if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "camera1"), true) && Switch.bB && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
         {
             // prv1 tells Switch which held item to equip: 0 camera, 1 video camera, 2 candle, 3
             // cross. The candle has no ownership check.
@@ -262,8 +252,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenVideoCamera()
     {
-        bool required = true;
-        if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "videocamera1"), true) && Switch.bB == required && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
+        if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "videocamera1"), true) && Switch.bB && !(groupp.GetComponent<CanvasGroup>().alpha < 1) && !Switch.BackpackUI.isPlaying)
         {
             this.Switch.prv1 = 1;
             this.DoIt();
@@ -271,8 +260,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenCandle()
     {
-        bool required = true;
-        if (Switch.bB == required && !Switch.BackpackUI.isPlaying && !(groupp.GetComponent<CanvasGroup>().alpha < 1))
+        if (Switch.bB && !Switch.BackpackUI.isPlaying && !(groupp.GetComponent<CanvasGroup>().alpha < 1))
         {
             this.Switch.prv1 = 2;
             this.DoIt();
@@ -280,8 +268,7 @@ public class MouseOnItem : MonoBehaviour
     }
     public virtual void OpenCross()
     {
-        bool required = true;
-        if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "cross1"), true) && Switch.bB == required && !Switch.BackpackUI.isPlaying && !(groupp.GetComponent<CanvasGroup>().alpha < 1))
+        if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(groupp.GetComponent("Inventory"), "cross1"), true) && Switch.bB && !Switch.BackpackUI.isPlaying && !(groupp.GetComponent<CanvasGroup>().alpha < 1))
         {
             this.Switch.prv1 = 3;
             this.DoIt();
@@ -306,7 +293,6 @@ public class MouseOnItem : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool hovered = true;
         // The alpha is applied before clamping, so one frame can show a value slightly past the
         // bounds; the byte itself is held within 0 to 255.
         this.outline.effectColor = new Color32(255, 255, 255, (byte)Mathf.Clamp(this.colorr, 0, 255));
@@ -337,7 +323,7 @@ public class MouseOnItem : MonoBehaviour
             scale.y = 1.1F;
             this.Slot.localScale = scale;
         }
-        if (this.isOn == hovered)
+        if (this.isOn)
         {
             if (!(this.Slot.localScale.x >= 1.1F))
             {

@@ -148,11 +148,9 @@ public class SwitchItems : MonoBehaviour
     public void Inventoryy()
     {
 
-        bool a = true;
-
         // Also blocks opening while placement mode is active, because PutBackpackDown* leaves
         // CanSwitch false until the object is placed or cancelled.
-        if (sitdown.isSitting == false && CanSwitch == a && canJournal == false)
+        if (sitdown.isSitting == false && CanSwitch == true && canJournal == false)
         {
             if (bB == false)
             {
@@ -161,7 +159,7 @@ public class SwitchItems : MonoBehaviour
             if(((dynamic)playa.GetComponent("FirstPersonController")).enabled == true)
             {
 
-		            if (countdown == a)
+		            if (countdown == true)
 		                 Slot.CrossFade("SlotDisappear", 0.1f);
                     // bB marks "an overlay is open" (backpack or book). Update uses it to drive
                     // the screen blur and to page through a book.
@@ -439,8 +437,7 @@ public class SwitchItems : MonoBehaviour
     /// </summary>
     public void HideItem()
     {
-        bool a = true;
-        if (countdown == a)
+        if (countdown == true)
             Slot.CrossFade("SlotDisappear", 0.1f);
 
         prv1 = currentItem;
@@ -550,8 +547,6 @@ public class SwitchItems : MonoBehaviour
     public void Switch()
     {
 
-        bool z = true;
-
         if (Time.timeScale > 0)
         {
 
@@ -563,7 +558,7 @@ public class SwitchItems : MonoBehaviour
             countdown = true;
             if (currentItem == 0)
             {
-               if (Invent.camera1 == z)
+               if (Invent.camera1 == true)
                 {
                     textt.text = "Camera";
                     Crucifix.SetActive(false);
@@ -593,7 +588,7 @@ public class SwitchItems : MonoBehaviour
                     // wrapping within 0..3. switchyy asks Update to call Switch again next frame.
                     // The candle (2) has no ownership check, so skipping always stops there at the
                     // latest.
-                    if (scrollDown == z)
+                    if (scrollDown == true)
                     {
                         // Backward wrap: 3→2→1→0→3.
                         if (currentItem > 0)
@@ -614,7 +609,7 @@ public class SwitchItems : MonoBehaviour
             }
             if (currentItem == 1)
             {
-                 if (Invent.videocamera1 == z)
+                 if (Invent.videocamera1 == true)
                 {
                     textt.text = "Video Camera";
                     Candle.SetActive(false);
@@ -630,7 +625,7 @@ public class SwitchItems : MonoBehaviour
                 }
                 else
                 {
-                    if (scrollDown == z)
+                    if (scrollDown == true)
                     {
                         if (currentItem > 0)
                             currentItem--;
@@ -664,7 +659,7 @@ public class SwitchItems : MonoBehaviour
             }
             if (currentItem == 3)
             {
-                if (Invent.cross1 == z)
+                if (Invent.cross1 == true)
                 {
                     textt.text = "Staff";
                     Phone.SetActive(false);
@@ -681,7 +676,7 @@ public class SwitchItems : MonoBehaviour
                 }
                 else
                 {
-                    if (scrollDown == z)
+                    if (scrollDown == true)
                     {
                         if (currentItem > 0)
                             currentItem--;
@@ -752,7 +747,6 @@ public class SwitchItems : MonoBehaviour
      /// </summary>
      public void DisableItem()
     {
-        bool a = true;
         Phone.SetActive(false);
         Candle.SetActive(false);
         Camera1.SetActive(false);
@@ -765,7 +759,7 @@ public class SwitchItems : MonoBehaviour
         CameraSelected.enabled = false;
         PhoneSelected.enabled = false;
         VideoCameraSelected.enabled = false;
-        if (countdown == a)
+        if (countdown == true)
         {
             Slot.CrossFade("SlotDisappear", 0.1f);
             countdown = false;
@@ -813,8 +807,7 @@ public class SwitchItems : MonoBehaviour
     /// </summary>
     public void RightDPad()
     {
-        bool a = true;
-        if (sitdown.isSitting == false && ((dynamic)Com).enabled == true && CanSwitch == a && switchWork == a)
+        if (sitdown.isSitting == false && ((dynamic)Com).enabled == true && CanSwitch == true && switchWork == true)
         {
             scrollDown = false;
             if (currentItem <= 2)
@@ -825,7 +818,7 @@ public class SwitchItems : MonoBehaviour
             bB1 = false;
             Switch();
         }
-        if (bB == a && Phone.active)
+        if (bB == true && Phone.active)
         {
             anim1b.Stop();
             anim1b.Play();
@@ -838,11 +831,10 @@ public class SwitchItems : MonoBehaviour
     /// </summary>
     public void CameraFlash()
     {
-        bool a = true;
-        if (isZooming == a)
+        if (isZooming == true)
         {
             flashOn = !flashOn;
-            if (flashOn == a)
+            if (flashOn == true)
             {
                 buttonCam.Play();
                 camFlash.enabled = true;
@@ -862,8 +854,7 @@ public class SwitchItems : MonoBehaviour
     /// </summary>
     public void LeftDPad()
     {
-        bool a = true;
-        if (sitdown.isSitting == false && CanSwitch == a && ((dynamic)Com).enabled == true && switchWork == a)
+        if (sitdown.isSitting == false && CanSwitch == true && ((dynamic)Com).enabled == true && switchWork == true)
         {
             bB = false;
             bB1 = false;
@@ -876,7 +867,7 @@ public class SwitchItems : MonoBehaviour
             bB = false;
             Switch();
         }
-        if (bB == a && Phone.active)
+        if (bB == true && Phone.active)
         {
             anim1b.Stop();
             anim1b.Play();
@@ -890,10 +881,9 @@ public class SwitchItems : MonoBehaviour
     /// </summary>
     public void ReplaceBatteryX()
     {
-        bool a = true;
         if (currentItem == 0)
         {
-            if (sitdown.isSitting == false && CameraAnim.isPlaying == false && isZooming == false && canInteract == a)
+            if (sitdown.isSitting == false && CameraAnim.isPlaying == false && isZooming == false && canInteract == true)
             {
 
                 if (batteryAmount > 0)
@@ -907,7 +897,7 @@ public class SwitchItems : MonoBehaviour
         else if (currentItem == 1)
         {
 
-            if (sitdown.isSitting == false && CameraAnim1.isPlaying == false && isZooming == false && canInteract == a)
+            if (sitdown.isSitting == false && CameraAnim1.isPlaying == false && isZooming == false && canInteract == true)
             {
                 if (batteryAmount > 0)
                 {
@@ -934,17 +924,16 @@ public class SwitchItems : MonoBehaviour
     void Update()
     {
 
-        bool a = true;
         // Counter labels are rebuilt every frame from the current totals.
         batteryAmountTxt.text = (string.Empty + batteryAmount + "/∞");
         rockAmountTxt.text = (string.Empty + rockAmount + "/5");
         // Placement mode: right click (or gamepad Click2) cancels. Left click (or Click) places
         // only if the preview reports canDo. Both paths restore prv1 and re-enable switching.
-        if (hasTripod == a)
+        if (hasTripod == true)
         {
             placeIt.SetActive(true);
 
-            if ((Input.GetMouseButtonDown(1) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click2 == true) && hasTripod == a)
+            if ((Input.GetMouseButtonDown(1) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click2 == true) && hasTripod == true)
             {
                 placeIt.SetActive(false);
                 hasTripod = false;
@@ -963,7 +952,7 @@ public class SwitchItems : MonoBehaviour
                 Switch();
                 countdown = false;
             }
-            if ((Input.GetMouseButtonDown(0) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click == true) && trip.canDo == a)
+            if ((Input.GetMouseButtonDown(0) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click == true) && trip.canDo == true)
             {
                 trip.Place();
                 placeIt.SetActive(false);
@@ -985,11 +974,11 @@ public class SwitchItems : MonoBehaviour
             }
         }
 
-        if (hasTrap == a)
+        if (hasTrap == true)
         {
             placeIt.SetActive(true);
 
-            if ((Input.GetMouseButtonDown(1) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click2 == true) && hasTrap == a)
+            if ((Input.GetMouseButtonDown(1) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click2 == true) && hasTrap == true)
             {
                 placeIt.SetActive(false);
                 hasTrap = false;
@@ -1008,7 +997,7 @@ public class SwitchItems : MonoBehaviour
                 Switch();
                 countdown = false;
             }
-            if ((Input.GetMouseButtonDown(0) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click == true) && trapp.canDo == a)
+            if ((Input.GetMouseButtonDown(0) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click == true) && trapp.canDo == true)
             {
                 trapp.Place();
                 trap1.SetActive(false);
@@ -1031,11 +1020,11 @@ public class SwitchItems : MonoBehaviour
                 countdown = false;
             }
         }
-        if (hasLight == a)
+        if (hasLight == true)
         {
             placeIt.SetActive(true);
 
-            if ((Input.GetMouseButtonDown(1) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click2 == true) && hasLight == a)
+            if ((Input.GetMouseButtonDown(1) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click2 == true) && hasLight == true)
             {
                 placeIt.SetActive(false);
                 hasLight = false;
@@ -1054,7 +1043,7 @@ public class SwitchItems : MonoBehaviour
                 Switch();
                 countdown = false;
             }
-            if ((Input.GetMouseButtonDown(0) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click == true) && lightt.canDo == a)
+            if ((Input.GetMouseButtonDown(0) || ((dynamic)ifpressed.GetComponent("ifPressed")).Click == true) && lightt.canDo == true)
             {
                 lightt.Place();
                 light1.SetActive(false);
@@ -1077,7 +1066,7 @@ public class SwitchItems : MonoBehaviour
             }
         }
         // Handles the skip requested by Switch when it landed on an unowned item.
-        if (switchyy == a)
+        if (switchyy == true)
         {
             switchyy = false;
             Switch();
@@ -1087,7 +1076,7 @@ public class SwitchItems : MonoBehaviour
         // While an overlay is open, blur ramps up at 3 units/s until blurSize reaches 2, which
         // takes about 0.67 s. After closing, it ramps down at twice that rate and is then
         // disabled.
-        if (bB == a)
+        if (bB == true)
         {
             if (Phone.active)
             {
@@ -1113,7 +1102,7 @@ public class SwitchItems : MonoBehaviour
             }
         }
         else
-        if (blure == a)
+        if (blure == true)
         {
             if (((dynamic)Cam1.GetComponent("BlurOptimized")).blurSize > 0)
             {
@@ -1129,7 +1118,7 @@ public class SwitchItems : MonoBehaviour
         //battery
         if (currentItem == 1)
         {
-            if (Input.GetKeyDown("r") && sitdown.isSitting == false && CameraAnim1.isPlaying == false && isZooming == false && canInteract == a)
+            if (Input.GetKeyDown("r") && sitdown.isSitting == false && CameraAnim1.isPlaying == false && isZooming == false && canInteract == true)
             {
 
                 if (batteryAmount > 0)
@@ -1147,7 +1136,7 @@ public class SwitchItems : MonoBehaviour
 
         if (currentItem == 0)
         {
-            if (Input.GetKeyDown("r") && sitdown.isSitting == false && CameraAnim.isPlaying == false && isZooming == false && canInteract == a)
+            if (Input.GetKeyDown("r") && sitdown.isSitting == false && CameraAnim.isPlaying == false && isZooming == false && canInteract == true)
             {
                 if (batteryAmount > 0)
                 {
@@ -1161,7 +1150,7 @@ public class SwitchItems : MonoBehaviour
             {
                 ReplaceBat.SetActive(true);
 
-                if (isZooming == a)
+                if (isZooming == true)
                 {
                     CanSwitch = true;
                     canInteract = true;
@@ -1179,7 +1168,7 @@ public class SwitchItems : MonoBehaviour
             if (enabled2.BatteryB <= 0)
             {
 
-                if (isZooming == a)
+                if (isZooming == true)
                 {
                     CanSwitch = true;
                     canInteract = true;
@@ -1209,7 +1198,7 @@ public class SwitchItems : MonoBehaviour
             Ics.SetActive(true);
         // Number keys 1–4 choose an item directly, but only if it is owned; 3 (candle) is always
         // allowed. Keys 1 and 2 do nothing if that item is already held.
-        if (CanSwitch == a && switchWork == true && Input.GetKeyDown(KeyCode.Alpha1) && Invent.camera1 == a)
+        if (CanSwitch == true && switchWork == true && Input.GetKeyDown(KeyCode.Alpha1) && Invent.camera1 == true)
         {
 
             if (currentItem != 0)
@@ -1221,7 +1210,7 @@ public class SwitchItems : MonoBehaviour
             }
         }
 
-        if (CanSwitch == a && switchWork == true && Input.GetKeyDown(KeyCode.Alpha2) && Invent.videocamera1 == a)
+        if (CanSwitch == true && switchWork == true && Input.GetKeyDown(KeyCode.Alpha2) && Invent.videocamera1 == true)
         {
             if (currentItem != 1)
             {
@@ -1232,14 +1221,14 @@ public class SwitchItems : MonoBehaviour
             }
         }
 
-        if (CanSwitch == a && switchWork == true && Input.GetKeyDown(KeyCode.Alpha3))
+        if (CanSwitch == true && switchWork == true && Input.GetKeyDown(KeyCode.Alpha3))
         {
             bB = false;
             bB1 = false;
             currentItem = 2;
             Switch();
         }
-        if (CanSwitch == a && switchWork == true && Input.GetKeyDown(KeyCode.Alpha4) && Invent.cross1 == a)
+        if (CanSwitch == true && switchWork == true && Input.GetKeyDown(KeyCode.Alpha4) && Invent.cross1 == true)
         {
             bB = false;
             bB1 = false;
@@ -1256,12 +1245,12 @@ public class SwitchItems : MonoBehaviour
         }
         // Backpack1 turns the view toward unrot while the backpack opens. Backpack2 turns it back
         // to backrot faster (rate 8 against 3) while it closes.
-        if (backpackAn == a)
+        if (backpackAn == true)
         {
             GetComponent<Animation>().CrossFade("Backpack1", 0.3f);
             mainCam.rotation = Quaternion.Slerp(mainCam.rotation, unrot.rotation, Time.deltaTime * 3);
         }
-        if (backpackAn1 == a)
+        if (backpackAn1 == true)
         {
             GetComponent<Animation>().CrossFade("Backpack2", 0.3f);
             mainCam.rotation = Quaternion.Slerp(mainCam.rotation, backrot.rotation, Time.deltaTime * 8);
@@ -1292,7 +1281,7 @@ public class SwitchItems : MonoBehaviour
         }
         // Slot popup lifetime: it stays visible until 1.5 s, fades out, then the countdown clears
         // at 2.2 s.
-        if (countdown == a)
+        if (countdown == true)
         {
             Slot.CrossFade("SlotAppear", 0.1f);
 
@@ -1327,7 +1316,7 @@ public class SwitchItems : MonoBehaviour
         }
 
         //camera
-        if (checkSure == a)
+        if (checkSure == true)
         {
             if (currentItem == 0 && CameraAnim["CameraTarget"].normalizedTime > 0.9f)
             {
@@ -1376,7 +1365,7 @@ public class SwitchItems : MonoBehaviour
         }
 
         //if not turned of - do this
-        if (isZooming == a)
+        if (isZooming == true)
         {
             // Flash reach per device: photo camera range 10 and intensity 0.7, video camera range
             // 17 and intensity 0.5.
@@ -1387,7 +1376,7 @@ public class SwitchItems : MonoBehaviour
                 if (Input.GetKeyDown(KeyCode.F))
                 {
                     flashOn = !flashOn;
-                    if (flashOn == a)
+                    if (flashOn == true)
                     {
                         buttonCam.Play();
                         camFlash.enabled = true;
@@ -1406,7 +1395,7 @@ public class SwitchItems : MonoBehaviour
                 if (Input.GetKeyDown(KeyCode.F))
                 {
                     flashOn = !flashOn;
-                    if (flashOn == a)
+                    if (flashOn == true)
                     {
                         buttonCam.Play();
                         camFlash.enabled = true;
@@ -1422,14 +1411,14 @@ public class SwitchItems : MonoBehaviour
             CanSwitch = false;
             //turned off icon
             IconZ.SetActive(false);
-            if (countdown == a)
+            if (countdown == true)
             {
                 Slot.CrossFade("SlotDisappear", 0.03f);
                 countdown = false;
                 tm = 0;
             }
             // Starting to run (moving, not walking, running allowed) cancels zoom.
-            if (((dynamic)Com).Moves == true && ((dynamic)Com).m_IsWalking == false && Crouch.CanRun == a)
+            if (((dynamic)Com).Moves == true && ((dynamic)Com).m_IsWalking == false && Crouch.CanRun == true)
             {
                 isZooming = false;
                 CanSwitch = true;
@@ -1497,7 +1486,7 @@ public class SwitchItems : MonoBehaviour
             {
                     // Fire on the video camera toggles recording. It uses no battery here.
                     isRec = !isRec;
-                    if (isRec == a)
+                    if (isRec == true)
                     {
                         recBeep.Play();
                         recObj.SetActive(true);
@@ -1521,7 +1510,7 @@ public class SwitchItems : MonoBehaviour
         // Scrolling up moves to the next item and scrolling down to the previous one, both
         // wrapping within 0..3. scrollDown records the direction so Switch skips unowned items the
         // same way.
-        if (Input.GetAxis("Mouse ScrollWheel") > 0 && ((dynamic)Com).enabled == true && CanSwitch == a && switchWork == true)
+        if (Input.GetAxis("Mouse ScrollWheel") > 0 && ((dynamic)Com).enabled == true && CanSwitch == true && switchWork == true)
         {
             scrollDown = false;
             if (currentItem <= 2)
@@ -1533,7 +1522,7 @@ public class SwitchItems : MonoBehaviour
             Switch();
         }
 
-        if (Input.GetAxis("Mouse ScrollWheel") < 0 && CanSwitch == a && ((dynamic)Com).enabled == true && switchWork == a)
+        if (Input.GetAxis("Mouse ScrollWheel") < 0 && CanSwitch == true && ((dynamic)Com).enabled == true && switchWork == true)
         {
             bB = false;
             bB1 = false;
@@ -1553,8 +1542,7 @@ public class SwitchItems : MonoBehaviour
     /// </summary>
     public IEnumerator CloseBook()
     {
-        bool z = true;
-        if (Time.timeScale > 0 && sitdown.isSitting == false && CanSwitch == z)
+        if (Time.timeScale > 0 && sitdown.isSitting == false && CanSwitch == true)
         {
 
 
@@ -1567,7 +1555,7 @@ public class SwitchItems : MonoBehaviour
                     if (((dynamic)Com).enabled == true)
                     {
 
-                        if (countdown == z)
+                        if (countdown == true)
                             Slot.CrossFade("SlotDisappear", 0.1f);
 
                         foreach (GameObject a in allBooks)
