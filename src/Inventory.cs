@@ -249,9 +249,9 @@ public class Inventory : MonoBehaviour
             if (MainNr < (MainItems.Length - 1))
             {
                 MainNr++;
-                foreach (GameObject uaa in MainItems)
+                foreach (GameObject item in MainItems)
                 {
-                    uaa.SetActive(false);
+                    item.SetActive(false);
                 }
                 MainItems[MainNr].SetActive(true);
                 // After a forward step the left arrow is always needed and the right arrow is only
@@ -270,9 +270,9 @@ public class Inventory : MonoBehaviour
                 if (BookNr < (BookItems.Length - 1))
                 {
                     BookNr++;
-                    foreach (GameObject uab in BookItems)
+                    foreach (GameObject item in BookItems)
                     {
-                        uab.SetActive(false);
+                        item.SetActive(false);
                     }
                     BookItems[BookNr].SetActive(true);
                     if (BookNr > 0)
@@ -288,9 +288,9 @@ public class Inventory : MonoBehaviour
                     if (OtherNr < (OtherItems.Length - 1))
                     {
                         OtherNr++;
-                        foreach (GameObject uac in OtherItems)
+                        foreach (GameObject item in OtherItems)
                         {
-                            uac.SetActive(false);
+                            item.SetActive(false);
                         }
                         OtherItems[OtherNr].SetActive(true);
                         if (OtherNr > 0)
@@ -313,9 +313,9 @@ public class Inventory : MonoBehaviour
             if (MainNr > 0)
             {
                 MainNr--;
-                foreach (GameObject uaa in MainItems)
+                foreach (GameObject item in MainItems)
                 {
-                    uaa.SetActive(false);
+                    item.SetActive(false);
                 }
                 MainItems[MainNr].SetActive(true);
                 if (MainNr == 0)
@@ -333,9 +333,9 @@ public class Inventory : MonoBehaviour
                 if (BookNr > 0)
                 {
                     BookNr--;
-                    foreach (GameObject uab in BookItems)
+                    foreach (GameObject item in BookItems)
                     {
-                        uab.SetActive(false);
+                        item.SetActive(false);
                     }
                     BookItems[BookNr].SetActive(true);
                     if (BookNr == 0)
@@ -352,9 +352,9 @@ public class Inventory : MonoBehaviour
                     if (OtherNr > 0)
                     {
                         OtherNr--;
-                        foreach (GameObject uac in OtherItems)
+                        foreach (GameObject item in OtherItems)
                         {
-                            uac.SetActive(false);
+                            item.SetActive(false);
                         }
                         OtherItems[OtherNr].SetActive(true);
                         if (OtherNr == 0)
@@ -395,13 +395,13 @@ public class Inventory : MonoBehaviour
         Check();
         if (PlayerPrefs.GetInt("Control") == 1)
         {
-            foreach (GameObject uaa in PCButtons)
+            foreach (GameObject button in PCButtons)
             {
-                uaa.SetActive(false);
+                button.SetActive(false);
             }
-            foreach (GameObject uab in XboxButtons)
+            foreach (GameObject button in XboxButtons)
             {
-                uab.SetActive(true);
+                button.SetActive(true);
             }
         }
         // maxSpace is replaced by the stored value. If the key is missing, GetInt returns 0, which
@@ -672,10 +672,9 @@ public class Inventory : MonoBehaviour
             book3desc[0].fontSize = 19;
             // Without its second description line, the remaining text is moved to a fixed local y
             // of -73.8 so it sits in the freed space.
-            float a = -73.8f;
-            Vector3 x = book3desc[0].transform.localPosition;
-            x.y = a;
-            book3desc[0].transform.localPosition = x;
+            Vector3 position = book3desc[0].transform.localPosition;
+            position.y = -73.8f;
+            book3desc[0].transform.localPosition = position;
 
             book3image.color = new Color32(10, 10, 10, 200);
 
@@ -691,10 +690,9 @@ public class Inventory : MonoBehaviour
             lighter1desc[0].text = "You don't have this item.";
             lighter1desc[1].enabled = false;
             lighter1desc[0].fontSize = 19;
-            float b = -73.8f;
-            Vector3 y = lighter1desc[0].transform.localPosition;
-            y.y = b;
-            lighter1desc[0].transform.localPosition = y;
+            Vector3 position = lighter1desc[0].transform.localPosition;
+            position.y = -73.8f;
+            lighter1desc[0].transform.localPosition = position;
 
             lighter1image.color = new Color32(10, 10, 10, 200);
 
@@ -802,27 +800,27 @@ public class Inventory : MonoBehaviour
         if (playing)
         {
             int upgr = PlayerPrefs.GetInt("AudioRecorderUpgrade");
-            int mult = default(int);
+            int points = default(int);
 
             // Upgrade levels 0 to 4 map to 150, 187, 225, 262 and 300 points, roughly +37.5 per
-            // level. Any other stored value leaves mult at 0, and 0 is still added and shown as
+            // level. Any other stored value leaves points at 0, and 0 is still added and shown as
             // "+0".
             if (upgr == 0)
-                mult = 150;
+                points = 150;
             if (upgr == 1)
-                mult = 187;
+                points = 187;
             if (upgr == 2)
-                mult = 225;
+                points = 225;
             if (upgr == 3)
-                mult = 262;
+                points = 262;
             if (upgr == 4)
-                mult = 300;
+                points = 300;
 
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + mult;
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
             WhatTxt.text = "Sounds";
             pointsAdd.GetComponent<Animation>().Stop();
             pointsAdd.GetComponent<Animation>().CrossFade("addpoints", 0.1f);
-            ouija.SCORE = ouija.SCORE + mult;
+            ouija.SCORE = ouija.SCORE + points;
         }
     }
 
@@ -857,8 +855,8 @@ public class Inventory : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        int rr = default(int);
-        int bb = default(int);
+        int cameraBattery = default(int);
+        int videoCameraBattery = default(int);
 
         // After the player is killed, this inventory call is made on every physics step while
         // switchh.bB is true.
@@ -878,25 +876,25 @@ public class Inventory : MonoBehaviour
             texttt2.text = "Collected evidence points: " + ouija.SCORE + "\n" + "Press Escape / A Button to continue";
         }
 
-        rr = Mathf.RoundToInt(enabl1.Battery);
-        bb = Mathf.RoundToInt(enabl2.BatteryB);
+        cameraBattery = Mathf.RoundToInt(enabl1.Battery);
+        videoCameraBattery = Mathf.RoundToInt(enabl2.BatteryB);
         // The rounded values are stored as floats, so they print as whole numbers such as "73%".
-        float bC = Mathf.RoundToInt(batteryA);
-        float LG = Mathf.RoundToInt(LighterGas);
+        float recorderBattery = Mathf.RoundToInt(batteryA);
+        float gasLeft = Mathf.RoundToInt(LighterGas);
 
         batteryAm.text = String.Empty + switchh.batteryAmount + " left";
         trapAmText.text = String.Empty + trapAm + " left";
         lightAmText.text = String.Empty + lightAm + " left";
 
-        batterytxt1.text = "Battery: " + rr + "%";
-        batterytxt2.text = "Battery: " + bb + "%";
-        LighterText.text = "Gas left: " + LG + "%";
-        audiorecorder1desc[1].text = "Battery: " + bC + "%";
+        batterytxt1.text = "Battery: " + cameraBattery + "%";
+        batterytxt2.text = "Battery: " + videoCameraBattery + "%";
+        LighterText.text = "Gas left: " + gasLeft + "%";
+        audiorecorder1desc[1].text = "Battery: " + recorderBattery + "%";
 
 
-        BatteryCameraText.text = String.Empty + rr + "%";
-        BatteryVideoCameraText.text = String.Empty + bb + "%";
-        BatteryAudioText.text = String.Empty + bC + "%";
+        BatteryCameraText.text = String.Empty + cameraBattery + "%";
+        BatteryVideoCameraText.text = String.Empty + videoCameraBattery + "%";
+        BatteryAudioText.text = String.Empty + recorderBattery + "%";
 
         // Once the battery is empty, all recorder state is reset and the recorder UI reports a
         // dead battery. This runs on the physics step that finds batteryA below 0; setting it to 0
@@ -966,26 +964,26 @@ public class Inventory : MonoBehaviour
             this.delayF = 0;
             if (!playing)
             {
-                int rd = default(int);
+                int roll = default(int);
                 this.delayy = true;
                 // The sound is rolled only once per recording, so replaying the take keeps the
                 // same outcome.
                 if (!randomizeOnce)
-                    rd = UnityEngine.Random.Range(1, 100);
+                    roll = UnityEngine.Random.Range(1, 100);
                 if (!randomizeOnce)
                 {
-                    int k = default(int);
+                    int threshold = default(int);
                     if (this.ouija.SCORE >= 1250)
-                        k = 50;
+                        threshold = 50;
                     else if (this.ouija.SCORE < 500)
-                        k = 85;
+                        threshold = 85;
                     else if (this.ouija.SCORE < 1250)
-                        k = 70;
-                    // The roll is between 1 and 99. A sound plays only when the roll exceeds k, so
-                    // a higher score lowers k and raises the chance. At a score of 1300, k is 50
-                    // and about half of the rolls succeed. At 400, k is 85 and about 14 of 99
+                        threshold = 70;
+                    // The roll is between 1 and 99. A sound plays only when the roll exceeds the
+                    // threshold, so a higher score lowers it and raises the chance. At a score of 1300
+                    // it is 50 and about half of the rolls succeed. At 400 it is 85 and about 14 of 99
                     // succeed.
-                    if (rd > k)
+                    if (roll > threshold)
                     {
                         // Index 0 of allSounds is reserved to mean "no sound". The upper bound of
                         // Random.Range(int, int) is exclusive, so only indices 1 to Length-1 are
