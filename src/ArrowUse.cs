@@ -15,10 +15,10 @@ public class ArrowUse : MonoBehaviour
     public bool isOn;
     public Inventory Invent;
 
-    public new virtual void OnEnable()
+    public virtual void OnEnable()
     {
         // Zero duration snaps the arrow to its dim state each time it is re-enabled.
-        Slot.GetComponent<UI.RawImage>().CrossFadeAlpha(0.6f, (float)0, true);
+        Slot.GetComponent<UI.RawImage>().CrossFadeAlpha(0.6f, 0, true);
 
         Vector3 scale = Slot.localScale;
         scale.x = 0.37f;
@@ -84,7 +84,7 @@ public class ArrowUse : MonoBehaviour
         Invent.BackMain();
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
         Vector3 scale;
 

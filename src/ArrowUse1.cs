@@ -14,10 +14,10 @@ public class ArrowUse1 : MonoBehaviour
     public bool isOn;
     public Crafting Invent;
 
-    public new virtual void OnEnable()
+    public virtual void OnEnable()
     {
         // Zero duration snaps the arrow to its dim state each time it is re-enabled.
-        Slot.GetComponent<UI.RawImage>().CrossFadeAlpha(0.6f, (float)0, true);
+        Slot.GetComponent<UI.RawImage>().CrossFadeAlpha(0.6f, 0, true);
 
         Vector3 scale = Slot.localScale;
         scale.x = 0.37f;
@@ -83,7 +83,7 @@ public class ArrowUse1 : MonoBehaviour
         Invent.BackMain();
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
         Vector3 scale;
 

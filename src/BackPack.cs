@@ -20,9 +20,9 @@ public class BackPack : MonoBehaviour
     public UI.Text text;
     public Inventory Invent;
 
-    public new virtual void Start()
+    public virtual void Start()
     {
-        text.CrossFadeAlpha((float)0, (float)0, true);
+        text.CrossFadeAlpha(0, 0, true);
         sound = GameObject.FindGameObjectWithTag("BackpackSound");
     }
 
@@ -38,7 +38,7 @@ public class BackPack : MonoBehaviour
             Coll.enabled = false;
             // The mesh is hidden rather than destroyed so this coroutine and its text keep
             // running.
-            RuntimeServices.SetProperty((object)Note.GetComponent("MeshRenderer"), "enabled", (object)false);
+            RuntimeServices.SetProperty(Note.GetComponent("MeshRenderer"), "enabled", false);
 
             // Range with ints excludes the top, so wood and metal give 0 to 3 and batteries 0 to
             // 2.
@@ -48,19 +48,19 @@ public class BackPack : MonoBehaviour
 
             if (randomAddWood > 0)
             {
-                text.text = RuntimeServices.op_Addition(text.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n", "+"), (object)randomAddWood), " wood pieces"));
+                text.text = RuntimeServices.op_Addition(text.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n", "+"), randomAddWood), " wood pieces"));
                 Invent.woodyP = Invent.woodyP + randomAddWood;
             }
 
             if (randomAddMetal > 0)
             {
-                text.text = RuntimeServices.op_Addition(text.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n", "+"), (object)randomAddMetal), " metal pieces"));
+                text.text = RuntimeServices.op_Addition(text.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n", "+"), randomAddMetal), " metal pieces"));
                 Invent.metalP = Invent.metalP + randomAddMetal;
             }
 
             if (randomAddBattery > 0)
             {
-                text.text = RuntimeServices.op_Addition(text.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n", "+"), (object)randomAddBattery), " batteries"));
+                text.text = RuntimeServices.op_Addition(text.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n", "+"), randomAddBattery), " batteries"));
                 Invent.switchh.batteryAmount = Invent.switchh.batteryAmount + randomAddBattery;
             }
 
@@ -71,11 +71,11 @@ public class BackPack : MonoBehaviour
             text.CrossFadeAlpha(1f, 0.5f, true);
             // The result stays on screen 3.5 s before fading out.
             yield return new WaitForSeconds(3.5f);
-            text.CrossFadeAlpha((float)0, 0.5f, true);
+            text.CrossFadeAlpha(0, 0.5f, true);
         }
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
         if (ison)
         {
