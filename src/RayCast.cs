@@ -114,17 +114,16 @@ public class RayCast : MonoBehaviour
         // Bottom point of the capsule sits a tenth of the controller height below its centre, and
         // the top point one full height above that. Example: position y 0, centre y 1, height 2
         // gives points at y 0.8 and y 2.8.
-        Vector3 _v = transform.position + characterControll.center + Vector3.up * (0f - characterControll.height) * 0.1f;
-        Vector3 _v2 = _v + Vector3.up * characterControll.height;
-        RaycastHit[] _hits = null;
+        Vector3 capsuleBottom = transform.position + characterControll.center + Vector3.up * (0f - characterControll.height) * 0.1f;
+        Vector3 capsuleTop = capsuleBottom + Vector3.up * characterControll.height;
 
         // The capsule is swept 2.2 units along the facing direction, the same reach as the
         // interaction ray below.
-        _hits = Physics.CapsuleCastAll(_v, _v2, characterControll.radius, transform.forward, 2.2f);
+        RaycastHit[] hits = Physics.CapsuleCastAll(capsuleBottom, capsuleTop, characterControll.radius, transform.forward, 2.2f);
 
         RaycastHit _h;
-        Vector3 _v3 = transform.TransformDirection(Vector3.forward) * 2.2f;
-        Debug.DrawRay(transform.position, _v3, Color.green);
+        Vector3 forward = transform.TransformDirection(Vector3.forward) * 2.2f;
+        Debug.DrawRay(transform.position, forward, Color.green);
         // Nothing in this block runs while the item switcher forbids interaction or the game is
         // paused. In that case the icons keep their last state.
         if (SwitchItem.canInteract == true && Time.timeScale > 0f)
@@ -132,7 +131,7 @@ public class RayCast : MonoBehaviour
             // Each branch repeats the same 2.2 unit raycast against myLayerMask. The first branch
             // whose tag matches wins, so the order of these tags decides which action a hit object
             // gets.
-            if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Door")
+            if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Door")
             {
                 // While the door animation is playing, all icons are hidden and the click is
                 // ignored, so a door cannot be triggered again in the middle of its swing.
@@ -170,7 +169,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Drawer")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Drawer")
             {
                 // Drawers check the animation on their Drawer component rather than on the
                 // collider object, unlike doors.
@@ -196,7 +195,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Fan")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Fan")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -212,7 +211,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Note")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Note")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -240,7 +239,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<gc>().ison = false;
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "QNote")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "QNote")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -265,7 +264,7 @@ public class RayCast : MonoBehaviour
                     _h.collider.gameObject.GetComponent<gc>().ison = false;
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Battery")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Battery")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -290,7 +289,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Rockk")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Rockk")
             {
                 // While sitting, no icons are changed at all for rocks, so whatever was shown on
                 // the previous frame stays.
@@ -335,7 +334,7 @@ public class RayCast : MonoBehaviour
                     }
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Metal1")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Metal1")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -360,7 +359,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Backpack")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Backpack")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -382,7 +381,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Wood2")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Wood2")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -405,7 +404,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Artifact")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Artifact")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -428,7 +427,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Question")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Question")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -456,7 +455,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Secret1")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Secret1")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -479,7 +478,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "CandleL")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "CandleL")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -502,8 +501,8 @@ public class RayCast : MonoBehaviour
                             inv.LighterGas -= UnityEngine.Random.Range(7.5f, 12f);
                             // The integer Random.Range excludes its upper bound, so this picks 0
                             // or 1, and candleLit must hold at least two sources.
-                            int _i2 = UnityEngine.Random.Range(0, 2);
-                            candleLit[_i2].Play();
+                            int sound = UnityEngine.Random.Range(0, 2);
+                            candleLit[sound].Play();
                         }
                     }
                     else
@@ -520,7 +519,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "FireplaceL")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "FireplaceL")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -539,8 +538,8 @@ public class RayCast : MonoBehaviour
                             RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                             UnityRuntimeServices.Invoke(_h.collider.gameObject.GetComponent("CandleLight"), "Work", new object[0], typeof(MonoBehaviour));
                             inv.LighterGas -= UnityEngine.Random.Range(7.5f, 12f);
-                            int _i3 = UnityEngine.Random.Range(0, 2);
-                            candleLit[_i3].Play();
+                            int sound = UnityEngine.Random.Range(0, 2);
+                            candleLit[sound].Play();
                         }
                     }
                     else
@@ -554,7 +553,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Hatch")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Hatch")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -605,7 +604,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, _v3, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "DoorOut")
+            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "DoorOut")
             {
                 if (Time.timeScale > 0f)
                 {
