@@ -1471,9 +1471,9 @@ public class SwitchItems : MonoBehaviour
                 // "PhotoAmount".
                 if (CameraAnim["CameraTarget"].normalizedTime > 0.9f && !FlameAnim.isPlaying)
                 {
-                        int yesOrNo;
-                        yesOrNo = PlayerPrefs.GetInt("PhotoAmount");
-                        PlayerPrefs.SetInt("PhotoAmount", yesOrNo + 1);
+                        int photoAmount;
+                        photoAmount = PlayerPrefs.GetInt("PhotoAmount");
+                        PlayerPrefs.SetInt("PhotoAmount", photoAmount + 1);
                         ((dynamic)playa.GetComponent("GetSteamAchiev1")).CheckIfPhoto();
                         FlameAnim.Play("TakePhoto");
                         StartCoroutine(TakeBatteryPhoto());
