@@ -15,10 +15,10 @@ public class ArrowUse : MonoBehaviour
     public bool isOn;
     public Inventory Invent;
 
-    public new virtual void OnEnable()
+    public virtual void OnEnable()
     {
         // Zero duration snaps the arrow to its dim state each time it is re-enabled.
-        Slot.GetComponent<UI.RawImage>().CrossFadeAlpha(0.6f, (float)0, true);
+        Slot.GetComponent<UI.RawImage>().CrossFadeAlpha(0.6f, 0, true);
 
         Vector3 scale = Slot.localScale;
         scale.x = 0.37f;
@@ -84,9 +84,8 @@ public class ArrowUse : MonoBehaviour
         Invent.BackMain();
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
-        bool flag = true;
         Vector3 scale;
 
         // Clamps scale into 0.37 to 0.43 before animating; both axes are set from x so they stay
@@ -111,7 +110,7 @@ public class ArrowUse : MonoBehaviour
             Slot.localScale = scale;
         }
 
-        if (isOn == flag)
+        if (isOn)
         {
             if (!(Slot.localScale.x >= 0.43f))
             {

@@ -249,9 +249,9 @@ public class Inventory : MonoBehaviour
             if (MainNr < (MainItems.Length - 1))
             {
                 MainNr++;
-                foreach (GameObject uaa in MainItems)
+                foreach (GameObject item in MainItems)
                 {
-                    uaa.SetActive(false);
+                    item.SetActive(false);
                 }
                 MainItems[MainNr].SetActive(true);
                 // After a forward step the left arrow is always needed and the right arrow is only
@@ -270,9 +270,9 @@ public class Inventory : MonoBehaviour
                 if (BookNr < (BookItems.Length - 1))
                 {
                     BookNr++;
-                    foreach (GameObject uab in BookItems)
+                    foreach (GameObject item in BookItems)
                     {
-                        uab.SetActive(false);
+                        item.SetActive(false);
                     }
                     BookItems[BookNr].SetActive(true);
                     if (BookNr > 0)
@@ -288,9 +288,9 @@ public class Inventory : MonoBehaviour
                     if (OtherNr < (OtherItems.Length - 1))
                     {
                         OtherNr++;
-                        foreach (GameObject uac in OtherItems)
+                        foreach (GameObject item in OtherItems)
                         {
-                            uac.SetActive(false);
+                            item.SetActive(false);
                         }
                         OtherItems[OtherNr].SetActive(true);
                         if (OtherNr > 0)
@@ -313,9 +313,9 @@ public class Inventory : MonoBehaviour
             if (MainNr > 0)
             {
                 MainNr--;
-                foreach (GameObject uaa in MainItems)
+                foreach (GameObject item in MainItems)
                 {
-                    uaa.SetActive(false);
+                    item.SetActive(false);
                 }
                 MainItems[MainNr].SetActive(true);
                 if (MainNr == 0)
@@ -333,9 +333,9 @@ public class Inventory : MonoBehaviour
                 if (BookNr > 0)
                 {
                     BookNr--;
-                    foreach (GameObject uab in BookItems)
+                    foreach (GameObject item in BookItems)
                     {
-                        uab.SetActive(false);
+                        item.SetActive(false);
                     }
                     BookItems[BookNr].SetActive(true);
                     if (BookNr == 0)
@@ -352,9 +352,9 @@ public class Inventory : MonoBehaviour
                     if (OtherNr > 0)
                     {
                         OtherNr--;
-                        foreach (GameObject uac in OtherItems)
+                        foreach (GameObject item in OtherItems)
                         {
-                            uac.SetActive(false);
+                            item.SetActive(false);
                         }
                         OtherItems[OtherNr].SetActive(true);
                         if (OtherNr == 0)
@@ -392,17 +392,16 @@ public class Inventory : MonoBehaviour
     }
     public virtual void Start()
     {
-        bool call = true;
         Check();
         if (PlayerPrefs.GetInt("Control") == 1)
         {
-            foreach (GameObject uaa in PCButtons)
+            foreach (GameObject button in PCButtons)
             {
-                uaa.SetActive(false);
+                button.SetActive(false);
             }
-            foreach (GameObject uab in XboxButtons)
+            foreach (GameObject button in XboxButtons)
             {
-                uab.SetActive(true);
+                button.SetActive(true);
             }
         }
         // maxSpace is replaced by the stored value. If the key is missing, GetInt returns 0, which
@@ -446,7 +445,7 @@ public class Inventory : MonoBehaviour
         // left out of the space total.
         CheckStuff();
         // Owning the crowbar removes the hatch trigger.
-        if (crowbar1 == call)
+        if (crowbar1)
         {
             TriggerHatch.SetActive(false);
         }
@@ -519,15 +518,15 @@ public class Inventory : MonoBehaviour
         InvObj.SetActive(false);
         if (!camera1)
         {
-            ((UnityEngine.UI.Text)camera1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)camera1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)camera1desc[0]).fontSize = 19;
+            camera1desc[0].text = "You don't have this item.";
+            camera1desc[1].enabled = false;
+            camera1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)camera1image).color = new Color32(10, 10, 10, 200);
-            ((UnityEngine.UI.Graphic)camera1imageB).color = new Color32(10, 10, 10, 150);
+            camera1image.color = new Color32(10, 10, 10, 200);
+            camera1imageB.color = new Color32(10, 10, 10, 150);
 
-            ((UnityEngine.Behaviour)camera1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
-            ((UnityEngine.Behaviour)camera1imageB.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            camera1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
+            camera1imageB.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             camera1ask.SetActive(false);
         }
         else
@@ -540,21 +539,21 @@ public class Inventory : MonoBehaviour
         }
         if (!eyes1)
         {
-            ((UnityEngine.UI.Text)eyes1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)eyes1desc).fontSize = 19;
+            eyes1desc.text = "You don't have this item.";
+            eyes1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)eyes1image).color = new Color32(10, 10, 10, 200);
+            eyes1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)eyes1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            eyes1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
         }
         if (!videocamera1)
         {
-            ((UnityEngine.UI.Text)videocamera1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)videocamera1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)videocamera1desc[0]).fontSize = 19;
+            videocamera1desc[0].text = "You don't have this item.";
+            videocamera1desc[1].enabled = false;
+            videocamera1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)videocamera1image).color = new Color32(10, 10, 10, 200);
-            ((UnityEngine.UI.Graphic)videocamera1imageB).color = new Color32(10, 10, 10, 150);
+            videocamera1image.color = new Color32(10, 10, 10, 200);
+            videocamera1imageB.color = new Color32(10, 10, 10, 150);
 
             videocamera1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             videocamera1imageB.GetComponent<UnityEngine.UI.Shadow >().enabled = false;
@@ -566,41 +565,41 @@ public class Inventory : MonoBehaviour
         }
         if (!gopro1)
         {
-            ((UnityEngine.UI.Text)gopro1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)gopro1desc).fontSize = 19;
+            gopro1desc.text = "You don't have this item.";
+            gopro1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)gopro1image).color = new Color32(10, 10, 10, 200);
+            gopro1image.color = new Color32(10, 10, 10, 200);
 
             gopro1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             gopro1ask.SetActive(false);
         }
         if (!statue1)
         {
-            ((UnityEngine.UI.Text)statue1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)statue1desc).fontSize = 19;
+            statue1desc.text = "You don't have this item.";
+            statue1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)statue1image).color = new Color32(10, 10, 10, 200);
+            statue1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)statue1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            statue1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
         }
         if (!statue2)
         {
-            ((UnityEngine.UI.Text)statue2desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)statue2desc).fontSize = 19;
+            statue2desc.text = "You don't have this item.";
+            statue2desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)statue2image).color = new Color32(10, 10, 10, 200);
+            statue2image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)statue2image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            statue2image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
         }
         if (!audiorecorder1)
         {
-            ((UnityEngine.UI.Text)audiorecorder1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)audiorecorder1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)audiorecorder1desc[0]).fontSize = 19;
+            audiorecorder1desc[0].text = "You don't have this item.";
+            audiorecorder1desc[1].enabled = false;
+            audiorecorder1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)audiorecorder1image).color = new Color32(10, 10, 10, 200);
+            audiorecorder1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)audiorecorder1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            audiorecorder1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             audiorecorder1ask.SetActive(false);
         }
         else
@@ -609,14 +608,14 @@ public class Inventory : MonoBehaviour
         }
         if (!cross1)
         {
-            ((UnityEngine.UI.Text)cross1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)cross1desc).fontSize = 19;
+            cross1desc.text = "You don't have this item.";
+            cross1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)cross1image).color = new Color32(10, 10, 10, 200);
-            ((UnityEngine.UI.Graphic)cross1imageB).color = new Color32(10, 10, 10, 150);
+            cross1image.color = new Color32(10, 10, 10, 200);
+            cross1imageB.color = new Color32(10, 10, 10, 150);
 
-            ((UnityEngine.Behaviour)cross1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
-            ((UnityEngine.Behaviour)cross1imageB.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            cross1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
+            cross1imageB.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             cross1ask.SetActive(false);
         }
         else
@@ -625,13 +624,13 @@ public class Inventory : MonoBehaviour
         }
         if (!book1)
         {
-            ((UnityEngine.UI.Text)book1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)book1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)book1desc[0]).fontSize = 19;
+            book1desc[0].text = "You don't have this item.";
+            book1desc[1].enabled = false;
+            book1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)book1image).color = new Color32(10, 10, 10, 200);
+            book1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)book1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            book1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             book1ask.SetActive(false);
         }
         else
@@ -640,12 +639,12 @@ public class Inventory : MonoBehaviour
         }
         if (!lockpick1)
         {
-            ((UnityEngine.UI.Text)lockpick1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)lockpick1desc[0]).fontSize = 19;
+            lockpick1desc[0].text = "You don't have this item.";
+            lockpick1desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)lockpick1image).color = new Color32(10, 10, 10, 200);
+            lockpick1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)lockpick1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            lockpick1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
         }
         else
         {
@@ -653,13 +652,13 @@ public class Inventory : MonoBehaviour
         }
         if (!book2)
         {
-            ((UnityEngine.UI.Text)book2desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)book2desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)book2desc[0]).fontSize = 19;
+            book2desc[0].text = "You don't have this item.";
+            book2desc[1].enabled = false;
+            book2desc[0].fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)book2image).color = new Color32(10, 10, 10, 200);
+            book2image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)book2image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            book2image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             book2ask.SetActive(false);
         }
         else
@@ -668,19 +667,18 @@ public class Inventory : MonoBehaviour
         }
         if (!book3)
         {
-            ((UnityEngine.UI.Text)book3desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)book3desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)book3desc[0]).fontSize = 19;
+            book3desc[0].text = "You don't have this item.";
+            book3desc[1].enabled = false;
+            book3desc[0].fontSize = 19;
             // Without its second description line, the remaining text is moved to a fixed local y
             // of -73.8 so it sits in the freed space.
-            float a = -73.8f;
-            Vector3 x = ((UnityEngine.UI.Text)book3desc[0]).transform.localPosition;
-            x.y = a;
-            ((UnityEngine.UI.Text)book3desc[0]).transform.localPosition = x;
+            Vector3 position = book3desc[0].transform.localPosition;
+            position.y = -73.8f;
+            book3desc[0].transform.localPosition = position;
 
-            ((UnityEngine.UI.Graphic)book3image).color = new Color32(10, 10, 10, 200);
+            book3image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)book3image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            book3image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             book3ask.SetActive(false);
         }
         else
@@ -689,17 +687,16 @@ public class Inventory : MonoBehaviour
         }
         if (!lighter1)
         {
-            ((UnityEngine.UI.Text)lighter1desc[0]).text = "You don't have this item.";
-            ((UnityEngine.Behaviour)lighter1desc[1]).enabled = false;
-            ((UnityEngine.UI.Text)lighter1desc[0]).fontSize = 19;
-            float b = -73.8f;
-            Vector3 y = ((UnityEngine.UI.Text)lighter1desc[0]).transform.localPosition;
-            y.y = b;
-            ((UnityEngine.UI.Text)lighter1desc[0]).transform.localPosition = y;
+            lighter1desc[0].text = "You don't have this item.";
+            lighter1desc[1].enabled = false;
+            lighter1desc[0].fontSize = 19;
+            Vector3 position = lighter1desc[0].transform.localPosition;
+            position.y = -73.8f;
+            lighter1desc[0].transform.localPosition = position;
 
-            ((UnityEngine.UI.Graphic)lighter1image).color = new Color32(10, 10, 10, 200);
+            lighter1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)lighter1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            lighter1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             lighter1ask.SetActive(false);
         }
         else
@@ -708,12 +705,12 @@ public class Inventory : MonoBehaviour
         }
         if (!map1)
         {
-            ((UnityEngine.UI.Text)map1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)map1desc).fontSize = 19;
+            map1desc.text = "You don't have this item.";
+            map1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)map1image).color = new Color32(10, 10, 10, 200);
+            map1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)map1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            map1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             map1ask.SetActive(false);
         }
         else
@@ -722,12 +719,12 @@ public class Inventory : MonoBehaviour
         }
         if (!tripod1)
         {
-            ((UnityEngine.UI.Text)tripod1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)tripod1desc).fontSize = 19;
+            tripod1desc.text = "You don't have this item.";
+            tripod1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)tripod1image).color = new Color32(10, 10, 10, 200);
+            tripod1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)tripod1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            tripod1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             tripod1ask.SetActive(false);
         }
         else
@@ -738,53 +735,53 @@ public class Inventory : MonoBehaviour
         // text. CheckStuff can therefore switch them back on as well as off.
         if (!tripod2)
         {
-            ((UnityEngine.Behaviour)tripod2desc).enabled = false;
-            ((UnityEngine.Behaviour)tripod2noitem).enabled = true;
+            tripod2desc.enabled = false;
+            tripod2noitem.enabled = true;
 
-            ((UnityEngine.UI.Graphic)tripod2image).color = new Color32(10, 10, 10, 200);
+            tripod2image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)tripod2image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            tripod2image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             tripod2ask.SetActive(false);
         }
         else
         {
-            ((UnityEngine.Behaviour)tripod2desc).enabled = true;
-            ((UnityEngine.Behaviour)tripod2noitem).enabled = false;
+            tripod2desc.enabled = true;
+            tripod2noitem.enabled = false;
 
-            ((UnityEngine.UI.Graphic)tripod2image).color = new Color32(255, 255, 255, 255);
+            tripod2image.color = new Color32(255, 255, 255, 255);
 
-            ((UnityEngine.Behaviour)tripod2image.GetComponent<UnityEngine.UI.Shadow>()).enabled = true;
+            tripod2image.GetComponent<UnityEngine.UI.Shadow>().enabled = true;
             tripod2ask.SetActive(true);
             backpackSpace += 50;
         }
         if (!ouija1)
         {
-            ((UnityEngine.Behaviour)ouija1desc).enabled = false;
-            ((UnityEngine.Behaviour)ouija1noitem).enabled = true;
+            ouija1desc.enabled = false;
+            ouija1noitem.enabled = true;
 
-            ((UnityEngine.UI.Graphic)ouija1image).color = new Color32(10, 10, 10, 200);
+            ouija1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)ouija1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            ouija1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             ouija1ask.SetActive(false);
         }
         else
         {
-            ((UnityEngine.Behaviour)ouija1desc).enabled = true;
-            ((UnityEngine.Behaviour)ouija1noitem).enabled = false;
+            ouija1desc.enabled = true;
+            ouija1noitem.enabled = false;
 
-            ((UnityEngine.UI.Graphic)ouija1image).color = new Color32(255, 255, 255, 255);
+            ouija1image.color = new Color32(255, 255, 255, 255);
 
-            ((UnityEngine.Behaviour)ouija1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = true;
+            ouija1image.GetComponent<UnityEngine.UI.Shadow>().enabled = true;
             ouija1ask.SetActive(true);
         }
         if (!crowbar1)
         {
-            ((UnityEngine.UI.Text)crowbar1desc).text = "You don't have this item.";
-            ((UnityEngine.UI.Text)crowbar1desc).fontSize = 19;
+            crowbar1desc.text = "You don't have this item.";
+            crowbar1desc.fontSize = 19;
 
-            ((UnityEngine.UI.Graphic)crowbar1image).color = new Color32(10, 10, 10, 200);
+            crowbar1image.color = new Color32(10, 10, 10, 200);
 
-            ((UnityEngine.Behaviour)crowbar1image.GetComponent<UnityEngine.UI.Shadow>()).enabled = false;
+            crowbar1image.GetComponent<UnityEngine.UI.Shadow>().enabled = false;
             crowbar1ask.SetActive(false);
         }
         else
@@ -792,39 +789,38 @@ public class Inventory : MonoBehaviour
             backpackSpace += 40;
         }
 
-        ((UnityEngine.UI.Text)space).text = "(" + backpackSpace + "/" + maxSpace + " used)";
+        space.text = "(" + backpackSpace + "/" + maxSpace + " used)";
     }
 
     public virtual IEnumerator Points()
     {
-        bool call = true;
         // The one-second wait lets the sound start before scoring. If playback was stopped in that
         // second, playing is false and no points are added.
         yield return (new WaitForSeconds(1));
-        if (playing == call)
+        if (playing)
         {
             int upgr = PlayerPrefs.GetInt("AudioRecorderUpgrade");
-            int mult = default(int);
+            int points = default(int);
 
             // Upgrade levels 0 to 4 map to 150, 187, 225, 262 and 300 points, roughly +37.5 per
-            // level. Any other stored value leaves mult at 0, and 0 is still added and shown as
+            // level. Any other stored value leaves points at 0, and 0 is still added and shown as
             // "+0".
             if (upgr == 0)
-                mult = 150;
+                points = 150;
             if (upgr == 1)
-                mult = 187;
+                points = 187;
             if (upgr == 2)
-                mult = 225;
+                points = 225;
             if (upgr == 3)
-                mult = 262;
+                points = 262;
             if (upgr == 4)
-                mult = 300;
+                points = 300;
 
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + mult;
-            ((UnityEngine.UI.Text)WhatTxt).text = "Sounds";
-            ((Animation)pointsAdd.GetComponent<Animation>()).Stop();
-            ((Animation)pointsAdd.GetComponent<Animation>()).CrossFade("addpoints", 0.1f);
-            ouija.SCORE = ouija.SCORE + mult;
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            WhatTxt.text = "Sounds";
+            pointsAdd.GetComponent<Animation>().Stop();
+            pointsAdd.GetComponent<Animation>().CrossFade("addpoints", 0.1f);
+            ouija.SCORE = ouija.SCORE + points;
         }
     }
 
@@ -854,18 +850,17 @@ public class Inventory : MonoBehaviour
         // Recorded footage is rounded to whole seconds for display only.
         int rec = Mathf.RoundToInt(ouija.Recorded);
 
-        ((UnityEngine.UI.Text)page1).text = "Evidence points: " + ouija.SCORE + "\n" + "Paranormal photos taken: " + ouija.TakenPictures + "\n" + "Paranormal footage recorded: " + rec + " sec." + "\n" + "\n" + "Crafting resources" + "\n" + "Metal pieces: " + metalP + "\n" + "Wood pieces: " + woodyP + "\n" + "Artifacts: " + artifactA + "\n" + "\n" + "Upgrades" + "\n" + "Camera upgrades: " + (PlayerPrefs.GetInt("CameraUpgrade") + 1) + "/5" + "\n" + "Video Camera upgrades: " + (PlayerPrefs.GetInt("VideoCameraUpgrade") + 1) + "/5" + "\n" + "Head-mount Camera upgrades: " + (PlayerPrefs.GetInt("GoProUpgrade") + 1) + "/2" + "\n" + "Audio Recorder upgrades: " + (PlayerPrefs.GetInt("AudioRecorderUpgrade") + 1) + "/5" + "\n" + "Camera & Tripod upgrades: " + (PlayerPrefs.GetInt("CameraTripodUpgrade") + 1) + "/3" + "\n" + "M. Sensor Camera & Tr. upgrades: " + (PlayerPrefs.GetInt("MotionCameraTripodUpgrade") + 1) + "/3" + "\n" + "Backpack upgrades: " + (PlayerPrefs.GetInt("BackpackUpgrade") + 1) + "/6";
+        page1.text = "Evidence points: " + ouija.SCORE + "\n" + "Paranormal photos taken: " + ouija.TakenPictures + "\n" + "Paranormal footage recorded: " + rec + " sec." + "\n" + "\n" + "Crafting resources" + "\n" + "Metal pieces: " + metalP + "\n" + "Wood pieces: " + woodyP + "\n" + "Artifacts: " + artifactA + "\n" + "\n" + "Upgrades" + "\n" + "Camera upgrades: " + (PlayerPrefs.GetInt("CameraUpgrade") + 1) + "/5" + "\n" + "Video Camera upgrades: " + (PlayerPrefs.GetInt("VideoCameraUpgrade") + 1) + "/5" + "\n" + "Head-mount Camera upgrades: " + (PlayerPrefs.GetInt("GoProUpgrade") + 1) + "/2" + "\n" + "Audio Recorder upgrades: " + (PlayerPrefs.GetInt("AudioRecorderUpgrade") + 1) + "/5" + "\n" + "Camera & Tripod upgrades: " + (PlayerPrefs.GetInt("CameraTripodUpgrade") + 1) + "/3" + "\n" + "M. Sensor Camera & Tr. upgrades: " + (PlayerPrefs.GetInt("MotionCameraTripodUpgrade") + 1) + "/3" + "\n" + "Backpack upgrades: " + (PlayerPrefs.GetInt("BackpackUpgrade") + 1) + "/6";
     }
 
     public virtual void FixedUpdate()
     {
-        bool call = true;
-        int rr = default(int);
-        int bb = default(int);
+        int cameraBattery = default(int);
+        int videoCameraBattery = default(int);
 
         // After the player is killed, this inventory call is made on every physics step while
         // switchh.bB is true.
-        if (killed == call && switchh.bB == call)
+        if (killed && switchh.bB)
             switchh.Inventoryy();
         // Gas is clamped from below only. The upper bound is left to whoever adds gas.
         if (!(LighterGas >= 0))
@@ -881,25 +876,25 @@ public class Inventory : MonoBehaviour
             texttt2.text = "Collected evidence points: " + ouija.SCORE + "\n" + "Press Escape / A Button to continue";
         }
 
-        rr = Mathf.RoundToInt(enabl1.Battery);
-        bb = Mathf.RoundToInt(enabl2.BatteryB);
+        cameraBattery = Mathf.RoundToInt(enabl1.Battery);
+        videoCameraBattery = Mathf.RoundToInt(enabl2.BatteryB);
         // The rounded values are stored as floats, so they print as whole numbers such as "73%".
-        float bC = Mathf.RoundToInt(batteryA);
-        float LG = Mathf.RoundToInt(LighterGas);
+        float recorderBattery = Mathf.RoundToInt(batteryA);
+        float gasLeft = Mathf.RoundToInt(LighterGas);
 
         batteryAm.text = String.Empty + switchh.batteryAmount + " left";
         trapAmText.text = String.Empty + trapAm + " left";
         lightAmText.text = String.Empty + lightAm + " left";
 
-        ((UnityEngine.UI.Text)batterytxt1).text = "Battery: " + rr + "%";
-        ((UnityEngine.UI.Text)batterytxt2).text = "Battery: " + bb + "%";
-        ((UnityEngine.UI.Text)LighterText).text = "Gas left: " + LG + "%";
-        ((UnityEngine.UI.Text)audiorecorder1desc[1]).text = "Battery: " + bC + "%";
+        batterytxt1.text = "Battery: " + cameraBattery + "%";
+        batterytxt2.text = "Battery: " + videoCameraBattery + "%";
+        LighterText.text = "Gas left: " + gasLeft + "%";
+        audiorecorder1desc[1].text = "Battery: " + recorderBattery + "%";
 
 
-        ((UnityEngine.UI.Text)BatteryCameraText).text = String.Empty + rr + "%";
-        ((UnityEngine.UI.Text)BatteryVideoCameraText).text = String.Empty + bb + "%";
-        ((UnityEngine.UI.Text)BatteryAudioText).text = String.Empty + bC + "%";
+        BatteryCameraText.text = String.Empty + cameraBattery + "%";
+        BatteryVideoCameraText.text = String.Empty + videoCameraBattery + "%";
+        BatteryAudioText.text = String.Empty + recorderBattery + "%";
 
         // Once the battery is empty, all recorder state is reset and the recorder UI reports a
         // dead battery. This runs on the physics step that finds batteryA below 0; setting it to 0
@@ -910,17 +905,17 @@ public class Inventory : MonoBehaviour
             this.playing = false;
             this.isRec = false;
             this.Noise.Stop();
-            ((UnityEngine.UI.Text)this.rectxt).text = "Record";
+            this.rectxt.text = "Record";
             this.butt.Play();
             this.floatt = 0;
             this.playing = false;
             this.recordedTime = 0;
-            ((UnityEngine.Behaviour)this.readn).enabled = true;
+            this.readn.enabled = true;
             RuntimeServices.SetProperty(this.rotateobj, "workk", true);
-            ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Rotate";
-            ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Go back";
-            ((UnityEngine.UI.Text)this.recTimeTxt).text = string.Empty;
-            ((UnityEngine.UI.Text)this.textext).text = "Battery is dead.";
+            this.leftMouseTxt.text = "Rotate";
+            this.rightMouseTxt.text = "Go back";
+            this.recTimeTxt.text = string.Empty;
+            this.textext.text = "Battery is dead.";
             this.recObj.SetActive(true);
         }
     }
@@ -943,11 +938,11 @@ public class Inventory : MonoBehaviour
             {
                 this.recordedTime = 0;
 
-                if (((UnityEngine.UI.Text)this.rightMouseTxt).text == "Delete")
+                if (this.rightMouseTxt.text == "Delete")
                 {
-                    ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Rotate";
-                    ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Go back";
-                    ((UnityEngine.Behaviour)this.readn).enabled = true;
+                    this.leftMouseTxt.text = "Rotate";
+                    this.rightMouseTxt.text = "Go back";
+                    this.readn.enabled = true;
                     RuntimeServices.SetProperty(this.rotateobj, "workk", true);
                 }
 
@@ -969,26 +964,26 @@ public class Inventory : MonoBehaviour
             this.delayF = 0;
             if (!playing)
             {
-                int rd = default(int);
+                int roll = default(int);
                 this.delayy = true;
                 // The sound is rolled only once per recording, so replaying the take keeps the
                 // same outcome.
                 if (!randomizeOnce)
-                    rd = UnityEngine.Random.Range(1, 100);
+                    roll = UnityEngine.Random.Range(1, 100);
                 if (!randomizeOnce)
                 {
-                    int k = default(int);
+                    int threshold = default(int);
                     if (this.ouija.SCORE >= 1250)
-                        k = 50;
+                        threshold = 50;
                     else if (this.ouija.SCORE < 500)
-                        k = 85;
+                        threshold = 85;
                     else if (this.ouija.SCORE < 1250)
-                        k = 70;
-                    // The roll is between 1 and 99. A sound plays only when the roll exceeds k, so
-                    // a higher score lowers k and raises the chance. At a score of 1300, k is 50
-                    // and about half of the rolls succeed. At 400, k is 85 and about 14 of 99
+                        threshold = 70;
+                    // The roll is between 1 and 99. A sound plays only when the roll exceeds the
+                    // threshold, so a higher score lowers it and raises the chance. At a score of 1300
+                    // it is 50 and about half of the rolls succeed. At 400 it is 85 and about 14 of 99
                     // succeed.
-                    if (rd > k)
+                    if (roll > threshold)
                     {
                         // Index 0 of allSounds is reserved to mean "no sound". The upper bound of
                         // Random.Range(int, int) is exclusive, so only indices 1 to Length-1 are
@@ -1028,10 +1023,10 @@ public class Inventory : MonoBehaviour
                     this.floatt = 0;
                     this.playing = false;
                     this.recordedTime = 0;
-                    ((UnityEngine.Behaviour)this.readn).enabled = true;
+                    this.readn.enabled = true;
                     RuntimeServices.SetProperty(this.rotateobj, "workk", true);
-                    ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Rotate";
-                    ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Go back";
+                    this.leftMouseTxt.text = "Rotate";
+                    this.rightMouseTxt.text = "Go back";
                     this.recObj.SetActive(false);
                     // This assumes randomS is still a valid index from the last roll.
                     this.allSounds[randomS].Stop();
@@ -1042,21 +1037,20 @@ public class Inventory : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool call = true;
         if (!(this.batteryA <= 0) && (this.AudioR.active))
         {
             if (Input.GetKeyDown(KeyCode.R))
             {
                 this.Record();
             }
-            if (isRec == call)
+            if (isRec)
             {
                 // Recording drains 0.6 battery per second. Playback further down drains 1.25 per
                 // second, so a full 100 lasts about 167 seconds of recording or 80 seconds of
                 // playback.
                 this.batteryA = (this.batteryA - (Time.deltaTime * 0.6f));
-                ((UnityEngine.UI.Text)this.rectxt).text = "Stop rec.";
-                ((UnityEngine.UI.Text)this.textext).text = "Recording...";
+                this.rectxt.text = "Stop rec.";
+                this.textext.text = "Recording...";
                 this.recObj.SetActive(true);
                 this.recTime = (this.recTime - Time.deltaTime);
                 this.recordedTime = (this.recordedTime + Time.deltaTime);
@@ -1064,9 +1058,9 @@ public class Inventory : MonoBehaviour
                 // show "0:05" instead of "0:5". The same threshold keeps the two formats in step
                 // with RoundToInt.
                 if (!(this.recTime < 9.5))
-                    ((UnityEngine.UI.Text)this.recTimeTxt).text = ("0:" + Mathf.RoundToInt(this.recTime));
+                    this.recTimeTxt.text = ("0:" + Mathf.RoundToInt(this.recTime));
                 else
-                    ((UnityEngine.UI.Text)this.recTimeTxt).text = "0:0" + Mathf.RoundToInt(recTime);
+                    this.recTimeTxt.text = "0:0" + Mathf.RoundToInt(recTime);
                 if (this.recTime < 0)
                 {
                     this.isRec = false;
@@ -1083,15 +1077,15 @@ public class Inventory : MonoBehaviour
                     {
                         if (this.Noise.isPlaying)
                             this.Noise.Stop();
-                        ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Play";
-                        ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Delete";
+                        this.leftMouseTxt.text = "Play";
+                        this.rightMouseTxt.text = "Delete";
                         this.recObj.SetActive(false);
                     }
                     else
                     {
                         if (!this.Noise.isPlaying)
                             this.Noise.Play();
-                        if (delayy == call)
+                        if (delayy)
                         {
                             this.delayF = this.delayF + Time.deltaTime;
                             // The random sound starts only after delayA seconds of playback, with
@@ -1121,24 +1115,24 @@ public class Inventory : MonoBehaviour
                         }
                         this.batteryA = (this.batteryA - (Time.deltaTime * 1.25f));
                         this.recObj.SetActive(true);
-                        ((UnityEngine.UI.Text)this.textext).text = "Playing...";
+                        this.textext.text = "Playing...";
                         this.floatt = (this.floatt + Time.deltaTime);
                         // Playback stops once the elapsed time reaches the recorded length, which
                         // cuts off any random sound still playing.
                         if (!(floatt >= recordedTime))
                             if (!(this.floatt < 9.5))
-                                ((UnityEngine.UI.Text)this.recTimeTxt).text = ("0:" + Mathf.RoundToInt(this.floatt));
+                                this.recTimeTxt.text = ("0:" + Mathf.RoundToInt(this.floatt));
                             else
-                                ((UnityEngine.UI.Text)this.recTimeTxt).text = "0:0" + Mathf.RoundToInt(floatt);
+                                this.recTimeTxt.text = "0:0" + Mathf.RoundToInt(floatt);
                         else
                         {
                             this.playing = false;
                             this.allSounds[randomS].Stop();
                         }
-                        ((UnityEngine.UI.Text)this.leftMouseTxt).text = "Stop";
-                        ((UnityEngine.UI.Text)this.rightMouseTxt).text = "Delete";
+                        this.leftMouseTxt.text = "Stop";
+                        this.rightMouseTxt.text = "Delete";
                     }
-                    ((UnityEngine.Behaviour)this.readn).enabled = false;
+                    this.readn.enabled = false;
                     // While a recording exists, the note reader and object rotation are disabled
                     // so the mouse buttons act as play and delete instead. DeleteRec and the
                     // dead-battery path turn them back on.
@@ -1154,7 +1148,7 @@ public class Inventory : MonoBehaviour
                 // recTime is restored to the full ten seconds on every frame that is not
                 // recording. That way each new take always gets the whole countdown.
                 this.recTime = 10;
-                ((UnityEngine.UI.Text)this.rectxt).text = "Record";
+                this.rectxt.text = "Record";
             }
         }
     }
@@ -1169,9 +1163,9 @@ public class Inventory : MonoBehaviour
         this.MAIN.SetActive(true);
         this.BOOKS.SetActive(false);
         this.OTHER.SetActive(false);
-        ((UnityEngine.UI.Graphic)this.MainUI).color = new Color32(255, 255, 255, 255);
-        ((UnityEngine.UI.Graphic)this.BooksUI).color = new Color32(105, 105, 105, 255);
-        ((UnityEngine.UI.Graphic)this.OtherUI).color = new Color32(105, 105, 105, 255);
+        this.MainUI.color = new Color32(255, 255, 255, 255);
+        this.BooksUI.color = new Color32(105, 105, 105, 255);
+        this.OtherUI.color = new Color32(105, 105, 105, 255);
         this.Check();
     }
 
@@ -1181,9 +1175,9 @@ public class Inventory : MonoBehaviour
         this.MAIN.SetActive(false);
         this.BOOKS.SetActive(true);
         this.OTHER.SetActive(false);
-        ((UnityEngine.UI.Graphic)this.MainUI).color = new Color32(105, 105, 105, 255);
-        ((UnityEngine.UI.Graphic)this.BooksUI).color = new Color32(255, 255, 255, 255);
-        ((UnityEngine.UI.Graphic)this.OtherUI).color = new Color32(105, 105, 105, 255);
+        this.MainUI.color = new Color32(105, 105, 105, 255);
+        this.BooksUI.color = new Color32(255, 255, 255, 255);
+        this.OtherUI.color = new Color32(105, 105, 105, 255);
         this.Check();
     }
 
@@ -1193,9 +1187,9 @@ public class Inventory : MonoBehaviour
         this.MAIN.SetActive(false);
         this.BOOKS.SetActive(false);
         this.OTHER.SetActive(true);
-        ((UnityEngine.UI.Graphic)this.MainUI).color = new Color32(105, 105, 105, 255);
-        ((UnityEngine.UI.Graphic)this.BooksUI).color = new Color32(105, 105, 105, 255);
-        ((UnityEngine.UI.Graphic)this.OtherUI).color = new Color32(255, 255, 255, 255);
+        this.MainUI.color = new Color32(105, 105, 105, 255);
+        this.BooksUI.color = new Color32(105, 105, 105, 255);
+        this.OtherUI.color = new Color32(255, 255, 255, 255);
         this.Check();
     }
     public virtual void Main()
