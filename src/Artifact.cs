@@ -13,7 +13,7 @@ public class Artifact : MonoBehaviour
     public GameObject Note;
     public GameObject sound;
 
-    public new virtual void Start()
+    public virtual void Start()
     {
         // The pickup sound is found by tag, so an object with this exact tag must exist at start.
         sound = GameObject.FindGameObjectWithTag("New tag");
@@ -25,7 +25,7 @@ public class Artifact : MonoBehaviour
         UnityEngine.Object.Destroy(Note);
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
         bool flag = true;
 

@@ -11,7 +11,7 @@ public class BatteriesSpawn : MonoBehaviour
     public GameObject[] batteries;
     public GameObject[] rocks;
 
-    public new virtual void Start()
+    public virtual void Start()
     {
         // Picks can repeat, so fewer than two batteries or three rocks may be removed; empty
         // arrays throw on indexing.

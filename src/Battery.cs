@@ -18,7 +18,7 @@ public class Battery : MonoBehaviour
         UnityEngine.Object.Destroy(Note);
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
         bool flag = true;
 
