@@ -63,7 +63,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         // myLayerMask blocks the line to an object tagged monsterTag within actualRange.
         Rayc.LookAt(@object);
         var x = new UnityEngine.RaycastHit();
-        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, (int)myLayerMask) && x.collider.gameObject.tag == monsterTag)
+        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, myLayerMask) && x.collider.gameObject.tag == monsterTag)
             canTake = true;
         else
             canTake = false;

@@ -36,7 +36,7 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         distFloat = a;
         Rayc.LookAt(@object);
         var x = new UnityEngine.RaycastHit();
-        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, (int)myLayerMask) && x.collider.gameObject.name == monsterTag)
+        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, myLayerMask) && x.collider.gameObject.name == monsterTag)
             canTake = true;
         else
             canTake = false;

@@ -50,7 +50,7 @@ public class LightRotate : UnityEngine.MonoBehaviour
 		// held.
 		if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.R) || ((ifPressed)playa.GetComponent("ifPressed")).Click3 == true)
 		{
-			transform.RotateAround(transform.position, transform.up, UnityEngine.Time.deltaTime * (float)90);
+			transform.RotateAround(transform.position, transform.up, UnityEngine.Time.deltaTime * 90);
 		}
 	}
 

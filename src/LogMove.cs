@@ -23,7 +23,7 @@ public class LogMove : UnityEngine.MonoBehaviour
 		{
 			// Lerp never reaches the target exactly; the != check stops only when the positions
 			// compare as equal within Unity's tolerance.
-			Log.transform.position = UnityEngine.Vector3.Lerp(Log.transform.position, fire.transform.position, UnityEngine.Time.deltaTime * (float)4);
+			Log.transform.position = UnityEngine.Vector3.Lerp(Log.transform.position, fire.transform.position, UnityEngine.Time.deltaTime * 4);
 		}
 	}
 

@@ -43,7 +43,7 @@ public class Metal : UnityEngine.MonoBehaviour
 				onel += UnityEngine.Time.deltaTime * 0.7f;
 			}
 		}
-		else if (!(onel <= (double)0))
+		else if (!(onel <= 0))
 		{
 			onel -= UnityEngine.Time.deltaTime * 0.75f;
 		}

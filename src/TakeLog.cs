@@ -49,7 +49,7 @@ public class TakeLog : MonoBehaviour {
             mask.enabled = false;
             go1 = false;
             load1.GetComponent<Renderer>().enabled = false;
-            load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(nr1));
+            load1.GetComponent<Renderer>().material.SetFloat("_Progress", nr1);
             pressE.SetActive(false);
         }
         if (go1 == true)
@@ -61,7 +61,7 @@ public class TakeLog : MonoBehaviour {
             {
                 mask.enabled = true;
                 load1.GetComponent<Renderer>().enabled = true;
-                load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(nr1));
+                load1.GetComponent<Renderer>().material.SetFloat("_Progress", nr1);
             }
             if (nr1>=1)
             {
@@ -70,7 +70,7 @@ public class TakeLog : MonoBehaviour {
                 mask.enabled = false;
                 nr1 = 0;
                 load1.GetComponent<Renderer>().enabled = false;
-                load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(0f));
+                load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0f);
             }
         }
 		// 36 logs is the limit; the collider is destroyed once, and after that the player can no
@@ -100,7 +100,7 @@ public class TakeLog : MonoBehaviour {
                     go1 = false;
                     load1.GetComponent<Renderer>().enabled = false;
                     mask.enabled = false;
-                    load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(0f));
+                    load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0f);
                 }
 			} else pressE.SetActive(false);
 				else pressE.SetActive(false);

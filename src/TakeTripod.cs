@@ -21,7 +21,7 @@ public class TakeTripod : MonoBehaviour {
 
     public void StopLoad()
     {
-        load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(0f));
+        load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0f);
         load1.GetComponent<Renderer>().enabled = false;
         mask.enabled = false;
         go1 = false;
@@ -54,7 +54,7 @@ public class TakeTripod : MonoBehaviour {
         nr1 = 0;
         load1.GetComponent<Renderer>().enabled = false;
         mask.enabled = false;
-        load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(0f));
+        load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0f);
         pressE.SetActive(false);
     }
 	void  OnTriggerExit ( Collider other  ){
@@ -93,7 +93,7 @@ public class TakeTripod : MonoBehaviour {
                 nr1 = 0;
                 load1.GetComponent<Renderer>().enabled = false;
                 mask.enabled = false;
-                load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(0f));
+                load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0f);
                 pressE.SetActive(false);
             }
             
@@ -112,7 +112,7 @@ public class TakeTripod : MonoBehaviour {
             {
                 load1.GetComponent<Renderer>().enabled = true;
                 mask.enabled = true;
-                load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(nr1));
+                load1.GetComponent<Renderer>().material.SetFloat("_Progress", nr1);
             }
             if(nr1>=1)
             {
@@ -121,7 +121,7 @@ public class TakeTripod : MonoBehaviour {
                 nr1 = 0;
                 load1.GetComponent<Renderer>().enabled = false;
                 mask.enabled = false;
-                load1.GetComponent<Renderer>().material.SetFloat("_Progress", (float)(0f));
+                load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0f);
             }
         }
 	}
