@@ -57,8 +57,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     {
         // Flags are compared against this local true rather than tested directly.
         var y = true;
-        var a = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
-        distFloat = a;
+        distFloat = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
         // The ray origin is aimed at the target every frame, so canTake means nothing on
         // myLayerMask blocks the line to an object tagged monsterTag within actualRange.
         Rayc.LookAt(@object);

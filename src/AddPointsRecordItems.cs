@@ -32,8 +32,7 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         var y = true;
-        var a = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
-        distFloat = a;
+        distFloat = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
         Rayc.LookAt(@object);
         var x = new UnityEngine.RaycastHit();
         if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, myLayerMask) && x.collider.gameObject.name == monsterTag)

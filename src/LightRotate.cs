@@ -37,10 +37,9 @@ public class LightRotate : UnityEngine.MonoBehaviour
 
 	public virtual void Place()
 	{
-		UnityEngine.GameObject gameObject = null;
 		// The spawn takes its position from tripG and its rotation from tripN. Place does not
 		// check canDo; callers must.
-		gameObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(pref, tripG.transform.position, tripN.transform.rotation);
+		UnityEngine.Object.Instantiate<UnityEngine.GameObject>(pref, tripG.transform.position, tripN.transform.rotation);
 		inv.CheckStuff();
 	}
 

@@ -28,8 +28,7 @@ public class TripodLook : MonoBehaviour {
 	}
 
 	void  Update (){
-		var dist = Vector3.Distance(Rayc.position,player.transform.position);
-		distFloat = dist;
+		distFloat = Vector3.Distance(Rayc.position,player.transform.position);
 		if(can == true)
 		{
 			timerr += Time.deltaTime;
