@@ -55,8 +55,6 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        // Flags are compared against this local true rather than tested directly.
-        var y = true;
         distFloat = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
         // The ray origin is aimed at the target every frame, so canTake means nothing on
         // myLayerMask blocks the line to an object tagged monsterTag within actualRange.
@@ -66,11 +64,11 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             canTake = true;
         else
             canTake = false;
-        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == y)
+        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == true)
         {
             // Video scoring needs item 1 held while zooming and recording; Recorded grows by frame
             // time whether or not a tick pays.
-            if (switchh.currentItem == 1 && switchh.isZooming == y && switchh.isRec == y)
+            if (switchh.currentItem == 1 && switchh.isZooming == true && switchh.isRec == true)
             {
                 tm += UnityEngine.Time.deltaTime;
                 ouija.Recorded = ouija.Recorded + UnityEngine.Time.deltaTime;
@@ -80,7 +78,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
                 {
                     tm = 0;
                     // A crouching man earns no video points, but the timer still resets.
-                    if (isMan == y)
+                    if (isMan == true)
                     {
                         if (!mann.isCrouching)
                             StartCoroutine(AddPoints2());
@@ -91,7 +89,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             }
             // Action-camera footage keeps its own timer and needs no held item or zoom, only
             // visibility and a clear ray.
-            if (Inv.gopro1 == y)
+            if (Inv.gopro1 == true)
             {
                 tmv2 += UnityEngine.Time.deltaTime;
                 ouija.Recorded = ouija.Recorded + UnityEngine.Time.deltaTime;
@@ -110,7 +108,6 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator AddPoints()
     {
-        var a = true;
         var upgr = UnityEngine.PlayerPrefs.GetInt("CameraUpgrade");
         float mult = 0;
         if (upgr == 0)
@@ -137,7 +134,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         // 40-degree view and mult 1.5: 700 / 2 * 1.5 = 525.
         if (!(distFloat > 15))
         {
-            if (d15 == a)
+            if (d15 == true)
             {
                 addP = 700 / (cam.fieldOfView / 20) * mult;
                 var innz = UnityEngine.Mathf.RoundToInt(addP);
@@ -160,7 +157,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         }
         else if (!(distFloat > 25))
         {
-            if (d25 == a)
+            if (d25 == true)
             {
                 addP = 300 / (cam.fieldOfView / 20) * mult;
                 var inn = UnityEngine.Mathf.RoundToInt(addP);
@@ -180,7 +177,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         }
         else if (!(distFloat > 50))
         {
-            if (d50 == a)
+            if (d50 == true)
             {
                 addP = 200 / (cam.fieldOfView / 20) * mult;
                 var inn2 = UnityEngine.Mathf.RoundToInt(addP);
@@ -199,7 +196,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         }
         else if (!(distFloat > 70))
         {
-            if (d75 == a)
+            if (d75 == true)
             {
                 addP = 120 / (cam.fieldOfView / 20) * mult;
                 var inn4 = UnityEngine.Mathf.RoundToInt(addP);
@@ -216,19 +213,19 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             d75 = false;
         }
         // The short wait lets the popup start before the object is hidden.
-        if (makeDisappear == a)
+        if (makeDisappear == true)
         {
             yield return new UnityEngine.WaitForSeconds(0.1f);
             wholeObj.SetActive(false);
             RD.GirlOut = false;
         }
-        if (isCreepyGirl == a)
+        if (isCreepyGirl == true)
             girlAI.Disappear();
         // Photographing a crouching man wakes him into Chase after 0.3 s; photographing him while
         // he chases starts his TakePic.
-        if (isMan == a)
+        if (isMan == true)
         {
-            if (mann.isCrouching == a)
+            if (mann.isCrouching == true)
             {
                 yield return new UnityEngine.WaitForSeconds(0.3f);
                 mann.isCrouching = false;
@@ -249,7 +246,6 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator AddPoints2()
     {
-        var a = true;
         var upgr = UnityEngine.PlayerPrefs.GetInt("VideoCameraUpgrade");
         float mult = 0;
         if (upgr == 0)
@@ -306,7 +302,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
                 }
             }
         }
-        if (isGirl == a)
+        if (isGirl == true)
         {
             // The upper bound is exclusive, so rand is 1 to 4 and "at least 3" gives a 50% chance
             // of the noise glitch, which hides the object.
@@ -314,7 +310,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             if (rand >= 3)
                 StartCoroutine(NoiseCam());
         }
-        if (isCreepyGirl == a)
+        if (isCreepyGirl == true)
         {
             var rand1 = UnityEngine.Random.Range(1, 5);
             if (rand1 >= 3)
@@ -333,7 +329,6 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void AddPointsGoPro()
     {
-        var @do = true;
         var a = UnityEngine.PlayerPrefs.GetInt("GoProUpgrade");
         float x = 0;
         if (a == 0)
@@ -342,11 +337,11 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             x = 1.5f;
         // These checks come after the multiplier but before any UI or score change, so excluded
         // targets produce no popup.
-        if (isMan == @do && mann.isCrouching == @do)
+        if (isMan == true && mann.isCrouching == true)
             return;
-        if (isGirl == @do)
+        if (isGirl == true)
             return;
-        if (isCreepyGirl == @do)
+        if (isCreepyGirl == true)
             return;
         float y;
         if (!(distFloat >= 70))
@@ -415,8 +410,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void TakePhoto()
     {
-        var a = true;
-        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == a)
+        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == true)
             StartCoroutine(AddPoints());
     }
 

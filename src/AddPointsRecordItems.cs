@@ -31,7 +31,6 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        var y = true;
         distFloat = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
         Rayc.LookAt(@object);
         var x = new UnityEngine.RaycastHit();
@@ -40,7 +39,7 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         else
             canTake = false;
         // Recording also requires the flash light to be enabled.
-        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == y && switchh.currentItem == 1 && switchh.isZooming == y && switchh.isRec == y && flash.enabled == y)
+        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == true && switchh.currentItem == 1 && switchh.isZooming == true && switchh.isRec == true && flash.enabled == true)
         {
             tm += UnityEngine.Time.deltaTime;
             ouija.Recorded = ouija.Recorded + UnityEngine.Time.deltaTime;

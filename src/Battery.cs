@@ -20,9 +20,7 @@ public class Battery : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
-
-        if (ison == flag)
+        if (ison == true)
         {
             // Glow rises to about 0.075 in roughly 0.1 s and falls slightly faster.
             if (!(onel >= 0.075f))

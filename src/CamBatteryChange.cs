@@ -66,9 +66,8 @@ public class CamBatteryChange : MonoBehaviour
   
    public virtual void Update() 
     {
-    var timer = (true);
     // Releases the camera early once the swap animation is past 90 %, before Waity's timer ends.
-    if (tim == timer && animframe["ChangeBatteryCamera"].normalizedTime > 0.90f)
+    if (tim == true && animframe["ChangeBatteryCamera"].normalizedTime > 0.90f)
         {
         enabl.work = true;
         tim = false;

@@ -64,10 +64,9 @@ public class CamBatteryChange1 : MonoBehaviour
   
    public virtual void Update() 
     {
-    var timer = (true);
     // Ends the swap early when the clip passes 90 %; tim must be set true elsewhere to take
     // effect.
-    if (tim == timer && animframe["ChangeBatteryCamera"].normalizedTime > 0.90f)
+    if (tim == true && animframe["ChangeBatteryCamera"].normalizedTime > 0.90f)
         {
         enabl.work = true;
         tim = false;

@@ -97,10 +97,9 @@ public class EnableCam : MonoBehaviour {
 	}
 
 	public void Update()  {
-		var num = true;
 		// Drain is 1.75 per second with flashOn and 0.75 without. From 100 that lasts about 57 or
 		// 133 seconds. It stops once the charge is at or below 0, and it can end slightly under 0.
-		if (!(Battery <= 0)) if (switchh.flashOn == num) Battery -= Time.deltaTime * 1.75f; else Battery -= Time.deltaTime * 0.75f;
+		if (!(Battery <= 0)) if (switchh.flashOn == true) Battery -= Time.deltaTime * 1.75f; else Battery -= Time.deltaTime * 0.75f;
 		if (!(Battery < 90)) {
 			batteryLevel.texture = batteries[0];
 			RuntimeServices.SetProperty(overlay, "texture", batteries[0]);
@@ -126,8 +125,7 @@ public class EnableCam : MonoBehaviour {
 	/// objects, and turns on noise and zoom at brightness 7.
 	/// </summary>
 	public void OnEnable()  {
-		var np = true;
-		if (work == np) {
+		if (work == true) {
 			objDisable.SetActive(false);
 			comp = noise.GetComponent("NoiseAndGrain");
 			comp2 = noise.GetComponent("CameraFilterPack_Color_BrightContrastSaturation");

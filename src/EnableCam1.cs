@@ -127,8 +127,7 @@ public class EnableCam1 : MonoBehaviour {
 	/// objects, and turns on noise and zoom at brightness 8.
 	/// </summary>
 	public void OnEnable()  {
-		var cc = true;
-		if (work == cc) {
+		if (work == true) {
 			objDisable.SetActive(false);
 			comp = noise.GetComponent("NoiseAndGrain");
 			comp2 = noise.GetComponent("CameraFilterPack_Color_BrightContrastSaturation");

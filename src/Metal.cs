@@ -33,8 +33,7 @@ public class Metal : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (ison == a)
+		if (ison == true)
 		{
 			// Emission brightness climbs to about 0.075 at 0.7 per second, reaching it in roughly
 			// 0.1 s.

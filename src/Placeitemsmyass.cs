@@ -31,10 +31,8 @@ public class Placeitemsmyass : MonoBehaviour
 
 	public void OnTriggerStay(Collider other)
 	{
-		bool cc = true;
-
 		// Once Placing has run, canPlace stays false, so the prompt never reappears here.
-		if(canPlace == cc) {
+		if(canPlace == true) {
 			if (other.tag == "Player")
 			onIt();
 		}
@@ -52,9 +50,7 @@ public class Placeitemsmyass : MonoBehaviour
 	/// </summary>
 	public IEnumerator Placing()
 	{
-	bool cc = true;
-
-	if(switch1.canInteract == cc) {
+	if(switch1.canInteract == true) {
 	canPlace = false;
 	offIt();
 	camer.Play("CameraFade1");
@@ -65,7 +61,7 @@ public class Placeitemsmyass : MonoBehaviour
 	 // held.
 	 Inv.ouija1 = false;
 
-	if (Inv.tripod1 == cc)
+	if (Inv.tripod1 == true)
 	{
 	Ouijaa.hasTripod= true;
 	Inv.tripod1 = false;
@@ -101,9 +97,7 @@ public class Placeitemsmyass : MonoBehaviour
 	// Update is called once per frame
 	public void Update()
 	{
-		bool cc = true;
-
-		if (isOn == cc)
+		if (isOn == true)
 		{
 		if (Input.GetKeyDown("e"))
 		{
@@ -115,16 +109,16 @@ public class Placeitemsmyass : MonoBehaviour
 
 		// Controller click path (Control pref 1) places at once without the hold ring, and not
 		// while paused.
-		if (object1.GetComponent<ifPressed>().Click == cc && checkInt == 1)
+		if (object1.GetComponent<ifPressed>().Click == true && checkInt == 1)
 		if (Time.timeScale > 0)
 		{
-		object1.GetComponent<ifPressed>().Click = !cc;
+		object1.GetComponent<ifPressed>().Click = false;
 		StartCoroutine(Placing());
 		}
 		
-		if (switch1.canInteract == cc)
+		if (switch1.canInteract == true)
 		{
-		if (switch1.enabled == cc)
+		if (switch1.enabled == true)
 		{
 		canvy.SetActive(false);
 		pressE.SetActive(true);
@@ -156,7 +150,7 @@ public class Placeitemsmyass : MonoBehaviour
 		}
 		}
 
-		if (go1== cc)
+		if (go1== true)
 			{
 				nr1 += Time.deltaTime*2.5f;
 			if(nr1 > 0)
@@ -182,9 +176,7 @@ public class Placeitemsmyass : MonoBehaviour
 
 	public void  onIt()
 	{
-	bool cc = true;
-
-		if(switch1.canInteract == cc) {
+		if(switch1.canInteract == true) {
 			isOn = true;
 			pressE.SetActive(true);
 	}

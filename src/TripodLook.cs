@@ -41,7 +41,6 @@ public class TripodLook : MonoBehaviour {
 	}
 	
 	public void  AddPoints (){
-		var isIt = true;
 		var PointUpgrade = PlayerPrefs.GetInt("MotionCameraTripodUpgrade");
 		float pointFloat = 0;
 
@@ -64,7 +63,7 @@ public class TripodLook : MonoBehaviour {
 		// and every farther band's flag. For example, with upgrade 1 (x1.5), first at 15 or less
 		// gives +150, and after that +113 (112.5 rounded).
 		if(distFloat <= 15){
-			if(d15 == isIt)
+			if(d15 == true)
 			{
 				pointss = 100 * pointFloat;
 				int arr3 = Mathf.RoundToInt(pointss);
@@ -83,7 +82,7 @@ public class TripodLook : MonoBehaviour {
 			d50 = false;
 			d75 = false;
 		}else if(distFloat <= 25){
-			if(d25 == isIt)
+			if(d25 == true)
 			{
 				pointss = 50 * pointFloat;
 				int arr = Mathf.RoundToInt(pointss);
@@ -100,7 +99,7 @@ public class TripodLook : MonoBehaviour {
 			d50 = false;
 			d75 = false;
 		}else if(distFloat <= 50){
-			if(d50 == isIt)
+			if(d50 == true)
 			{
 				pointss = 50 * pointFloat;
 				int arr4 = Mathf.RoundToInt(pointss);
@@ -116,7 +115,7 @@ public class TripodLook : MonoBehaviour {
 			d50 = false;
 			d75 = false;
 		}else if(distFloat <= 70){
-			if(d75 == isIt)
+			if(d75 == true)
 			{
 				pointss = 30 * pointFloat;
 				int arr6 = Mathf.RoundToInt(pointss);
