@@ -34,10 +34,10 @@ public class DisableCam1 : MonoBehaviour {
 		comp2 = noise.GetComponent("CameraFilterPack_Color_BrightContrastSaturation");
 		comp3 = noise.GetComponent("CameraZoom");
 		GameObject camObj;
-		int num = 0;
+		int camIndex = 0;
 		GameObject[] camObjects = AllCamObj;
-		for (int i = camObjects.Length; num < i; num++) {
-			camObj = camObjects[num];
+		for (int camCount = camObjects.Length; camIndex < camCount; camIndex++) {
+			camObj = camObjects[camIndex];
 			camObj.SetActive(false);
 		}
 

@@ -131,19 +131,19 @@ public class EnableCam : MonoBehaviour {
 			comp2 = noise.GetComponent("CameraFilterPack_Color_BrightContrastSaturation");
 			comp3 = noise.GetComponent("CameraZoom");
 			GameObject camObj;
-			int num = 0;
+			int camIndex = 0;
 			GameObject[] camObjects = AllCamObj;
-			int num2;
-			for (num2 = camObjects.Length; num < num2; num++) {
-				camObj = camObjects[num];
+			int camCount;
+			for (camCount = camObjects.Length; camIndex < camCount; camIndex++) {
+				camObj = camObjects[camIndex];
 				camObj.SetActive(true);
 			}
 
 			GameObject icon;
-			int num7 = 0;
+			int iconIndex = 0;
 			GameObject[] icons = Icons;
-			for (int num8 = icons.Length; num7 < num8; num7++) {
-				icon = icons[num7];
+			for (int iconCount = icons.Length; iconIndex < iconCount; iconIndex++) {
+				icon = icons[iconIndex];
 				icon.SetActive(false);
 			}
 

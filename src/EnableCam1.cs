@@ -133,19 +133,19 @@ public class EnableCam1 : MonoBehaviour {
 			comp2 = noise.GetComponent("CameraFilterPack_Color_BrightContrastSaturation");
 			comp3 = noise.GetComponent("CameraZoom");
 			GameObject camObj;
-			int num = 0;
+			int camIndex = 0;
 			GameObject[] camObjects = AllCamObj;
-			int num2;
-			for (num2 = camObjects.Length; num < num2; num++) {
-				camObj = camObjects[num];
+			int camCount;
+			for (camCount = camObjects.Length; camIndex < camCount; camIndex++) {
+				camObj = camObjects[camIndex];
 				camObj.SetActive(true);
 			}
 
 			GameObject icon;
-			int num3 = 0;
+			int iconIndex = 0;
 			GameObject[] icons = Icons;
-			for (int num4 = icons.Length; num3 < num4; num3++) {
-				icon = icons[num3];
+			for (int iconCount = icons.Length; iconIndex < iconCount; iconIndex++) {
+				icon = icons[iconIndex];
 				icon.SetActive(false);
 			}
 
