@@ -59,8 +59,8 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         // The ray origin is aimed at the target every frame, so canTake means nothing on
         // myLayerMask blocks the line to an object tagged monsterTag within actualRange.
         Rayc.LookAt(@object);
-        var x = new UnityEngine.RaycastHit();
-        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, myLayerMask) && x.collider.gameObject.tag == monsterTag)
+        var hit = new UnityEngine.RaycastHit();
+        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hit, actualRange, myLayerMask) && hit.collider.gameObject.tag == monsterTag)
             canTake = true;
         else
             canTake = false;

@@ -33,8 +33,8 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
     {
         distFloat = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
         Rayc.LookAt(@object);
-        var x = new UnityEngine.RaycastHit();
-        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, myLayerMask) && x.collider.gameObject.name == monsterTag)
+        var hit = new UnityEngine.RaycastHit();
+        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hit, actualRange, myLayerMask) && hit.collider.gameObject.name == monsterTag)
             canTake = true;
         else
             canTake = false;
