@@ -137,16 +137,16 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             if (d15 == true)
             {
                 addP = 700 / (cam.fieldOfView / 20) * mult;
-                var innz = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-                ouija.SCORE = ouija.SCORE + innz;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 addP = 35 / (cam.fieldOfView / 20) * mult;
-                var inn1z = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn1z;
-                ouija.SCORE = ouija.SCORE + inn1z;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             // A close shot also spends every farther bonus, so moving back afterwards only pays
             // the small rate. A far shot clears only its own band and the ones beyond it.
@@ -160,16 +160,16 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             if (d25 == true)
             {
                 addP = 300 / (cam.fieldOfView / 20) * mult;
-                var inn = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn;
-                ouija.SCORE = ouija.SCORE + inn;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 addP = 15 / (cam.fieldOfView / 20) * mult;
-                var inn1 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn1;
-                ouija.SCORE = ouija.SCORE + inn1;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             d25 = false;
             d50 = false;
@@ -180,16 +180,16 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             if (d50 == true)
             {
                 addP = 200 / (cam.fieldOfView / 20) * mult;
-                var inn2 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn2;
-                ouija.SCORE = ouija.SCORE + inn2;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 addP = 10 / (cam.fieldOfView / 20) * mult;
-                var inn3 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn3;
-                ouija.SCORE = ouija.SCORE + inn3;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             d50 = false;
             d75 = false;
@@ -199,16 +199,16 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             if (d75 == true)
             {
                 addP = 120 / (cam.fieldOfView / 20) * mult;
-                var inn4 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn4;
-                ouija.SCORE = ouija.SCORE + inn4;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 addP = 7.5f / (cam.fieldOfView / 20) * mult;
-                var inn5 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn5;
-                ouija.SCORE = ouija.SCORE + inn5;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             d75 = false;
         }
@@ -268,36 +268,36 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         if (!(distFloat > 15))
         {
             addP = 80 / (cam.fieldOfView / 20) * mult;
-            var innbb = UnityEngine.Mathf.RoundToInt(addP);
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innbb;
-            ouija.SCORE = ouija.SCORE + innbb;
+            var points = UnityEngine.Mathf.RoundToInt(addP);
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            ouija.SCORE = ouija.SCORE + points;
         }
         else
         {
             if (!(distFloat > 25))
             {
                 addP = 40 / (cam.fieldOfView / 20) * mult;
-                var innb = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innb;
-                ouija.SCORE = ouija.SCORE + innb;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 if (!(distFloat > 50))
                 {
                     addP = 20 / (cam.fieldOfView / 20) * mult;
-                    var inn2b = UnityEngine.Mathf.RoundToInt(addP);
-                    pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn2b;
-                    ouija.SCORE = ouija.SCORE + inn2b;
+                    var points = UnityEngine.Mathf.RoundToInt(addP);
+                    pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                    ouija.SCORE = ouija.SCORE + points;
                 }
                 else
                 {
                     if (!(distFloat > 70))
                     {
                         addP = 10 / (cam.fieldOfView / 20) * mult;
-                        var inn4b = UnityEngine.Mathf.RoundToInt(addP);
-                        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn4b;
-                        ouija.SCORE = ouija.SCORE + inn4b;
+                        var points = UnityEngine.Mathf.RoundToInt(addP);
+                        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                        ouija.SCORE = ouija.SCORE + points;
                     }
                 }
             }
@@ -329,12 +329,12 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void AddPointsGoPro()
     {
-        var a = UnityEngine.PlayerPrefs.GetInt("GoProUpgrade");
-        float x = 0;
-        if (a == 0)
-            x = 1;
-        if (a == 1)
-            x = 1.5f;
+        var upgr = UnityEngine.PlayerPrefs.GetInt("GoProUpgrade");
+        float mult = 0;
+        if (upgr == 0)
+            mult = 1;
+        if (upgr == 1)
+            mult = 1.5f;
         // These checks come after the multiplier but before any UI or score change, so excluded
         // targets produce no popup.
         if (isMan == true && mann.isCrouching == true)
@@ -343,7 +343,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             return;
         if (isCreepyGirl == true)
             return;
-        float y;
+        float addP;
         if (!(distFloat >= 70))
         {
             WhatTxt.text = "Tape";
@@ -352,37 +352,37 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         }
         if (!(distFloat > 15))
         {
-            y = 200 * x;
-            var z = UnityEngine.Mathf.RoundToInt(y);
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + z;
-            ouija.SCORE = ouija.SCORE + z;
+            addP = 200 * mult;
+            var points = UnityEngine.Mathf.RoundToInt(addP);
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            ouija.SCORE = ouija.SCORE + points;
         }
         else
         {
             if (!(distFloat > 25))
             {
-                y = 100 * x;
-                var aas = UnityEngine.Mathf.RoundToInt(y);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + aas;
-                ouija.SCORE = ouija.SCORE + aas;
+                addP = 100 * mult;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 if (!(distFloat > 50))
                 {
-                    y = 50 * x;
-                    var by = UnityEngine.Mathf.RoundToInt(y);
-                    pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + by;
-                    ouija.SCORE = ouija.SCORE + by;
+                    addP = 50 * mult;
+                    var points = UnityEngine.Mathf.RoundToInt(addP);
+                    pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                    ouija.SCORE = ouija.SCORE + points;
                 }
                 else
                 {
                     if (!(distFloat > 70))
                     {
-                        y = 25 * x;
-                        var cc = UnityEngine.Mathf.RoundToInt(y);
-                        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + cc;
-                        ouija.SCORE = ouija.SCORE + cc;
+                        addP = 25 * mult;
+                        var points = UnityEngine.Mathf.RoundToInt(addP);
+                        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                        ouija.SCORE = ouija.SCORE + points;
                     }
                 }
             }
