@@ -50,9 +50,9 @@ public class AddPointsItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         if (!(distFloat > 8))
         {
-            var innz = UnityEngine.Mathf.RoundToInt(30 / (cam.fieldOfView / 20));
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-            ouija.SCORE = ouija.SCORE + innz;
+            var points = UnityEngine.Mathf.RoundToInt(30 / (cam.fieldOfView / 20));
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            ouija.SCORE = ouija.SCORE + points;
         }
         if (makeDisappear == true)
             wholeObj.SetActive(false);

@@ -63,9 +63,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         float addP;
         addP = 40;
-        var innz = UnityEngine.Mathf.RoundToInt(addP);
-        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-        ouija.SCORE = ouija.SCORE + innz;
+        var points = UnityEngine.Mathf.RoundToInt(addP);
+        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+        ouija.SCORE = ouija.SCORE + points;
     }
 
     public virtual void RecAdd2x()
@@ -75,9 +75,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         float addP;
         addP = 80;
-        var innz = UnityEngine.Mathf.RoundToInt(addP);
-        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-        ouija.SCORE = ouija.SCORE + innz;
+        var points = UnityEngine.Mathf.RoundToInt(addP);
+        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+        ouija.SCORE = ouija.SCORE + points;
     }
 
     public virtual void RecAddB()
@@ -87,9 +87,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         float addP;
         addP = 10;
-        var innz = UnityEngine.Mathf.RoundToInt(addP);
-        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-        ouija.SCORE = ouija.SCORE + innz;
+        var points = UnityEngine.Mathf.RoundToInt(addP);
+        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+        ouija.SCORE = ouija.SCORE + points;
     }
 
     public virtual void RecAddB2x()
@@ -99,9 +99,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         float addP;
         addP = 20;
-        var innz = UnityEngine.Mathf.RoundToInt(addP);
-        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-        ouija.SCORE = ouija.SCORE + innz;
+        var points = UnityEngine.Mathf.RoundToInt(addP);
+        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+        ouija.SCORE = ouija.SCORE + points;
     }
 
     /// <summary>
@@ -116,9 +116,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         if (!(distFloat > 8))
         {
             addP = 10;
-            var innz = UnityEngine.Mathf.RoundToInt(addP);
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-            ouija.SCORE = ouija.SCORE + innz;
+            var points = UnityEngine.Mathf.RoundToInt(addP);
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            ouija.SCORE = ouija.SCORE + points;
         }
     }
 
