@@ -42,15 +42,15 @@ public class TripodLook : MonoBehaviour {
 	
 	public void  AddPoints (){
 		var PointUpgrade = PlayerPrefs.GetInt("MotionCameraTripodUpgrade");
-		float pointFloat = 0;
+		float mult = 0;
 
 		// Upgrade levels other than 0 to 2 leave the multiplier at 0, so no points are scored.
-		if(PointUpgrade == 0) pointFloat = 1;
-		if(PointUpgrade == 1) pointFloat = 1.5f;
-		if(PointUpgrade == 2) pointFloat = 2;
+		if(PointUpgrade == 0) mult = 1;
+		if(PointUpgrade == 1) mult = 1.5f;
+		if(PointUpgrade == 2) mult = 2;
 		
 		
-		float pointss;
+		float addP;
 		
 		// Any sighting within 70 counts a picture, even before the band scoring.
 		if(distFloat < 70){
@@ -65,16 +65,16 @@ public class TripodLook : MonoBehaviour {
 		if(distFloat <= 15){
 			if(d15 == true)
 			{
-				pointss = 100 * pointFloat;
-				int arr3 = Mathf.RoundToInt(pointss);
-				pointsAdd.GetComponent<Text>().text = "+"+arr3;
-				ouija.SCORE += arr3;
+				addP = 100 * mult;
+				int points = Mathf.RoundToInt(addP);
+				pointsAdd.GetComponent<Text>().text = "+"+points;
+				ouija.SCORE += points;
 			}else
 			{
-				pointss = 75 * pointFloat;
-				int arr2 = Mathf.RoundToInt(pointss);
-				pointsAdd.GetComponent<Text>().text = "+"+arr2;
-				ouija.SCORE += arr2;	
+				addP = 75 * mult;
+				int points = Mathf.RoundToInt(addP);
+				pointsAdd.GetComponent<Text>().text = "+"+points;
+				ouija.SCORE += points;	
 			}
 
 			d15 = false;
@@ -84,15 +84,15 @@ public class TripodLook : MonoBehaviour {
 		}else if(distFloat <= 25){
 			if(d25 == true)
 			{
-				pointss = 50 * pointFloat;
-				int arr = Mathf.RoundToInt(pointss);
-				pointsAdd.GetComponent<Text>().text = "+"+arr;
-				ouija.SCORE += arr;
+				addP = 50 * mult;
+				int points = Mathf.RoundToInt(addP);
+				pointsAdd.GetComponent<Text>().text = "+"+points;
+				ouija.SCORE += points;
 			}else{
-				pointss = 25 * pointFloat;
-				int arr1 = Mathf.RoundToInt(pointss);
-				pointsAdd.GetComponent<Text>().text = "+"+arr1;
-				ouija.SCORE += arr1;
+				addP = 25 * mult;
+				int points = Mathf.RoundToInt(addP);
+				pointsAdd.GetComponent<Text>().text = "+"+points;
+				ouija.SCORE += points;
 			}
 
 			d25 = false;
@@ -101,15 +101,15 @@ public class TripodLook : MonoBehaviour {
 		}else if(distFloat <= 50){
 			if(d50 == true)
 			{
-				pointss = 50 * pointFloat;
-				int arr4 = Mathf.RoundToInt(pointss);
-				pointsAdd.GetComponent<Text>().text = "+"+arr4;
-				ouija.SCORE += arr4;
+				addP = 50 * mult;
+				int points = Mathf.RoundToInt(addP);
+				pointsAdd.GetComponent<Text>().text = "+"+points;
+				ouija.SCORE += points;
 			}else{
-				pointss = 25 * pointFloat;
-				int arr5 = Mathf.RoundToInt(pointss);
-				pointsAdd.GetComponent<Text>().text = "+"+arr5;
-				ouija.SCORE += arr5;
+				addP = 25 * mult;
+				int points = Mathf.RoundToInt(addP);
+				pointsAdd.GetComponent<Text>().text = "+"+points;
+				ouija.SCORE += points;
 			}
 
 			d50 = false;
@@ -117,15 +117,15 @@ public class TripodLook : MonoBehaviour {
 		}else if(distFloat <= 70){
 			if(d75 == true)
 			{
-				pointss = 30 * pointFloat;
-				int arr6 = Mathf.RoundToInt(pointss);
-				pointsAdd.GetComponent<Text>().text = "+"+arr6;
-				ouija.SCORE += arr6;
+				addP = 30 * mult;
+				int points = Mathf.RoundToInt(addP);
+				pointsAdd.GetComponent<Text>().text = "+"+points;
+				ouija.SCORE += points;
 			}else{
-				pointss = 15 * pointFloat;
-				int arr7 = Mathf.RoundToInt(pointss);
-				pointsAdd.GetComponent<Text>().text = "+"+arr7;
-				ouija.SCORE += arr7;
+				addP = 15 * mult;
+				int points = Mathf.RoundToInt(addP);
+				pointsAdd.GetComponent<Text>().text = "+"+points;
+				ouija.SCORE += points;
 			}
 			d75 = false;
 		}
