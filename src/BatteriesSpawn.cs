@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Removes two batteries and three rocks at random on start.
@@ -15,11 +14,11 @@ public class BatteriesSpawn : MonoBehaviour
     {
         // Picks can repeat, so fewer than two batteries or three rocks may be removed; empty
         // arrays throw on indexing.
-        int firstBattery = UnityEngine.Random.Range(0, Extensions.get_length(batteries));
-        int secondBattery = UnityEngine.Random.Range(0, Extensions.get_length(batteries));
-        int firstRock = UnityEngine.Random.Range(0, Extensions.get_length(rocks));
-        int secondRock = UnityEngine.Random.Range(0, Extensions.get_length(rocks));
-        int thirdRock = UnityEngine.Random.Range(0, Extensions.get_length(rocks));
+        int firstBattery = UnityEngine.Random.Range(0, batteries.Length);
+        int secondBattery = UnityEngine.Random.Range(0, batteries.Length);
+        int firstRock = UnityEngine.Random.Range(0, rocks.Length);
+        int secondRock = UnityEngine.Random.Range(0, rocks.Length);
+        int thirdRock = UnityEngine.Random.Range(0, rocks.Length);
         UnityEngine.Object.Destroy(batteries[firstBattery]);
         UnityEngine.Object.Destroy(batteries[secondBattery]);
         UnityEngine.Object.Destroy(rocks[firstRock]);
