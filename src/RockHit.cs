@@ -15,7 +15,7 @@ public class RockHit : MonoBehaviour
     {
         this.anim.Play("RockHit");
         // Int Range excludes the top, so the index is always in range; an empty array throws.
-        int ran1 = UnityEngine.Random.Range(0, audio1.Length);
-        this.audio1[ran1].Play();
+        int soundIndex = UnityEngine.Random.Range(0, audio1.Length);
+        this.audio1[soundIndex].Play();
     }
 }
