@@ -29,8 +29,8 @@ public class AddPointsItems : UnityEngine.MonoBehaviour
     {
         distFloat = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
         Rayc.LookAt(@object);
-        var x = new UnityEngine.RaycastHit();
-        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, (int)myLayerMask) && x.collider.gameObject.name == monsterTag)
+        var hit = new UnityEngine.RaycastHit();
+        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hit, actualRange, myLayerMask) && hit.collider.gameObject.name == monsterTag)
             canTake = true;
         else
             canTake = false;
@@ -50,9 +50,9 @@ public class AddPointsItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         if (!(distFloat > 8))
         {
-            var innz = UnityEngine.Mathf.RoundToInt(30 / (cam.fieldOfView / 20));
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-            ouija.SCORE = ouija.SCORE + innz;
+            var points = UnityEngine.Mathf.RoundToInt(30 / (cam.fieldOfView / 20));
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            ouija.SCORE = ouija.SCORE + points;
         }
         if (makeDisappear == true)
             wholeObj.SetActive(false);

@@ -55,23 +55,20 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        // Flags are compared against this local true rather than tested directly.
-        var y = true;
-        var a = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
-        distFloat = a;
+        distFloat = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
         // The ray origin is aimed at the target every frame, so canTake means nothing on
         // myLayerMask blocks the line to an object tagged monsterTag within actualRange.
         Rayc.LookAt(@object);
-        var x = new UnityEngine.RaycastHit();
-        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, (int)myLayerMask) && x.collider.gameObject.tag == monsterTag)
+        var hit = new UnityEngine.RaycastHit();
+        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hit, actualRange, myLayerMask) && hit.collider.gameObject.tag == monsterTag)
             canTake = true;
         else
             canTake = false;
-        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == y)
+        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == true)
         {
             // Video scoring needs item 1 held while zooming and recording; Recorded grows by frame
             // time whether or not a tick pays.
-            if (switchh.currentItem == 1 && switchh.isZooming == y && switchh.isRec == y)
+            if (switchh.currentItem == 1 && switchh.isZooming == true && switchh.isRec == true)
             {
                 tm += UnityEngine.Time.deltaTime;
                 ouija.Recorded = ouija.Recorded + UnityEngine.Time.deltaTime;
@@ -81,7 +78,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
                 {
                     tm = 0;
                     // A crouching man earns no video points, but the timer still resets.
-                    if (isMan == y)
+                    if (isMan == true)
                     {
                         if (!mann.isCrouching)
                             StartCoroutine(AddPoints2());
@@ -92,7 +89,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             }
             // Action-camera footage keeps its own timer and needs no held item or zoom, only
             // visibility and a clear ray.
-            if (Inv.gopro1 == y)
+            if (Inv.gopro1 == true)
             {
                 tmv2 += UnityEngine.Time.deltaTime;
                 ouija.Recorded = ouija.Recorded + UnityEngine.Time.deltaTime;
@@ -111,7 +108,6 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator AddPoints()
     {
-        var a = true;
         var upgr = UnityEngine.PlayerPrefs.GetInt("CameraUpgrade");
         float mult = 0;
         if (upgr == 0)
@@ -138,19 +134,19 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         // 40-degree view and mult 1.5: 700 / 2 * 1.5 = 525.
         if (!(distFloat > 15))
         {
-            if (d15 == a)
+            if (d15 == true)
             {
                 addP = 700 / (cam.fieldOfView / 20) * mult;
-                var innz = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-                ouija.SCORE = ouija.SCORE + innz;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 addP = 35 / (cam.fieldOfView / 20) * mult;
-                var inn1z = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn1z;
-                ouija.SCORE = ouija.SCORE + inn1z;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             // A close shot also spends every farther bonus, so moving back afterwards only pays
             // the small rate. A far shot clears only its own band and the ones beyond it.
@@ -161,19 +157,19 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         }
         else if (!(distFloat > 25))
         {
-            if (d25 == a)
+            if (d25 == true)
             {
                 addP = 300 / (cam.fieldOfView / 20) * mult;
-                var inn = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn;
-                ouija.SCORE = ouija.SCORE + inn;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 addP = 15 / (cam.fieldOfView / 20) * mult;
-                var inn1 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn1;
-                ouija.SCORE = ouija.SCORE + inn1;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             d25 = false;
             d50 = false;
@@ -181,55 +177,55 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         }
         else if (!(distFloat > 50))
         {
-            if (d50 == a)
+            if (d50 == true)
             {
                 addP = 200 / (cam.fieldOfView / 20) * mult;
-                var inn2 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn2;
-                ouija.SCORE = ouija.SCORE + inn2;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 addP = 10 / (cam.fieldOfView / 20) * mult;
-                var inn3 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn3;
-                ouija.SCORE = ouija.SCORE + inn3;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             d50 = false;
             d75 = false;
         }
         else if (!(distFloat > 70))
         {
-            if (d75 == a)
+            if (d75 == true)
             {
                 addP = 120 / (cam.fieldOfView / 20) * mult;
-                var inn4 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn4;
-                ouija.SCORE = ouija.SCORE + inn4;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 addP = 7.5f / (cam.fieldOfView / 20) * mult;
-                var inn5 = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn5;
-                ouija.SCORE = ouija.SCORE + inn5;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             d75 = false;
         }
         // The short wait lets the popup start before the object is hidden.
-        if (makeDisappear == a)
+        if (makeDisappear == true)
         {
             yield return new UnityEngine.WaitForSeconds(0.1f);
             wholeObj.SetActive(false);
             RD.GirlOut = false;
         }
-        if (isCreepyGirl == a)
+        if (isCreepyGirl == true)
             girlAI.Disappear();
         // Photographing a crouching man wakes him into Chase after 0.3 s; photographing him while
         // he chases starts his TakePic.
-        if (isMan == a)
+        if (isMan == true)
         {
-            if (mann.isCrouching == a)
+            if (mann.isCrouching == true)
             {
                 yield return new UnityEngine.WaitForSeconds(0.3f);
                 mann.isCrouching = false;
@@ -250,7 +246,6 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator AddPoints2()
     {
-        var a = true;
         var upgr = UnityEngine.PlayerPrefs.GetInt("VideoCameraUpgrade");
         float mult = 0;
         if (upgr == 0)
@@ -273,41 +268,41 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         if (!(distFloat > 15))
         {
             addP = 80 / (cam.fieldOfView / 20) * mult;
-            var innbb = UnityEngine.Mathf.RoundToInt(addP);
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innbb;
-            ouija.SCORE = ouija.SCORE + innbb;
+            var points = UnityEngine.Mathf.RoundToInt(addP);
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            ouija.SCORE = ouija.SCORE + points;
         }
         else
         {
             if (!(distFloat > 25))
             {
                 addP = 40 / (cam.fieldOfView / 20) * mult;
-                var innb = UnityEngine.Mathf.RoundToInt(addP);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innb;
-                ouija.SCORE = ouija.SCORE + innb;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 if (!(distFloat > 50))
                 {
                     addP = 20 / (cam.fieldOfView / 20) * mult;
-                    var inn2b = UnityEngine.Mathf.RoundToInt(addP);
-                    pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn2b;
-                    ouija.SCORE = ouija.SCORE + inn2b;
+                    var points = UnityEngine.Mathf.RoundToInt(addP);
+                    pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                    ouija.SCORE = ouija.SCORE + points;
                 }
                 else
                 {
                     if (!(distFloat > 70))
                     {
                         addP = 10 / (cam.fieldOfView / 20) * mult;
-                        var inn4b = UnityEngine.Mathf.RoundToInt(addP);
-                        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + inn4b;
-                        ouija.SCORE = ouija.SCORE + inn4b;
+                        var points = UnityEngine.Mathf.RoundToInt(addP);
+                        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                        ouija.SCORE = ouija.SCORE + points;
                     }
                 }
             }
         }
-        if (isGirl == a)
+        if (isGirl == true)
         {
             // The upper bound is exclusive, so rand is 1 to 4 and "at least 3" gives a 50% chance
             // of the noise glitch, which hides the object.
@@ -315,7 +310,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
             if (rand >= 3)
                 StartCoroutine(NoiseCam());
         }
-        if (isCreepyGirl == a)
+        if (isCreepyGirl == true)
         {
             var rand1 = UnityEngine.Random.Range(1, 5);
             if (rand1 >= 3)
@@ -334,22 +329,21 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void AddPointsGoPro()
     {
-        var @do = true;
-        var a = UnityEngine.PlayerPrefs.GetInt("GoProUpgrade");
-        float x = 0;
-        if (a == 0)
-            x = 1;
-        if (a == 1)
-            x = 1.5f;
+        var upgr = UnityEngine.PlayerPrefs.GetInt("GoProUpgrade");
+        float mult = 0;
+        if (upgr == 0)
+            mult = 1;
+        if (upgr == 1)
+            mult = 1.5f;
         // These checks come after the multiplier but before any UI or score change, so excluded
         // targets produce no popup.
-        if (isMan == @do && mann.isCrouching == @do)
+        if (isMan == true && mann.isCrouching == true)
             return;
-        if (isGirl == @do)
+        if (isGirl == true)
             return;
-        if (isCreepyGirl == @do)
+        if (isCreepyGirl == true)
             return;
-        float y;
+        float addP;
         if (!(distFloat >= 70))
         {
             WhatTxt.text = "Tape";
@@ -358,37 +352,37 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
         }
         if (!(distFloat > 15))
         {
-            y = 200 * x;
-            var z = UnityEngine.Mathf.RoundToInt(y);
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + z;
-            ouija.SCORE = ouija.SCORE + z;
+            addP = 200 * mult;
+            var points = UnityEngine.Mathf.RoundToInt(addP);
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            ouija.SCORE = ouija.SCORE + points;
         }
         else
         {
             if (!(distFloat > 25))
             {
-                y = 100 * x;
-                var aas = UnityEngine.Mathf.RoundToInt(y);
-                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + aas;
-                ouija.SCORE = ouija.SCORE + aas;
+                addP = 100 * mult;
+                var points = UnityEngine.Mathf.RoundToInt(addP);
+                pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                ouija.SCORE = ouija.SCORE + points;
             }
             else
             {
                 if (!(distFloat > 50))
                 {
-                    y = 50 * x;
-                    var by = UnityEngine.Mathf.RoundToInt(y);
-                    pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + by;
-                    ouija.SCORE = ouija.SCORE + by;
+                    addP = 50 * mult;
+                    var points = UnityEngine.Mathf.RoundToInt(addP);
+                    pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                    ouija.SCORE = ouija.SCORE + points;
                 }
                 else
                 {
                     if (!(distFloat > 70))
                     {
-                        y = 25 * x;
-                        var cc = UnityEngine.Mathf.RoundToInt(y);
-                        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + cc;
-                        ouija.SCORE = ouija.SCORE + cc;
+                        addP = 25 * mult;
+                        var points = UnityEngine.Mathf.RoundToInt(addP);
+                        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+                        ouija.SCORE = ouija.SCORE + points;
                     }
                 }
             }
@@ -416,8 +410,7 @@ public class AddPointsPicture : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void TakePhoto()
     {
-        var a = true;
-        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == a)
+        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == true)
             StartCoroutine(AddPoints());
     }
 

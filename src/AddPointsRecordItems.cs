@@ -31,17 +31,15 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        var y = true;
-        var a = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
-        distFloat = a;
+        distFloat = UnityEngine.Vector3.Distance(player.position, @object.transform.position);
         Rayc.LookAt(@object);
-        var x = new UnityEngine.RaycastHit();
-        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out x, actualRange, (int)myLayerMask) && x.collider.gameObject.name == monsterTag)
+        var hit = new UnityEngine.RaycastHit();
+        if (UnityEngine.Physics.Raycast(this.Rayc.transform.position, this.Rayc.transform.forward, out hit, actualRange, myLayerMask) && hit.collider.gameObject.name == monsterTag)
             canTake = true;
         else
             canTake = false;
         // Recording also requires the flash light to be enabled.
-        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == y && switchh.currentItem == 1 && switchh.isZooming == y && switchh.isRec == y && flash.enabled == y)
+        if (this.render.gameObject.GetComponent<UnityEngine.Renderer>().isVisible && canTake == true && switchh.currentItem == 1 && switchh.isZooming == true && switchh.isRec == true && flash.enabled == true)
         {
             tm += UnityEngine.Time.deltaTime;
             ouija.Recorded = ouija.Recorded + UnityEngine.Time.deltaTime;
@@ -65,9 +63,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         float addP;
         addP = 40;
-        var innz = UnityEngine.Mathf.RoundToInt(addP);
-        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-        ouija.SCORE = ouija.SCORE + innz;
+        var points = UnityEngine.Mathf.RoundToInt(addP);
+        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+        ouija.SCORE = ouija.SCORE + points;
     }
 
     public virtual void RecAdd2x()
@@ -77,9 +75,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         float addP;
         addP = 80;
-        var innz = UnityEngine.Mathf.RoundToInt(addP);
-        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-        ouija.SCORE = ouija.SCORE + innz;
+        var points = UnityEngine.Mathf.RoundToInt(addP);
+        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+        ouija.SCORE = ouija.SCORE + points;
     }
 
     public virtual void RecAddB()
@@ -89,9 +87,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         float addP;
         addP = 10;
-        var innz = UnityEngine.Mathf.RoundToInt(addP);
-        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-        ouija.SCORE = ouija.SCORE + innz;
+        var points = UnityEngine.Mathf.RoundToInt(addP);
+        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+        ouija.SCORE = ouija.SCORE + points;
     }
 
     public virtual void RecAddB2x()
@@ -101,9 +99,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         pointsAdd.GetComponent<UnityEngine.Animation>().CrossFade("addpoints", 0.1f);
         float addP;
         addP = 20;
-        var innz = UnityEngine.Mathf.RoundToInt(addP);
-        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-        ouija.SCORE = ouija.SCORE + innz;
+        var points = UnityEngine.Mathf.RoundToInt(addP);
+        pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+        ouija.SCORE = ouija.SCORE + points;
     }
 
     /// <summary>
@@ -118,9 +116,9 @@ public class AddPointsRecordItems : UnityEngine.MonoBehaviour
         if (!(distFloat > 8))
         {
             addP = 10;
-            var innz = UnityEngine.Mathf.RoundToInt(addP);
-            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + innz;
-            ouija.SCORE = ouija.SCORE + innz;
+            var points = UnityEngine.Mathf.RoundToInt(addP);
+            pointsAdd.GetComponent<UnityEngine.UI.Text>().text = "+" + points;
+            ouija.SCORE = ouija.SCORE + points;
         }
     }
 

@@ -13,7 +13,7 @@ public class Artifact : MonoBehaviour
     public GameObject Note;
     public GameObject sound;
 
-    public new virtual void Start()
+    public virtual void Start()
     {
         // The pickup sound is found by tag, so an object with this exact tag must exist at start.
         sound = GameObject.FindGameObjectWithTag("New tag");
@@ -25,11 +25,9 @@ public class Artifact : MonoBehaviour
         UnityEngine.Object.Destroy(Note);
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
-        bool flag = true;
-
-        if (ison == flag)
+        if (ison == true)
         {
             // Glow rises to about 0.075 in roughly 0.1 s and falls slightly faster.
             if (!(onel >= 0.075f))

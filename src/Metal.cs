@@ -33,8 +33,7 @@ public class Metal : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (ison == a)
+		if (ison == true)
 		{
 			// Emission brightness climbs to about 0.075 at 0.7 per second, reaching it in roughly
 			// 0.1 s.
@@ -43,7 +42,7 @@ public class Metal : UnityEngine.MonoBehaviour
 				onel += UnityEngine.Time.deltaTime * 0.7f;
 			}
 		}
-		else if (!(onel <= (double)0))
+		else if (!(onel <= 0))
 		{
 			onel -= UnityEngine.Time.deltaTime * 0.75f;
 		}
