@@ -35,11 +35,9 @@ public class AmbienceInside : MonoBehaviour
     /// </summary>
     public new virtual void Start()
     {
-        bool flag = true;
-
         // volfog is only looked up when Cabin is set, so volfog may be left empty on non-cabin
         // areas.
-        if (Cabin == flag)
+        if (Cabin == true)
             volfogC = volfog.GetComponent("VolumetricFog");
     }
 
@@ -66,9 +64,7 @@ public class AmbienceInside : MonoBehaviour
 
     public new virtual void Update()
     {
-        bool flag = true;
-
-        if (isIn == flag)
+        if (isIn == true)
         {
             // Clearing isOut here stops the two ramps from fighting over the same values while
             // inside.
@@ -81,7 +77,7 @@ public class AmbienceInside : MonoBehaviour
 
             // Fog distance grows 6 per second up to 5, and is pushed to the material each frame it
             // changes.
-            if (Cabin == flag && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(volfogC, "_distance"), 5)))
+            if (Cabin == true && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(volfogC, "_distance"), 5)))
             {
                 RuntimeServices.SetProperty(volfogC, "_distance", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(volfogC, "_distance"), Time.deltaTime * 6));
                 // The material only picks up the new distance after this call.
@@ -110,7 +106,7 @@ public class AmbienceInside : MonoBehaviour
                     it.volume = it.volume - (Time.deltaTime / 3);
             }
 
-            if (WorkSounds == flag)
+            if (WorkSounds == true)
             {
                 // Index 0 and 1 are read without a length check, so AdditionalSounds needs at
                 // least two entries when WorkSounds is on.
@@ -122,17 +118,17 @@ public class AmbienceInside : MonoBehaviour
             }
         }
 
-        if (isOut == flag)
+        if (isOut == true)
         {
             // Fog clears at 25 per second, much faster than it builds, and may dip slightly below
             // 0 on the last frame.
-            if (Cabin == flag && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(volfogC, "_distance"), 0)))
+            if (Cabin == true && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(volfogC, "_distance"), 0)))
             {
                 RuntimeServices.SetProperty(volfogC, "_distance", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(volfogC, "_distance"), Time.deltaTime * 25));
                 UnityRuntimeServices.Invoke(volfogC, "UpdateMaterialProperties", new object[0], typeof(MonoBehaviour));
             }
 
-            if (WorkSounds == flag)
+            if (WorkSounds == true)
             {
                 // Snaps to exactly 0 once the step would pass zero.
                 if (!(AdditionalSounds[0].volume <= 0))

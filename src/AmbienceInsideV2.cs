@@ -35,9 +35,7 @@ public class AmbienceInsideV2 : MonoBehaviour
 
     public new virtual void Update()
     {
-        bool flag = true;
-
-        if (isIn == flag)
+        if (isIn == true)
         {
             isOut = false;
 
@@ -55,7 +53,7 @@ public class AmbienceInsideV2 : MonoBehaviour
             }
 
             // GameRever is only touched when useReverb is set, so it may be left empty otherwise.
-            if (useReverb == flag)
+            if (useReverb == true)
             {
                 if (!(GameRever.minDistance >= 8))
                     GameRever.minDistance = GameRever.minDistance + (Time.deltaTime * 4);
@@ -74,14 +72,14 @@ public class AmbienceInsideV2 : MonoBehaviour
                 Insects.volume = Insects.volume - (Time.deltaTime / 4);
         }
 
-        if (isOut == flag)
+        if (isOut == true)
         {
             // On exit indoor rain and reverb ranges shrink back toward 2, reverb at twice the rate
             // it grew.
             if (!(RainInside.maxDistance <= 2))
                 RainInside.maxDistance = RainInside.maxDistance - (Time.deltaTime * 2);
 
-            if (useReverb == flag && useReverb == flag)
+            if (useReverb == true)
             {
                 if (!(GameRever.minDistance <= 2))
                     GameRever.minDistance = GameRever.minDistance - (Time.deltaTime * 8);

@@ -30,12 +30,11 @@ public class BreakInBasement : MonoBehaviour
    /// </summary>
    public virtual IEnumerator Start() 
     {
-        bool isCrowbar = (true);
         yield return new WaitForSeconds(0.3000000f);
         
         // With the crowbar held, the blocking object is hidden and the hatch collider enabled so
         // the hatch can be used.
-        if(inv.crowbar1 == isCrowbar)
+        if(inv.crowbar1 == true)
         {
         breakInCant.SetActive(false);
         hatch.enabled = true;

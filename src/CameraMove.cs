@@ -39,8 +39,6 @@ public class CameraMove : MonoBehaviour
   
    public virtual void Update() 
     {
-    var yah = (true);
-    
     if (Rigid.IsSleeping())
     {
 
@@ -51,7 +49,7 @@ public class CameraMove : MonoBehaviour
     {
         
     // Crouching slows walk clips to 0.8 for the body and 0.85 for the held items.
-    if (crouch.isCrouched == yah)
+    if (crouch.isCrouched == true)
         {
         anim[walk].speed = 0.8f;
         Candle1["WalkCandle1"].speed = 0.85f;
@@ -92,7 +90,7 @@ public class CameraMove : MonoBehaviour
     
     // Walk plays only when work is on, the controller is enabled and the player moves; all other
     // cases fall back to idle.
-    if (work == yah)
+    if (work == true)
         if (((Behaviour)com).enabled == true)
             if (Player.GetComponent<FirstPersonController>().Moves == true)
                 {
@@ -102,7 +100,7 @@ public class CameraMove : MonoBehaviour
                 Camera1b.CrossFade("WalkCamera1", 0.3f);
                 Phone.CrossFade("PhoneWalk", 0.3f);
                 // Running overrides walk in the same frame; the later CrossFade wins.
-                if (Player.GetComponent<FirstPersonController>().m_IsWalking == false && crouch.CanRun == yah)
+                if (Player.GetComponent<FirstPersonController>().m_IsWalking == false && crouch.CanRun == true)
                     if (crouch.isCrouched == false)
                         {
                         anim.CrossFade(run, 0.2f);

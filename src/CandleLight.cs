@@ -20,12 +20,11 @@ public class CandleLight : MonoBehaviour
    /// </summary>
    public virtual void Work() 
     {
-    var yah = (true);
     if (isFire == false)
         {
         Anim.Play("TurnOnCandle");
         isWorking = true;
-        if (isOutside == yah)
+        if (isOutside == true)
             {
             timeWork = Random.Range(30, 360);
             timet = 0;
@@ -49,9 +48,7 @@ public class CandleLight : MonoBehaviour
   
    public virtual void Update() 
     {
-    var yah = (true);
-
-    if (go == yah)
+    if (go == true)
     {
 
         // Counts burn time only while go is set; reaching timeWork turns the candle off once.

@@ -81,8 +81,7 @@ public class CarLeave : MonoBehaviour
   
    public virtual IEnumerator GetLog() 
     {
-    var adr = (true);
-    if (runS == adr)
+    if (runS == true)
         if (Time.timeScale > 0)
         {
             
@@ -155,11 +154,9 @@ public class CarLeave : MonoBehaviour
   
    public virtual void Update() 
     {
-    var tru = (true);
-        
     
     // Click path used when Control is 1; worky is checked so it does not fire during Delay.
-    if (isOn == tru && switch1.canInteract == tru && object1.GetComponent<ifPressed>().Click == true && checkInt == 1 && xboxM.active == false && worky == tru)
+    if (isOn == true && switch1.canInteract == true && object1.GetComponent<ifPressed>().Click == true && checkInt == 1 && xboxM.active == false && worky == true)
       {
           if (Time.timeScale > 0)
           {
@@ -168,7 +165,7 @@ public class CarLeave : MonoBehaviour
           }
       }
     
-    if (gett == tru)
+    if (gett == true)
     {
         // Fades global volume out over about 3 s from full once the leave prompt is shown.
         if (AudioListener.volume > 0)
@@ -202,7 +199,7 @@ public class CarLeave : MonoBehaviour
         load1.GetComponent<Renderer>().material.SetFloat("_Progress", nr1);
         pressE.SetActive(false);
         }
-    if (go1 == tru)
+    if (go1 == true)
         {
         // Fills at 1.5 per second; starting at -0.15 the ring shows after 0.1 s and completes in
         // about 0.77 s.
@@ -225,9 +222,9 @@ public class CarLeave : MonoBehaviour
             load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0);
             }
         }
-    if (isOn == tru)
+    if (isOn == true)
         {
-        if (switch1.canInteract == tru)
+        if (switch1.canInteract == true)
             pressE.SetActive(true);
         if (Input.GetKeyDown(KeyCode.E))
             {

@@ -43,8 +43,7 @@ public class Door : MonoBehaviour {
 	/// the message appears only once.
 	/// </summary>
 	public IEnumerator Lockpickk()  {
-		var num = false;
-		lockpickInfo = num;
+		lockpickInfo = false;
 		lockpickThing.enabled = true;
 		lockpickThing.text = string.Empty;
 		lockpickThing.text = "Used lockpick";
@@ -54,10 +53,9 @@ public class Door : MonoBehaviour {
 	}
 
 	public void Start()  {
-		var num = true;
 		// A lockpick-flagged door starts unlocked only if the saved "Lockpick1Equipped" value is
 		// 1.
-		if (lockpickInfo == num && PlayerPrefs.GetInt("Lockpick1Equipped") == 1) isLocked = false;
+		if (lockpickInfo == true && PlayerPrefs.GetInt("Lockpick1Equipped") == 1) isLocked = false;
 	}
 
 	public void BreakDown()  {
@@ -65,13 +63,12 @@ public class Door : MonoBehaviour {
 	}
 
 	public void Unlock()  {
-		var num = true;
 		// An unlocked door toggles between open and closed. A locked one only plays the locked
 		// animation and its state does not change.
 		if (!(isLocked)) if (!(isOpen)) {
 			anim.CrossFade(Open, 0.3f);
 			isOpen = true;
-			if (lockpickInfo == num) StartCoroutine("Lockpickk");
+			if (lockpickInfo == true) StartCoroutine("Lockpickk");
 		} else {
 			anim.CrossFade(Close, 0.3f);
 			isOpen = false;

@@ -46,8 +46,7 @@ public class EnterMine : MonoBehaviour {
 	}
 
 	public void Update()  {
-		var num = true;
-		if (go1 == num) {
+		if (go1 == true) {
 			// Progress climbs 2.5 per second from -0.3, so the bar appears after 0.12 seconds and
 			// the level loads after 0.52 seconds of holding E.
 			nr1 += Time.deltaTime * 2.5f;
@@ -68,7 +67,7 @@ public class EnterMine : MonoBehaviour {
 			}
 		}
 
-		if (isOn == num) {
+		if (isOn == true) {
 			pressE.SetActive(true);
 			if (Input.GetKeyDown("e")) {
 				// Starting below zero gives a short delay before the bar shows, so a tap does not

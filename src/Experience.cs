@@ -119,11 +119,10 @@ public class Experience : MonoBehaviour
 	/// </summary>
 	public virtual void Unequip()
 	{
-		bool up = true;
-		if (camera1equipped == up) {
+		if (camera1equipped == true) {
 			EquipCamera();
 		}
-		if (videocamera1equipped == up) {
+		if (videocamera1equipped == true) {
 			EquipVideoCamera();
 		}
 	}
@@ -133,106 +132,105 @@ public class Experience : MonoBehaviour
 	/// </summary>
 	public virtual void StartGame()
 	{
-		bool up = true;
-		if (eyes1equipped == up) {
+		if (eyes1equipped == true) {
 			PlayerPrefs.SetInt("Eyes1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Eyes1Equipped", 0);
 		}
-		if (camera1equipped == up) {
+		if (camera1equipped == true) {
 			PlayerPrefs.SetInt("Camera1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Camera1Equipped", 0);
 		}
-		if (videocamera1equipped == up) {
+		if (videocamera1equipped == true) {
 			PlayerPrefs.SetInt("VideoCamera1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("VideoCamera1Equipped", 0);
 		}
-		if (gopro1equipped == up) {
+		if (gopro1equipped == true) {
 			PlayerPrefs.SetInt("GoPro1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("GoPro1Equipped", 0);
 		}
-		if (recorder1equipped == up) {
+		if (recorder1equipped == true) {
 			PlayerPrefs.SetInt("Recorder1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Recorder1Equipped", 0);
 		}
-		if (cross1equipped == up) {
+		if (cross1equipped == true) {
 			PlayerPrefs.SetInt("Cross1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Cross1Equipped", 0);
 		}
-		if (book1equipped == up) {
+		if (book1equipped == true) {
 			PlayerPrefs.SetInt("Book1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Book1Equipped", 0);
 		}
-		if (book2equipped == up) {
+		if (book2equipped == true) {
 			PlayerPrefs.SetInt("Book2Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Book2Equipped", 0);
 		}
-		if (lighter1equipped == up) {
+		if (lighter1equipped == true) {
 			PlayerPrefs.SetInt("Lighter1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Lighter1Equipped", 0);
 		}
-		if (map1equipped == up) {
+		if (map1equipped == true) {
 			PlayerPrefs.SetInt("Map1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Map1Equipped", 0);
 		}
-		if (lockpick1equipped == up) {
+		if (lockpick1equipped == true) {
 			PlayerPrefs.SetInt("Lockpick1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Lockpick1Equipped", 0);
 		}
-		if (batteries1equipped == up) {
+		if (batteries1equipped == true) {
 			PlayerPrefs.SetInt("Batteries1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Batteries1Equipped", 0);
 		}
-		if (tripod1equipped == up) {
+		if (tripod1equipped == true) {
 			PlayerPrefs.SetInt("Tripod1Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Tripod1Equipped", 0);
 		}
-		if (tripod2equipped == up) {
+		if (tripod2equipped == true) {
 			PlayerPrefs.SetInt("Tripod2Equipped", 1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Tripod2Equipped", 0);
 		}
-		if (crowbar1equipped == up) {
+		if (crowbar1equipped == true) {
 			PlayerPrefs.SetInt("Crowbar1Equipped", 1);
 		}
 		else

@@ -43,7 +43,6 @@ public class Fan : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool cc = true;
 		if (!isOpen) {
 			System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object) anim);
 			while (enumerator.MoveNext())
@@ -63,7 +62,7 @@ public class Fan : MonoBehaviour
 				}
 			}
 		}
-		if (isOpen == cc) {
+		if (isOpen == true) {
 			System.Collections.IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator((object) anim);
 			while (enumerator2.MoveNext())
 			{

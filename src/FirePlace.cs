@@ -218,8 +218,6 @@ public class FirePlace : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool flag;
-		flag = true;
 		if (!(other.tag == "Player"))
 		{
 			return;
@@ -230,7 +228,7 @@ public class FirePlace : MonoBehaviour
 		}
 		// The player only counts as inside when already carrying a log on entry; picking one up
 		// while inside isn't noticed until re-entry.
-		if (haveLog != flag)
+		if (haveLog != true)
 		{
 			return;
 		}
@@ -273,7 +271,6 @@ public class FirePlace : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Input.GetKeyDown(KeyCode.G))
 		{
 			Rock69();
@@ -287,13 +284,13 @@ public class FirePlace : MonoBehaviour
 		}
 		// Set by WindFire: after a gust the fire keeps losing 8 units of range per second on top
 		// of the normal burn-down until it goes out.
-		if (takeDownTheFire == flag)
+		if (takeDownTheFire == true)
 		{
 			Lighty.range = Lighty.range - Time.deltaTime * 8f;
 		}
 		// Ignition ramps the light up at 4 units per second until it reaches 10, then hands over
 		// to the normal decay.
-		if (startFire == flag)
+		if (startFire == true)
 		{
 			if (Lighty.range < 10f)
 			{
@@ -304,7 +301,7 @@ public class FirePlace : MonoBehaviour
 				startFire = false;
 			}
 		}
-		if (go1 == flag)
+		if (go1 == true)
 		{
 			// The hold bar starts at -0.3, so at 2 per second it stays hidden for about 0.15 s and
 			// fills after about 0.65 s of holding E.
@@ -327,7 +324,7 @@ public class FirePlace : MonoBehaviour
 				load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0);
 			}
 		}
-		if (throwing2 == flag)
+		if (throwing2 == true)
 		{
 			// Control goes back to the item switcher only when the throw animation is nearly
 			// finished, so the player can't switch mid-throw.
@@ -342,7 +339,7 @@ public class FirePlace : MonoBehaviour
 				swith.EnableItem();
 			}
 		}
-		if (addAmount == flag)
+		if (addAmount == true)
 		{
 			// A log adds 10 to the current range, capped at 20, and the light grows toward that
 			// target at 2.5 per second.
@@ -360,7 +357,7 @@ public class FirePlace : MonoBehaviour
 				addAmount = false;
 			}
 		}
-		if (throwing == flag)
+		if (throwing == true)
 		{
 			// The log prefab is spawned partway into the throw animation, around the moment of
 			// release.
@@ -397,15 +394,15 @@ public class FirePlace : MonoBehaviour
 		{
 			Lighty.range = 20;
 		}
-		if (canDoIt == flag)
+		if (canDoIt == true)
 		{
 			if (swith.isZooming)
 			{
 				throwalog.SetActive(false);
 			}
-			else if (isin == flag)
+			else if (isin == true)
 			{
-				if (haveLog == flag)
+				if (haveLog == true)
 				{
 					Canvy.SetActive(false);
 					throwalog.SetActive(true);
@@ -440,7 +437,7 @@ public class FirePlace : MonoBehaviour
 			Canvy.SetActive(true);
 			throwalog.SetActive(false);
 		}
-		if (np == flag)
+		if (np == true)
 		{
 			timer1 = timer1 + Time.deltaTime;
 			noPlace.enabled = true;
@@ -509,7 +506,7 @@ public class FirePlace : MonoBehaviour
 		{
 			// bol makes extinguishing happen once per lighting; FireStart sets it back to true
 			// after its delay.
-			if (bol == flag)
+			if (bol == true)
 			{
 				Fire.maxParticles = 0;
 				Glow.Stop();

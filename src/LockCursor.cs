@@ -16,8 +16,7 @@ public class LockCursor : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (lock1 == a)
+		if (lock1 == true)
 		{
 			UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
 			UnityEngine.Cursor.visible = false;
@@ -28,7 +27,7 @@ public class LockCursor : UnityEngine.MonoBehaviour
 			UnityEngine.Cursor.visible = true;
 		}
 		// Re-locks on left click, for when the platform released the lock while lock1 stayed true.
-		if (UnityEngine.Input.GetMouseButton(0) && lock1 == a)
+		if (UnityEngine.Input.GetMouseButton(0) && lock1 == true)
 		{
 			UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
 			UnityEngine.Cursor.visible = false;

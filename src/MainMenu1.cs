@@ -488,8 +488,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (introo == a)
+		if (introo == true)
 		{
 			timm += UnityEngine.Time.deltaTime;
 			// The intro ends by itself after 71 seconds.
@@ -541,13 +540,13 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 			}
 		}
 		// Once the MenuX popup found by GetIt1 has been destroyed, the menu is restored.
-		if (checkk == a && (popup == (UnityEngine.Object)null))
+		if (checkk == true && (popup == (UnityEngine.Object)null))
 		{
 			checkk = false;
 			main1.SetActive(true);
 			Upload.SetActive(false);
 		}
-		if (goup == a)
+		if (goup == true)
 		{
 			if (!(UnityEngine.AudioListener.volume >= (double)1))
 			{
@@ -558,7 +557,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 				goup = false;
 			}
 		}
-		if (godown == a)
+		if (godown == true)
 		{
 			if (!(UnityEngine.AudioListener.volume <= (double)0))
 			{

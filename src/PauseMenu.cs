@@ -207,9 +207,7 @@ public class PauseMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool cc = true;
-
-		if (isOn == cc)
+		if (isOn == true)
 		{
 			if (options.active)
 			{
@@ -261,11 +259,11 @@ public class PauseMenu : MonoBehaviour
 
 		// Opening the menu only works once work is true, which the volume fade-in or workkk sets;
 		// the 0.25 s delay after closing stops one Escape press from closing and reopening it.
-		if (work == cc)
+		if (work == true)
 		{
 			// && binds tighter than ||, so this reads (Escape with keyboard layout) or pressed1; a
 			// controller press arrives through Pressed setting pressed1.
-			if (Input.GetKeyDown(KeyCode.Escape) && PlayerPrefs.GetInt("Control") == 0 || pressed1 == cc)
+			if (Input.GetKeyDown(KeyCode.Escape) && PlayerPrefs.GetInt("Control") == 0 || pressed1 == true)
 			{
 				pressed1 = false;
 

@@ -54,7 +54,6 @@ public class RandomHouseEvents : MonoBehaviour
     
     public virtual System.Collections.IEnumerator BreakVase1()
     {
-        bool yes = true;
         vase1.gameObject.GetComponent<AudioSource>().Play();
         // Pushes the vase toward Direction1 with a random strength of 140–199 before it breaks.
         vase1.AddForce((Direction1.position - vase1.transform.position).normalized * (float)UnityEngine.Random.Range(140, 200));
@@ -63,7 +62,7 @@ public class RandomHouseEvents : MonoBehaviour
         RuntimeServices.SetProperty(vase1.gameObject.GetComponent("Fracture"), "breakk", true);
         // Points only count if the player is inside, the light is on, recording is active and the
         // vase is on screen; gopro1 doubles the award.
-        if (amb.isIn == yes && flash.enabled == yes && switchh.isRec == yes && vase1Mesh.GetComponent<Renderer>().isVisible) if (Inv.gopro1 == yes) addP.RecAdd2x(); else addP.RecAdd();
+        if (amb.isIn == true && flash.enabled == true && switchh.isRec == true && vase1Mesh.GetComponent<Renderer>().isVisible) if (Inv.gopro1 == true) addP.RecAdd2x(); else addP.RecAdd();
         // The 3 s cooldown keeps a new event from starting right after this one.
         yield return new WaitForSeconds((float)3);
         tmm = 0;
@@ -72,9 +71,8 @@ public class RandomHouseEvents : MonoBehaviour
     
     public virtual System.Collections.IEnumerator BreakBottle()
     {
-        bool yes = true;
         vase2.AddForce((Direction1.position - vase2.transform.position).normalized * (float)UnityEngine.Random.Range(40, 80));
-        if (amb.isIn == yes && flash.enabled == yes && switchh.isRec == yes && vase2Mesh.GetComponent<Renderer>().isVisible) if (Inv.gopro1 == yes) addP.RecAdd2x(); else addP.RecAdd();
+        if (amb.isIn == true && flash.enabled == true && switchh.isRec == true && vase2Mesh.GetComponent<Renderer>().isVisible) if (Inv.gopro1 == true) addP.RecAdd2x(); else addP.RecAdd();
         yield return new WaitForSeconds((float)3);
         tmm = 0;
         canDo = true;
@@ -90,7 +88,6 @@ public class RandomHouseEvents : MonoBehaviour
     
     public virtual void Update()
     {
-        bool yes = true;
         if (amb.isIn == false)
         {
             // Fades the step sources out at half speed when outside and back in up to 0.5 when
@@ -113,15 +110,15 @@ public class RandomHouseEvents : MonoBehaviour
                 step4.volume = step4.volume + Time.deltaTime;
             }
         }
-        if (amb.isIn == yes)
+        if (amb.isIn == true)
         {
             // A new wait of frequency to 4×frequency−1 s is drawn only when no event is running.
-            if (canDo == yes && !randOn)
+            if (canDo == true && !randOn)
             {
                 randOn = true;
                 tim = UnityEngine.Random.Range(frequency, frequency * 4);
             }
-            if (randOn == yes)
+            if (randOn == true)
             {
                 tmm += Time.deltaTime;
                 if (tmm <= tim) {} else
@@ -132,8 +129,8 @@ public class RandomHouseEvents : MonoBehaviour
                         int eventIndex = default(int);
                         // Once the bottle is broken, index 4 is excluded so it cannot break again;
                         // once the vase is broken, index 3 is drawn again among the others.
-                        if (broken2 == yes) eventIndex = UnityEngine.Random.Range(0, 4); else eventIndex = UnityEngine.Random.Range(0, 5);
-                        while (broken1 == yes && eventIndex == 3) eventIndex = UnityEngine.Random.Range(0, broken2 == yes ? 3 : 5);
+                        if (broken2 == true) eventIndex = UnityEngine.Random.Range(0, 4); else eventIndex = UnityEngine.Random.Range(0, 5);
+                        while (broken1 == true && eventIndex == 3) eventIndex = UnityEngine.Random.Range(0, broken2 == true ? 3 : 5);
                         canDo = false;
                         if (eventIndex == 0) StartCoroutine(Steps1());
                         if (eventIndex == 1) StartCoroutine(Steps2());
@@ -168,8 +165,7 @@ public class RandomHouseEvents : MonoBehaviour
     /// </summary>
     public virtual void Addy()
     {
-        bool yes = true;
-        if (amb.isIn == yes && flash.enabled == yes && switchh.isRec == yes) if (Inv.gopro1 == yes) addP.RecAddB2x(); else addP.RecAddB();
+        if (amb.isIn == true && flash.enabled == true && switchh.isRec == true) if (Inv.gopro1 == true) addP.RecAddB2x(); else addP.RecAddB();
     }
     
     public virtual System.Collections.IEnumerator Steps1()

@@ -183,12 +183,11 @@ public class Weather : MonoBehaviour
 
     public virtual void RandomWeather()
     {
-        var oo = true;
         // This reads the previous weather before the flags are cleared below. workk ends up false
         // only when the previous weather was rainy. StopRainEffect therefore does its work only on
         // a rain-to-dry transition, and its one-shot slowdown never repeats while the weather
         // stays dry.
-        if (WeatherRainy1 == oo || WeatherRainy2 == oo || WeatherRainy3 == oo)
+        if (WeatherRainy1 == true || WeatherRainy2 == true || WeatherRainy3 == true)
             workk = false;
         else
             workk = true;
@@ -243,7 +242,7 @@ public class Weather : MonoBehaviour
             WeatherQuiet = true;
         if (ae == 11)
             WeatherRainy3 = true;
-        if (WeatherRainy1 == oo || WeatherRainy2 == oo || WeatherRainy3 == oo)
+        if (WeatherRainy1 == true || WeatherRainy2 == true || WeatherRainy3 == true)
             StartRainEffect();
         else
             StopRainEffect();
@@ -251,12 +250,11 @@ public class Weather : MonoBehaviour
 
     public virtual void Update()
     {
-        var oo = true;
         // This slows the rain systems to a halt after StopRainEffect. rSpeed falls by
         // deltaTime/1.25, so the drop from 1 to 0 takes about 1.25 s. That is well inside the
         // minimum 15 s before the next pick, so it has always finished before rain can start
         // again.
-        if (rainSpeed == oo)
+        if (rainSpeed == true)
         {
             if (!(this.rSpeed <= 0))
                 this.rSpeed -= UnityEngine.Time.deltaTime / 1.25f;
@@ -286,7 +284,7 @@ public class Weather : MonoBehaviour
         // Checked before the weather blocks below. While raining, the rainy block sets RainIns
         // true again every frame, so the fade-in resumes each frame. Each source then stops
         // individually once it is at 0.8 or above.
-        if (RainIns == oo)
+        if (RainIns == true)
         {
             int index = 0;
             AudioSource[] sources = RainInside;
@@ -304,7 +302,7 @@ public class Weather : MonoBehaviour
         // RainIns1 is set every dry frame by the final else below and cleared by each
         // RandomWeather. If RainIns is still set after rain ends, both loops run and the net
         // change is deltaTime/3 - deltaTime/2, a fade-out of deltaTime/6 per frame.
-        if (RainIns1 == oo)
+        if (RainIns1 == true)
         {
             int index = 0;
             AudioSource[] sources = RainInside;
@@ -322,7 +320,7 @@ public class Weather : MonoBehaviour
         // The weather blocks are independent ifs. RandomWeather leaves exactly one flag set, but
         // the flags are public. If several are set by hand, their blocks push the same values
         // against each other in one frame.
-        if (WeatherNormal == oo)
+        if (WeatherNormal == true)
         {
             // Each line is a one-sided fade. It moves only while the value is on the far side of
             // the target, by deltaTime divided by the rate, and may overshoot by one frame's step.
@@ -352,7 +350,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
         }
 
-        if (WeatherQuiet == oo)
+        if (WeatherQuiet == true)
         {
             if (!(Wind.volume <= 0.02f))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
@@ -373,7 +371,7 @@ public class Weather : MonoBehaviour
             if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), 0.02f)))
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
         }
-        if (WeatherWindy1 == oo)
+        if (WeatherWindy1 == true)
         {
             if (!(Wind.volume <= 0))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
@@ -397,7 +395,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
         }
 
-        if (WeatherWindy2 == oo)
+        if (WeatherWindy2 == true)
         {
             if (!(Wind.volume >= 0.15f))
                 Wind.volume = Wind.volume + (UnityEngine.Time.deltaTime / 30);
@@ -426,7 +424,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
         }
 
-        if (WeatherThunder1 == oo)
+        if (WeatherThunder1 == true)
         {
             if (!(Wind.volume <= 0.05f))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
@@ -455,7 +453,7 @@ public class Weather : MonoBehaviour
         }
         // Only this rain chain has an else. The dry branch below therefore runs for every non-rain
         // state, in addition to that state's own block above.
-        if (WeatherRainy1 == oo)
+        if (WeatherRainy1 == true)
         {
             this.RainIns = true;
             if (!(Wind.volume <= 0))
@@ -482,7 +480,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
             // TurnRain limits this to one Play per rainy period. If Rain is stopped from elsewhere
             // during the same period, it is not restarted here.
-            if (!Rain.isPlaying && TurnRain == oo)
+            if (!Rain.isPlaying && TurnRain == true)
             {
                 Rain.Play();
                 TurnRain = false;
@@ -492,7 +490,7 @@ public class Weather : MonoBehaviour
             if (!(RainS.volume >= 0.25f))
                 RainS.volume = RainS.volume + (UnityEngine.Time.deltaTime / 6);
         }
-        else if (WeatherRainy2 == oo)
+        else if (WeatherRainy2 == true)
         {
             this.RainIns = true;
             if (!(Wind.volume <= 0))
@@ -519,7 +517,7 @@ public class Weather : MonoBehaviour
                 WindZ.windTurbulence = WindZ.windTurbulence - (UnityEngine.Time.deltaTime / 2);
             else if (!(WindZ.windTurbulence >= 2))
                 WindZ.windTurbulence = WindZ.windTurbulence + (UnityEngine.Time.deltaTime / 2);
-            if (!Rain.isPlaying && TurnRain == oo)
+            if (!Rain.isPlaying && TurnRain == true)
             {
                 Rain.Play();
                 TurnRain = false;
@@ -529,7 +527,7 @@ public class Weather : MonoBehaviour
             if (!(RainS.volume >= 0.25f))
                 RainS.volume = RainS.volume + (UnityEngine.Time.deltaTime / 6);
         }
-        else if (WeatherRainy3 == oo)
+        else if (WeatherRainy3 == true)
         {
             this.RainIns = true;
             if (!(Wind.volume <= 0))
@@ -554,7 +552,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindMultiplierForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindMultiplierForGrassshader"), UnityEngine.Time.deltaTime / 10));
             if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), 0.3f)))
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
-            if (!Rain.isPlaying && TurnRain == oo)
+            if (!Rain.isPlaying && TurnRain == true)
             {
                 Rain.Play();
                 TurnRain = false;
