@@ -134,12 +134,12 @@ public class AmbienceInside : MonoBehaviour
                 if (!(AdditionalSounds[0].volume <= 0))
                     AdditionalSounds[0].volume = AdditionalSounds[0].volume - Time.deltaTime;
                 else
-                    AdditionalSounds[0].volume = (float)0;
+                    AdditionalSounds[0].volume = 0;
 
                 if (!(AdditionalSounds[1].volume <= 0))
                     AdditionalSounds[1].volume = AdditionalSounds[1].volume - Time.deltaTime;
                 else
-                    AdditionalSounds[1].volume = (float)0;
+                    AdditionalSounds[1].volume = 0;
             }
 
             // Indoor rain range shrinks back to about 2.5, not to 0, so it stays faintly audible
@@ -156,7 +156,7 @@ public class AmbienceInside : MonoBehaviour
             if (!(rumble.volume <= 0))
                 rumble.volume = rumble.volume - Time.deltaTime;
             else
-                rumble.volume = (float)0;
+                rumble.volume = 0;
         }
     }
 }

@@ -16,7 +16,7 @@ public class AreaStay : MonoBehaviour
         text1.enabled = true;
         // Alpha is set to 0 instantly so the text starts hidden while the component stays enabled
         // for later fades.
-        text1.CrossFadeAlpha((float)0, (float)0, false);
+        text1.CrossFadeAlpha(0, 0, false);
     }
 
     public new virtual void OnTriggerExit(Collider other)
@@ -33,7 +33,7 @@ public class AreaStay : MonoBehaviour
         if (other.tag == "Player")
         {
             InArea = true;
-            text1.CrossFadeAlpha((float)0, 0.4f, false);
+            text1.CrossFadeAlpha(0, 0.4f, false);
         }
     }
 }

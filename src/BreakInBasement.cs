@@ -30,7 +30,7 @@ public class BreakInBasement : MonoBehaviour
    /// </summary>
    public virtual IEnumerator Start() 
     {
-        yield return new WaitForSeconds(0.3000000f);
+        yield return new WaitForSeconds(0.3f);
         
         // With the crowbar held, the blocking object is hidden and the hatch collider enabled so
         // the hatch can be used.
@@ -57,12 +57,12 @@ public class BreakInBasement : MonoBehaviour
     RandomEv.workk = false;
     // The short wait lets the camera animation start before the player is moved, so the jump is
     // hidden.
-    yield return new WaitForSeconds(0.1500000f);
+    yield return new WaitForSeconds(0.15f);
     volFog.GetComponent<VolumetricFog>().enabled = false;    
     basement.SetActive(true);
     // Copies localPosition, so this only lands correctly if fpsC and posTel share a parent space.
     fpsC.transform.localPosition = posTel.localPosition;
-    yield return new WaitForSeconds(3.300000f);
+    yield return new WaitForSeconds(3.3f);
     fpsC.GetComponent<FirstPersonController>().enabled = true;
     swith.canInteract = true;
     }

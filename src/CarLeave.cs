@@ -112,7 +112,7 @@ public class CarLeave : MonoBehaviour
         }
         
 
-        yield return new WaitForSeconds(0.500000f);
+        yield return new WaitForSeconds(0.5f);
 
         fpsC.transform.position = inA.transform.position;
 
@@ -121,7 +121,7 @@ public class CarLeave : MonoBehaviour
             
 
         // Waits 5 s for the enter animation before the leave prompt appears and input is accepted.
-        yield return new WaitForSeconds(5.000000f);
+        yield return new WaitForSeconds(5f);
         gett = true;
         Anim.Play("AppearText");
 
@@ -133,7 +133,7 @@ public class CarLeave : MonoBehaviour
    public virtual IEnumerator Leavv() 
     {
     Anim.Play("HideText");
-    yield return new WaitForSeconds(1.500000f);
+    yield return new WaitForSeconds(1.5f);
     Application.LoadLevel("MainMenu");
     }
     
@@ -147,7 +147,7 @@ public class CarLeave : MonoBehaviour
    public virtual IEnumerator Delay() 
     {
     worky = false;
-    yield return new WaitForSeconds(0.500000f);
+    yield return new WaitForSeconds(0.5f);
     worky = true;
     }
     

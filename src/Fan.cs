@@ -44,7 +44,7 @@ public class Fan : MonoBehaviour
 	public virtual void Update()
 	{
 		if (!isOpen) {
-			System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object) anim);
+			System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(anim);
 			while (enumerator.MoveNext())
 			{
 				object obj = enumerator.Current;
@@ -54,16 +54,16 @@ public class Fan : MonoBehaviour
 				if (!(animationState.speed <= 0)) {
 					animationState.speed -= Time.deltaTime;
 					// The changed state is written back through the enumerator after each step.
-					UnityRuntimeServices.Update(enumerator, (object) animationState);
+					UnityRuntimeServices.Update(enumerator, animationState);
 				}
 				else {
 					animationState.speed = 0;
-					UnityRuntimeServices.Update(enumerator, (object) animationState);
+					UnityRuntimeServices.Update(enumerator, animationState);
 				}
 			}
 		}
 		if (isOpen == true) {
-			System.Collections.IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator((object) anim);
+			System.Collections.IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(anim);
 			while (enumerator2.MoveNext())
 			{
 				object obj2 = enumerator2.Current;
@@ -71,11 +71,11 @@ public class Fan : MonoBehaviour
 				AnimationState animationState2 = (AnimationState) obj2;
 				if (!(animationState2.speed >= 1)) {
 					animationState2.speed += Time.deltaTime;
-					UnityRuntimeServices.Update(enumerator2, (object) animationState2);
+					UnityRuntimeServices.Update(enumerator2, animationState2);
 				}
 				else {
 					animationState2.speed = 1;
-					UnityRuntimeServices.Update(enumerator2, (object) animationState2);
+					UnityRuntimeServices.Update(enumerator2, animationState2);
 				}
 			}
 		}

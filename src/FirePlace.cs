@@ -185,10 +185,10 @@ public class FirePlace : MonoBehaviour
 		// The short wait lines the spawned rock up with the hand animation; control comes back 0.3
 		// s after the launch.
 		yield return new WaitForSeconds(0.12f);
-		clone2 = (GameObject)UnityEngine.Object.Instantiate(ROCKY, addF.transform.position, addF.transform.rotation);
+		clone2 = UnityEngine.Object.Instantiate(ROCKY, addF.transform.position, addF.transform.rotation);
 		// Force scales with the distance to the aim point, so moving dirr changes the throw
 		// strength.
-		clone2.GetComponent<Rigidbody>().AddForce((dirr.transform.position - clone2.transform.position) * (float)UnityEngine.Random.Range(120, 150));
+		clone2.GetComponent<Rigidbody>().AddForce((dirr.transform.position - clone2.transform.position) * UnityEngine.Random.Range(120, 150));
 		clone2.GetComponent<Rigidbody>().AddTorque(transform.up * 15 * 15);
 		yield return new WaitForSeconds(0.3f);
 		throwing3 = false;
@@ -365,7 +365,7 @@ public class FirePlace : MonoBehaviour
 			{
 				throwing = false;
 				throwing2 = true;
-				clone = (GameObject)UnityEngine.Object.Instantiate(prefabb, spawn1.transform.position, spawn1.transform.rotation);
+				clone = UnityEngine.Object.Instantiate(prefabb, spawn1.transform.position, spawn1.transform.rotation);
 			}
 		}
 		// The candle brightens as the fire dies: up to 2 while the fire is between 3 and 7, up to

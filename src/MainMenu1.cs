@@ -159,33 +159,33 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		click.Play();
 		// Only the exact values 0 and 1 are saved; a slider with other values leaves the stored
 		// Sync unchanged.
-		if ((double)VsyncSlider.value == 0)
+		if (VsyncSlider.value == 0)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Sync", 0);
 			UnityEngine.QualitySettings.vSyncCount = 0;
 		}
-		if ((double)VsyncSlider.value == 1)
+		if (VsyncSlider.value == 1)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Sync", 1);
 			UnityEngine.QualitySettings.vSyncCount = 1;
 		}
-		if ((double)detailDensitySlider.value == 0)
+		if (detailDensitySlider.value == 0)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Density", 0);
 		}
-		if ((double)detailDensitySlider.value == 1)
+		if (detailDensitySlider.value == 1)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Density", 1);
 		}
-		if ((double)detailDensitySlider.value == 2)
+		if (detailDensitySlider.value == 2)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Density", 2);
 		}
-		if ((double)ControlSlider.value == 0)
+		if (ControlSlider.value == 0)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Control", 0);
 		}
-		if ((double)ControlSlider.value == 1)
+		if (ControlSlider.value == 1)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Control", 1);
 		}
@@ -219,8 +219,8 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator Button()
 	{
 		// Button clicks stay at their initial volume for 0.2 s, then drop to 0.3.
-		yield return new UnityEngine.WaitForSeconds((float)0.2);
-		click.volume = (float)0.3;
+		yield return new UnityEngine.WaitForSeconds(0.2f);
+		click.volume = 0.3f;
 	}
 
 	public virtual void Start()
@@ -239,9 +239,9 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
 		UnityEngine.Cursor.visible = true;
-		UnityEngine.Time.timeScale = (float)1;
+		UnityEngine.Time.timeScale = 1;
 		// The listener starts silent and goup raises it to 1 over about 2 s.
-		UnityEngine.AudioListener.volume = (float)0;
+		UnityEngine.AudioListener.volume = 0;
 		goup = true;
 		// Launch is 0 only on the first run, since GetInt returns 0 for a missing key; defaults
 		// are written once.
@@ -362,10 +362,10 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		{
 			current.text = "Current: Ultra";
 		}
-		VsyncSlider.value = (float)UnityEngine.PlayerPrefs.GetInt("Sync");
-		detailDistanceSlider.value = (float)UnityEngine.PlayerPrefs.GetInt("DetailDist");
-		detailDensitySlider.value = (float)UnityEngine.PlayerPrefs.GetInt("Density");
-		ControlSlider.value = (float)UnityEngine.PlayerPrefs.GetInt("Control");
+		VsyncSlider.value = UnityEngine.PlayerPrefs.GetInt("Sync");
+		detailDistanceSlider.value = UnityEngine.PlayerPrefs.GetInt("DetailDist");
+		detailDensitySlider.value = UnityEngine.PlayerPrefs.GetInt("Density");
+		ControlSlider.value = UnityEngine.PlayerPrefs.GetInt("Control");
 		SaveIt();
 	}
 
@@ -442,7 +442,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		areUSure.SetActive(false);
 		camm.Play("fadeout1");
 		godown = true;
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Application.Quit();
 	}
 
@@ -451,7 +451,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		Shop.SetActive(false);
 		click.Play();
 		areUSure.SetActive(false);
-		yield return new UnityEngine.WaitForSeconds((float)0.35);
+		yield return new UnityEngine.WaitForSeconds(0.35f);
 		canvass.SetActive(true);
 	}
 
@@ -492,7 +492,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		{
 			timm += UnityEngine.Time.deltaTime;
 			// The intro ends by itself after 71 seconds.
-			if (!(timm <= (double)71))
+			if (!(timm <= 71))
 			{
 				timm = 0;
 				introo = false;
@@ -503,7 +503,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 				allSounds.SetActive(true);
 				texturee.enabled = false;
 				thiss.SetActive(false);
-				click.volume = (float)0;
+				click.volume = 0;
 			}
 			// Escape or the ClickA button skips the intro, with the same steps as the timeout.
 			// ifpressed must have a ClickA component.
@@ -519,7 +519,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 				allSounds.SetActive(true);
 				texturee.enabled = false;
 				thiss.SetActive(false);
-				click.volume = (float)0;
+				click.volume = 0;
 			}
 		}
 		if (!introo)
@@ -540,7 +540,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 			}
 		}
 		// Once the MenuX popup found by GetIt1 has been destroyed, the menu is restored.
-		if (checkk == true && (popup == (UnityEngine.Object)null))
+		if (checkk == true && popup == null)
 		{
 			checkk = false;
 			main1.SetActive(true);
@@ -548,9 +548,9 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		}
 		if (goup == true)
 		{
-			if (!(UnityEngine.AudioListener.volume >= (double)1))
+			if (!(UnityEngine.AudioListener.volume >= 1))
 			{
-				UnityEngine.AudioListener.volume += UnityEngine.Time.deltaTime / (float)2;
+				UnityEngine.AudioListener.volume += UnityEngine.Time.deltaTime / 2;
 			}
 			else
 			{
@@ -559,10 +559,10 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		}
 		if (godown == true)
 		{
-			if (!(UnityEngine.AudioListener.volume <= (double)0))
+			if (!(UnityEngine.AudioListener.volume <= 0))
 			{
 				// Fades 1 to 0 over 1.5 s, in step with the 2 s wait before quitting.
-				UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / (float)1.5;
+				UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / 1.5f;
 			}
 			else
 			{
@@ -573,7 +573,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 
 	public virtual void Thud()
 	{
-		thud.PlayOneShot(thud1, (float)0.7);
+		thud.PlayOneShot(thud1, 0.7f);
 	}
 
 	public virtual void Main()

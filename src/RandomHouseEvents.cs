@@ -56,7 +56,7 @@ public class RandomHouseEvents : MonoBehaviour
     {
         vase1.gameObject.GetComponent<AudioSource>().Play();
         // Pushes the vase toward Direction1 with a random strength of 140–199 before it breaks.
-        vase1.AddForce((Direction1.position - vase1.transform.position).normalized * (float)UnityEngine.Random.Range(140, 200));
+        vase1.AddForce((Direction1.position - vase1.transform.position).normalized * UnityEngine.Random.Range(140, 200));
         yield return new WaitForSeconds(0.2f);
         // The short wait lets the vase fly before the Fracture component is told to break it.
         RuntimeServices.SetProperty(vase1.gameObject.GetComponent("Fracture"), "breakk", true);
@@ -64,16 +64,16 @@ public class RandomHouseEvents : MonoBehaviour
         // vase is on screen; gopro1 doubles the award.
         if (amb.isIn == true && flash.enabled == true && switchh.isRec == true && vase1Mesh.GetComponent<Renderer>().isVisible) if (Inv.gopro1 == true) addP.RecAdd2x(); else addP.RecAdd();
         // The 3 s cooldown keeps a new event from starting right after this one.
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3);
         tmm = 0;
         canDo = true;
     }
     
     public virtual System.Collections.IEnumerator BreakBottle()
     {
-        vase2.AddForce((Direction1.position - vase2.transform.position).normalized * (float)UnityEngine.Random.Range(40, 80));
+        vase2.AddForce((Direction1.position - vase2.transform.position).normalized * UnityEngine.Random.Range(40, 80));
         if (amb.isIn == true && flash.enabled == true && switchh.isRec == true && vase2Mesh.GetComponent<Renderer>().isVisible) if (Inv.gopro1 == true) addP.RecAdd2x(); else addP.RecAdd();
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3);
         tmm = 0;
         canDo = true;
     }
@@ -81,7 +81,7 @@ public class RandomHouseEvents : MonoBehaviour
     public virtual System.Collections.IEnumerator Chair1()
     {
         // Waits 17 s, covering the rocking animation, before another event can start.
-        yield return new WaitForSeconds((float)17);
+        yield return new WaitForSeconds(17);
         tmm = 0;
         canDo = true;
     }
