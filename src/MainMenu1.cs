@@ -190,26 +190,26 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 			UnityEngine.PlayerPrefs.SetInt("Control", 1);
 		}
 		((MainMenuXbox)chuj.GetComponent("MainMenuXbox")).Start();
-		UnityEngine.GameObject uaa;
+		UnityEngine.GameObject prompt;
 		// Reads the value written just above, so the Xbox prompts follow the slider at once.
 		if (UnityEngine.PlayerPrefs.GetInt("Control") == 1)
 		{
-			int a = 0;
-			UnityEngine.GameObject[] x = xboxC;
-			for (int y = x.Length; a < y; a++)
+			int i = 0;
+			UnityEngine.GameObject[] prompts = xboxC;
+			for (int count = prompts.Length; i < count; i++)
 			{
-				uaa = x[a];
-				uaa.SetActive(true);
+				prompt = prompts[i];
+				prompt.SetActive(true);
 			}
 		}
 		else
 		{
-			int z = 0;
-			UnityEngine.GameObject[] @as = xboxC;
-			for (int by = @as.Length; z < by; z++)
+			int i = 0;
+			UnityEngine.GameObject[] prompts = xboxC;
+			for (int count = prompts.Length; i < count; i++)
 			{
-				UnityEngine.GameObject uaa2 = @as[z];
-				uaa2.SetActive(false);
+				UnityEngine.GameObject hiddenPrompt = prompts[i];
+				hiddenPrompt.SetActive(false);
 			}
 		}
 		// Distance is saved as the truncated slider value, for example 45.7 becomes 45.
@@ -226,15 +226,15 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		StartCoroutine(Button());
-		UnityEngine.GameObject uaa;
+		UnityEngine.GameObject prompt;
 		if (UnityEngine.PlayerPrefs.GetInt("Control") == 1)
 		{
-			int a = 0;
-			UnityEngine.GameObject[] x = xboxC;
-			for (int y = x.Length; a < y; a++)
+			int i = 0;
+			UnityEngine.GameObject[] prompts = xboxC;
+			for (int count = prompts.Length; i < count; i++)
 			{
-				uaa = x[a];
-				uaa.SetActive(true);
+				prompt = prompts[i];
+				prompt.SetActive(true);
 			}
 		}
 		UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
