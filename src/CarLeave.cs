@@ -90,9 +90,9 @@ public class CarLeave : MonoBehaviour
         
         Menu.work = false;
         
-        var pep = PlayerPrefs.GetInt("Experience");        
+        var experience = PlayerPrefs.GetInt("Experience");        
         // Adds this run's score to the stored total; e.g. 120 stored plus 30 gives 150.
-        PlayerPrefs.SetInt("Experience",pep+Ouij.SCORE);
+        PlayerPrefs.SetInt("Experience",experience+Ouij.SCORE);
         
         cam.Stop();
         cam.Play("CarEnter");

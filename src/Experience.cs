@@ -395,9 +395,9 @@ public class Experience : MonoBehaviour
 					(goproButtonTxt).text = "Unequip";
 					(goproButtonTxt).fontSize = 17;
 					(goproButtonTxt).color = Color.red;
-					int xpx = PlayerPrefs.GetInt("Experience");
-					xpx -= 5000;
-					PlayerPrefs.SetInt("Experience", xpx);
+					int xp = PlayerPrefs.GetInt("Experience");
+					xp -= 5000;
+					PlayerPrefs.SetInt("Experience", xp);
 					PlayerPrefs.SetInt("GoPro", 1);
 					gopro1equipped = true;
 				}
@@ -430,9 +430,9 @@ public class Experience : MonoBehaviour
 					(eyes1ButtonTxt).text = "Unequip";
 					(eyes1ButtonTxt).fontSize = 17;
 					(eyes1ButtonTxt).color = Color.red;
-					int xpx = PlayerPrefs.GetInt("Experience");
-					xpx -= 10000;
-					PlayerPrefs.SetInt("Experience", xpx);
+					int xp = PlayerPrefs.GetInt("Experience");
+					xp -= 10000;
+					PlayerPrefs.SetInt("Experience", xp);
 					PlayerPrefs.SetInt("Eyes", 1);
 					eyes1equipped = true;
 				}
@@ -626,9 +626,9 @@ public class Experience : MonoBehaviour
 					(tripod2ButtonTxt).text = "Unequip";
 					(tripod2ButtonTxt).fontSize = 17;
 					(tripod2ButtonTxt).color = Color.red;
-					int xpx = PlayerPrefs.GetInt("Experience");
-					xpx -= 2000;
-					PlayerPrefs.SetInt("Experience", xpx);
+					int xp = PlayerPrefs.GetInt("Experience");
+					xp -= 2000;
+					PlayerPrefs.SetInt("Experience", xp);
 					PlayerPrefs.SetInt("Tripod2", 1);
 					tripod2equipped = true;
 				}
@@ -765,9 +765,9 @@ public class Experience : MonoBehaviour
 		if (PlayerPrefs.GetInt("Experience") >= 500 && maxSpace < 225) {
 			maxSpace += 20;
 			PlayerPrefs.SetInt("MaxSpace", maxSpace);
-			int xpx = PlayerPrefs.GetInt("Experience");
-			xpx -= 500;
-			PlayerPrefs.SetInt("Experience", xpx);
+			int xp = PlayerPrefs.GetInt("Experience");
+			xp -= 500;
+			PlayerPrefs.SetInt("Experience", xp);
 		}
 	}
 	
