@@ -13,8 +13,8 @@ public class RandomFlashes : MonoBehaviour
     /// Must be parallel to flashes: the same index selects the object and the clip name it plays.
     /// </summary>
     public string[] flashesAnimName;
-    private float randomTim;
-    private float randomer;
+    private float timeSinceFlash;
+    private float flashWait;
     public float randomMin;
     public float randomMax;
     
@@ -26,18 +26,18 @@ public class RandomFlashes : MonoBehaviour
     
     public virtual void Start()
     {
-        randomer = UnityEngine.Random.Range(randomMin, randomMax);
+        flashWait = UnityEngine.Random.Range(randomMin, randomMax);
     }
     
     public virtual void Update()
     {
-        randomTim += Time.deltaTime;
-        if (randomTim <= randomer) {} else
+        timeSinceFlash += Time.deltaTime;
+        if (timeSinceFlash <= flashWait) {} else
         {
             // The float overload of Range includes both ends, so a wait is 50–400 s with the
             // defaults.
-            randomer = UnityEngine.Random.Range(randomMin, randomMax);
-            randomTim = 0;
+            flashWait = UnityEngine.Random.Range(randomMin, randomMax);
+            timeSinceFlash = 0;
             int index = UnityEngine.Random.Range(0, flashes.Length);
             flashes[index].Play(flashesAnimName[index]);
         }

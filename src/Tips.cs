@@ -22,14 +22,14 @@ public class Tips : MonoBehaviour {
         tipOne = false;
         tipText.CrossFadeAlpha(0, 0.3f, true);
         // Rerolls until it differs from the last tip; with one tip, it is allowed to repeat.
-        var TR = Random.Range(0, alltips.Length);
-        while(TR == previousTip && alltips.Length > 1)
-            TR = Random.Range(0, alltips.Length);
+        var tip = Random.Range(0, alltips.Length);
+        while(tip == previousTip && alltips.Length > 1)
+            tip = Random.Range(0, alltips.Length);
         yield return new WaitForSeconds (1f);
         tipOne = true;
         tipText.CrossFadeAlpha(1, 0.3f, true);
-		tipText.text = alltips[TR];
-        previousTip = TR;
+		tipText.text = alltips[tip];
+        previousTip = tip;
 	}
 	
 	/// <summary>

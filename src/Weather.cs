@@ -211,36 +211,36 @@ public class Weather : MonoBehaviour
         // The int overload of Random.Range excludes its upper bound, so this yields 1 to 11.
         // Normal, thunder and quiet each take two values (2/11 each). The other five states take
         // one value each, which makes rain 3 in 11 across its three variants.
-        var ae = UnityEngine.Random.Range(1, 12);
-        if (ae == 1)
+        var roll = UnityEngine.Random.Range(1, 12);
+        if (roll == 1)
             WeatherNormal = true;
-        if (ae == 2)
+        if (roll == 2)
             WeatherWindy1 = true;
-        if (ae == 3)
+        if (roll == 3)
             WeatherWindy2 = true;
-        if (ae == 4)
+        if (roll == 4)
         {
             WeatherRainy1 = true;
             RainIns = true;
         }
 
-        if (ae == 5)
+        if (roll == 5)
         {
             WeatherRainy2 = true;
             RainIns = true;
         }
 
-        if (ae == 6)
+        if (roll == 6)
             WeatherThunder1 = true;
-        if (ae == 7)
+        if (roll == 7)
             WeatherQuiet = true;
-        if (ae == 8)
+        if (roll == 8)
             WeatherNormal = true;
-        if (ae == 9)
+        if (roll == 9)
             WeatherThunder1 = true;
-        if (ae == 10)
+        if (roll == 10)
             WeatherQuiet = true;
-        if (ae == 11)
+        if (roll == 11)
             WeatherRainy3 = true;
         if (WeatherRainy1 == true || WeatherRainy2 == true || WeatherRainy3 == true)
             StartRainEffect();
