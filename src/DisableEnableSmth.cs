@@ -13,7 +13,7 @@ public class DisableEnableSmth : MonoBehaviour {
 	/// </summary>
 	public void OnEnable()  {
 		GameObject toEnable;
-		GameObject gameObject;
+		GameObject toDisable;
 		if (!(Disable)) {
 			int num = 0;
 			GameObject[] objects = obs;
@@ -26,8 +26,8 @@ public class DisableEnableSmth : MonoBehaviour {
 			int num = 0;
 			GameObject[] objects = obs;
 			for (int i = objects.Length; num < i; num++) {
-				gameObject = objects[num];
-				gameObject.SetActive(false);
+				toDisable = objects[num];
+				toDisable.SetActive(false);
 			}
 
 		}

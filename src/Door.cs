@@ -96,16 +96,16 @@ public class Door : MonoBehaviour {
 
 	public void DoorHit()  {
 		// allNoises needs at least one entry: with an empty array the index is 0 and out of range.
-		int num = UnityEngine.Random.Range(0, allNoises.Length);
-		allNoises[num].Play();
+		int index = UnityEngine.Random.Range(0, allNoises.Length);
+		allNoises[index].Play();
 		anim.CrossFade("DoorHit", 0.3f);
 	}
 
 	public void DoorHitB()  {
 		// Integer Range excludes the maximum, so each hit deals 10 to 19. A door at 100 health
 		// breaks after 6 to 10 hits.
-		float num = UnityEngine.Random.Range(10, 20);
-		health -= num;
+		float damage = UnityEngine.Random.Range(10, 20);
+		health -= damage;
 		if (!(health <= 0)) DoorHit(); else anim.Play("DoorDestroy");
 	}
 }
