@@ -33,7 +33,7 @@ public class AmbienceInside : MonoBehaviour
     /// volfogC is held as a plain Component and reached by name at runtime, so renaming _distance
     /// or UpdateMaterialProperties on that component breaks this only when it runs.
     /// </summary>
-    public new virtual void Start()
+    public virtual void Start()
     {
         // volfog is only looked up when Cabin is set, so volfog may be left empty on non-cabin
         // areas.
@@ -41,7 +41,7 @@ public class AmbienceInside : MonoBehaviour
             volfogC = volfog.GetComponent("VolumetricFog");
     }
 
-    public new virtual void OnTriggerExit(Collider other)
+    public virtual void OnTriggerExit(Collider other)
     {
         if (other.tag == "Player")
         {
@@ -53,7 +53,7 @@ public class AmbienceInside : MonoBehaviour
         }
     }
 
-    public new virtual void OnTriggerEnter(Collider other)
+    public virtual void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player")
         {
@@ -62,7 +62,7 @@ public class AmbienceInside : MonoBehaviour
         }
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
         if (isIn == true)
         {

@@ -29,11 +29,11 @@ public class AmbienceInsideV2 : MonoBehaviour
         VolumeI = 0.4f;
     }
 
-    public new virtual void Start()
+    public virtual void Start()
     {
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
         if (isIn == true)
         {
@@ -90,7 +90,7 @@ public class AmbienceInsideV2 : MonoBehaviour
         }
     }
 
-    public new virtual void OnTriggerEnter(Collider other)
+    public virtual void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player")
         {
@@ -99,7 +99,7 @@ public class AmbienceInsideV2 : MonoBehaviour
         }
     }
 
-    public new virtual void OnTriggerExit(Collider other)
+    public virtual void OnTriggerExit(Collider other)
     {
         if (other.tag == "Player")
         {

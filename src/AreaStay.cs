@@ -11,7 +11,7 @@ public class AreaStay : MonoBehaviour
     public UI.Text text1;
     public bool InArea;
 
-    public new virtual void Start()
+    public virtual void Start()
     {
         text1.enabled = true;
         // Alpha is set to 0 instantly so the text starts hidden while the component stays enabled
@@ -19,7 +19,7 @@ public class AreaStay : MonoBehaviour
         text1.CrossFadeAlpha(0, 0, false);
     }
 
-    public new virtual void OnTriggerExit(Collider other)
+    public virtual void OnTriggerExit(Collider other)
     {
         if (other.tag == "Player")
         {
@@ -28,7 +28,7 @@ public class AreaStay : MonoBehaviour
         }
     }
 
-    public new virtual void OnTriggerEnter(Collider other)
+    public virtual void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player")
         {

@@ -2,8 +2,6 @@ using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
 
-#pragma warning disable 109
-
 [Serializable]
 public class SurfaceFootstep : MonoBehaviour
 {
