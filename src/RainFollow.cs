@@ -13,13 +13,11 @@ public class RainFollow : MonoBehaviour
     
     public virtual void Update()
     {
-        float targetZ = target.position.z;
         UnityEngine.Vector3 position = gameObject.transform.position;
-        position.z = targetZ;
+        position.z = target.position.z;
         gameObject.transform.position = position;
-        float targetX = target.position.x;
         position = gameObject.transform.position;
-        position.x = targetX;
+        position.x = target.position.x;
         gameObject.transform.position = position;
     }
     
