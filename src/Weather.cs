@@ -35,7 +35,7 @@ public class Weather : MonoBehaviour
 
     public GameObject WindS;
 
-    private float Time1;
+    private float WeatherTimer;
 
     public bool WeatherNormal;
 
@@ -55,9 +55,9 @@ public class Weather : MonoBehaviour
 
     public AudioSource[] RainInside;
 
-    private bool RainIns;
+    private bool RainInsideUp;
 
-    private bool RainIns1;
+    private bool RainInsideDown;
 
     public ParticleSystem[] rainMaterials;
 
@@ -193,7 +193,7 @@ public class Weather : MonoBehaviour
             workk = true;
         // This stops the indoor fade-out from continuing into the new state. A dry pick sets it
         // again on the next frame.
-        RainIns1 = false;
+        RainInsideDown = false;
         // Re-arms the one-time Rain.Play for the next rainy period.
         TurnRain = true;
         // The object is switched off at every pick. Update switches it on again every frame for
@@ -221,13 +221,13 @@ public class Weather : MonoBehaviour
         if (roll == 4)
         {
             WeatherRainy1 = true;
-            RainIns = true;
+            RainInsideUp = true;
         }
 
         if (roll == 5)
         {
             WeatherRainy2 = true;
-            RainIns = true;
+            RainInsideUp = true;
         }
 
         if (roll == 6)
@@ -271,20 +271,20 @@ public class Weather : MonoBehaviour
             }
         }
 
-        Time1 += UnityEngine.Time.deltaTime;
-        // Time1 counts seconds since the last pick. Once it passes the random limit, both values
-        // reset and RandomWeather rolls a new limit and a new state.
-        if (!(Time1 <= RandomTimeWind))
+        WeatherTimer += UnityEngine.Time.deltaTime;
+        // WeatherTimer counts seconds since the last pick. Once it passes the random limit, both
+        // values reset and RandomWeather rolls a new limit and a new state.
+        if (!(WeatherTimer <= RandomTimeWind))
         {
-            Time1 = 0;
+            WeatherTimer = 0;
             RandomTimeWind = 0;
             RandomWeather();
         }
 
-        // Checked before the weather blocks below. While raining, the rainy block sets RainIns
+        // Checked before the weather blocks below. While raining, the rainy block sets RainInsideUp
         // true again every frame, so the fade-in resumes each frame. Each source then stops
         // individually once it is at 0.8 or above.
-        if (RainIns == true)
+        if (RainInsideUp == true)
         {
             int index = 0;
             AudioSource[] sources = RainInside;
@@ -294,15 +294,15 @@ public class Weather : MonoBehaviour
                 if (!(sources[index].volume >= 0.8f))
                     sources[index].volume = sources[index].volume + (UnityEngine.Time.deltaTime / 3);
                 else
-                    RainIns = false;
+                    RainInsideUp = false;
                 index++;
             }
         }
 
-        // RainIns1 is set every dry frame by the final else below and cleared by each
-        // RandomWeather. If RainIns is still set after rain ends, both loops run and the net
+        // RainInsideDown is set every dry frame by the final else below and cleared by each
+        // RandomWeather. If RainInsideUp is still set after rain ends, both loops run and the net
         // change is deltaTime/3 - deltaTime/2, a fade-out of deltaTime/6 per frame.
-        if (RainIns1 == true)
+        if (RainInsideDown == true)
         {
             int index = 0;
             AudioSource[] sources = RainInside;
@@ -312,7 +312,7 @@ public class Weather : MonoBehaviour
                 if (!(sources[index].volume <= 0))
                     sources[index].volume = sources[index].volume - (UnityEngine.Time.deltaTime / 2);
                 else
-                    RainIns1 = false;
+                    RainInsideDown = false;
                 index++;
             }
         }
@@ -455,7 +455,7 @@ public class Weather : MonoBehaviour
         // state, in addition to that state's own block above.
         if (WeatherRainy1 == true)
         {
-            this.RainIns = true;
+            this.RainInsideUp = true;
             if (!(Wind.volume <= 0))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
             if (!(Trees.volume <= 0.6f))
@@ -492,7 +492,7 @@ public class Weather : MonoBehaviour
         }
         else if (WeatherRainy2 == true)
         {
-            this.RainIns = true;
+            this.RainInsideUp = true;
             if (!(Wind.volume <= 0))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
             // Rainy2 quiets the trees further than the other rain states (0.3 against 0.6) and
@@ -529,7 +529,7 @@ public class Weather : MonoBehaviour
         }
         else if (WeatherRainy3 == true)
         {
-            this.RainIns = true;
+            this.RainInsideUp = true;
             if (!(Wind.volume <= 0))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
             if (!(Trees.volume <= 0.6f))
@@ -565,7 +565,7 @@ public class Weather : MonoBehaviour
         {
             // Called on every dry frame, not once per transition.
             Rain.Stop();
-            this.RainIns1 = true;
+            this.RainInsideDown = true;
             if (!(RainS.volume <= 0))
                 RainS.volume = RainS.volume - (UnityEngine.Time.deltaTime / 8);
         }
