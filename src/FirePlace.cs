@@ -121,12 +121,10 @@ public class FirePlace : MonoBehaviour
 		WindWhoosh[index].Play();
 		CreepyPitch.Play();
 		takeDownTheFire = true;
-		return;
 	}
 
 	public virtual void Start()
 	{
-		return;
 	}
 
 	public virtual void StopLoad()
@@ -134,7 +132,6 @@ public class FirePlace : MonoBehaviour
 		load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0);
 		mask.enabled = false;
 		go1 = false;
-		return;
 	}
 
 	public virtual void GetLog()
@@ -145,7 +142,6 @@ public class FirePlace : MonoBehaviour
 		if (haveLog) return;
 		haveLog = true;
 		log.enabled = true;
-		return;
 	}
 
 	public virtual void ThrowLog()
@@ -168,7 +164,6 @@ public class FirePlace : MonoBehaviour
 		Glow.Play();
 		currentAm = Lighty.range + 10f;
 		addAmount = true;
-		return;
 	}
 
 	public virtual IEnumerator ThrowRock()
@@ -233,7 +228,6 @@ public class FirePlace : MonoBehaviour
 			return;
 		}
 		isin = true;
-		return;
 	}
 
 	public virtual void Rock69()
@@ -255,7 +249,6 @@ public class FirePlace : MonoBehaviour
 			return;
 		}
 		StartCoroutine(ThrowRock());
-		return;
 	}
 
 	public virtual void OnTriggerExit(Collider other)
@@ -266,7 +259,6 @@ public class FirePlace : MonoBehaviour
 		}
 		isin = false;
 		Canvy.SetActive(true);
-		return;
 	}
 
 	public virtual void Update()
@@ -522,11 +514,9 @@ public class FirePlace : MonoBehaviour
 				takeDownTheFire = false;
 			}
 		}
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }
