@@ -15,18 +15,18 @@ public class DisableEnableSmth : MonoBehaviour {
 		GameObject toEnable;
 		GameObject toDisable;
 		if (!(Disable)) {
-			int num = 0;
+			int index = 0;
 			GameObject[] objects = obs;
-			for (int i = objects.Length; num < i; num++) {
-				toEnable = objects[num];
+			for (int count = objects.Length; index < count; index++) {
+				toEnable = objects[index];
 				toEnable.SetActive(true);
 			}
 
 		} else {
-			int num = 0;
+			int index = 0;
 			GameObject[] objects = obs;
-			for (int i = objects.Length; num < i; num++) {
-				toDisable = objects[num];
+			for (int count = objects.Length; index < count; index++) {
+				toDisable = objects[index];
 				toDisable.SetActive(false);
 			}
 

@@ -6,7 +6,7 @@ public class TimeGoesBy : MonoBehaviour {
 	public UnityEngine.UI.Text hoursText;
 	public int minutes;
 	public int hours;
-	private float tm;
+	private float minuteTimer;
 	public string amPm = "PM";
 	
 	public Animation playAnim;
@@ -36,12 +36,12 @@ public class TimeGoesBy : MonoBehaviour {
 		minutesText.text = "0"+minutes+amPm;
 			else 
 				minutesText.text = ""+minutes+amPm;
-		tm += Time.deltaTime;
+		minuteTimer += Time.deltaTime;
 		// One in-game minute every 3.5 s; 11:45 PM to 6:00 AM is 375 minutes, about 22 minutes of
 		// real time.
-		if(tm > 3.5f)
+		if(minuteTimer > 3.5f)
 			{
-			tm = 0;
+			minuteTimer = 0;
 			minutes ++;
 			if(minutes == 60)
 			{
