@@ -93,7 +93,7 @@ public class AmbienceInside : MonoBehaviour
             if (!(Reverb1.maxDistance >= 8))
                 Reverb1.maxDistance = Reverb1.maxDistance + (Time.deltaTime * 4);
 
-            int i = default(int);
+            int i = 0;
             var noises = OutsideNoise;
 
             for (int count = noises.Length; i < count; i++)

@@ -39,7 +39,7 @@ public class AmbienceInsideV2 : MonoBehaviour
         {
             isOut = false;
 
-            int i = default(int);
+            int i = 0;
             var winds = Winds;
 
             for (int count = winds.Length; i < count; i++)

@@ -126,7 +126,7 @@ public class RandomHouseEvents : MonoBehaviour
                     int roll = UnityEngine.Random.Range(0, 10);
                     if (roll <= chance1) {} else
                     {
-                        int eventIndex = default(int);
+                        int eventIndex;
                         // Once the bottle is broken, index 4 is excluded so it cannot break again;
                         // once the vase is broken, index 3 is drawn again among the others.
                         if (broken2 == true) eventIndex = UnityEngine.Random.Range(0, 4); else eventIndex = UnityEngine.Random.Range(0, 5);
