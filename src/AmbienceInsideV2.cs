@@ -29,19 +29,17 @@ public class AmbienceInsideV2 : MonoBehaviour
         VolumeI = 0.4f;
     }
 
-    public new virtual void Start()
+    public virtual void Start()
     {
     }
 
-    public new virtual void Update()
+    public virtual void Update()
     {
-        bool flag = true;
-
-        if (isIn == flag)
+        if (isIn == true)
         {
             isOut = false;
 
-            int i = default(int);
+            int i = 0;
             var winds = Winds;
 
             for (int count = winds.Length; i < count; i++)
@@ -55,7 +53,7 @@ public class AmbienceInsideV2 : MonoBehaviour
             }
 
             // GameRever is only touched when useReverb is set, so it may be left empty otherwise.
-            if (useReverb == flag)
+            if (useReverb == true)
             {
                 if (!(GameRever.minDistance >= 8))
                     GameRever.minDistance = GameRever.minDistance + (Time.deltaTime * 4);
@@ -74,14 +72,14 @@ public class AmbienceInsideV2 : MonoBehaviour
                 Insects.volume = Insects.volume - (Time.deltaTime / 4);
         }
 
-        if (isOut == flag)
+        if (isOut == true)
         {
             // On exit indoor rain and reverb ranges shrink back toward 2, reverb at twice the rate
             // it grew.
             if (!(RainInside.maxDistance <= 2))
                 RainInside.maxDistance = RainInside.maxDistance - (Time.deltaTime * 2);
 
-            if (useReverb == flag && useReverb == flag)
+            if (useReverb == true)
             {
                 if (!(GameRever.minDistance <= 2))
                     GameRever.minDistance = GameRever.minDistance - (Time.deltaTime * 8);
@@ -92,7 +90,7 @@ public class AmbienceInsideV2 : MonoBehaviour
         }
     }
 
-    public new virtual void OnTriggerEnter(Collider other)
+    public virtual void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player")
         {
@@ -101,7 +99,7 @@ public class AmbienceInsideV2 : MonoBehaviour
         }
     }
 
-    public new virtual void OnTriggerExit(Collider other)
+    public virtual void OnTriggerExit(Collider other)
     {
         if (other.tag == "Player")
         {

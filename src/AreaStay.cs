@@ -11,15 +11,15 @@ public class AreaStay : MonoBehaviour
     public UI.Text text1;
     public bool InArea;
 
-    public new virtual void Start()
+    public virtual void Start()
     {
         text1.enabled = true;
         // Alpha is set to 0 instantly so the text starts hidden while the component stays enabled
         // for later fades.
-        text1.CrossFadeAlpha((float)0, (float)0, false);
+        text1.CrossFadeAlpha(0, 0, false);
     }
 
-    public new virtual void OnTriggerExit(Collider other)
+    public virtual void OnTriggerExit(Collider other)
     {
         if (other.tag == "Player")
         {
@@ -28,12 +28,12 @@ public class AreaStay : MonoBehaviour
         }
     }
 
-    public new virtual void OnTriggerEnter(Collider other)
+    public virtual void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player")
         {
             InArea = true;
-            text1.CrossFadeAlpha((float)0, 0.4f, false);
+            text1.CrossFadeAlpha(0, 0.4f, false);
         }
     }
 }

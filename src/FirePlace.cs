@@ -121,12 +121,10 @@ public class FirePlace : MonoBehaviour
 		WindWhoosh[index].Play();
 		CreepyPitch.Play();
 		takeDownTheFire = true;
-		return;
 	}
 
 	public virtual void Start()
 	{
-		return;
 	}
 
 	public virtual void StopLoad()
@@ -134,7 +132,6 @@ public class FirePlace : MonoBehaviour
 		load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0);
 		mask.enabled = false;
 		go1 = false;
-		return;
 	}
 
 	public virtual void GetLog()
@@ -145,7 +142,6 @@ public class FirePlace : MonoBehaviour
 		if (haveLog) return;
 		haveLog = true;
 		log.enabled = true;
-		return;
 	}
 
 	public virtual void ThrowLog()
@@ -168,7 +164,6 @@ public class FirePlace : MonoBehaviour
 		Glow.Play();
 		currentAm = Lighty.range + 10f;
 		addAmount = true;
-		return;
 	}
 
 	public virtual IEnumerator ThrowRock()
@@ -185,10 +180,10 @@ public class FirePlace : MonoBehaviour
 		// The short wait lines the spawned rock up with the hand animation; control comes back 0.3
 		// s after the launch.
 		yield return new WaitForSeconds(0.12f);
-		clone2 = (GameObject)UnityEngine.Object.Instantiate(ROCKY, addF.transform.position, addF.transform.rotation);
+		clone2 = UnityEngine.Object.Instantiate(ROCKY, addF.transform.position, addF.transform.rotation);
 		// Force scales with the distance to the aim point, so moving dirr changes the throw
 		// strength.
-		clone2.GetComponent<Rigidbody>().AddForce((dirr.transform.position - clone2.transform.position) * (float)UnityEngine.Random.Range(120, 150));
+		clone2.GetComponent<Rigidbody>().AddForce((dirr.transform.position - clone2.transform.position) * UnityEngine.Random.Range(120, 150));
 		clone2.GetComponent<Rigidbody>().AddTorque(transform.up * 15 * 15);
 		yield return new WaitForSeconds(0.3f);
 		throwing3 = false;
@@ -218,8 +213,6 @@ public class FirePlace : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool flag;
-		flag = true;
 		if (!(other.tag == "Player"))
 		{
 			return;
@@ -230,12 +223,11 @@ public class FirePlace : MonoBehaviour
 		}
 		// The player only counts as inside when already carrying a log on entry; picking one up
 		// while inside isn't noticed until re-entry.
-		if (haveLog != flag)
+		if (haveLog != true)
 		{
 			return;
 		}
 		isin = true;
-		return;
 	}
 
 	public virtual void Rock69()
@@ -257,7 +249,6 @@ public class FirePlace : MonoBehaviour
 			return;
 		}
 		StartCoroutine(ThrowRock());
-		return;
 	}
 
 	public virtual void OnTriggerExit(Collider other)
@@ -268,12 +259,10 @@ public class FirePlace : MonoBehaviour
 		}
 		isin = false;
 		Canvy.SetActive(true);
-		return;
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Input.GetKeyDown(KeyCode.G))
 		{
 			Rock69();
@@ -287,13 +276,13 @@ public class FirePlace : MonoBehaviour
 		}
 		// Set by WindFire: after a gust the fire keeps losing 8 units of range per second on top
 		// of the normal burn-down until it goes out.
-		if (takeDownTheFire == flag)
+		if (takeDownTheFire == true)
 		{
 			Lighty.range = Lighty.range - Time.deltaTime * 8f;
 		}
 		// Ignition ramps the light up at 4 units per second until it reaches 10, then hands over
 		// to the normal decay.
-		if (startFire == flag)
+		if (startFire == true)
 		{
 			if (Lighty.range < 10f)
 			{
@@ -304,7 +293,7 @@ public class FirePlace : MonoBehaviour
 				startFire = false;
 			}
 		}
-		if (go1 == flag)
+		if (go1 == true)
 		{
 			// The hold bar starts at -0.3, so at 2 per second it stays hidden for about 0.15 s and
 			// fills after about 0.65 s of holding E.
@@ -327,7 +316,7 @@ public class FirePlace : MonoBehaviour
 				load1.GetComponent<Renderer>().material.SetFloat("_Progress", 0);
 			}
 		}
-		if (throwing2 == flag)
+		if (throwing2 == true)
 		{
 			// Control goes back to the item switcher only when the throw animation is nearly
 			// finished, so the player can't switch mid-throw.
@@ -342,7 +331,7 @@ public class FirePlace : MonoBehaviour
 				swith.EnableItem();
 			}
 		}
-		if (addAmount == flag)
+		if (addAmount == true)
 		{
 			// A log adds 10 to the current range, capped at 20, and the light grows toward that
 			// target at 2.5 per second.
@@ -360,7 +349,7 @@ public class FirePlace : MonoBehaviour
 				addAmount = false;
 			}
 		}
-		if (throwing == flag)
+		if (throwing == true)
 		{
 			// The log prefab is spawned partway into the throw animation, around the moment of
 			// release.
@@ -368,7 +357,7 @@ public class FirePlace : MonoBehaviour
 			{
 				throwing = false;
 				throwing2 = true;
-				clone = (GameObject)UnityEngine.Object.Instantiate(prefabb, spawn1.transform.position, spawn1.transform.rotation);
+				clone = UnityEngine.Object.Instantiate(prefabb, spawn1.transform.position, spawn1.transform.rotation);
 			}
 		}
 		// The candle brightens as the fire dies: up to 2 while the fire is between 3 and 7, up to
@@ -397,15 +386,15 @@ public class FirePlace : MonoBehaviour
 		{
 			Lighty.range = 20;
 		}
-		if (canDoIt == flag)
+		if (canDoIt == true)
 		{
 			if (swith.isZooming)
 			{
 				throwalog.SetActive(false);
 			}
-			else if (isin == flag)
+			else if (isin == true)
 			{
-				if (haveLog == flag)
+				if (haveLog == true)
 				{
 					Canvy.SetActive(false);
 					throwalog.SetActive(true);
@@ -440,7 +429,7 @@ public class FirePlace : MonoBehaviour
 			Canvy.SetActive(true);
 			throwalog.SetActive(false);
 		}
-		if (np == flag)
+		if (np == true)
 		{
 			timer1 = timer1 + Time.deltaTime;
 			noPlace.enabled = true;
@@ -509,7 +498,7 @@ public class FirePlace : MonoBehaviour
 		{
 			// bol makes extinguishing happen once per lighting; FireStart sets it back to true
 			// after its delay.
-			if (bol == flag)
+			if (bol == true)
 			{
 				Fire.maxParticles = 0;
 				Glow.Stop();
@@ -525,11 +514,9 @@ public class FirePlace : MonoBehaviour
 				takeDownTheFire = false;
 			}
 		}
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

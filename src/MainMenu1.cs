@@ -159,57 +159,57 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		click.Play();
 		// Only the exact values 0 and 1 are saved; a slider with other values leaves the stored
 		// Sync unchanged.
-		if ((double)VsyncSlider.value == 0)
+		if (VsyncSlider.value == 0)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Sync", 0);
 			UnityEngine.QualitySettings.vSyncCount = 0;
 		}
-		if ((double)VsyncSlider.value == 1)
+		if (VsyncSlider.value == 1)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Sync", 1);
 			UnityEngine.QualitySettings.vSyncCount = 1;
 		}
-		if ((double)detailDensitySlider.value == 0)
+		if (detailDensitySlider.value == 0)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Density", 0);
 		}
-		if ((double)detailDensitySlider.value == 1)
+		if (detailDensitySlider.value == 1)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Density", 1);
 		}
-		if ((double)detailDensitySlider.value == 2)
+		if (detailDensitySlider.value == 2)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Density", 2);
 		}
-		if ((double)ControlSlider.value == 0)
+		if (ControlSlider.value == 0)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Control", 0);
 		}
-		if ((double)ControlSlider.value == 1)
+		if (ControlSlider.value == 1)
 		{
 			UnityEngine.PlayerPrefs.SetInt("Control", 1);
 		}
 		((MainMenuXbox)chuj.GetComponent("MainMenuXbox")).Start();
-		UnityEngine.GameObject uaa;
+		UnityEngine.GameObject prompt;
 		// Reads the value written just above, so the Xbox prompts follow the slider at once.
 		if (UnityEngine.PlayerPrefs.GetInt("Control") == 1)
 		{
-			int a = 0;
-			UnityEngine.GameObject[] x = xboxC;
-			for (int y = x.Length; a < y; a++)
+			int i = 0;
+			UnityEngine.GameObject[] prompts = xboxC;
+			for (int count = prompts.Length; i < count; i++)
 			{
-				uaa = x[a];
-				uaa.SetActive(true);
+				prompt = prompts[i];
+				prompt.SetActive(true);
 			}
 		}
 		else
 		{
-			int z = 0;
-			UnityEngine.GameObject[] @as = xboxC;
-			for (int by = @as.Length; z < by; z++)
+			int i = 0;
+			UnityEngine.GameObject[] prompts = xboxC;
+			for (int count = prompts.Length; i < count; i++)
 			{
-				UnityEngine.GameObject uaa2 = @as[z];
-				uaa2.SetActive(false);
+				UnityEngine.GameObject hiddenPrompt = prompts[i];
+				hiddenPrompt.SetActive(false);
 			}
 		}
 		// Distance is saved as the truncated slider value, for example 45.7 becomes 45.
@@ -219,29 +219,29 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator Button()
 	{
 		// Button clicks stay at their initial volume for 0.2 s, then drop to 0.3.
-		yield return new UnityEngine.WaitForSeconds((float)0.2);
-		click.volume = (float)0.3;
+		yield return new UnityEngine.WaitForSeconds(0.2f);
+		click.volume = 0.3f;
 	}
 
 	public virtual void Start()
 	{
 		StartCoroutine(Button());
-		UnityEngine.GameObject uaa;
+		UnityEngine.GameObject prompt;
 		if (UnityEngine.PlayerPrefs.GetInt("Control") == 1)
 		{
-			int a = 0;
-			UnityEngine.GameObject[] x = xboxC;
-			for (int y = x.Length; a < y; a++)
+			int i = 0;
+			UnityEngine.GameObject[] prompts = xboxC;
+			for (int count = prompts.Length; i < count; i++)
 			{
-				uaa = x[a];
-				uaa.SetActive(true);
+				prompt = prompts[i];
+				prompt.SetActive(true);
 			}
 		}
 		UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
 		UnityEngine.Cursor.visible = true;
-		UnityEngine.Time.timeScale = (float)1;
+		UnityEngine.Time.timeScale = 1;
 		// The listener starts silent and goup raises it to 1 over about 2 s.
-		UnityEngine.AudioListener.volume = (float)0;
+		UnityEngine.AudioListener.volume = 0;
 		goup = true;
 		// Launch is 0 only on the first run, since GetInt returns 0 for a missing key; defaults
 		// are written once.
@@ -362,10 +362,10 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		{
 			current.text = "Current: Ultra";
 		}
-		VsyncSlider.value = (float)UnityEngine.PlayerPrefs.GetInt("Sync");
-		detailDistanceSlider.value = (float)UnityEngine.PlayerPrefs.GetInt("DetailDist");
-		detailDensitySlider.value = (float)UnityEngine.PlayerPrefs.GetInt("Density");
-		ControlSlider.value = (float)UnityEngine.PlayerPrefs.GetInt("Control");
+		VsyncSlider.value = UnityEngine.PlayerPrefs.GetInt("Sync");
+		detailDistanceSlider.value = UnityEngine.PlayerPrefs.GetInt("DetailDist");
+		detailDensitySlider.value = UnityEngine.PlayerPrefs.GetInt("Density");
+		ControlSlider.value = UnityEngine.PlayerPrefs.GetInt("Control");
 		SaveIt();
 	}
 
@@ -442,7 +442,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		areUSure.SetActive(false);
 		camm.Play("fadeout1");
 		godown = true;
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Application.Quit();
 	}
 
@@ -451,7 +451,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 		Shop.SetActive(false);
 		click.Play();
 		areUSure.SetActive(false);
-		yield return new UnityEngine.WaitForSeconds((float)0.35);
+		yield return new UnityEngine.WaitForSeconds(0.35f);
 		canvass.SetActive(true);
 	}
 
@@ -488,12 +488,11 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (introo == a)
+		if (introo == true)
 		{
 			timm += UnityEngine.Time.deltaTime;
 			// The intro ends by itself after 71 seconds.
-			if (!(timm <= (double)71))
+			if (!(timm <= 71))
 			{
 				timm = 0;
 				introo = false;
@@ -504,7 +503,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 				allSounds.SetActive(true);
 				texturee.enabled = false;
 				thiss.SetActive(false);
-				click.volume = (float)0;
+				click.volume = 0;
 			}
 			// Escape or the ClickA button skips the intro, with the same steps as the timeout.
 			// ifpressed must have a ClickA component.
@@ -520,7 +519,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 				allSounds.SetActive(true);
 				texturee.enabled = false;
 				thiss.SetActive(false);
-				click.volume = (float)0;
+				click.volume = 0;
 			}
 		}
 		if (!introo)
@@ -541,29 +540,29 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 			}
 		}
 		// Once the MenuX popup found by GetIt1 has been destroyed, the menu is restored.
-		if (checkk == a && (popup == (UnityEngine.Object)null))
+		if (checkk == true && popup == null)
 		{
 			checkk = false;
 			main1.SetActive(true);
 			Upload.SetActive(false);
 		}
-		if (goup == a)
+		if (goup == true)
 		{
-			if (!(UnityEngine.AudioListener.volume >= (double)1))
+			if (!(UnityEngine.AudioListener.volume >= 1))
 			{
-				UnityEngine.AudioListener.volume += UnityEngine.Time.deltaTime / (float)2;
+				UnityEngine.AudioListener.volume += UnityEngine.Time.deltaTime / 2;
 			}
 			else
 			{
 				goup = false;
 			}
 		}
-		if (godown == a)
+		if (godown == true)
 		{
-			if (!(UnityEngine.AudioListener.volume <= (double)0))
+			if (!(UnityEngine.AudioListener.volume <= 0))
 			{
 				// Fades 1 to 0 over 1.5 s, in step with the 2 s wait before quitting.
-				UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / (float)1.5;
+				UnityEngine.AudioListener.volume -= UnityEngine.Time.deltaTime / 1.5f;
 			}
 			else
 			{
@@ -574,7 +573,7 @@ public class MainMenu1 : UnityEngine.MonoBehaviour
 
 	public virtual void Thud()
 	{
-		thud.PlayOneShot(thud1, (float)0.7);
+		thud.PlayOneShot(thud1, 0.7f);
 	}
 
 	public virtual void Main()

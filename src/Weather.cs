@@ -35,7 +35,7 @@ public class Weather : MonoBehaviour
 
     public GameObject WindS;
 
-    private float Time1;
+    private float WeatherTimer;
 
     public bool WeatherNormal;
 
@@ -55,9 +55,9 @@ public class Weather : MonoBehaviour
 
     public AudioSource[] RainInside;
 
-    private bool RainIns;
+    private bool RainInsideUp;
 
-    private bool RainIns1;
+    private bool RainInsideDown;
 
     public ParticleSystem[] rainMaterials;
 
@@ -183,18 +183,17 @@ public class Weather : MonoBehaviour
 
     public virtual void RandomWeather()
     {
-        var oo = true;
         // This reads the previous weather before the flags are cleared below. workk ends up false
         // only when the previous weather was rainy. StopRainEffect therefore does its work only on
         // a rain-to-dry transition, and its one-shot slowdown never repeats while the weather
         // stays dry.
-        if (WeatherRainy1 == oo || WeatherRainy2 == oo || WeatherRainy3 == oo)
+        if (WeatherRainy1 == true || WeatherRainy2 == true || WeatherRainy3 == true)
             workk = false;
         else
             workk = true;
         // This stops the indoor fade-out from continuing into the new state. A dry pick sets it
         // again on the next frame.
-        RainIns1 = false;
+        RainInsideDown = false;
         // Re-arms the one-time Rain.Play for the next rainy period.
         TurnRain = true;
         // The object is switched off at every pick. Update switches it on again every frame for
@@ -212,38 +211,38 @@ public class Weather : MonoBehaviour
         // The int overload of Random.Range excludes its upper bound, so this yields 1 to 11.
         // Normal, thunder and quiet each take two values (2/11 each). The other five states take
         // one value each, which makes rain 3 in 11 across its three variants.
-        var ae = UnityEngine.Random.Range(1, 12);
-        if (ae == 1)
+        var roll = UnityEngine.Random.Range(1, 12);
+        if (roll == 1)
             WeatherNormal = true;
-        if (ae == 2)
+        if (roll == 2)
             WeatherWindy1 = true;
-        if (ae == 3)
+        if (roll == 3)
             WeatherWindy2 = true;
-        if (ae == 4)
+        if (roll == 4)
         {
             WeatherRainy1 = true;
-            RainIns = true;
+            RainInsideUp = true;
         }
 
-        if (ae == 5)
+        if (roll == 5)
         {
             WeatherRainy2 = true;
-            RainIns = true;
+            RainInsideUp = true;
         }
 
-        if (ae == 6)
+        if (roll == 6)
             WeatherThunder1 = true;
-        if (ae == 7)
+        if (roll == 7)
             WeatherQuiet = true;
-        if (ae == 8)
+        if (roll == 8)
             WeatherNormal = true;
-        if (ae == 9)
+        if (roll == 9)
             WeatherThunder1 = true;
-        if (ae == 10)
+        if (roll == 10)
             WeatherQuiet = true;
-        if (ae == 11)
+        if (roll == 11)
             WeatherRainy3 = true;
-        if (WeatherRainy1 == oo || WeatherRainy2 == oo || WeatherRainy3 == oo)
+        if (WeatherRainy1 == true || WeatherRainy2 == true || WeatherRainy3 == true)
             StartRainEffect();
         else
             StopRainEffect();
@@ -251,12 +250,11 @@ public class Weather : MonoBehaviour
 
     public virtual void Update()
     {
-        var oo = true;
         // This slows the rain systems to a halt after StopRainEffect. rSpeed falls by
         // deltaTime/1.25, so the drop from 1 to 0 takes about 1.25 s. That is well inside the
         // minimum 15 s before the next pick, so it has always finished before rain can start
         // again.
-        if (rainSpeed == oo)
+        if (rainSpeed == true)
         {
             if (!(this.rSpeed <= 0))
                 this.rSpeed -= UnityEngine.Time.deltaTime / 1.25f;
@@ -273,20 +271,20 @@ public class Weather : MonoBehaviour
             }
         }
 
-        Time1 += UnityEngine.Time.deltaTime;
-        // Time1 counts seconds since the last pick. Once it passes the random limit, both values
-        // reset and RandomWeather rolls a new limit and a new state.
-        if (!(Time1 <= RandomTimeWind))
+        WeatherTimer += UnityEngine.Time.deltaTime;
+        // WeatherTimer counts seconds since the last pick. Once it passes the random limit, both
+        // values reset and RandomWeather rolls a new limit and a new state.
+        if (!(WeatherTimer <= RandomTimeWind))
         {
-            Time1 = 0;
+            WeatherTimer = 0;
             RandomTimeWind = 0;
             RandomWeather();
         }
 
-        // Checked before the weather blocks below. While raining, the rainy block sets RainIns
+        // Checked before the weather blocks below. While raining, the rainy block sets RainInsideUp
         // true again every frame, so the fade-in resumes each frame. Each source then stops
         // individually once it is at 0.8 or above.
-        if (RainIns == oo)
+        if (RainInsideUp == true)
         {
             int index = 0;
             AudioSource[] sources = RainInside;
@@ -296,15 +294,15 @@ public class Weather : MonoBehaviour
                 if (!(sources[index].volume >= 0.8f))
                     sources[index].volume = sources[index].volume + (UnityEngine.Time.deltaTime / 3);
                 else
-                    RainIns = false;
+                    RainInsideUp = false;
                 index++;
             }
         }
 
-        // RainIns1 is set every dry frame by the final else below and cleared by each
-        // RandomWeather. If RainIns is still set after rain ends, both loops run and the net
+        // RainInsideDown is set every dry frame by the final else below and cleared by each
+        // RandomWeather. If RainInsideUp is still set after rain ends, both loops run and the net
         // change is deltaTime/3 - deltaTime/2, a fade-out of deltaTime/6 per frame.
-        if (RainIns1 == oo)
+        if (RainInsideDown == true)
         {
             int index = 0;
             AudioSource[] sources = RainInside;
@@ -314,7 +312,7 @@ public class Weather : MonoBehaviour
                 if (!(sources[index].volume <= 0))
                     sources[index].volume = sources[index].volume - (UnityEngine.Time.deltaTime / 2);
                 else
-                    RainIns1 = false;
+                    RainInsideDown = false;
                 index++;
             }
         }
@@ -322,7 +320,7 @@ public class Weather : MonoBehaviour
         // The weather blocks are independent ifs. RandomWeather leaves exactly one flag set, but
         // the flags are public. If several are set by hand, their blocks push the same values
         // against each other in one frame.
-        if (WeatherNormal == oo)
+        if (WeatherNormal == true)
         {
             // Each line is a one-sided fade. It moves only while the value is on the far side of
             // the target, by deltaTime divided by the rate, and may overshoot by one frame's step.
@@ -352,7 +350,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
         }
 
-        if (WeatherQuiet == oo)
+        if (WeatherQuiet == true)
         {
             if (!(Wind.volume <= 0.02f))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
@@ -373,7 +371,7 @@ public class Weather : MonoBehaviour
             if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), 0.02f)))
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
         }
-        if (WeatherWindy1 == oo)
+        if (WeatherWindy1 == true)
         {
             if (!(Wind.volume <= 0))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
@@ -397,7 +395,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
         }
 
-        if (WeatherWindy2 == oo)
+        if (WeatherWindy2 == true)
         {
             if (!(Wind.volume >= 0.15f))
                 Wind.volume = Wind.volume + (UnityEngine.Time.deltaTime / 30);
@@ -426,7 +424,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
         }
 
-        if (WeatherThunder1 == oo)
+        if (WeatherThunder1 == true)
         {
             if (!(Wind.volume <= 0.05f))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
@@ -455,9 +453,9 @@ public class Weather : MonoBehaviour
         }
         // Only this rain chain has an else. The dry branch below therefore runs for every non-rain
         // state, in addition to that state's own block above.
-        if (WeatherRainy1 == oo)
+        if (WeatherRainy1 == true)
         {
-            this.RainIns = true;
+            this.RainInsideUp = true;
             if (!(Wind.volume <= 0))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
             if (!(Trees.volume <= 0.6f))
@@ -482,7 +480,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
             // TurnRain limits this to one Play per rainy period. If Rain is stopped from elsewhere
             // during the same period, it is not restarted here.
-            if (!Rain.isPlaying && TurnRain == oo)
+            if (!Rain.isPlaying && TurnRain == true)
             {
                 Rain.Play();
                 TurnRain = false;
@@ -492,9 +490,9 @@ public class Weather : MonoBehaviour
             if (!(RainS.volume >= 0.25f))
                 RainS.volume = RainS.volume + (UnityEngine.Time.deltaTime / 6);
         }
-        else if (WeatherRainy2 == oo)
+        else if (WeatherRainy2 == true)
         {
-            this.RainIns = true;
+            this.RainInsideUp = true;
             if (!(Wind.volume <= 0))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
             // Rainy2 quiets the trees further than the other rain states (0.3 against 0.6) and
@@ -519,7 +517,7 @@ public class Weather : MonoBehaviour
                 WindZ.windTurbulence = WindZ.windTurbulence - (UnityEngine.Time.deltaTime / 2);
             else if (!(WindZ.windTurbulence >= 2))
                 WindZ.windTurbulence = WindZ.windTurbulence + (UnityEngine.Time.deltaTime / 2);
-            if (!Rain.isPlaying && TurnRain == oo)
+            if (!Rain.isPlaying && TurnRain == true)
             {
                 Rain.Play();
                 TurnRain = false;
@@ -529,9 +527,9 @@ public class Weather : MonoBehaviour
             if (!(RainS.volume >= 0.25f))
                 RainS.volume = RainS.volume + (UnityEngine.Time.deltaTime / 6);
         }
-        else if (WeatherRainy3 == oo)
+        else if (WeatherRainy3 == true)
         {
-            this.RainIns = true;
+            this.RainInsideUp = true;
             if (!(Wind.volume <= 0))
                 Wind.volume = Wind.volume - (UnityEngine.Time.deltaTime / 30);
             if (!(Trees.volume <= 0.6f))
@@ -554,7 +552,7 @@ public class Weather : MonoBehaviour
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindMultiplierForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindMultiplierForGrassshader"), UnityEngine.Time.deltaTime / 10));
             if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), 0.3f)))
                 RuntimeServices.SetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(WindS.GetComponent("SetupAdvancedFoliageShader"), "WindJitterScaleForGrassshader"), UnityEngine.Time.deltaTime / 10));
-            if (!Rain.isPlaying && TurnRain == oo)
+            if (!Rain.isPlaying && TurnRain == true)
             {
                 Rain.Play();
                 TurnRain = false;
@@ -567,7 +565,7 @@ public class Weather : MonoBehaviour
         {
             // Called on every dry frame, not once per transition.
             Rain.Stop();
-            this.RainIns1 = true;
+            this.RainInsideDown = true;
             if (!(RainS.volume <= 0))
                 RainS.volume = RainS.volume - (UnityEngine.Time.deltaTime / 8);
         }
