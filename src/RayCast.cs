@@ -121,7 +121,7 @@ public class RayCast : MonoBehaviour
         // interaction ray below.
         RaycastHit[] hits = Physics.CapsuleCastAll(capsuleBottom, capsuleTop, characterControll.radius, transform.forward, 2.2f);
 
-        RaycastHit _h;
+        RaycastHit hit;
         Vector3 forward = transform.TransformDirection(Vector3.forward) * 2.2f;
         Debug.DrawRay(transform.position, forward, Color.green);
         // Nothing in this block runs while the item switcher forbids interaction or the game is
@@ -131,17 +131,17 @@ public class RayCast : MonoBehaviour
             // Each branch repeats the same 2.2 unit raycast against myLayerMask. The first branch
             // whose tag matches wins, so the order of these tags decides which action a hit object
             // gets.
-            if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Door")
+            if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Door")
             {
                 // While the door animation is playing, all icons are hidden and the click is
                 // ignored, so a door cannot be triggered again in the middle of its swing.
-                if (!_h.collider.gameObject.GetComponent<Animation>().isPlaying)
+                if (!hit.collider.gameObject.GetComponent<Animation>().isPlaying)
                 {
                     if (Time.timeScale > 0f)
                     {
                         // A door with health at or below zero gets no icon and no click. The icons
                         // from the previous frame are also left as they were.
-                        if (_h.collider.gameObject.GetComponent<Door>().health > 0f)
+                        if (hit.collider.gameObject.GetComponent<Door>().health > 0f)
                         {
                             IconOpen.enabled = true;
                             IconCandle.enabled = false;
@@ -152,7 +152,7 @@ public class RayCast : MonoBehaviour
                             if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                             {
                                 RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                                _h.collider.gameObject.GetComponent<Door>().Unlock();
+                                hit.collider.gameObject.GetComponent<Door>().Unlock();
                                 // MakeNoise raises makesNoise only after half a second, so opening
                                 // is heard with a delay, not on the click frame itself.
                                 StartCoroutine(MakeNoise());
@@ -169,11 +169,11 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Drawer")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Drawer")
             {
                 // Drawers check the animation on their Drawer component rather than on the
                 // collider object, unlike doors.
-                if (!_h.collider.gameObject.GetComponent<Drawer>().anim.isPlaying)
+                if (!hit.collider.gameObject.GetComponent<Drawer>().anim.isPlaying)
                 {
                     if (Time.timeScale > 0f)
                     {
@@ -185,7 +185,7 @@ public class RayCast : MonoBehaviour
                         if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                         {
                             RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                            _h.collider.gameObject.GetComponent<Drawer>().Unlock();
+                            hit.collider.gameObject.GetComponent<Drawer>().Unlock();
                             StartCoroutine(MakeNoise());
                         }
                     }
@@ -195,7 +195,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Fan")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Fan")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -203,7 +203,7 @@ public class RayCast : MonoBehaviour
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                        _h.collider.gameObject.GetComponent<Fan>().PlayFan();
+                        hit.collider.gameObject.GetComponent<Fan>().PlayFan();
                     }
                 }
                 else
@@ -211,7 +211,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Note")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Note")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -223,23 +223,23 @@ public class RayCast : MonoBehaviour
                     IconCandle.enabled = false;
                     // ison is set on every frame the note is looked at while unpaused. It is
                     // cleared here only when the game is paused.
-                    _h.collider.gameObject.GetComponent<gc>().ison = true;
+                    hit.collider.gameObject.GetComponent<gc>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         // A note whose hasIt is already set can still be looked at, but clicking
                         // it does nothing.
-                        if (!_h.collider.gameObject.GetComponent<gc>().hasIt)
-                            _h.collider.gameObject.GetComponent<gc>().ReadNote();
+                        if (!hit.collider.gameObject.GetComponent<gc>().hasIt)
+                            hit.collider.gameObject.GetComponent<gc>().ReadNote();
                     }
                 }
                 else
                 {
                     IconsOff();
-                    _h.collider.gameObject.GetComponent<gc>().ison = false;
+                    hit.collider.gameObject.GetComponent<gc>().ison = false;
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "QNote")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "QNote")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -249,22 +249,22 @@ public class RayCast : MonoBehaviour
                     IconCrowbar.enabled = false;
                     IconTake.enabled = true;
                     IconCandle.enabled = false;
-                    _h.collider.gameObject.GetComponent<PickQuestion>().ison = true;
+                    hit.collider.gameObject.GetComponent<PickQuestion>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         // ReadNote on PickQuestion runs as a coroutine owned by this script, so it
                         // stops if this object is disabled.
-                        StartCoroutine(_h.collider.gameObject.GetComponent<PickQuestion>().ReadNote());
+                        StartCoroutine(hit.collider.gameObject.GetComponent<PickQuestion>().ReadNote());
                     }
                 }
                 else
                 {
                     IconsOff();
-                    _h.collider.gameObject.GetComponent<gc>().ison = false;
+                    hit.collider.gameObject.GetComponent<gc>().ison = false;
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Battery")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Battery")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -274,11 +274,11 @@ public class RayCast : MonoBehaviour
                     IconCrowbar.enabled = false;
                     IconTake.enabled = true;
                     IconCandle.enabled = false;
-                    _h.collider.gameObject.GetComponent<Battery>().ison = true;
+                    hit.collider.gameObject.GetComponent<Battery>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                        _h.collider.gameObject.GetComponent<Battery>().Take();
+                        hit.collider.gameObject.GetComponent<Battery>().Take();
                         // The battery component is told first, then the item switcher records the
                         // pickup.
                         SwitchItem.PickUpBattery();
@@ -289,7 +289,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Rockk")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Rockk")
             {
                 // While sitting, no icons are changed at all for rocks, so whatever was shown on
                 // the previous frame stays.
@@ -307,13 +307,13 @@ public class RayCast : MonoBehaviour
                             IconCrowbar.enabled = false;
                             IconTake.enabled = true;
                             IconCandle.enabled = false;
-                            _h.collider.gameObject.GetComponent<Rockk>().ison = true;
+                            hit.collider.gameObject.GetComponent<Rockk>().ison = true;
                             if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                             {
                                 RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                                 if (SwitchItem.rockAmount < 5)
                                 {
-                                    _h.collider.gameObject.GetComponent<Rockk>().Take();
+                                    hit.collider.gameObject.GetComponent<Rockk>().Take();
                                     SwitchItem.PickUpRock();
                                 }
                                 else
@@ -334,7 +334,7 @@ public class RayCast : MonoBehaviour
                     }
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Metal1")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Metal1")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -344,11 +344,11 @@ public class RayCast : MonoBehaviour
                     IconCrowbar.enabled = false;
                     IconTake.enabled = true;
                     IconCandle.enabled = false;
-                    _h.collider.gameObject.GetComponent<Metal>().ison = true;
+                    hit.collider.gameObject.GetComponent<Metal>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                        _h.collider.gameObject.GetComponent<Metal>().Take();
+                        hit.collider.gameObject.GetComponent<Metal>().Take();
                         // Metal, wood and artifact pickups each add exactly one to their inventory
                         // counter per click.
                         inv.metalP += 1;
@@ -359,7 +359,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Backpack")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Backpack")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -369,11 +369,11 @@ public class RayCast : MonoBehaviour
                     IconCrowbar.enabled = false;
                     IconTake.enabled = true;
                     IconCandle.enabled = false;
-                    _h.collider.gameObject.GetComponent<BackPack>().ison = true;
+                    hit.collider.gameObject.GetComponent<BackPack>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                        StartCoroutine(_h.collider.gameObject.GetComponent<BackPack>().Take());
+                        StartCoroutine(hit.collider.gameObject.GetComponent<BackPack>().Take());
                     }
                 }
                 else
@@ -381,7 +381,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Wood2")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Wood2")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -391,11 +391,11 @@ public class RayCast : MonoBehaviour
                     IconCrowbar.enabled = false;
                     IconTake.enabled = true;
                     IconCandle.enabled = false;
-                    _h.collider.gameObject.GetComponent<WoodPick>().ison = true;
+                    hit.collider.gameObject.GetComponent<WoodPick>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                        _h.collider.gameObject.GetComponent<WoodPick>().Take();
+                        hit.collider.gameObject.GetComponent<WoodPick>().Take();
                         inv.woodyP += 1;
                     }
                 }
@@ -404,7 +404,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Artifact")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Artifact")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -414,11 +414,11 @@ public class RayCast : MonoBehaviour
                     IconCrowbar.enabled = false;
                     IconTake.enabled = true;
                     IconCandle.enabled = false;
-                    _h.collider.gameObject.GetComponent<Artifact>().ison = true;
+                    hit.collider.gameObject.GetComponent<Artifact>().ison = true;
                     if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                        _h.collider.gameObject.GetComponent<Artifact>().Take();
+                        hit.collider.gameObject.GetComponent<Artifact>().Take();
                         inv.artifactA += 1;
                     }
                 }
@@ -427,7 +427,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Question")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Question")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -439,15 +439,15 @@ public class RayCast : MonoBehaviour
                     IconCandle.enabled = false;
                     // Once WriteText.Does is set, the ask icon is hidden and further clicks are
                     // ignored, so DewIt runs at most once per click while Does is false.
-                    if (!_h.collider.gameObject.GetComponent<WriteText>().Does)
+                    if (!hit.collider.gameObject.GetComponent<WriteText>().Does)
                         IconAsk.enabled = true;
                     else
                         IconAsk.enabled = false;
                     if ((Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true)) &&
-                        !_h.collider.gameObject.GetComponent<WriteText>().Does)
+                        !hit.collider.gameObject.GetComponent<WriteText>().Does)
                     {
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                        _h.collider.gameObject.GetComponent<WriteText>().DewIt();
+                        hit.collider.gameObject.GetComponent<WriteText>().DewIt();
                     }
                 }
                 else
@@ -455,7 +455,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Secret1")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Secret1")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -470,7 +470,7 @@ public class RayCast : MonoBehaviour
                         RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
                         // Secret1 objects are removed outright on a click. Nothing is added to the
                         // inventory here.
-                        UnityEngine.Object.Destroy(_h.collider.gameObject);
+                        UnityEngine.Object.Destroy(hit.collider.gameObject);
                     }
                 }
                 else
@@ -478,7 +478,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "CandleL")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "CandleL")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -489,13 +489,13 @@ public class RayCast : MonoBehaviour
                     IconTake.enabled = false;
                     // Lighting needs the lighter, more than 7.5 gas, a CandleLight whose isWorking
                     // is false, and the player standing.
-                    if (inv.lighter1 == true && !(inv.LighterGas <= 7.5f) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(_h.collider.gameObject.GetComponent("CandleLight"), "isWorking"), false) && !sitt.isSitting)
+                    if (inv.lighter1 == true && !(inv.LighterGas <= 7.5f) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(hit.collider.gameObject.GetComponent("CandleLight"), "isWorking"), false) && !sitt.isSitting)
                     {
                         IconCandle.enabled = true;
                         if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                         {
                             RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                            UnityRuntimeServices.Invoke(_h.collider.gameObject.GetComponent("CandleLight"), "Work", new object[0], typeof(MonoBehaviour));
+                            UnityRuntimeServices.Invoke(hit.collider.gameObject.GetComponent("CandleLight"), "Work", new object[0], typeof(MonoBehaviour));
                             // Each light costs between 7.5 and 12 gas. Example: 10 gas minus 11
                             // leaves -1, and the check above then blocks further lighting.
                             inv.LighterGas -= UnityEngine.Random.Range(7.5f, 12f);
@@ -519,7 +519,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "FireplaceL")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "FireplaceL")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -530,13 +530,13 @@ public class RayCast : MonoBehaviour
                     IconTake.enabled = false;
                     // The fireplace can only be lit while the range of its light is below 0.1,
                     // that is, while it is effectively dark.
-                    if (inv.lighter1 == true && !(inv.LighterGas <= 7.5f) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(_h.collider.gameObject.GetComponent("CandleLight"), "isWorking"), false) && !(firepl.Lighty.range >= 0.1f) && !sitt.isSitting)
+                    if (inv.lighter1 == true && !(inv.LighterGas <= 7.5f) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(hit.collider.gameObject.GetComponent("CandleLight"), "isWorking"), false) && !(firepl.Lighty.range >= 0.1f) && !sitt.isSitting)
                     {
                         IconCandle.enabled = true;
                         if (Input.GetMouseButtonDown(0) || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(Clickk.GetComponent("ifPressed"), "Click"), true))
                         {
                             RuntimeServices.SetProperty(Clickk.GetComponent("ifPressed"), "Click", false);
-                            UnityRuntimeServices.Invoke(_h.collider.gameObject.GetComponent("CandleLight"), "Work", new object[0], typeof(MonoBehaviour));
+                            UnityRuntimeServices.Invoke(hit.collider.gameObject.GetComponent("CandleLight"), "Work", new object[0], typeof(MonoBehaviour));
                             inv.LighterGas -= UnityEngine.Random.Range(7.5f, 12f);
                             int sound = UnityEngine.Random.Range(0, 2);
                             candleLit[sound].Play();
@@ -553,7 +553,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "Hatch")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "Hatch")
             {
                 if (Time.timeScale > 0f)
                 {
@@ -604,7 +604,7 @@ public class RayCast : MonoBehaviour
                     IconsOff();
                 }
             }
-            else if (Physics.Raycast(transform.position, forward, out _h, 2.2f, myLayerMask) && _h.collider.gameObject.tag == "DoorOut")
+            else if (Physics.Raycast(transform.position, forward, out hit, 2.2f, myLayerMask) && hit.collider.gameObject.tag == "DoorOut")
             {
                 if (Time.timeScale > 0f)
                 {
