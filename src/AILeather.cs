@@ -612,8 +612,8 @@ public class AILeather : MonoBehaviour
             if (canInhale == true)
             {
                 canInhale = false;
-                var rr1 = UnityEngine.Random.Range(0, Inhale.Length);
-                InhaleS.clip = Inhale[rr1];
+                var clipIndex = UnityEngine.Random.Range(0, Inhale.Length);
+                InhaleS.clip = Inhale[clipIndex];
                 InhaleS.Play();
                 timerInhale = UnityEngine.Random.Range(8, 28);
             }
@@ -639,20 +639,20 @@ public class AILeather : MonoBehaviour
                 // re-arms both steps.
                 if (Animations[0]["WalkLeather"].normalizedTime >= 0.3f && stepOne == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsGrass.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsGrass.Length);
                     stepOne = true;
                     Instantiate(sandPrefab, footOne.transform.position, footOne.transform.rotation);
-                    Footsteps.clip = FootstepsGrass[rr1];
+                    Footsteps.clip = FootstepsGrass[clipIndex];
                     Footsteps.Play();
                 }
                 
 
                 if (Animations[0]["WalkLeather"].normalizedTime >= 0.8f && stepTwo == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsGrass.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsGrass.Length);
                     stepTwo = true;
                     Instantiate(sandPrefab, footTwo.transform.position, footTwo.transform.rotation);
-                    Footsteps.clip = FootstepsGrass[rr1];
+                    Footsteps.clip = FootstepsGrass[clipIndex];
                     Footsteps.Play();
                 }
 
@@ -670,19 +670,19 @@ public class AILeather : MonoBehaviour
             {
                 if (Animations[0]["WalkLeather"].normalizedTime >= 0.3f && stepOne == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsWood.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
                     stepOne = true;
                     Instantiate(sandPrefab, footOne.transform.position, footOne.transform.rotation);
-                    Footsteps.clip = FootstepsWood[rr1];
+                    Footsteps.clip = FootstepsWood[clipIndex];
                     Footsteps.Play();
                 }
 
                 if (Animations[0]["WalkLeather"].normalizedTime >= 0.8f && stepTwo == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsWood.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
                     stepTwo = true;
                     Instantiate(sandPrefab, footTwo.transform.position, footTwo.transform.rotation);
-                    Footsteps.clip = FootstepsWood[rr1];
+                    Footsteps.clip = FootstepsWood[clipIndex];
                     Footsteps.Play();
                 }
 
@@ -700,19 +700,19 @@ public class AILeather : MonoBehaviour
             {
                 if (Animations[0]["WalkLeather"].normalizedTime >= 0.3f && stepOne == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsMat.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
                     stepOne = true;
                     Instantiate(sandPrefab, footOne.transform.position, footOne.transform.rotation);
-                    Footsteps.clip = FootstepsMat[rr1];
+                    Footsteps.clip = FootstepsMat[clipIndex];
                     Footsteps.Play();
                 }
 
                 if (Animations[0]["WalkLeather"].normalizedTime >= 0.8f && stepTwo == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsMat.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
                     stepTwo = true;
                     Instantiate(sandPrefab, footTwo.transform.position, footTwo.transform.rotation);
-                    Footsteps.clip = FootstepsMat[rr1];
+                    Footsteps.clip = FootstepsMat[clipIndex];
                     Footsteps.Play();
                 }
 
@@ -730,19 +730,19 @@ public class AILeather : MonoBehaviour
             {
                 if (Animations[0]["WalkLeather"].normalizedTime >= 0.3f && stepOne == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsRock.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
                     stepOne = true;
                     Instantiate(sandPrefab, footOne.transform.position, footOne.transform.rotation);
-                    Footsteps.clip = FootstepsRock[rr1];
+                    Footsteps.clip = FootstepsRock[clipIndex];
                     Footsteps.Play();
                 }
 
                 if (Animations[0]["WalkLeather"].normalizedTime >= 0.8f && stepTwo == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsRock.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
                     stepTwo = true;
                     Instantiate(sandPrefab, footTwo.transform.position, footTwo.transform.rotation);
-                    Footsteps.clip = FootstepsRock[rr1];
+                    Footsteps.clip = FootstepsRock[clipIndex];
                     Footsteps.Play();
                 }
 
@@ -766,20 +766,20 @@ public class AILeather : MonoBehaviour
                 // wrap at 1.
                 if (Animations[0]["RunLeather"].normalizedTime >= 0.46f && stepOne == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsGrassRun.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsGrassRun.Length);
                     stepOne = true;
                     Instantiate(sandPrefab, footOne.transform.position, footOne.transform.rotation);
-                    Footsteps.clip = FootstepsGrassRun[rr1];
+                    Footsteps.clip = FootstepsGrassRun[clipIndex];
                     Footsteps.Play();
                 }
                     
 
                 if (Animations[0]["RunLeather"].normalizedTime >= 0.95f && stepTwo == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsGrassRun.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsGrassRun.Length);
                     stepTwo = true;
                     Instantiate(sandPrefab, footTwo.transform.position, footTwo.transform.rotation);
-                    Footsteps.clip = FootstepsGrassRun[rr1];
+                    Footsteps.clip = FootstepsGrassRun[clipIndex];
                     Footsteps.Play();
                 }
 
@@ -798,19 +798,19 @@ public class AILeather : MonoBehaviour
             {
                 if (Animations[0]["RunLeather"].normalizedTime >= 0.46f && stepOne == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsWood.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
                     stepOne = true;
                     Instantiate(sandPrefab, footOne.transform.position, footOne.transform.rotation);
-                    Footsteps.clip = FootstepsWood[rr1];
+                    Footsteps.clip = FootstepsWood[clipIndex];
                     Footsteps.Play();
                 }
 
                 if (Animations[0]["RunLeather"].normalizedTime >= 0.96f && stepTwo == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsWood.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsWood.Length);
                     stepTwo = true;
                     Instantiate(sandPrefab, footTwo.transform.position, footTwo.transform.rotation);
-                    Footsteps.clip = FootstepsWood[rr1];
+                    Footsteps.clip = FootstepsWood[clipIndex];
                     Footsteps.Play();
                 }
 
@@ -828,19 +828,19 @@ public class AILeather : MonoBehaviour
             {
                 if (Animations[0]["RunLeather"].normalizedTime >= 0.46f && stepOne == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsMat.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
                     stepOne = true;
                     Instantiate(sandPrefab, footOne.transform.position, footOne.transform.rotation);
-                    Footsteps.clip = FootstepsMat[rr1];
+                    Footsteps.clip = FootstepsMat[clipIndex];
                     Footsteps.Play();
                 }
 
                 if (Animations[0]["RunLeather"].normalizedTime >= 0.96f && stepTwo == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsMat.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsMat.Length);
                     stepTwo = true;
                     Instantiate(sandPrefab, footTwo.transform.position, footTwo.transform.rotation);
-                    Footsteps.clip = FootstepsMat[rr1];
+                    Footsteps.clip = FootstepsMat[clipIndex];
                     Footsteps.Play();
                 }
 
@@ -859,19 +859,19 @@ public class AILeather : MonoBehaviour
             {
                 if (Animations[0]["RunLeather"].normalizedTime >= 0.46f && stepOne == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsRock.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
                     stepOne = true;
                     Instantiate(sandPrefab, footOne.transform.position, footOne.transform.rotation);
-                    Footsteps.clip = FootstepsRock[rr1];
+                    Footsteps.clip = FootstepsRock[clipIndex];
                     Footsteps.Play();
                 }
 
                 if (Animations[0]["RunLeather"].normalizedTime >= 0.96f && stepTwo == false)
                 {
-                    int rr1 = UnityEngine.Random.Range(0, FootstepsRock.Length);
+                    int clipIndex = UnityEngine.Random.Range(0, FootstepsRock.Length);
                     stepTwo = true;
                     Instantiate(sandPrefab, footTwo.transform.position, footTwo.transform.rotation);
-                    Footsteps.clip = FootstepsRock[rr1];
+                    Footsteps.clip = FootstepsRock[clipIndex];
                     Footsteps.Play();
                 }
 
