@@ -140,11 +140,11 @@ public class Health : MonoBehaviour
 			{
 				crouch.Crouch();
 			}
-			int num = 0;
-			GameObject[] array = canvass;
-			for (int length = array.Length; num < length; num++)
+			int index = 0;
+			GameObject[] canvases = canvass;
+			for (int length = canvases.Length; index < length; index++)
 			{
-				array[num].SetActive(false);
+				canvases[index].SetActive(false);
 			}
 			// The controller is reached by name and through runtime property access instead of a
 			// typed reference.

@@ -127,31 +127,31 @@ public class MonstersAppear : MonoBehaviour
 	
 	public virtual void RandomGhost()
 	{
-		int num;
+		int monster;
 		// At 450 or less only monsters 1 and 2 are drawn, and the mannequin only appears above
 		// that.
 		if (ouija.PointAppear + ouija.SCORE <= 450)
 		{
-			num = UnityEngine.Random.Range(1, 3);
+			monster = UnityEngine.Random.Range(1, 3);
 		}
 		else
 		{
-			num = UnityEngine.Random.Range(1, 4);
+			monster = UnityEngine.Random.Range(1, 4);
 		}
 		var i = UnityEngine.Random.Range(0, randomAppear.Length);
 		// Skips forward past a monster already used, so the order is woman, then leather, then
 		// mannequin.
-		if (monster1 && num == 1)
+		if (monster1 && monster == 1)
 		{
-			num++;
+			monster++;
 		}
-		if (monster2 && num == 2)
+		if (monster2 && monster == 2)
 		{
-			num++;
+			monster++;
 		}
-		if (monster3 && num == 3)
+		if (monster3 && monster == 3)
 		{
-			num = UnityEngine.Random.Range(1, 3);
+			monster = UnityEngine.Random.Range(1, 3);
 		}
 		// Once all three have appeared, the flags reset and the draw restarts between the first
 		// two.
@@ -160,21 +160,21 @@ public class MonstersAppear : MonoBehaviour
 			monster1 = false;
 			monster2 = false;
 			monster3 = false;
-			num = UnityEngine.Random.Range(1, 3);
+			monster = UnityEngine.Random.Range(1, 3);
 		}
-		if (num == 1)
+		if (monster == 1)
 		{
 			MonsterWoman.transform.position = randomAppear[i].position;
 			MonsterWoman.SetActive(true);
 			monster1 = true;
 		}
-		if (num == 2)
+		if (monster == 2)
 		{
 			MonsterLeather.transform.position = randomAppear[i].position;
 			MonsterLeather.SetActive(true);
 			monster2 = true;
 		}
-		if (num == 3)
+		if (monster == 3)
 		{
 			MonsterMannequin.transform.position = randomAppear[i].position;
 			MonsterMannequin.SetActive(true);
